@@ -13,15 +13,8 @@ using System.Web;
 using Microsoft.Win32;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 
-using Pelvotra.Devices;
 using Pelvotra.KeyManager;
-using Pelvotra.M1.Common.Handlers;
-using Pelvotra.M1.DeviceConfig;
-using Pelvotra.M1.Scheduler.BLL;
-using Pelvotra.M1.Web;
-using Pelvotra.UICommon;
 
-using M1Fleet.Actions;
 using M1Fleet.Comms;
 using M1Fleet.Data;
 

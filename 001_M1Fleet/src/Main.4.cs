@@ -16,15 +16,11 @@ using System.Runtime.Remoting.Messaging;
 
 using System.Data.SqlClient;
 using System.Xml.Serialization;
-using Pelvotra.M1Web.System.Query;
 
-using Pelvotra.M1.ObjectModel;
-using Pelvotra.M1.Common;
 using System.Runtime;
 using System.Text.RegularExpressions;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Web.Security;
-using Spreadsheet;
 using M1Fleet.Data;
 
 namespace M1Fleet

@@ -12,16 +12,11 @@ using Microsoft.Win32.SafeHandles;
 using System.Runtime.ConstrainedExecution;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Pelvotra.M1.Scheduler;
-using Pelvotra.RMS;
 using Pelvotra.M1Web.System;
 using M1Fleet.Comms;
-using M1Fleet.Comms.Client;
 using M1Fleet.Data;
-using M1Fleet.Service;
-using M1Fleet.Utils;
 using Microsoft.Win32;
 using System.Collections.Generic;
-using M1Fleet.M1DBApi;
 
 
 namespace M1Fleet

@@ -15,13 +15,9 @@ using System.Xml.Xsl;
 using Microsoft.Win32;
 using M1Fleet.Data;
 using M1Fleet.Comms;
-using mCoreLib;
-using Credential;
-using Pelvotra.M1Web.System.Mobile.Core.Utility;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Pelvotra.M1.Scheduler;
 #if DEBUG
-using Pelvotra.M1Web.System.Mobile.Core.Log;
 #endif
 namespace M1Fleet
 {

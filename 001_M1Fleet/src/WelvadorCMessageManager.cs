@@ -4,7 +4,6 @@ using System.Text;
 using System.Data;
 using System.Globalization;
 
-using Pelvotra.M1.Scheduler.Core.Util;
 using M1Fleet.Comms;
 
 namespace M1Fleet
