@@ -1,0 +1,119 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using M1Fleet.Data;
+
+namespace M1Fleet
+{
+    /// <summary>
+    /// Registers a new device: the record is stored, Main's device list is refreshed and the
+    /// device is sent the register command with its PIN. The owner must be the Main window.
+    /// </summary>
+    public partial class RegisterDialog : Form
+    {
+        private string _appLanguage;
+
+        public RegisterDialog(string applanguage)
+        {
+            _appLanguage = applanguage;
+            InitializeComponent();
+        }
+
+        private void h_RegisterDialog_Load(object sender, EventArgs e)
+        {
+            SetLanguage();
+            FillComboIcon();
+            FillComboGroup();
+            q_btnOk.Enabled = false;
+        }
+
+        /// <summary>
+        /// The Tag of each control holds its English text, which is the resource key.
+        /// </summary>
+        private void SetLanguage()
+        {
+            this.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, this.Text);
+            foreach (Control c in this.Controls)
+            {
+                if (c.Tag != null && c.Tag.ToString().Trim() != "")
+                {
+                    c.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, c.Tag.ToString());
+                }
+            }
+        }
+
+        /// <summary>
+        /// The stored value is the English icon name, the same names as Main's icon combo.
+        /// </summary>
+        private void FillComboIcon()
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add(new DataColumn("dcValue"));
+            dt.Columns.Add(new DataColumn("dcName"));
+            foreach (string sIcon in new string[] { "Car", "Truck", "Motorcycle", "Boat", "Family", "Briefcase" })
+            {
+                dt.Rows.Add(new object[] { sIcon, DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, sIcon) });
+            }
+            q_cboIcon.DataSource = dt;
+            q_cboIcon.ValueMember = "dcValue";
+            q_cboIcon.DisplayMember = "dcName";
+        }
+
+        /// <summary>
+        /// A blank entry with ID -1 stands for "no group", as in Main's group combo.
+        /// </summary>
+        private void FillComboGroup()
+        {
+            DataTable dtGroups = DataManager.GetGroups();
+            DataRow drow = dtGroups.NewRow();
+            drow["Grp_ID"] = -1;
+            drow["Grp_Description"] = string.Empty;
+            dtGroups.Rows.Add(drow);
+            dtGroups.AcceptChanges();
+
+            dtGroups.DefaultView.Sort = "Grp_ID";
+            q_cboGroup.DataSource = dtGroups.DefaultView;
+            q_cboGroup.ValueMember = "Grp_ID";
+            q_cboGroup.DisplayMember = "Grp_Description";
+        }
+
+        private void h_tbInput_TextChanged(object sender, EventArgs e)
+        {
+            // Ok stays disabled until name, phone number and PIN are all typed.
+            q_btnOk.Enabled = q_tbName.Text.Length > 0 && q_tbNumber.Text.Length > 0 && q_tbPin.Text.Length > 0;
+        }
+
+        private void h_btnOk_Click(object sender, EventArgs e)
+        {
+            if (DataManager.GetRegisteredDevice(q_tbNumber.Text) != null)
+            {
+                MessageBox.Show(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Phone Number is already registered"),
+                    DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Register Device"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                // The dialog stays open so the number can be corrected.
+                return;
+            }
+
+            DataManager.RegisterDevice(q_tbNumber.Text, q_tbName.Text, q_tbPin.Text,
+                q_cboIcon.SelectedValue.ToString(), int.Parse(q_cboGroup.SelectedValue.ToString()));
+            Device dev = DataManager.GetRegisteredDevice(q_tbNumber.Text);
+
+            Main main = (Main)Owner;
+            main.LoadDeviceData(dev.DeviceNumber, dev);
+            main.FillDeviceList();
+            main.ManuallyRefreshNewDevice(dev);
+
+            // The device's PIN replaces the _pincode_ placeholder, as in Main's re-register.
+            string sCmd = ConfigurationData.RegisterCommand.Replace("_pincode_", dev.PINCode);
+            main.RegisterDevice_BySMS("send", dev, sCmd);
+
+            this.DialogResult = DialogResult.OK;
+            this.Close();
+        }
+
+        private void h_btnCancel_Click(object sender, EventArgs e)
+        {
+            this.DialogResult = DialogResult.Cancel;
+            this.Close();
+        }
+    }
+}
