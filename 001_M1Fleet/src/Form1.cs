@@ -47,6 +47,34 @@ namespace M1Fleet
 		private bool isActivated = false;
 		private bool isAlarmActivated = false;
         private string strIncompatibleSettingsFirmware = string.Empty;
+		private Mutex _myMtx;
+		private string _appLanguage;
+		private bool _isAuthenticated;
+		private string _formToLoad;
+		private System.Collections.Generic.Dictionary<string, Device> devices;
+		private int _reportDisplayLimit;
+		private int _tmgIdxInFocus;
+		private int toAddPelvotraIdx;
+		private int currentPage;
+		/// <summary>
+		/// Resource table of the current language, filled by SetLanguage and read by other classes.
+		/// </summary>
+		public static Hashtable ht;
+		private Utility util;
+		private ToolTip btnToolTip;
+		private System.Windows.Forms.Timer alarmTimer;
+		private System.Media.SoundPlayer sp;
+		private System.Windows.Forms.Timer tmCheckMessage;
+		private string strStartUpPath = Application.StartupPath;
+		private InvokeGridSource SetGridSource;
+		private InvokeAddColumn SetAddColumn;
+		private InvokeShowHideColumn SetShowHideColumn;
+		private InvokeSetPageNumber SetPageNumber;
+		private TreeNodeUpdate DTreeNodeUpdate;
+		private ShowHideAlertButton DShowHideAlertButton;
+		private DInvokeWebPlot dPlotWeb;
+		private InvokeSetSmartTrackToolTip dSetToolTipButton;
+		private DSetTextOfTextBox dSetTextBoxText;
 		public Mutex myMtx
 		{
 			get { return _myMtx; }

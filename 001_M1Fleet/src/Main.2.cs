@@ -873,6 +873,13 @@ namespace M1Fleet
 
         #endregion
 
+        private System.Timers.Timer tScheduleChecker;
+        private WelvadorScheduledTaskManager tSchedules;
+        private DCloseCheckForm dCloseFormCheck;
+        private InvokeHideToolTip DHideToolTip;
+        private DSetProgressCheck SetProgressFrmCheck;
+        private string tmpToolTip;
+
         #region Schedule Checker
         public void ReInitializeTimer()
         {

@@ -129,6 +129,9 @@ namespace M1Fleet
 
         }
 
+        private string srcDeviceNumber;
+        private ToolTip tpFull = null;
+
         private void x_HideToolTip()
         {
             if (this.tpFull != null)

@@ -26,6 +26,8 @@ namespace M1Fleet
     /// </summary>
     public partial class Main : Form
     {
+        private int currentTotalPage;
+
         #region GUI Event Handlers
 
         #region Context Menu

@@ -22,6 +22,9 @@ namespace M1Fleet
   /// </summary>
   public partial class Main : System.Windows.Forms.Form
   {
+    private ToolTip tpCopy = null;
+    private ToolTip tpDisplayOnMap = null;
+
     /// <summary>
     /// Handler for CellMouseLeave for displaying tooltip
     /// If the column is the "FULL - full message" column, the

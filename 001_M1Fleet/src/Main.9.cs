@@ -30,6 +30,21 @@ namespace M1Fleet
 {
     public partial class Main : System.Windows.Forms.Form
     {
+        private DataTable m_dtCurrentReportsView;
+        private string c_sColReportTypeImage = "Welvador_DBC_ReportTypeImage";
+        private string c_sColReportType = "Welvador_DBC_ReportType";
+        private string c_sColCoordinates = "Welvador_DBC_Coor";
+        private string c_sColReportDisplayText = "Welvador_DBC_ReportDisplayText";
+        private string c_sColReportDisplayIconCar = "Welvador_DBC_ReportDisplayIconCar";
+        private string c_sColReportDisplayIconGlobe = "Welvador_DBC_ReportDisplayIconGlobe";
+        private string c_sColReportDisplayButtonCopy = "Welvador_DBC_ReportDisplayButtonCopy";
+        private string c_sColReportFullMessage = "Welvador_DBC_ReportFullMessage";
+        private string c_sColReportMsgID = "Welvador_DBC_ReportID";
+        private string c_sColReportDBID = "Welvador_DBC_ReportDBID";
+        private string c_sColReportWrdHighlight = "Welvador_DBC_Highlight";
+        private string c_sColReportHeader = "Welvador_DBC_Header";
+        private string c_sColReportDateTime = "Welvador_DBC_ReportDateTime";
+
         /// <summary>
         /// Rebuilds one page of the report grid for the item sItemID. nKeyValue picks the page: -1
         /// goes to the first page, -2 to the last, 33 to the previous one, and any other non-zero

@@ -20,6 +20,65 @@ namespace M1Fleet
 {
     public partial class Main : System.Windows.Forms.Form
     {
+        private int intSettings;
+        private int intLock;
+        private int intName;
+        private int intHelp;
+        private int intZone;
+        private string strParsedSettings;
+        private string strParsedLock;
+        private string strParsedName;
+        private string strParsedHelp;
+        private string strParsedZone;
+        private string strIgnitionOn;
+        private string strIgnitionOff;
+        private string strReporting;
+        private string strNearestLocations;
+        private string strAT;
+        private string strWithSpeed;
+        private string strOF;
+        private string strOldPosition;
+        private string strEnd;
+        private string strStart;
+        internal static string strTripTime;
+        private string strPeriodicFind;
+        private string strParameter;
+        private string strFirmwareVersion;
+        private string strWithAuthority;
+        private string strDisable;
+        private string strSensor;
+        private string strOn;
+        private string strOff;
+        private string strDetected;
+        private string strParked;
+        private string strAlarmDetected;
+        internal static string strTripReport;
+        private string strStopped;
+        private string strTripStarted;
+        private string strMotionAlarm;
+        private string strMoving;
+        private string strZoneCrossing;
+        private string strLowPower;
+        private string strSpeedLimit;
+        internal static string strKM;
+        private string strKMH;
+        internal static string strDistance;
+        internal static string strMiles;
+        internal static string sIdleTime;
+        private string strHours;
+        private string strMinutes;
+        private string strAvgSpeed;
+        private string strN;
+        private string strS;
+        private string strE;
+        private string strW;
+        private string strNE;
+        private string strNW;
+        private string strSE;
+        private string strSW;
+        private string sON;
+        private string sOFF;
+
         public void SetParsedStrings()
         {
             // Each command entry is stored wrapped in one character at each end, so Substring(1,
