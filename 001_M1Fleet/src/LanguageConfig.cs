@@ -1,0 +1,76 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Windows.Forms;
+using M1Fleet.Data;
+
+namespace M1Fleet
+{
+    /// <summary>
+    /// Sets the application language (ApplicationLanguage config): "en" or one of the languages
+    /// the resources hold. The new language is applied to Main as soon as it is saved.
+    /// </summary>
+    public partial class LanguageConfig : Form
+    {
+        private string _appLanguage;
+
+        public LanguageConfig(string applanguage)
+        {
+            this._appLanguage = applanguage;
+            InitializeComponent();
+            this.Load += h_LanguageConfig_Load;
+        }
+
+        void h_LanguageConfig_Load(object sender, EventArgs e)
+        {
+            SetLanguage();
+            // Language code in "Language", the name shown in "Name".
+            DataTable dtLanguages = new DataTable();
+            dtLanguages.Columns.Add("Language");
+            dtLanguages.Columns.Add("Name");
+            dtLanguages.Rows.Add("en", DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "English"));
+            Hashtable htLanguages = DataManager.GetLanguageResources();
+            foreach (DictionaryEntry entry in htLanguages)
+            {
+                if (entry.Key.ToString() != "en")
+                {
+                    dtLanguages.Rows.Add(entry.Key.ToString(), entry.Value.ToString());
+                }
+            }
+            q_cmbLanguage.DisplayMember = "Name";
+            q_cmbLanguage.ValueMember = "Language";
+            q_cmbLanguage.DataSource = dtLanguages;
+            q_cmbLanguage.SelectedValue = ConfigurationData.ApplicationLanguage;
+        }
+
+        private void SetLanguage()
+        {
+            this.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Application Language");
+            q_lblLanguage.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Language");
+            q_btnSave.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Save");
+            q_btnCancel.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Cancel");
+        }
+
+        private void h_btnSave_Click(object sender, EventArgs e)
+        {
+            if (q_cmbLanguage.SelectedValue != null)
+            {
+                DataManager.SetApplicationConfig("ApplicationLanguage", q_cmbLanguage.SelectedValue.ToString());
+                // Main's constructor applies the language with the same two calls.
+                Main main = Owner as Main;
+                if (main != null)
+                {
+                    main.SetLanguage(true);
+                    main.SetLanguage(false);
+                }
+            }
+            this.DialogResult = DialogResult.OK;
+            this.Close();
+        }
+
+        private void h_btnCancel_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Windows.Forms;
+
+namespace M1Fleet
+{
+    /// <summary>
+    /// Splash shown by Program on its own thread while the database is located; Main aborts that
+    /// thread once it is built. It is created before the connection string is set, so its texts
+    /// do not come from DataManager.
+    /// </summary>
+    public partial class SplashScreen : Form
+    {
+        public SplashScreen()
+        {
+            InitializeComponent();
+            q_lblProductName.Text = Application.ProductName;
+        }
+    }
+}
