@@ -1536,10 +1536,9 @@ namespace M1Fleet
 
 
                         #region Skip Some Reports
-                        // Info and Control reports are always skipped in CSV, whatever "Exclude
+                        // Info reports are always skipped in CSV, whatever "Exclude
                         // Info Reports" is set to.
                         if ((oReport.pReportType == EReportType.Info)
-                            || (oReport.pReportType == EReportType.Control)
                             )
                         {
                             continue;

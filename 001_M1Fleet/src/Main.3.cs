@@ -451,7 +451,7 @@ namespace M1Fleet
         /// quotes. An empty part or fewer than four parts makes decimal.Parse or the indexing
         /// throw.
         /// </summary>
-        private decimal Convert(string val)
+        private decimal ConvertCoordinate(string val)
         {
             string[] parts = val.Split(new string[] { " ", "'", "\"" }, StringSplitOptions.None);
             return util.Convert(decimal.Parse(parts[0]), decimal.Parse(parts[1]), decimal.Parse(parts[2]), parts[3]);

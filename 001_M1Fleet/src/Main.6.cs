@@ -367,8 +367,8 @@ namespace M1Fleet
             // a decimal.
             if (arCoordinates[i].Contains("\""))
             {
-              lat = this.Convert(arCoordinates[i + 1]);
-              lng = this.Convert(arCoordinates[i]);
+              lat = this.ConvertCoordinate(arCoordinates[i + 1]);
+              lng = this.ConvertCoordinate(arCoordinates[i]);
             }
             else
             {

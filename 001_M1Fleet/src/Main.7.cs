@@ -19,6 +19,7 @@ using M1Fleet.Data;
 
 namespace M1Fleet
 {
+    using MessageType = M1Fleet.Comms.MessageType;
     public partial class Main : Form
     {
         public void MapAllTrips(string sDeviceID)

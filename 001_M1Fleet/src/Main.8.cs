@@ -453,8 +453,8 @@ namespace M1Fleet
 
                         if (coords[i].Contains("\""))
                         {
-                            lat = Convert(coords[i + 1]);
-                            lng = Convert(coords[i]);
+                            lat = ConvertCoordinate(coords[i + 1]);
+                            lng = ConvertCoordinate(coords[i]);
                         }
                         else
                         {

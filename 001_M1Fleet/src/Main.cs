@@ -324,7 +324,7 @@ namespace M1Fleet
         {
             // BeginInvoke is used so this can be called from the modem thread, and it returns
             // without waiting for the controls to change state.
-            menuStrip1.BeginInvoke(new UpdateControlEnabled(disableControl), menuStrip1.Items["devicesToolStripMenuItem"], Enabled);
+            menuStrip1.BeginInvoke(new MethodInvoker(delegate { menuStrip1.Items["devicesToolStripMenuItem"].Enabled = Enabled; }));
             contextMenuStrip1.BeginInvoke(new UpdateControlEnabled(disableControl), contextMenuStrip1, Enabled);
         }
 

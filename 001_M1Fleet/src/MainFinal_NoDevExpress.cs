@@ -333,8 +333,8 @@ namespace M1Fleet
                     // decimal.Parse.
                     if (coordinates[index].Contains("\""))
                     {
-                        nextCoordinate = this.Convert(coordinates[index + 1]);
-                        coordinate = this.Convert(coordinates[index]);
+                        nextCoordinate = this.ConvertCoordinate(coordinates[index + 1]);
+                        coordinate = this.ConvertCoordinate(coordinates[index]);
                     }
                     else
                     {
