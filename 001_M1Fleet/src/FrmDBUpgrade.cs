@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System.Collections;
-using System.Data.OleDb;
+using Mono.Data.Sqlite;
 using System.ServiceProcess;
 
 namespace M1Fleet
@@ -115,16 +115,16 @@ namespace M1Fleet
         /// </summary>
         void MigrateDevices()
         {
-            string strOldDBPath = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + m_sOldPath +
-                ";User Id=admin; Password=";
-            string strNewDBPath = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + m_sNewPath +
-                ";User Id=admin; Password=";
+            string strOldDBPath = @"Data Source=" + m_sOldPath +
+                ";Version=3";
+            string strNewDBPath = @"Data Source=" + m_sNewPath +
+                ";Version=3";
 
-            OleDbConnection oldbConn = new OleDbConnection(strOldDBPath);
-            OleDbCommand oledbCmdOld = new OleDbCommand();
+            SqliteConnection oldbConn = new SqliteConnection(strOldDBPath);
+            SqliteCommand oledbCmdOld = new SqliteCommand();
 
-            OleDbConnection newdbConn = new OleDbConnection(strNewDBPath);
-            OleDbCommand oledbCmdNew = new OleDbCommand();
+            SqliteConnection newdbConn = new SqliteConnection(strNewDBPath);
+            SqliteCommand oledbCmdNew = new SqliteCommand();
 
             try
             {
@@ -144,7 +144,7 @@ namespace M1Fleet
                 oldbConn.Open();
                 newdbConn.Open();
 
-                OleDbDataAdapter odta = new OleDbDataAdapter(oledbCmdOld);
+                SqliteDataAdapter odta = new SqliteDataAdapter(oledbCmdOld);
                 odta.Fill(dtDevices);
 
                 // build insert command
@@ -160,7 +160,7 @@ namespace M1Fleet
                 string strVals = string.Empty;
                 // If this DELETE fails, the error is swallowed and the inserts still run. Rows
                 // that already exist in the new table may then collide with the migrated ones.
-                OleDbCommand cmd = new OleDbCommand("DELETE FROM Devices", newdbConn);
+                SqliteCommand cmd = new SqliteCommand("DELETE FROM Devices", newdbConn);
                 try
                 {
                     if (newdbConn.State == ConnectionState.Closed)
@@ -176,7 +176,7 @@ namespace M1Fleet
                     foreach (DataColumn dc in dtDevices.Columns)
                     {
                         // Int and bool values are written without quotes. Every other type is
-                        // quoted, so dates and decimals reach Jet as quoted text.
+                        // quoted, dates as yyyy-MM-dd HH:mm:ss text that SQLite reads back as dates.
                         if (dc.DataType == typeof(int) || dc.DataType == typeof(bool))
                         {
                             // An empty group id, or any group id when MigrateGroups failed,
@@ -219,7 +219,7 @@ namespace M1Fleet
                                 }
                                 else
                                 {
-                                    // A bool's ToString gives "True" or "False", and Jet reads
+                                    // A bool's ToString gives "True" or "False", and SQLite reads
                                     // these as boolean literals. A null bool gives an empty value.
                                     strVals += dr[dc.ColumnName].ToString().Replace("'", "''") + ",";
                                 }
@@ -230,7 +230,7 @@ namespace M1Fleet
                             // Single quotes are doubled so that text containing an apostrophe
                             // stays inside its literal. For example, O'Neil is written as
                             // 'O''Neil'.
-                            strVals += "'" + dr[dc.ColumnName].ToString().Replace("'", "''") + "',";
+                            strVals += "'" + (dr[dc.ColumnName] is DateTime ? ((DateTime)dr[dc.ColumnName]).ToString("yyyy-MM-dd HH:mm:ss") : dr[dc.ColumnName].ToString()).Replace("'", "''") + "',";
                         }
                     }
 
@@ -260,16 +260,16 @@ namespace M1Fleet
         /// </summary>
         void MigrateGroups()
         {
-            string strOldDBPath = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + m_sOldPath +
-                ";User Id=admin; Password=";
-            string strNewDBPath = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + m_sNewPath +
-                ";User Id=admin; Password=";
+            string strOldDBPath = @"Data Source=" + m_sOldPath +
+                ";Version=3";
+            string strNewDBPath = @"Data Source=" + m_sNewPath +
+                ";Version=3";
 
-            OleDbConnection oldbConn = new OleDbConnection(strOldDBPath);
-            OleDbCommand oledbCmdOld = new OleDbCommand();
+            SqliteConnection oldbConn = new SqliteConnection(strOldDBPath);
+            SqliteCommand oledbCmdOld = new SqliteCommand();
 
-            OleDbConnection newdbConn = new OleDbConnection(strNewDBPath);
-            OleDbCommand oledbCmdNew = new OleDbCommand();
+            SqliteConnection newdbConn = new SqliteConnection(strNewDBPath);
+            SqliteCommand oledbCmdNew = new SqliteCommand();
 
             try
             {
@@ -283,7 +283,7 @@ namespace M1Fleet
                 oldbConn.Open();
                 newdbConn.Open();
 
-                OleDbDataAdapter odta = new OleDbDataAdapter(oledbCmdOld);
+                SqliteDataAdapter odta = new SqliteDataAdapter(oledbCmdOld);
                 odta.Fill(dtDeviceGrp);
 
                 // build insert command
@@ -351,16 +351,16 @@ namespace M1Fleet
         /// </summary>
         void MigrateReports()
         {
-            string strOldDBPath = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + m_sOldPath +
-                ";User Id=admin; Password=";
-            string strNewDBPath = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + m_sNewPath +
-                ";User Id=admin; Password=";
+            string strOldDBPath = @"Data Source=" + m_sOldPath +
+                ";Version=3";
+            string strNewDBPath = @"Data Source=" + m_sNewPath +
+                ";Version=3";
 
-            OleDbConnection oldbConn = new OleDbConnection(strOldDBPath);
-            OleDbCommand oledbCmdOld = new OleDbCommand();
+            SqliteConnection oldbConn = new SqliteConnection(strOldDBPath);
+            SqliteCommand oledbCmdOld = new SqliteCommand();
 
-            OleDbConnection newdbConn = new OleDbConnection(strNewDBPath);
-            OleDbCommand oledbCmdNew = new OleDbCommand();
+            SqliteConnection newdbConn = new SqliteConnection(strNewDBPath);
+            SqliteCommand oledbCmdNew = new SqliteCommand();
 
             try
             {
@@ -374,7 +374,7 @@ namespace M1Fleet
                 oldbConn.Open();
                 newdbConn.Open();
 
-                OleDbDataAdapter odta = new OleDbDataAdapter(oledbCmdOld);
+                SqliteDataAdapter odta = new SqliteDataAdapter(oledbCmdOld);
                 odta.Fill(dtDeviceGrp);
                 // The old database is closed as soon as its rows are in memory, so only the new
                 // file stays open while the inserts run.
@@ -424,7 +424,7 @@ namespace M1Fleet
                             }
                             else
                             {
-                                strVals += "'" + dr[dc.ColumnName].ToString().Replace("'", "''") + "',";
+                                strVals += "'" + (dr[dc.ColumnName] is DateTime ? ((DateTime)dr[dc.ColumnName]).ToString("yyyy-MM-dd HH:mm:ss") : dr[dc.ColumnName].ToString()).Replace("'", "''") + "',";
                             }
                         }
                     }
@@ -456,16 +456,16 @@ namespace M1Fleet
         /// </summary>
         void MigrateSettings()
         {
-            string strOldDBPath = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + m_sOldPath +
-                ";User Id=admin; Password=";
-            string strNewDBPath = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + m_sNewPath +
-                ";User Id=admin; Password=";
+            string strOldDBPath = @"Data Source=" + m_sOldPath +
+                ";Version=3";
+            string strNewDBPath = @"Data Source=" + m_sNewPath +
+                ";Version=3";
 
-            OleDbConnection oldbConn = new OleDbConnection(strOldDBPath);
-            OleDbCommand oledbCmdOld = new OleDbCommand();
+            SqliteConnection oldbConn = new SqliteConnection(strOldDBPath);
+            SqliteCommand oledbCmdOld = new SqliteCommand();
 
-            OleDbConnection newdbConn = new OleDbConnection(strNewDBPath);
-            OleDbCommand oledbCmdNew = new OleDbCommand();
+            SqliteConnection newdbConn = new SqliteConnection(strNewDBPath);
+            SqliteCommand oledbCmdNew = new SqliteCommand();
 
             try
             {
@@ -478,7 +478,7 @@ namespace M1Fleet
                 oledbCmdNew.Connection = newdbConn;
                 oldbConn.Open();
                 newdbConn.Open();
-                OleDbDataAdapter odta = new OleDbDataAdapter(oledbCmdOld);
+                SqliteDataAdapter odta = new SqliteDataAdapter(oledbCmdOld);
                 odta.Fill(dtSettings);
 
                 // build insert command
@@ -533,16 +533,16 @@ namespace M1Fleet
         /// </summary>
         void MigrateAlerts()
         {
-            string strOldDBPath = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + m_sOldPath +
-                ";User Id=admin; Password=";
-            string strNewDBPath = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + m_sNewPath +
-                ";User Id=admin; Password=";
+            string strOldDBPath = @"Data Source=" + m_sOldPath +
+                ";Version=3";
+            string strNewDBPath = @"Data Source=" + m_sNewPath +
+                ";Version=3";
 
-            OleDbConnection oldbConn = new OleDbConnection(strOldDBPath);
-            OleDbCommand oledbCmdOld = new OleDbCommand();
+            SqliteConnection oldbConn = new SqliteConnection(strOldDBPath);
+            SqliteCommand oledbCmdOld = new SqliteCommand();
 
-            OleDbConnection newdbConn = new OleDbConnection(strNewDBPath);
-            OleDbCommand oledbCmdNew = new OleDbCommand();
+            SqliteConnection newdbConn = new SqliteConnection(strNewDBPath);
+            SqliteCommand oledbCmdNew = new SqliteCommand();
 
             try
             {
@@ -555,7 +555,7 @@ namespace M1Fleet
                 oledbCmdNew.Connection = newdbConn;
                 oldbConn.Open();
                 newdbConn.Open();
-                OleDbDataAdapter odta = new OleDbDataAdapter(oledbCmdOld);
+                SqliteDataAdapter odta = new SqliteDataAdapter(oledbCmdOld);
                 odta.Fill(dtAlerts);
 
                 // build insert command
@@ -612,16 +612,16 @@ namespace M1Fleet
         /// </summary>
         void MigrateScheduledTasks()
         {
-            string strOldDBPath = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + m_sOldPath +
-                ";User Id=admin; Password=";
-            string strNewDBPath = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + m_sNewPath +
-                ";User Id=admin; Password=";
+            string strOldDBPath = @"Data Source=" + m_sOldPath +
+                ";Version=3";
+            string strNewDBPath = @"Data Source=" + m_sNewPath +
+                ";Version=3";
 
-            OleDbConnection oldbConn = new OleDbConnection(strOldDBPath);
-            OleDbCommand oledbCmdOld = new OleDbCommand();
+            SqliteConnection oldbConn = new SqliteConnection(strOldDBPath);
+            SqliteCommand oledbCmdOld = new SqliteCommand();
 
-            OleDbConnection newdbConn = new OleDbConnection(strNewDBPath);
-            OleDbCommand oledbCmdNew = new OleDbCommand();
+            SqliteConnection newdbConn = new SqliteConnection(strNewDBPath);
+            SqliteCommand oledbCmdNew = new SqliteCommand();
 
             try
             {
@@ -635,7 +635,7 @@ namespace M1Fleet
                 oldbConn.Open();
                 newdbConn.Open();
 
-                OleDbDataAdapter odta = new OleDbDataAdapter(oledbCmdOld);
+                SqliteDataAdapter odta = new SqliteDataAdapter(oledbCmdOld);
                 odta.Fill(dtScheduledTasks);
 
                 // build insert command
@@ -670,15 +670,15 @@ namespace M1Fleet
                         else
                         {
                             // A missing or empty date becomes the current local time, written in
-                            // the current culture's format, so Jet parses it as local-format text.
+                            // the yyyy-MM-dd HH:mm:ss form that SQLite reads back as a date.
                             if (dc.DataType == typeof(DateTime))
                             {
                                 if (dr[dc.ColumnName] == DBNull.Value)
-                                    strVals += "'" + DateTime.Now.ToString() + "',";
+                                    strVals += "'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',";
                                 else if (dr[dc.ColumnName].ToString().Length > 0)
-                                    strVals += "'" + dr[dc.ColumnName] + "',";
+                                    strVals += "'" + ((DateTime)dr[dc.ColumnName]).ToString("yyyy-MM-dd HH:mm:ss") + "',";
                                 else
-                                    strVals += "'" + DateTime.Now.ToString() + "',";
+                                    strVals += "'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',";
                             }
                             else
                             {
@@ -796,10 +796,10 @@ namespace M1Fleet
         /// </summary>
         void SetApplicationConfig(string key, string value)
         {
-            string strConn = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + m_sNewPath +
-                    ";User Id=admin; Password=";
-            OleDbConnection conn = new OleDbConnection(strConn);
-            OleDbCommand oledbCmdNew = new OleDbCommand();
+            string strConn = @"Data Source=" + m_sNewPath +
+                    ";Version=3";
+            SqliteConnection conn = new SqliteConnection(strConn);
+            SqliteCommand oledbCmdNew = new SqliteCommand();
             string safeKey = (key ?? string.Empty).Replace("'", "''");
             string safeValue = (value ?? string.Empty).Replace("'", "''");
             try
@@ -854,11 +854,11 @@ namespace M1Fleet
         void CheckUpgradeRecords()
         {
             WelvadorCMessageManager mgrProcess = new WelvadorCMessageManager(M1Fleet.Comms.MessageParser._lfData);
-            string strNewDBPath = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + m_sNewPath +
-               ";User Id=admin; Password=";
+            string strNewDBPath = @"Data Source=" + m_sNewPath +
+               ";Version=3";
 
-            OleDbConnection newdbConn = new OleDbConnection(strNewDBPath);
-            OleDbCommand oledbCmdNew = new OleDbCommand();
+            SqliteConnection newdbConn = new SqliteConnection(strNewDBPath);
+            SqliteCommand oledbCmdNew = new SqliteCommand();
             try
             {
                 System.Data.DataTable dtData = new DataTable();
@@ -870,7 +870,7 @@ namespace M1Fleet
                 oledbCmdNew.Connection = newdbConn;
                 newdbConn.Open();
 
-                OleDbDataAdapter odta = new OleDbDataAdapter(oledbCmdNew);
+                SqliteDataAdapter odta = new SqliteDataAdapter(oledbCmdNew);
                 odta.Fill(dtData);
                 // The connection is closed after the fill. UpdateRecord reopens it on the first
                 // row and keeps it open for the rest.
@@ -895,7 +895,7 @@ namespace M1Fleet
         /// MessageID. A failed row is logged and skipped, so one bad message does not stop the
         /// rest.
         /// </summary>
-        void UpdateRecord(OleDbConnection oldbConn, DataRow drData)
+        void UpdateRecord(SqliteConnection oldbConn, DataRow drData)
         {
             if(oldbConn.State == ConnectionState.Closed)
             {
@@ -908,12 +908,12 @@ namespace M1Fleet
                 if(dc.ColumnName.ToUpper() != "MESSAGEID" && dc.ColumnName.ToUpper() != "MESSAGE"
                     && dc.ColumnName.ToUpper() != "NUMBER")
                 {
-                    // Only string and DateTime values are quoted. Other types, such as numbers and
-                    // bools, are written bare, and a null one gives an empty value that makes the
-                    // statement fail.
+                    // Only string and DateTime values are quoted, dates as yyyy-MM-dd HH:mm:ss.
+                    // Other types, such as numbers and bools, are written bare, and a null one
+                    // gives an empty value that makes the statement fail.
                     if (dc.DataType == typeof(string) || dc.DataType == typeof(DateTime))
                     {
-                        strField += "[" + dc.ColumnName + "]" + "='" + drData[dc.ColumnName].ToString().Replace("'", "''") + "',";
+                        strField += "[" + dc.ColumnName + "]" + "='" + (drData[dc.ColumnName] is DateTime ? ((DateTime)drData[dc.ColumnName]).ToString("yyyy-MM-dd HH:mm:ss") : drData[dc.ColumnName].ToString()).Replace("'", "''") + "',";
                     }
                     else
                     {
@@ -934,7 +934,7 @@ namespace M1Fleet
             }
             // MessageID is written unquoted, so it must be numeric.
             strUpdType += " WHERE MessageID = " +drData["MessageID"].ToString();
-            OleDbCommand oledbCmd = new OleDbCommand(strUpdType, oldbConn);
+            SqliteCommand oledbCmd = new SqliteCommand(strUpdType, oldbConn);
             try
             {
                 oledbCmd.ExecuteNonQuery();

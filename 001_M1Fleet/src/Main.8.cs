@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.OleDb;
+using Mono.Data.Sqlite;
 using System.Configuration;
 using System.Collections.Generic;
 using System.Reflection;
@@ -599,8 +599,8 @@ namespace M1Fleet
             WelvadorCMessageManager mgr = new WelvadorCMessageManager(MessageParser._lfData);
 
             string sConn = DataManager.connString;
-            OleDbConnection oledbConn = new OleDbConnection(sConn);
-            OleDbCommand cmd = new OleDbCommand();
+            SqliteConnection oledbConn = new SqliteConnection(sConn);
+            SqliteCommand cmd = new SqliteCommand();
 
             try
             {
@@ -613,7 +613,7 @@ namespace M1Fleet
                 cmd.CommandType = CommandType.Text;
                 cmd.Connection = oledbConn;
                 oledbConn.Open();
-                OleDbDataAdapter da = new OleDbDataAdapter(cmd);
+                SqliteDataAdapter da = new SqliteDataAdapter(cmd);
                 da.Fill(xdTable);
                 oledbConn.Close();
 
@@ -655,7 +655,7 @@ namespace M1Fleet
 
         }
 
-        private void  UpdateRecord(OleDbConnection oldbConn, DataRow drData )
+        private void  UpdateRecord(SqliteConnection oldbConn, DataRow drData )
         {
             if (oldbConn.State == ConnectionState.Closed)
             {
@@ -669,7 +669,7 @@ namespace M1Fleet
             {
                 if (dColumn.ColumnName.ToUpper() != "MESSAGEID" && dColumn.ColumnName.ToUpper() != "MESSAGE" && dColumn.ColumnName.ToUpper() != "NUMBER")
                 {
-                    if (dColumn.DataType == typeof(string) || dColumn.DataType == typeof(DateTime))
+                    if (dColumn.DataType == typeof(string))
                     {
                         strUpdateJoinList += "[" + dColumn.ColumnName + "]=?,";
                         lstValues.Add(drData[dColumn.ColumnName].ToString());
@@ -697,10 +697,10 @@ namespace M1Fleet
 
             strQuery = strQuery + " WHERE MessageID = ?";
             lstValues.Add(drData["MessageID"]);
-            OleDbCommand cmd = new OleDbCommand(strQuery, oldbConn);
+            SqliteCommand cmd = new SqliteCommand(strQuery, oldbConn);
             foreach (object oValue in lstValues)
             {
-                cmd.Parameters.AddWithValue("?", oValue);
+                cmd.Parameters.AddWithValue(string.Empty, oValue);
             }
             try
             {
