@@ -93,9 +93,15 @@ namespace M1Fleet
                 return;
             }
 
-            DataManager.RegisterDevice(q_tbNumber.Text, q_tbName.Text, q_tbPin.Text,
-                q_cboIcon.SelectedValue.ToString(), int.Parse(q_cboGroup.SelectedValue.ToString()));
-            Device dev = DataManager.GetRegisteredDevice(q_tbNumber.Text);
+            Device dev = new Device();
+            dev.DeviceNumber = q_tbNumber.Text;
+            dev.Name = q_tbName.Text;
+            dev.PINCode = q_tbPin.Text;
+            dev.Icon = q_cboIcon.SelectedValue.ToString();
+            dev.GroupID = int.Parse(q_cboGroup.SelectedValue.ToString());
+            // A number that is not registered yet is added by the update.
+            DataManager.UpdateRegisteredDevice(dev, dev.DeviceNumber);
+            dev = DataManager.GetRegisteredDevice(q_tbNumber.Text);
 
             Main main = (Main)Owner;
             main.LoadDeviceData(dev.DeviceNumber, dev);

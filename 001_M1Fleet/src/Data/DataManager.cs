@@ -561,6 +561,11 @@ namespace M1Fleet.Data
             return Query("SELECT Report, IsAlert FROM Reports");
         }
 
+        public static void SetReportAlertConfig(string reportType, bool isAlert)
+        {
+            Execute("UPDATE Reports SET IsAlert = @p0 WHERE Report = @p1", isAlert, reportType);
+        }
+
         /// <summary>
         /// The boxed IsAlert of the report type, or null when the type has no row.
         /// </summary>
@@ -695,6 +700,17 @@ namespace M1Fleet.Data
         {
             T value;
             return Enum.TryParse(GetApplicationConfig(key), out value) ? value : default(T);
+        }
+
+        public static void SaveModemData(ModemData data)
+        {
+            SetApplicationConfig("Modem_Port", data.Port);
+            SetApplicationConfig("Modem_BaudRate", data.BaudRate.ToString());
+            SetApplicationConfig("Modem_Parity", data.Parity.ToString());
+            SetApplicationConfig("Modem_DataBits", data.DataBits.ToString());
+            SetApplicationConfig("Modem_StopBits", data.StopBits.ToString());
+            SetApplicationConfig("Modem_FlowControl", data.FlowControl.ToString());
+            SetApplicationConfig("Modem_MsgMemory", data.MsgMemory.ToString());
         }
 
         /// <summary>
