@@ -839,6 +839,7 @@ namespace M1Fleet
             this.q_pbLiveTracking.Size = new System.Drawing.Size(28, 28);
             this.q_pbLiveTracking.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.q_pbLiveTracking.TabStop = false;
+            this.q_pbLiveTracking.Tag = "Live Tracking";
             this.q_pbLiveTracking.Name = "q_pbLiveTracking";
             this.q_pbLiveTracking.Click += new System.EventHandler(this.h_pbLiveTracking_Click);
             // 
