@@ -347,6 +347,7 @@ namespace M1Fleet
                         // the time, so a value with fewer than two elements fails here.
                         string[] MonthlySelectedDays = dtRow["monthlyparam"].ToString().Split(separator, StringSplitOptions.RemoveEmptyEntries);
                         int nMonthlyDay = Int32.Parse(MonthlySelectedDays[0]);
+                        this.cboDay.SelectedItem = nMonthlyDay.ToString();
                         dtMonthlyTime.Value = ParseTime(MonthlySelectedDays[1]);
                         break;
                 }
@@ -400,6 +401,11 @@ namespace M1Fleet
             // The schedule is loaded before the texts are translated. Translation only replaces
             // Text values with keys in the table, so lblLastRun keeps its "Last Run Date:" text
             // unless the table has a "Last Run Date" key.
+            // The days 1 to 31 are the combo's data source, so SaveSchedule's SelectedValue is the
+            // chosen day.
+            ArrayList alDays = new ArrayList();
+            for (int i = 1; i <= 31; i++) alDays.Add(i.ToString());
+            this.cboDay.DataSource = alDays;
             GetBackupSchedule();
             SetLanguage();
         }

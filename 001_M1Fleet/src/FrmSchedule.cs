@@ -211,6 +211,7 @@ namespace M1Fleet
             if (m_bIsInitialStateNew == true)
             {
                 InitializeNewEditState(true);
+                m_bIsInsertMode = true;
                 InitializeCreateScheduleCommand();
             }
             else
@@ -339,7 +340,7 @@ namespace M1Fleet
             }
             foreach (DataGridViewRow dgrv in dgTaskView.Rows)
             {
-                if (dgrv.Cells[1].Value.ToString() == m_sSelectedID)
+                if (dgrv.Cells["task_id"].Value.ToString() == m_sSelectedID)
                 {
                     dgrv.Selected = true;
                 }
@@ -871,7 +872,7 @@ namespace M1Fleet
                 // In edit mode the row being updated is the grid's first selected row. The grid
                 // stays disabled while editing, so its selection cannot change between Edit and
                 // Save.
-                M1Fleet.Data.DataManager.UpdateSchedule(dgTaskView.SelectedRows[0].Cells[1].Value.ToString(), sScheduleName, nType, dtBegin, sDevices, param_hourly, param_daily, param_weekly, param_monthly,
+                M1Fleet.Data.DataManager.UpdateSchedule(dgTaskView.SelectedRows[0].Cells["task_id"].Value.ToString(), sScheduleName, nType, dtBegin, sDevices, param_hourly, param_daily, param_weekly, param_monthly,
                                                                  DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), dtNextRunTime, type, command,
                                                                  chkEnabled.Checked);
             }
@@ -1058,9 +1059,9 @@ namespace M1Fleet
             if (e.RowIndex < 0)
                 return;
             
-            string sTaskID = dgTaskView.Rows[e.RowIndex].Cells[1].Value.ToString();
+            string sTaskID = dgTaskView.Rows[e.RowIndex].Cells["task_id"].Value.ToString();
             m_sSelectedID = sTaskID;
-            if (e.ColumnIndex == 0)
+            if (dgTaskView.Columns[e.ColumnIndex] is DataGridViewButtonColumn)
             {
                 ExecuteJob(sTaskID);
             }
@@ -1509,7 +1510,7 @@ namespace M1Fleet
         /// </summary>
         private void ShowSelected(DataGridViewRow dgrv)
         {
-            string sTaskID = dgrv.Cells[1].Value.ToString();
+            string sTaskID = dgrv.Cells["task_id"].Value.ToString();
             m_sSelectedID = sTaskID;
             DataRow[] drCurTask = dtTasks.Select("task_id = " + sTaskID);
             foreach (TreeNode node in q_tvDeviceList.Nodes)

@@ -146,7 +146,8 @@ namespace M1Fleet
             // 
             // serviceController1
             // 
-            this.serviceController1.ServiceName = "IISADMIN";
+            // No ServiceName: the controller is never used, and Mono's ServiceController throws
+            // NotImplementedException when it is set, which kept this dialog from opening.
             // 
             // chkDeleteLogFile
             // 
