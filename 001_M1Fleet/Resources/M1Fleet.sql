@@ -101,6 +101,18 @@ INSERT INTO ApplicationConfig (ConfigKey, ConfigValue) VALUES
  ('Color_ReportAndDeviceHighlight', '#DCE6F1'),
  ('Color_LandMarkHighlightForeColor', '#1F497D');
 
+-- Main.SetLanguage, AlarmConfiguration and SmartTrackConfig read these English texts without a
+-- check once the table has rows; a missing one stops Main before its icon and time combos are
+-- filled and makes the two dialogs throw on load.
+INSERT INTO ApplicationResources (Language, ResourceKey, ResourceValue) VALUES
+ ('en', 'Sensor On', 'Sensor On'), ('en', 'Sensor Off', 'Sensor Off'), ('en', 'Help', 'Help'),
+ ('en', 'Tools', 'Tools'), ('en', 'Find', 'Find'), ('en', 'Find Near', 'Find Near'),
+ ('en', 'Send Message', 'Send Message'), ('en', 'Reregister', 'Reregister'), ('en', 'Delete', 'Delete'),
+ ('en', 'Clear Alerts', 'Clear Alerts'), ('en', 'Clear Map Markers', 'Clear Map Markers'),
+ ('en', 'My Pelvotra''s', 'My Pelvotra''s'), ('en', 'Configure Alarms', 'Configure Alarms'),
+ ('en', 'Smart Track Commands Setup', 'Smart Track Commands Setup'), ('en', 'Browse', 'Browse'),
+ ('en', 'Button 1', 'Button 1'), ('en', 'Button 2', 'Button 2'), ('en', 'Button 3', 'Button 3');
+
 -- Every caller bool.Parses these eight entries without a check, so all of them must exist.
 INSERT INTO Reports (Report, IsAlert) VALUES
  ('Alarm', 1), ('SOS', 1), ('Zone', 1), ('Speeding', 1), ('Power', 1),

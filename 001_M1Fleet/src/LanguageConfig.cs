@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Data;
 using System.Windows.Forms;
 using M1Fleet.Data;
@@ -29,12 +28,11 @@ namespace M1Fleet
             dtLanguages.Columns.Add("Language");
             dtLanguages.Columns.Add("Name");
             dtLanguages.Rows.Add("en", DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "English"));
-            Hashtable htLanguages = DataManager.GetLanguageResources();
-            foreach (DictionaryEntry entry in htLanguages)
+            foreach (DataRow row in DataManager.GetLanguages().Rows)
             {
-                if (entry.Key.ToString() != "en")
+                if (row["Language"].ToString() != "en")
                 {
-                    dtLanguages.Rows.Add(entry.Key.ToString(), entry.Value.ToString());
+                    dtLanguages.Rows.Add(row["Language"].ToString(), DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, row["Language"].ToString()));
                 }
             }
             q_cmbLanguage.DisplayMember = "Name";

@@ -125,7 +125,6 @@ namespace M1Fleet
             TextRenderer.DrawText(e.Graphics, e.Node.Text, nodeFont, rect2, foreColor, TextFormatFlags.Default);
 
             backBrush.Dispose();
-            nodeFont.Dispose();
 
         }
 

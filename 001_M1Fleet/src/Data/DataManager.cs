@@ -148,6 +148,14 @@ namespace M1Fleet.Data
         }
 
         /// <summary>
+        /// The languages that have stored texts, one row a language.
+        /// </summary>
+        public static DataTable GetLanguages()
+        {
+            return Query("SELECT DISTINCT Language FROM ApplicationResources");
+        }
+
+        /// <summary>
         /// The texts of the application language.
         /// </summary>
         public static Hashtable GetLanguageResources()

@@ -1,0 +1,284 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using M1Fleet.Data;
+using Xunit;
+
+namespace M1Fleet.Tests
+{
+    /// <summary>
+    /// The settings dialogs and the device dialogs, driven like a user: the dialog is shown with Main
+    /// as its owner, its q_ controls are filled and its button is clicked.
+    /// </summary>
+    public class DialogTests : IDisposable
+    {
+        private readonly string m_sModemFolder;
+        private readonly Main m_main;
+
+        public DialogTests()
+        {
+            TestDatabase.Fresh();
+            m_sModemFolder = Path.Combine(Path.GetTempPath(), "m1fleet-modem-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(m_sModemFolder);
+            m_main = new Main(null);
+            IntPtr handle = m_main.Handle;
+        }
+
+        public void Dispose()
+        {
+            m_main.Dispose();
+        }
+
+        private static T Get<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        private T Open<T>(T dialog) where T : Form
+        {
+            dialog.Owner = m_main;
+            dialog.Show();
+            Application.DoEvents();
+            return dialog;
+        }
+
+        /// <summary>
+        /// Clicks the button; any form that opens meanwhile (a message box) is closed by a timer.
+        /// Returns how many such forms were closed.
+        /// </summary>
+        private static int Click(Form dialog, string button)
+        {
+            List<Form> before = Application.OpenForms.Cast<Form>().ToList();
+            int closed = 0;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f)).ToList())
+                {
+                    f.Close();
+                    closed++;
+                }
+            };
+            timer.Start();
+            Get<Button>(dialog, button).PerformClick();
+            timer.Stop();
+            Application.DoEvents();
+            return closed;
+        }
+
+        /// <summary>
+        /// Points the modem settings at the stand-in folder through ManageModem and waits until the
+        /// connect thread has connected.
+        /// </summary>
+        private void ConnectModem()
+        {
+            ManageModem dlg = Open(new ManageModem("en"));
+            Get<ComboBox>(dlg, "q_cboPort").Text = m_sModemFolder;
+            Click(dlg, "q_btnSave");
+            object modem = Get<object>(Get<object>(Get<object>(m_main, "util"), "commManager"), "oGsmModem");
+            for (int i = 0; i < 100 && !((mCore.SMS)modem).IsConnected; i++)
+            {
+                Thread.Sleep(20);
+            }
+            Assert.True(((mCore.SMS)modem).IsConnected);
+        }
+
+        private string[] Outbox(int nLines)
+        {
+            string path = Path.Combine(m_sModemFolder, "outbox.txt");
+            for (int i = 0; i < 150 && (!File.Exists(path) || File.ReadAllLines(path).Length < nLines); i++)
+            {
+                Thread.Sleep(20);
+            }
+            return File.Exists(path) ? File.ReadAllLines(path) : new string[0];
+        }
+
+        [Fact]
+        public void ManageModem_SavesSettingsAndConnects()
+        {
+            ManageModem dlg = Open(new ManageModem("en"));
+            Get<ComboBox>(dlg, "q_cboPort").Text = m_sModemFolder;
+            Get<ComboBox>(dlg, "q_cboBaudRate").SelectedItem = mCore.BaudRate.BaudRate_9600;
+            Get<ComboBox>(dlg, "q_cboMsgMemory").SelectedItem = mCore.MessageMemory.Phone;
+            Click(dlg, "q_btnSave");
+
+            ModemData data = DataManager.GetModemData();
+            Assert.Equal(m_sModemFolder, data.Port);
+            Assert.Equal(mCore.BaudRate.BaudRate_9600, data.BaudRate);
+            Assert.Equal(mCore.MessageMemory.Phone, data.MsgMemory);
+            Assert.False(dlg.Visible);
+            ConnectModem();
+        }
+
+        [Fact]
+        public void RegisterDialog_StoresDeviceRefreshesMainAndSendsRegisterCommands()
+        {
+            ConnectModem();
+            RegisterDialog dlg = Open(new RegisterDialog("en"));
+            Get<TextBox>(dlg, "q_tbName").Text = "Van 1";
+            Get<TextBox>(dlg, "q_tbNumber").Text = "5551234";
+            Get<TextBox>(dlg, "q_tbPin").Text = "4321";
+            Get<ComboBox>(dlg, "q_cboIcon").SelectedValue = "Truck";
+            Assert.Equal(0, Click(dlg, "q_btnOk"));
+
+            Device dev = DataManager.GetRegisteredDevice("5551234");
+            Assert.Equal("Van 1", dev.Name);
+            Assert.Equal("4321", dev.PINCode);
+            Assert.Equal("Truck", dev.Icon);
+            Assert.Equal(-1, dev.GroupID);
+            Assert.Contains(Get<TreeView>(m_main, "q_tvDeviceList").Nodes.Cast<TreeNode>(), n => n.Tag.ToString() == "Device:5551234");
+            Assert.Equal(new[] { "5551234\tREGISTER,4321", "5551234\tVERSION" }, Outbox(2));
+
+            // A number already registered is refused with a message and the dialog stays open.
+            RegisterDialog again = Open(new RegisterDialog("en"));
+            Get<TextBox>(again, "q_tbName").Text = "Other";
+            Get<TextBox>(again, "q_tbNumber").Text = "5551234";
+            Get<TextBox>(again, "q_tbPin").Text = "1";
+            Assert.Equal(1, Click(again, "q_btnOk"));
+            Assert.True(again.Visible);
+            Assert.Equal("Van 1", DataManager.GetRegisteredDevice("5551234").Name);
+        }
+
+        [Fact]
+        public void SendMessageDialog_SendsTextToNumberOrToEachOfMultipleNumber()
+        {
+            ConnectModem();
+            SendMessageDialog single = new SendMessageDialog("en");
+            single.Number = "5550001";
+            Open(single);
+            Get<TextBox>(single, "q_tbMessage").Text = "FIND";
+            Click(single, "q_btnSend");
+            Assert.Equal(new[] { "5550001\tFIND" }, Outbox(1));
+
+            SendMessageDialog multiple = new SendMessageDialog("en");
+            multiple.MultipleNumber.Add("5550002");
+            multiple.MultipleNumber.Add("5550003");
+            Open(multiple);
+            Assert.Equal("5550002, 5550003", Get<TextBox>(multiple, "q_tbTo").Text);
+            Get<TextBox>(multiple, "q_tbMessage").Text = "TRIP,NOW";
+            Click(multiple, "q_btnSend");
+            Assert.Equal(new[] { "5550001\tFIND", "5550002\tTRIP,NOW", "5550003\tTRIP,NOW" }, Outbox(3));
+        }
+
+        [Fact]
+        public void AlertReports_SavesCheckedReportsAsIsAlert()
+        {
+            AlertReports dlg = Open(new AlertReports("en"));
+            CheckedListBox list = Get<CheckedListBox>(dlg, "q_clbReports");
+            Assert.True(list.GetItemChecked(list.Items.IndexOf("Alarm")));
+            list.SetItemChecked(list.Items.IndexOf("Alarm"), false);
+            list.SetItemChecked(list.Items.IndexOf("Trip"), true);
+            Click(dlg, "q_btnSave");
+
+            DataTable reports = DataManager.GetReports();
+            Func<string, bool> isAlert = name => (bool)reports.Select("Report = '" + name + "'")[0]["IsAlert"];
+            Assert.False(isAlert("Alarm"));
+            Assert.True(isAlert("Trip"));
+            Assert.True(isAlert("SOS"));
+        }
+
+        [Theory]
+        [InlineData("25", "25", 0)]
+        [InlineData("0", "10", 1)]      // refused: Main divides by the limit
+        [InlineData("ten", "10", 1)]
+        public void ReportLimitConfig_SavesOnlyAWholeNumberAboveZero(string typed, string stored, int messages)
+        {
+            ReportLimitConfig dlg = Open(new ReportLimitConfig("en"));
+            Assert.Equal("10", Get<TextBox>(dlg, "q_tbLimit").Text);
+            Get<TextBox>(dlg, "q_tbLimit").Text = typed;
+            Assert.Equal(messages, Click(dlg, "q_btnSave"));
+            Assert.Equal(stored, DataManager.GetApplicationConfig("ReportDisplayLimit"));
+            Assert.Equal(messages == 1, dlg.Visible);
+        }
+
+        [Fact]
+        public void MapTool_SavesToolAndExecutable()
+        {
+            MapTool dlg = Open(new MapTool("en"));
+            Assert.Equal("Google Map", Get<ComboBox>(dlg, "q_cboMapTool").SelectedValue);
+            Get<ComboBox>(dlg, "q_cboMapTool").SelectedValue = "Google Earth";
+            Get<TextBox>(dlg, "q_tbExecFilename").Text = "googleearth.exe";
+            Click(dlg, "q_btnSave");
+
+            Assert.Equal("Google Earth", DataManager.GetApplicationConfig("MapTool"));
+            Assert.Equal("googleearth.exe", DataManager.GetApplicationConfig("MapTool_ExecFilename"));
+        }
+
+        [Fact]
+        public void TrackLoveLogo_SavesLogoAndMainShowsIt()
+        {
+            string logo = Path.Combine(Path.GetTempPath(), "m1fleet-logo-" + Guid.NewGuid().ToString("N") + ".png");
+            using (Bitmap bmp = new Bitmap(7, 5))
+            {
+                bmp.Save(logo);
+            }
+            TrackLoveLogo dlg = Open(new TrackLoveLogo("en"));
+            Get<TextBox>(dlg, "q_tbLogo").Text = logo;
+            Click(dlg, "q_btnSave");
+
+            Assert.Equal(logo, DataManager.GetApplicationConfig("ApplicationLogo"));
+            Assert.Equal(new Size(7, 5), Get<PictureBox>(m_main, "q_pbMainLogo").Image.Size);
+        }
+
+        [Fact]
+        public void FrmAppSettings_SavesAlarmAndFlagsOnlyWhatChanged()
+        {
+            FrmAppSettings same = Open(new FrmAppSettings());
+            Assert.Equal("M1 English Language.LF", Get<ComboBox>(same, "q_cmbLanguageFile").SelectedItem);
+            Get<TextBox>(same, "q_tbAlarmInterval").Text = "45";
+            Click(same, "q_btnSave");
+            Assert.Equal("45", DataManager.GetApplicationConfig("AlarmInterval"));
+            Assert.False(same.LanguageFileChanged);
+            Assert.False(same.BaloonSettingsChanged);
+
+            FrmAppSettings changed = Open(new FrmAppSettings());
+            Get<CheckBox>(changed, "q_ckbOpenBallonInMap").Checked = false;
+            Click(changed, "q_btnSave");
+            Assert.Equal("false", DataManager.GetApplicationConfig("OpenBallonInMap"));
+            Assert.True(changed.BaloonSettingsChanged);
+
+            // An interval that is not a number above zero is refused with a message.
+            FrmAppSettings bad = Open(new FrmAppSettings());
+            Get<TextBox>(bad, "q_tbAlarmInterval").Text = "0";
+            Assert.Equal(1, Click(bad, "q_btnSave"));
+            Assert.Equal("45", DataManager.GetApplicationConfig("AlarmInterval"));
+        }
+
+        [Fact]
+        public void LanguageConfig_ListsStoredLanguagesAndSavesTheChosenOne()
+        {
+            // A complete language: every English text, with one translated.
+            foreach (System.Collections.DictionaryEntry entry in DataManager.GetApplicationResources("en"))
+            {
+                DataManager.SetApplicationResources("de", entry.Key.ToString(), entry.Value.ToString());
+            }
+            DataManager.SetApplicationResources("de", "Tools", "Werkzeuge");
+            LanguageConfig dlg = Open(new LanguageConfig("en"));
+            ComboBox languages = Get<ComboBox>(dlg, "q_cmbLanguage");
+            Assert.Equal(new[] { "en", "de" }, ((DataTable)languages.DataSource).Rows.Cast<DataRow>().Select(r => r["Language"].ToString()));
+            languages.SelectedValue = "de";
+            Click(dlg, "q_btnSave");
+
+            Assert.Equal("de", DataManager.GetApplicationConfig("ApplicationLanguage"));
+            Assert.Equal("Werkzeuge", Get<ToolStripMenuItem>(m_main, "toolsToolStripMenuItem").Text);
+        }
+
+        [Fact]
+        public void LanguageFileConfig_SavesTheChosenFile()
+        {
+            DataManager.SetApplicationConfig("LanguageFile", "none.LF");
+            LanguageFileConfig dlg = Open(new LanguageFileConfig("en"));
+            Get<ComboBox>(dlg, "q_cmbLanguageFile").SelectedItem = "M1 English Language.LF";
+            Click(dlg, "q_btnSave");
+
+            Assert.Equal("M1 English Language.LF", DataManager.GetApplicationConfig("LanguageFile"));
+        }
+    }
+}
