@@ -56,6 +56,9 @@ namespace M1Fleet
 
 		public void CheckDeviceUpdateServer()
 		{
+			Thread thread = new Thread(new ThreadStart(CheckDeviceUpdateServerThread));
+			thread.IsBackground = true;
+			thread.Start();
 		}
 
 		private void CheckDeviceUpdateServerThread()
