@@ -125,3 +125,4 @@ INSERT INTO ScheduledTasks (task_name, type, startdatetime, devices, hourlyparam
   task_type, command, enabled) VALUES
  ('BACKUPDB', 1, '2000-01-01 23:59:00', '', '1', '11:59 PM', '', '', '2000-01-01 23:59:00', NULL,
   '2000-01-01 23:59:00', NULL, '0', '', 0);
+

@@ -750,8 +750,8 @@ namespace M1Fleet
             DataGridViewTextBoxColumn dgvtxtcolIndex = new DataGridViewTextBoxColumn();
             dgvtxtcolIndex.ValueType = typeof(string);
             dgvtxtcolIndex.HeaderText = "";
-            // A zero width keeps the record id in the grid for later lookup without showing it.
-            dgvtxtcolIndex.Width = 0;
+            // A hidden column keeps the record id in the grid for later lookup without showing it.
+            dgvtxtcolIndex.Visible = false;
             dgvtxtcolIndex.DataPropertyName = "fuel_transact_id";
 
             DataGridViewTextBoxColumn dgvtxtcolDate = new DataGridViewTextBoxColumn();

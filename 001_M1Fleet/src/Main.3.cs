@@ -124,6 +124,7 @@ namespace M1Fleet
 
             TextRenderer.DrawText(e.Graphics, e.Node.Text, nodeFont, rect2, foreColor, TextFormatFlags.Default);
 
+            // nodeFont is the node's or the tree's own font, so it is not disposed here.
             backBrush.Dispose();
 
         }

@@ -715,6 +715,8 @@ namespace M1Fleet
     /// <param name="e"></param>
     private void h_dgReports_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
     {
+      // Mono's grid cannot format an empty (DBNull) image cell; null shows no image as on Windows.
+      if (e.Value == DBNull.Value) e.Value = null;
       if (e.ColumnIndex == q_dgReports.Columns[c_sColReportDisplayButtonCopy].Index)
       {
         q_dgReports.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = "Copy to ClipBoard";

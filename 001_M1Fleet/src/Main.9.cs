@@ -442,8 +442,8 @@ namespace M1Fleet
                         reportType = util.GetReportIconPath(eMessageType, 1);
                     }
                     // Image.FromFile throws if the path does not exist, so a missing icon file
-                    // stops the whole grid fill.
-                    reportTypeImage = Image.FromFile(reportType);
+                    // stops the whole grid fill. GDI+ under Mono takes "/" only.
+                    reportTypeImage = Image.FromFile(reportType.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     drReportsView[c_sColReportTypeImage] = reportTypeImage;
 
                     //rest of the report message string concat
@@ -554,7 +554,7 @@ namespace M1Fleet
                     string markerType = util.GetFindMarkerIcon(MessageParser.GetMarkerType(strMsgHeader + " " + strMsgContent));
                     if (markerType != string.Empty)
                     {
-                        drReportsView[c_sColReportDisplayIconCar] = Image.FromFile(markerType);
+                        drReportsView[c_sColReportDisplayIconCar] = Image.FromFile(markerType.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     }
 
                     // (8); DB Highlights

@@ -268,6 +268,26 @@ namespace M1Fleet
             // 
             this.imageList2.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList2.ImageStream")));
             this.imageList2.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageList2.Images.SetKeyName(0, "folder.png");
+            this.imageList2.Images.SetKeyName(1, "car.png");
+            this.imageList2.Images.SetKeyName(2, "car2.png");
+            this.imageList2.Images.SetKeyName(3, "car3.png");
+            this.imageList2.Images.SetKeyName(4, "boat.png");
+            this.imageList2.Images.SetKeyName(5, "boat2.png");
+            this.imageList2.Images.SetKeyName(6, "boat3.png");
+            this.imageList2.Images.SetKeyName(7, "briefcase.png");
+            this.imageList2.Images.SetKeyName(8, "briefcase2.png");
+            this.imageList2.Images.SetKeyName(9, "briefcase3.png");
+            this.imageList2.Images.SetKeyName(10, "family.png");
+            this.imageList2.Images.SetKeyName(11, "family2.png");
+            this.imageList2.Images.SetKeyName(12, "family3.png");
+            this.imageList2.Images.SetKeyName(13, "motorcycle.png");
+            this.imageList2.Images.SetKeyName(14, "motorcycle2.png");
+            this.imageList2.Images.SetKeyName(15, "motorcycle3.png");
+            this.imageList2.Images.SetKeyName(16, "truck.png");
+            this.imageList2.Images.SetKeyName(17, "truck2.png");
+            this.imageList2.Images.SetKeyName(18, "truck3.png");
+            this.imageList2.Images.SetKeyName(19, "folderopen.png");
             // 
             // notifyIcon1
             // 

@@ -1,0 +1,175 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using M1Fleet.Data;
+using Xunit;
+
+namespace M1Fleet.Tests
+{
+    public class MainWindowTests
+    {
+        private static object Get(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        private static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+        }
+
+        /// <summary>
+        /// The program reads its icons from Img under Application.StartupPath, which in a test run is
+        /// the test host's folder; the test output's Img folder is linked there once.
+        /// </summary>
+        private static void LinkProgramFolders()
+        {
+            string img = Path.Combine(Application.StartupPath, "Img");
+            if (!Directory.Exists(img))
+            {
+                Process.Start("ln", "-sfn \"" + Path.Combine(Path.GetDirectoryName(typeof(Main).Assembly.Location), "Img") + "\" \"" + img + "\"").WaitForExit();
+            }
+        }
+
+        /// <summary>
+        /// Starts Main as Program does, on a fresh database holding the given devices; limit is
+        /// the ReportDisplayLimit read at start.
+        /// </summary>
+        private static Main StartMain(int limit, params string[] numbers)
+        {
+            LinkProgramFolders();
+            TestDatabase.Fresh();
+            DataManager.SetApplicationConfig("ReportDisplayLimit", limit.ToString());
+            foreach (string number in numbers)
+            {
+                Device dev = new Device();
+                dev.DeviceNumber = number;
+                dev.Name = "Unit " + number;
+                dev.PINCode = "1234";
+                DataManager.UpdateRegisteredDevice(dev, number);
+            }
+            // The constructor ends the splash thread that Program starts.
+            typeof(Main).Assembly.GetType("M1Fleet.Program").GetField("t").SetValue(null, new Thread(delegate() { }));
+            return new Main(new Mutex());
+        }
+
+        private static void Load(Main main)
+        {
+            // As when the window shows: the tree selects through its handle, and the status bar
+            // takes the status lines through BeginInvoke.
+            IntPtr handle = main.Handle;
+            handle = ((TreeView)Get(main, "q_tvDeviceList")).Handle;
+            handle = ((Control)Get(main, "statusStrip1")).Handle;
+            Call(main, "Form1_Load", null, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Points the modem stand-in at a new folder and connects it; returns the folder.
+        /// </summary>
+        private static string ConnectModem(Main main)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "m1fleet-modem-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            mCore.SMS modem = (mCore.SMS)Get(Get(Get(main, "util"), "commManager"), "oGsmModem");
+            modem.Port = dir;
+            modem.Connect();
+            return dir;
+        }
+
+        /// <summary>
+        /// The send thread reports its status through Invoke, so the test's UI thread pumps
+        /// messages while it waits for the modem stand-in's outbox.
+        /// </summary>
+        private static string WaitForOutbox(string dir, int lines)
+        {
+            string file = Path.Combine(dir, "outbox.txt");
+            for (int i = 0; i < 100 && (!File.Exists(file) || File.ReadAllLines(file).Length < lines); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return File.Exists(file) ? File.ReadAllText(file) : string.Empty;
+        }
+
+        private const string FindReply = "Unit 1: moving at Oscarsgate 5, 59.91234, 10.75210, NE with speed 40 km/h, 07:22 Feb 13";
+        private const string AlarmReply = "Alarm: Motion alarm detected at Oscarsgate 5, 59.91234, 10.75210, NE with speed 40 km/h, 07:22 Feb 13";
+
+        [Fact]
+        public void Startup_FillsDeviceTreeFromDevicesTable()
+        {
+            Main main = StartMain(10, "+15550001", "+15550002");
+
+            TreeView tree = (TreeView)Get(main, "q_tvDeviceList");
+            Assert.Equal(2, tree.Nodes.Count);
+            Assert.Equal("Device:+15550001", tree.Nodes[0].Tag);
+            Assert.Equal("Device:+15550002", tree.Nodes[1].Tag);
+        }
+
+        [Fact]
+        public void SelectDevice_FillsReportGridOnePageAtATime()
+        {
+            Main main = StartMain(2, "+15550001");
+            for (int i = 0; i < 3; i++)
+            {
+                DataManager.AddReportEntry("+15550001", FindReply, "Find");
+            }
+
+            Load(main);
+            DataGridView grid = (DataGridView)Get(main, "q_dgReports");
+            TextBox page = (TextBox)Get(main, "txtCurrPageNumber");
+            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal("1/2", page.Text);
+
+            Call(main, "btnNext_Click", null, EventArgs.Empty);
+            Assert.Equal(1, grid.Rows.Count);
+            Assert.Equal("2/2", page.Text);
+        }
+
+        [Fact]
+        public void ShowAlerts_KeepsOnlyAlertReports()
+        {
+            Main main = StartMain(10, "+15550001");
+            DataManager.AddReportEntry("+15550001", FindReply, "Find");
+            DataManager.AddReportEntry("+15550001", AlarmReply, "Alarm");
+            Load(main);
+            DataGridView grid = (DataGridView)Get(main, "q_dgReports");
+            Assert.Equal(2, grid.Rows.Count);
+
+            ((RadioButton)Get(main, "q_rdbShowAlerts")).Checked = true;
+            Call(main, "h_btnSearch_Click", null, EventArgs.Empty);
+
+            Assert.Equal(1, grid.Rows.Count);
+            Assert.Contains("Motion alarm", grid.Rows[0].Cells["Welvador_DBC_ReportFullMessage"].Value.ToString());
+        }
+
+        [Fact]
+        public void Find_ReachesModemOutbox()
+        {
+            Main main = StartMain(10, "+15550001");
+            Load(main);
+            string dir = ConnectModem(main);
+
+            Call(main, "btnFind_Click", null, EventArgs.Empty);
+
+            Assert.Equal("+15550001\tFIND", WaitForOutbox(dir, 1).Trim());
+        }
+
+        [Fact]
+        public void DeleteDevice_RemovesItFromTreeAndDatabase()
+        {
+            Main main = StartMain(10, "+15550001", "+15550002");
+            Load(main);
+            TreeView tree = (TreeView)Get(main, "q_tvDeviceList");
+            Assert.Equal("Device:+15550001", tree.SelectedNode.Tag);
+
+            Call(main, "deleteToolStripMenuItem_Click", null, EventArgs.Empty);
+
+            Assert.Single(tree.Nodes);
+            Assert.Equal("Device:+15550002", tree.Nodes[0].Tag);
+            Assert.Null(DataManager.GetRegisteredDevice("+15550001"));
+        }
+    }
+}
