@@ -1,0 +1,376 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using M1Fleet.Data;
+using Mono.Data.Sqlite;
+using Xunit;
+
+namespace M1Fleet.Tests
+{
+    [Collection("Database")]
+    public class DataLayerTests
+    {
+        private const string Number = "+4790000001";
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            Type type = target as Type ?? target.GetType();
+            MethodInfo mi = type.GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+            try
+            {
+                return mi.Invoke(target is Type ? null : target, args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        private static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        /// <summary>
+        /// Runs action on the UI thread while a timer hands every modal form that opens over it
+        /// (message boxes, dialogs) to handle, once, or closes it when handle is null; returns
+        /// the captions of those forms.
+        /// </summary>
+        private static List<string> WhileModal(Action action, Action<Form> handle = null)
+        {
+            List<string> seen = new List<string>();
+            List<Form> handled = new List<Form>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 20 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+                {
+                    if (f.Modal && f.Visible && !handled.Contains(f))
+                    {
+                        handled.Add(f);
+                        seen.Add(f.Text);
+                        // Posted, so that the tick returns and can close what the handler opens.
+                        Form form = f;
+                        form.BeginInvoke((MethodInvoker)delegate
+                        {
+                            if (handle != null)
+                                handle(form);
+                            else
+                                form.Close();
+                        });
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return seen;
+        }
+
+        private static void AddDevice(string number, string name, int group)
+        {
+            Device dev = new Device();
+            dev.DeviceNumber = number;
+            dev.Name = name;
+            dev.GroupID = group;
+            DataManager.UpdateRegisteredDevice(dev, number);
+        }
+
+        private static TreeNode FindNode(TreeNodeCollection nodes, string tag)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                if (n.Tag != null && n.Tag.ToString() == tag)
+                    return n;
+                TreeNode child = FindNode(n.Nodes, tag);
+                if (child != null)
+                    return child;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void Groups_AddRenameDelete_ThroughDialogsAndTreeMenu()
+        {
+            TestDatabase.Fresh();
+            Main main = new Main(new Mutex());
+            TreeView tree = Field<TreeView>(main, "q_tvDeviceList");
+
+            FrmAddGroup add = new FrmAddGroup();
+            add.Owner = main;
+            Field<TextBox>(add, "q_tbNewName").Text = "Trucks";
+            Call(add, "h_btnOk_Click", null, EventArgs.Empty);
+            DataRow group = DataManager.GetGroups().Rows[0];
+            int id = Convert.ToInt32(group["Grp_ID"]);
+            Assert.Equal("Trucks", group["Grp_Description"]);
+            AddDevice(Number, "Van 1", id);
+            main.FillDeviceList();
+            Assert.NotNull(FindNode(tree.Nodes, "Device:" + Number).Parent);
+
+            tree.SelectedNode = FindNode(tree.Nodes, "Group:" + id);
+            WhileModal(() => Call(main, "h_renameToolStripMenuItem_Click", null, EventArgs.Empty), delegate(Form dlg)
+            {
+                Assert.Equal("Trucks", Field<TextBox>(dlg, "q_tbOldName").Text);
+                Field<TextBox>(dlg, "q_tbNewName").Text = "Lorries";
+                Field<Button>(dlg, "q_btnOk").PerformClick();
+            });
+            Assert.Equal("Lorries", DataManager.GetGroups().Rows[0]["Grp_Description"]);
+            Assert.Equal("Lorries", FindNode(tree.Nodes, "Group:" + id).Text);
+
+            tree.SelectedNode = FindNode(tree.Nodes, "Group:" + id);
+            Call(main, "h_deleteToolStripMenuItem1_Click", null, EventArgs.Empty);
+            Assert.Equal(0, DataManager.GetGroups().Rows.Count);
+            Assert.Null(FindNode(tree.Nodes, "Group:" + id));
+            Assert.Null(FindNode(tree.Nodes, "Device:" + Number).Parent);
+        }
+
+        [Fact]
+        public void AddGroup_ExistingNameWarnsAndAddsNothing()
+        {
+            TestDatabase.Fresh();
+            DataManager.AddGroup("Trucks");
+            FrmAddGroup add = new FrmAddGroup();
+            Field<TextBox>(add, "q_tbNewName").Text = "Trucks";
+
+            List<string> shown = WhileModal(() => Call(add, "h_btnOk_Click", null, EventArgs.Empty));
+
+            Assert.Equal(new[] { "Information" }, shown);
+            Assert.Equal(1, DataManager.GetGroups().Rows.Count);
+        }
+
+        private const string AlarmSms = "Alarm: Motion alarm detected at Oscarsgate 5, 59.91234, 10.75210, NE with speed 40 km/h, 07:22 Feb 13";
+        private const string FindSms = "Stopped at Oscarsgate 5, 59.91234, 10.75210, 07:25 Feb 13";
+
+        private static void Exec(string path, string sql)
+        {
+            using (SqliteConnection conn = new SqliteConnection("Data Source=" + path + ";Version=3"))
+            {
+                conn.Open();
+                new SqliteCommand(sql, conn).ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void Config_SetReadBackAndOverwrite_MissingKeyIsNull()
+        {
+            TestDatabase.Fresh();
+
+            DataManager.SetApplicationConfig("TestKey", "one");
+            DataManager.SetApplicationConfig("TestKey", "two");
+
+            Assert.Equal("two", DataManager.GetApplicationConfig("TestKey"));
+            Assert.Null(DataManager.GetApplicationConfig("NoSuchKey"));
+        }
+
+        [Fact]
+        public void Resources_StoredTextOrTheKeyItself()
+        {
+            TestDatabase.Fresh();
+            DataManager.SetApplicationResources("en", "Group Name", "Name of group");
+
+            Assert.Equal("Name of group", DataManager.GetApplicationResources("en", "Group Name"));
+            Assert.Equal("Untranslated text", DataManager.GetApplicationResources("en", "Untranslated text"));
+            Assert.Equal("Group Name", DataManager.GetApplicationResources("fr", "Group Name"));
+            Assert.False(DataManager.GetApplicationResources("en").Contains("Untranslated text"));
+        }
+
+        [Fact]
+        public void ReportEntry_ComesBackUnderItsTypeFilterOnly()
+        {
+            TestDatabase.Fresh();
+            M1Fleet.Comms.MessageParser.LoadLanguageFile();
+
+            DataManager.AddReportEntry(Number, AlarmSms, "Alarm");
+
+            DataTable alarms = DataManager.GetReportFilteredEntries(Number, "( MessageType like 'Alarm' or MessageType like 'SOS')");
+            Assert.Equal(AlarmSms, ((DataRow)Assert.Single(alarms.Rows))["Message"]);
+            Assert.Equal("10.75210,59.91234,", alarms.Rows[0]["Coordinates"]);
+            Assert.Empty(DataManager.GetReportFilteredEntries(Number, " MessageType like 'Trip'").Rows);
+            Assert.Empty(DataManager.GetReportFilteredEntries("+4790000002", "").Rows);
+            Assert.Equal(1, DataManager.GetMessageCount(Number));
+        }
+
+        // The date clauses as Main.FillDataGridReports1 and FrmExportFilter write them.
+        [Theory]
+        [InlineData("HH:mm MMM dd yyyy", "HH:mm MMM dd yyyy")]
+        [InlineData("00:00:00 MMM dd yyyy", "23:59:00 MMM dd yyyy")]
+        public void ReportFilter_JetDateLiteralsKeepOnlyTheDay(string startFormat, string endFormat)
+        {
+            TestDatabase.Fresh();
+            M1Fleet.Comms.MessageParser.LoadLanguageFile();
+            DataManager.AddReportEntry(Number, AlarmSms, "Alarm");
+            DataManager.AddReportEntry(Number, AlarmSms.Replace("Feb 13", "Feb 14"), "Alarm");
+            DateTime day = (DateTime)DataManager.GetReportFilteredEntries(Number, "").Rows[1]["DateCreated"];
+            System.Globalization.CultureInfo us = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
+            DateTime start = day.Date;
+            DateTime end = day.Date.AddHours(23).AddMinutes(59);
+
+            DataTable dt = DataManager.GetReportFilteredEntries(Number, "( MessageType not like 'Report' and MessageType not like 'ReportingIsTurned') and (DateCreated >= #"
+                + start.ToString(startFormat, us) + "# and DateCreated <= #" + end.ToString(endFormat, us) + "#)");
+
+            Assert.Equal(day, ((DataRow)Assert.Single(dt.Rows))["DateCreated"]);
+        }
+
+        [Fact]
+        public void DBUpgrade_CopiesOldDevicesGroupsMessagesAndSettings()
+        {
+            string newPath = TestDatabase.Fresh();
+            string oldPath = TestDatabase.Fresh();
+            DataManager.AddGroup("Trucks");
+            int group = Convert.ToInt32(DataManager.GetGroups().Rows[0]["Grp_ID"]);
+            AddDevice(Number, "Van 1", group);
+            Exec(oldPath, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + AlarmSms + "', 'Report', '2024-02-13 07:30:00')");
+            DataManager.SetApplicationConfig("ReportDisplayLimit", "25");
+            DataManager.SetApplicationConfig("DBVersion", "2.1.0.0");
+            // The dialog's Load stops the splash thread that Program starts.
+            typeof(Main).Assembly.GetType("M1Fleet.Program").GetField("t").SetValue(null, new Thread(delegate() { }));
+            FrmDBUpgrade upgrade = new FrmDBUpgrade();
+            upgrade.HashTableLanguage = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguageFromOldDB(oldPath));
+            upgrade.OldDBPath = oldPath;
+            upgrade.OldVersion = "2.1.0.0";
+            upgrade.NewDBPath = newPath;
+            upgrade.NewVersion = "2.2.0.0";
+
+            DialogResult result = DialogResult.None;
+            List<string> shown = WhileModal(() => result = upgrade.ShowDialog(), delegate(Form f)
+            {
+                if (f == upgrade)
+                    Field<Button>(upgrade, "q_btnUpgrade").PerformClick();
+                else
+                    f.Close();
+            });
+
+            Assert.Equal(DialogResult.OK, result);
+            Assert.True(upgrade.RetainSuccessful);
+            DataManager.connString = "Data Source=" + newPath + ";Version=3";
+            Assert.Equal("2.2.0.0", DataManager.GetApplicationConfig("DBVersion"));
+            Assert.Equal("25", DataManager.GetApplicationConfig("ReportDisplayLimit"));
+            Device dev = DataManager.GetRegisteredDevice(Number);
+            Assert.Equal("Van 1", dev.Name);
+            Assert.Equal(group, dev.GroupID);
+            Assert.Equal("Trucks", DataManager.GetGroups().Rows[0]["Grp_Description"]);
+            DataRow msg = (DataRow)Assert.Single(DataManager.GetReportFilteredEntries(Number, "").Rows);
+            Assert.Equal("Alarm", msg["MessageType"]);
+            Assert.Equal("10.75210,59.91234,", msg["Coordinates"]);
+        }
+
+        [Fact]
+        public void DatabaseCheck_ReparsesStoredMessages()
+        {
+            string path = TestDatabase.Fresh();
+            Main main = new Main(new Mutex());
+            Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + AlarmSms + "', 'Report', '2024-02-13 07:30:00')");
+            Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + FindSms + "', 'Report', '2024-02-13 07:31:00')");
+
+            // Form1_Load (needs the program's own config) creates these two delegates this way.
+            foreach (string[] d in new[] { new[] { "SetProgressFrmCheck", "x_SetProgressFrmCheck" }, new[] { "dCloseFormCheck", "x_CloseCheckForm" } })
+            {
+                FieldInfo fi = typeof(Main).GetField(d[0], BindingFlags.Instance | BindingFlags.NonPublic);
+                fi.SetValue(main, Delegate.CreateDelegate(fi.FieldType, main, d[1]));
+            }
+
+            // The progress dialog closes itself when the check thread reaches the last row after
+            // the dialog is up; a check that ends before that leaves it open for the user.
+            WhileModal(() => Call(main, "h_databaseCheck_Click", null, EventArgs.Empty), delegate(Form progress)
+            {
+                DateTime deadline = DateTime.Now.AddSeconds(5);
+                while (progress.Visible && DateTime.Now < deadline)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                    if (deadline > DateTime.Now.AddMilliseconds(300) && DataManager.GetReportFilteredEntries(Number, "MessageType like 'Report'").Rows.Count == 0)
+                        deadline = DateTime.Now.AddMilliseconds(300);
+                }
+                progress.Close();
+            });
+
+            DataTable dt = DataManager.GetReportFilteredEntries(Number, "MessageType like 'Report'");
+            Assert.Empty(dt.Rows);
+            Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Alarm'").Rows);
+            Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Stopped'").Rows);
+        }
+
+        [Fact]
+        public void ExportCsv_WritesOneRowPerReportOfEachDevice()
+        {
+            TestDatabase.Fresh();
+            M1Fleet.Comms.MessageParser.LoadLanguageFile();
+            AddDevice(Number, "Van 1", -1);
+            DataManager.AddReportEntry(Number, AlarmSms, "Alarm");
+            DataManager.AddReportEntry(Number, FindSms, "Find");
+            string file = Path.Combine(Path.GetTempPath(), "m1fleet-export-" + Guid.NewGuid().ToString("N") + ".csv");
+            FrmExportFilter export = new FrmExportFilter();
+            export.DevicesGroups = DataManager.GetGroups();
+            export.Devices = DataManager.GetDevices();
+            export.HashTableLanguage = DataManager.GetApplicationResources("en");
+            export.IsAutomaticExecute = true;
+            export.IsCSVExport = true;
+            export.FilePath = file;
+            export.ShowAll = true;
+            export.ShowAlerts = false;
+            export.FilterDate = false;
+            export.ExcludeInfo = true;
+
+            export.ShowDialog();
+
+            string[] lines = File.ReadAllLines(file);
+            Assert.Equal(3, lines.Length);
+            Assert.StartsWith("\"DateTime\",\"DeviceName\"", lines[0]);
+            Assert.Contains("\"Van 1\",\"" + Number + "\",\"Alarm\",\"Oscarsgate 5\"", lines[1] + lines[2]);
+        }
+
+        [Fact]
+        public void FuelRecords_AddEditAndSettings_ThroughTheFuelTab()
+        {
+            TestDatabase.Fresh();
+            AddDevice(Number, "Van 1", -1);
+            Main main = new Main(new Mutex());
+            TreeView tree = Field<TreeView>(main, "q_tvDeviceList");
+            tree.SelectedNode = FindNode(tree.Nodes, "Device:" + Number);
+            DataGridView grid = Field<DataGridView>(main, "dgvDeviceFuelRecords");
+
+            Call(main, "btnAddDeviceFuelRec_Click", null, EventArgs.Empty);
+            Field<DateTimePicker>(main, "dtpDateFuelRecord").Value = new DateTime(2024, 2, 13, 8, 0, 0);
+            Field<NumericUpDown>(main, "nupFuelVolumeRecord").Value = 40;
+            Call(main, "btnSaveFuelRecord_Click", null, EventArgs.Empty);
+            Assert.Equal(1, grid.Rows.Count);
+
+            grid.Rows[0].Selected = true;
+            Call(main, "dgvDeviceFuelRecords_CellClick", grid, new DataGridViewCellEventArgs(1, 0));
+            Call(main, "btnEditFuelRecord_Click", null, EventArgs.Empty);
+            Field<NumericUpDown>(main, "nupFuelVolumeRecord").Value = 55;
+            Call(main, "btnSaveFuelRecord_Click", null, EventArgs.Empty);
+            DataRow rec = (DataRow)Assert.Single(DataManager.GetDeviceFuelRecords(Number).Rows);
+            Assert.Equal(55.0, Convert.ToDouble(rec["fuel_amount"]));
+            Assert.Equal(new DateTime(2024, 2, 13, 8, 0, 0), rec["datetime_fueled"]);
+
+            Field<NumericUpDown>(main, "nupMaxFuelCapacity").Value = 80;
+            Field<NumericUpDown>(main, "nupFCRate").Value = 12;
+            Call(main, "btnSaveFuelInfoSettings_Click", null, EventArgs.Empty);
+            Device dev = DataManager.GetRegisteredDevice(Number);
+            Assert.Equal(80, dev.MaxFuelCapacity);
+            Assert.Equal(12, dev.FuelConsumptionRate);
+        }
+    }
+
+    internal static class FormsExtensions
+    {
+        public static IEnumerable<Form> Cast(this FormCollection forms)
+        {
+            foreach (Form f in forms)
+                yield return f;
+        }
+    }
+}
