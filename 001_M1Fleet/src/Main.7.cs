@@ -550,7 +550,8 @@ namespace M1Fleet
                     break;
                 }
             }
-            Application.Exit();
+            // Mono's Application.Exit raises FormClosing again; the nested call does not exit again.
+            if (e.CloseReason != CloseReason.ApplicationExitCall) Application.Exit();
         }
 
         private void h_Sensor_CheckedChanged(object sender, EventArgs e)

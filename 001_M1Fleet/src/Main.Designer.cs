@@ -1341,10 +1341,12 @@ namespace M1Fleet
             this.q_dgReports.AllowUserToDeleteRows = false;
             this.q_dgReports.BackgroundColor = System.Drawing.SystemColors.Window;
             this.q_dgReports.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.q_dgReports.ColumnHeadersVisible = false;
             this.q_dgReports.Dock = System.Windows.Forms.DockStyle.Fill;
             this.q_dgReports.Location = new System.Drawing.Point(3, 67);
             this.q_dgReports.ReadOnly = true;
             this.q_dgReports.RowHeadersVisible = false;
+            this.q_dgReports.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.q_dgReports.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.q_dgReports.Size = new System.Drawing.Size(750, 484);
             this.q_dgReports.TabIndex = 1;

@@ -129,6 +129,21 @@ namespace M1Fleet.Tests
         }
 
         [Fact]
+        public void ReportGrid_PaintsItsReportRows()
+        {
+            Main main = StartMain(10, "+15550001");
+            DataManager.AddReportEntry("+15550001", FindReply, "Find");
+            Load(main);
+            DataGridView grid = (DataGridView)Get(main, "q_dgReports");
+
+            // The report text cell is painted by Main itself; the header row and the row font must suit it.
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(grid.Width, grid.Height))
+            {
+                grid.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
+            }
+        }
+
+        [Fact]
         public void ShowAlerts_KeepsOnlyAlertReports()
         {
             Main main = StartMain(10, "+15550001");
@@ -170,6 +185,62 @@ namespace M1Fleet.Tests
             Assert.Single(tree.Nodes);
             Assert.Equal("Device:+15550002", tree.Nodes[0].Tag);
             Assert.Null(DataManager.GetRegisteredDevice("+15550001"));
+        }
+
+        // Vehicle settings and smart-track toggles (jobs 11, 16)
+
+        [Fact]
+        public void ApplyVehicleSettings_NewPinIsSentAndSaved()
+        {
+            Main main = StartMain(10, "+15550001");
+            Load(main);
+            string dir = ConnectModem(main);
+
+            ((TextBox)Get(main, "txtPassword")).Text = "9999";
+            Call(main, "btnApply_Click", null, EventArgs.Empty);
+
+            Assert.Contains("+15550001\tpassword,1234,9999", WaitForOutbox(dir, 1));
+            Assert.Equal("9999", DataManager.GetRegisteredDevice("+15550001").PINCode);
+        }
+
+        [Fact]
+        public void ApplyVehicleSettings_NewNumberIsSavedAndReRegistered()
+        {
+            Main main = StartMain(10, "+15550001");
+            Load(main);
+            string dir = ConnectModem(main);
+
+            ((TextBox)Get(main, "txtPhoneNumber")).Text = "+15550009";
+            Call(main, "btnApply_Click", null, EventArgs.Empty);
+
+            string outbox = WaitForOutbox(dir, 2);
+            Assert.Contains("+15550009\tREGISTER,1234", outbox);
+            Assert.Contains("+15550009\tVERSION", outbox);
+            Assert.Null(DataManager.GetRegisteredDevice("+15550001"));
+            Assert.Equal("Device:+15550009", ((TreeView)Get(main, "q_tvDeviceList")).Nodes[0].Tag);
+        }
+
+        [Theory]
+        [InlineData("btnStolen_Click", "picStolen", 1, "Stolen|Normal|Normal")]
+        [InlineData("btnImmobilize_Click", "picImmobilize", 2, "Normal|Immobilize|Normal")]
+        [InlineData("btnMonitor_Click", "picMonitor", 3, "Normal|Normal|Monitor")]
+        public void SmartTrackButton_TogglesStatusAndSendsOnThenOffCommand(string handler, string pic, int n, string status)
+        {
+            Main main = StartMain(10, "+15550001");
+            DataManager.SetApplicationConfig("SmartTrack_SendCmd" + n, "ON" + n);
+            DataManager.SetApplicationConfig("SmartTrack_SendOffCmd" + n, "OFF" + n);
+            Load(main);
+            string dir = ConnectModem(main);
+
+            Call(main, handler, null, EventArgs.Empty);
+            Assert.Equal("ON", ((PictureBox)Get(main, pic)).Tag);
+            Assert.Equal(status, DataManager.GetRegisteredDevice("+15550001").Status);
+            Assert.Contains("+15550001\tON" + n, WaitForOutbox(dir, 1));
+
+            Call(main, handler, null, EventArgs.Empty);
+            Assert.Equal("OFF", ((PictureBox)Get(main, pic)).Tag);
+            Assert.Equal("Normal|Normal|Normal", DataManager.GetRegisteredDevice("+15550001").Status);
+            Assert.Contains("+15550001\tOFF" + n, WaitForOutbox(dir, 2));
         }
     }
 }

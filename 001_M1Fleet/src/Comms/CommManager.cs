@@ -171,6 +171,8 @@ namespace M1Fleet.Comms
                 }
                 catch (Exception exn)
                 {
+                    // Mono aborts this background thread when the program ends; no message is in hand then.
+                    if (exn is ThreadAbortException) return;
                     ex = exn;
                     Logger.Write("Error in CommManager.deliverMessages() " + ex.Message + "\n Stack Trace: \n" + ex.StackTrace);
                     CommunicationStatusUpdate.Invoke(this, new string[] { ex.Message });
