@@ -111,7 +111,8 @@ INSERT INTO ApplicationResources (Language, ResourceKey, ResourceValue) VALUES
  ('en', 'Clear Alerts', 'Clear Alerts'), ('en', 'Clear Map Markers', 'Clear Map Markers'),
  ('en', 'My Pelvotra''s', 'My Pelvotra''s'), ('en', 'Configure Alarms', 'Configure Alarms'),
  ('en', 'Smart Track Commands Setup', 'Smart Track Commands Setup'), ('en', 'Browse', 'Browse'),
- ('en', 'Button 1', 'Button 1'), ('en', 'Button 2', 'Button 2'), ('en', 'Button 3', 'Button 3');
+ ('en', 'Button 1', 'Button 1'), ('en', 'Button 2', 'Button 2'), ('en', 'Button 3', 'Button 3'),
+ ('en', 'SmartTrack_NameCmd1', 'Stolen'), ('en', 'SmartTrack_NameCmd2', 'Immobilize'), ('en', 'SmartTrack_NameCmd3', 'Monitor');
 
 -- Every caller bool.Parses these eight entries without a check, so all of them must exist.
 INSERT INTO Reports (Report, IsAlert) VALUES

@@ -221,6 +221,7 @@ namespace M1Fleet
 				toAddPelvotraIdx = 10;
 				_tmgIdxInFocus = 0;
 				_myMtx = currMtx;
+				Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);
 
 				if (btnToolTip == null)
 					btnToolTip = new ToolTip();

@@ -502,7 +502,7 @@ namespace M1Fleet
         public void setSmartTrackButtons(Device dev)
         {
             // Does nothing unless a device node is selected.
-            if (!q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+            if (q_tvDeviceList.SelectedNode == null || !q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
             {
                 return;
             }

@@ -583,6 +583,8 @@ namespace M1Fleet
 
                         frmTrip.DeviceName = q_tvDeviceList.SelectedNode.Text;
                         frmTrip.DeviceNumber = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                        frmTrip.StartDate = q_dtStartDate.Value;
+                        frmTrip.EndDate = q_dtEndDate.Value;
 
                         frmTrip.ShowDialog();
                     }

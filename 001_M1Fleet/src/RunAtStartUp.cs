@@ -99,7 +99,7 @@ namespace M1Fleet
         {
             Data.DataManager.SetApplicationConfig("RunAtStartup", chkRun.Checked.ToString());
 
-            RegistryKey rkApp = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+            RegistryKey rkApp = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
             
             if (chkRun.Checked)
             {

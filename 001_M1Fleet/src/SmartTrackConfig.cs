@@ -136,18 +136,18 @@ namespace M1Fleet
         /// </summary>
         private void setSmartTrackData()
         {
-            Image img = Image.FromFile(_appPath + "\\img\\sys-icons\\smart_track1.png");
+            Image img = Image.FromFile(System.IO.Path.Combine(_appPath, "Img", "sys-icons", "smart_track1.png"));
             Bitmap pic = new Bitmap(img);
             tabCtrlModem.SelectedTab = tabCommand1;
             // The stored value is a bare file name, joined here to the system icon folder. A
             // missing or unreadable file makes this load throw.
-            pic = new Bitmap(Image.FromFile(_appPath + "\\img\\sys-icons\\" + DataManager.GetApplicationConfig("SmartTrack_IconCmd1")));
+            pic = new Bitmap(Image.FromFile(System.IO.Path.Combine(_appPath, "Img", "sys-icons", DataManager.GetApplicationConfig("SmartTrack_IconCmd1"))));
             picIcon_Cmd1.Image = new Bitmap(pic);
 
             // Icons 2 and 3 are loaded by the PictureBox from the path rather than read into a
             // Bitmap here.
-            picIcon_Cmd2.ImageLocation = _appPath + "\\img\\sys-icons\\" + DataManager.GetApplicationConfig("SmartTrack_IconCmd2");
-            picIcon_Cmd3.ImageLocation = _appPath + "\\img\\sys-icons\\" + DataManager.GetApplicationConfig("SmartTrack_IconCmd3");
+            picIcon_Cmd2.ImageLocation = System.IO.Path.Combine(_appPath, "Img", "sys-icons", DataManager.GetApplicationConfig("SmartTrack_IconCmd2"));
+            picIcon_Cmd3.ImageLocation = System.IO.Path.Combine(_appPath, "Img", "sys-icons", DataManager.GetApplicationConfig("SmartTrack_IconCmd3"));
 
             txtFileName_Cmd1.Text = DataManager.GetApplicationConfig("SmartTrack_IconCmd1");
             txtFileName_Cmd2.Text = DataManager.GetApplicationConfig("SmartTrack_IconCmd2");
@@ -376,7 +376,7 @@ namespace M1Fleet
                         // since the dialog opened. The third argument overwrites a file of the
                         // same name already in the folder.
                         if (_filePic1 != _ofilePic1)
-                            System.IO.File.Copy(_filePic1, _appPath + @"\img\" + txtFileName_Cmd1.Text, true);
+                            System.IO.File.Copy(_filePic1, _appPath + @"\img\sys-icons\" + txtFileName_Cmd1.Text, true);
                     }
                     catch (Exception ex)
                     {
@@ -397,7 +397,7 @@ namespace M1Fleet
                     try
                     {
                         if (_filePic2 != _ofilePic2)
-                            System.IO.File.Copy(_filePic2, _appPath + @"\img\" + txtFileName_Cmd2.Text, true);
+                            System.IO.File.Copy(_filePic2, _appPath + @"\img\sys-icons\" + txtFileName_Cmd2.Text, true);
                     }
                     catch (Exception ex)
                     {
@@ -414,7 +414,7 @@ namespace M1Fleet
                     try
                     {
                         if (_filePic3 != _ofilePic3)
-                            System.IO.File.Copy(_filePic3, _appPath + @"\img\" + txtFileName_Cmd3.Text, true);
+                            System.IO.File.Copy(_filePic3, _appPath + @"\img\sys-icons\" + txtFileName_Cmd3.Text, true);
                     }
                     catch (Exception ex)
                     {

@@ -280,5 +280,76 @@ namespace M1Fleet.Tests
 
             Assert.Equal("M1 English Language.LF", DataManager.GetApplicationConfig("LanguageFile"));
         }
+            [Fact]
+        public void SmartTrackConfig_OpensWithItsIconsAndSavesCommandsWithNoDeviceSelected()
+        {
+            // The dialog reads its icons from Img/sys-icons under Application.StartupPath, the
+            // test host's folder in a test run; the program's Img folder is linked there once.
+            string img = Path.Combine(Application.StartupPath, "Img");
+            if (!Directory.Exists(img))
+            {
+                System.Diagnostics.Process.Start("ln", "-sfn \"" + Path.Combine(Path.GetDirectoryName(typeof(Main).Assembly.Location), "Img") + "\" \"" + img + "\"").WaitForExit();
+            }
+            SmartTrackConfig dlg = Open(new SmartTrackConfig("en"));
+            Assert.Equal("Stolen", Get<TextBox>(dlg, "txtName_Cmd1").Text);
+            foreach (string n in new[] { "1", "2", "3" })
+            {
+                Get<TextBox>(dlg, "txtSend_Cmd" + n).Text = "ONCMD" + n;
+                Get<TextBox>(dlg, "txtSendOff_Cmd" + n).Text = "OFFCMD" + n;
+            }
+            Assert.Equal(0, Click(dlg, "btnSave"));
+
+            Assert.Equal("ONCMD2", DataManager.GetApplicationConfig("SmartTrack_SendCmd2"));
+            Assert.Equal("OFFCMD3", DataManager.GetApplicationConfig("SmartTrack_SendOffCmd3"));
+            Assert.False(dlg.Visible);
+        }
+
+        [Fact]
+        public void RunAtStartUp_WritesAndRemovesTheCurrentUserRunValue()
+        {
+            // A fresh (Mono, file-backed) user registry has no Run key yet.
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("Software\\Microsoft\\Windows\\CurrentVersion\\Run", false);
+            RunAtStartUp dlg = Open(new RunAtStartUp("en"));
+            Get<CheckBox>(dlg, "chkRun").Checked = true;
+            Click(dlg, "btnOK");
+            Microsoft.Win32.RegistryKey run = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
+            Assert.EndsWith("M1FleetEventLogChecker.exe", (string)run.GetValue("M1Fleet"));
+            Assert.Equal("True", DataManager.GetApplicationConfig("RunAtStartup"));
+
+            RunAtStartUp off = Open(new RunAtStartUp("en"));
+            Get<CheckBox>(off, "chkRun").Checked = false;
+            Click(off, "btnOK");
+            Assert.Null(Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run").GetValue("M1Fleet"));
+        }
+
+        [Fact]
+        public void TripSummary_FromTheDeviceMenuOpensWithTheReportTabDates()
+        {
+            Device dev = new Device();
+            dev.DeviceNumber = "5557777";
+            dev.Name = "Van 7";
+            dev.PINCode = "1";
+            DataManager.UpdateRegisteredDevice(dev, "5557777");
+            m_main.FillDeviceList();
+            TreeView tree = Get<TreeView>(m_main, "q_tvDeviceList");
+            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Tag.ToString() == "Device:5557777");
+
+            bool? summaryShown = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                FrmTripSummary frm = Application.OpenForms.OfType<FrmTripSummary>().FirstOrDefault();
+                if (frm != null)
+                {
+                    timer.Stop();
+                    summaryShown = Get<Panel>(frm, "q_pnlSummaryPanel").Visible;
+                    frm.Close();
+                }
+            };
+            timer.Start();
+            m_main.GetType().GetMethod("tripSummaryToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(m_main, new object[] { null, EventArgs.Empty });
+            Assert.True(summaryShown);
+        }
     }
 }
