@@ -975,6 +975,9 @@ namespace M1Fleet
 
             q_dgReports.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
             q_dgReports.DefaultCellStyle.Font = new Font(q_dgReports.Font, FontStyle.Bold);
+            // Mono binds the grid again when its handle is made, showing the hidden data columns
+            // again; the handle is made here, before the first fill.
+            IntPtr hGrid = q_dgReports.Handle;
 
             #endregion
             #region Nodes

@@ -282,6 +282,8 @@ namespace M1Fleet
            {
                q_dgReports.Invoke(new InvokeGridSource(SetGridSource), new object[] { null });
            }
+           // The display columns are added anew below, so the ones of the previous fill go.
+           q_dgReports.Invoke(new MethodInvoker(q_dgReports.Columns.Clear));
             
             // A fresh view table is built on every call. The hidden columns carry the data that
             // other handlers read from the selected row.
@@ -584,11 +586,15 @@ namespace M1Fleet
             colImg.DataPropertyName = c_sColReportDisplayIconCar;
             colImg.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             colImg.DefaultCellStyle.NullValue = null;
+            // Mono sizes an AllCells column to its header text as well, even with the headers
+            // hidden; the icon columns have none.
+            colImg.HeaderText = string.Empty;
             DataGridViewImageColumn colImgGlobe = new DataGridViewImageColumn();
             colImgGlobe.Name = c_sColReportDisplayIconGlobe;
             colImgGlobe.DataPropertyName = c_sColReportDisplayIconGlobe;
             colImgGlobe.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
             colImgGlobe.DefaultCellStyle.NullValue = null;
+            colImgGlobe.HeaderText = string.Empty;
 
             DataGridViewImageColumn btnCopy = new DataGridViewImageColumn();
             btnCopy.Name = c_sColReportDisplayButtonCopy;
@@ -597,6 +603,7 @@ namespace M1Fleet
             // The padding of 50 on each side shrinks the copy icon inside its cell.
             btnCopy.DefaultCellStyle.Padding = new Padding(50, 50, 50, 50);
             btnCopy.ToolTipText = "Copy Message to Clipboard";
+            btnCopy.HeaderText = string.Empty;
             
             
             // The text column takes the width left over from the icon columns. It is also set to
@@ -652,6 +659,10 @@ namespace M1Fleet
                         q_dgReports.Invoke(new InvokeShowHideColumn(SetShowHideColumn), new object[] { _col, false });
                 }
             }
+
+            // Mono sizes the AllCells and Fill columns again only on layout, and the data columns
+            // were still shown when the rows came in.
+            q_dgReports.Invoke(new MethodInvoker(q_dgReports.PerformLayout));
 
             // Enabling Export Button
             if (m_dtCurrentReportsView.Rows.Count > 0)

@@ -1347,6 +1347,7 @@ namespace M1Fleet
             this.q_dgReports.ReadOnly = true;
             this.q_dgReports.RowHeadersVisible = false;
             this.q_dgReports.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.q_dgReports.RowTemplate.MinimumHeight = 36;
             this.q_dgReports.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.q_dgReports.Size = new System.Drawing.Size(750, 484);
             this.q_dgReports.TabIndex = 1;

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -141,6 +142,27 @@ namespace M1Fleet.Tests
             {
                 grid.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
             }
+        }
+
+        [Fact]
+        public void ReportGrid_ShowsOnlyItsFiveDisplayColumnsWithTheTextWidest()
+        {
+            Main main = StartMain(10, "+15550001");
+            DataManager.AddReportEntry("+15550001", FindReply, "Find");
+            Load(main);
+            DataGridView grid = (DataGridView)Get(main, "q_dgReports");
+            Action check = delegate
+            {
+                DataGridViewColumn[] shown = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToArray();
+                Assert.Equal(5, shown.Length);
+                Assert.Equal("Welvador_DBC_ReportDisplayText", shown.OrderByDescending(c => c.Width).First().Name);
+            };
+
+            // The grid's handle is made when the Reports tab is first shown, after the first fill.
+            IntPtr handle = grid.Handle;
+            check();
+            Call(main, "h_btnSearch_Click", null, EventArgs.Empty);
+            check();
         }
 
         [Fact]
