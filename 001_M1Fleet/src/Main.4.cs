@@ -65,7 +65,7 @@ namespace M1Fleet
                         if (
                             _dev.PeriodicFind == ((CheckBox)ctl).Checked &&
                             _dev.PeriodicDistance.ToString() == txtPeriodicFindDistance.Text &&
-                            _dev.PeriodicTime.ToString() == _Tmp
+                            _dev.PeriodicTime.ToString() == GetMinutes(_Tmp)
                             )
                         {
 

@@ -899,17 +899,14 @@ namespace M1Fleet
 
             foreach (TreeNode tn in q_tvDeviceList.Nodes)
             {
+                // The tree's AfterCheck handler keeps m_tnNodesChecked.
                 if (strTip == strSelectAll)
                 {
                     tn.Checked = true;
-                    // m_tnNodesChecked is a list, so selecting all twice can add the same node
-                    // twice.
-                    m_tnNodesChecked.Add(tn);
                 }
                 else
                 {
                     tn.Checked = false;
-                    m_tnNodesChecked.Remove(tn);
                 }
             }
         }

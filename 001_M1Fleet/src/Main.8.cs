@@ -557,6 +557,8 @@ namespace M1Fleet
 
         private void PlotWebDocument(decimal latitude, decimal longitude, string sMessage,string sName, string sIcon)
         {
+            // No map page loaded (Mono's browser loads none): nothing to plot on.
+            if (webBrowser1.Document == null) return;
             if (M1Fleet.Data.DataManager.GetApplicationConfig("OpenBallonInMap").ToLower () == "true")
             {
             webBrowser1.Document.InvokeScript("addDefaultPelvotraMarker", new object[] { latitude, longitude, sMessage, sName, sIcon,"1" });

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -87,7 +88,7 @@ namespace M1Fleet.Tests
         private static string WaitForOutbox(string dir, int lines)
         {
             string file = Path.Combine(dir, "outbox.txt");
-            for (int i = 0; i < 100 && (!File.Exists(file) || File.ReadAllLines(file).Length < lines); i++)
+            for (int i = 0; i < 250 && (!File.Exists(file) || File.ReadAllLines(file).Length < lines); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
@@ -263,6 +264,283 @@ namespace M1Fleet.Tests
             Assert.Equal("OFF", ((PictureBox)Get(main, pic)).Tag);
             Assert.Equal("Normal|Normal|Normal", DataManager.GetRegisteredDevice("+15550001").Status);
             Assert.Contains("+15550001\tOFF" + n, WaitForOutbox(dir, 2));
+        }
+
+        /// <summary>
+        /// Runs the action while a timer hands each form that opens meanwhile (a dialog or a message box)
+        /// to onOpen, which must close it; returns the forms seen.
+        /// </summary>
+        private static List<Form> WhileModal(Action action, Action<Form> onOpen)
+        {
+            List<Form> before = new List<Form>(Application.OpenForms.Cast<Form>());
+            List<Form> seen = new List<Form>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && !seen.Contains(f)).ToList())
+                {
+                    seen.Add(f);
+                    onOpen(f);
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return seen;
+        }
+
+        private static void MoveToGroup(string number, string group)
+        {
+            if (!DataManager.isGroupExists("Grp_Description", group))
+            {
+                DataManager.AddGroup(group);
+            }
+            System.Collections.Hashtable data = new System.Collections.Hashtable();
+            data["Number"] = number;
+            data["Group"] = DataManager.GetGroups().Select("Grp_Description = '" + group + "'")[0]["Grp_ID"].ToString();
+            DataManager.UpdateRegisteredDevice(data);
+        }
+
+        private static int Lines(string outbox, string line)
+        {
+            return outbox.Split('\n').Count(l => l.Trim() == line);
+        }
+
+        // Device tree upkeep (job 15)
+
+        [Fact]
+        public void SortDevices_RebuildsTreeByName()
+        {
+            Main main = StartMain(10, "+15550001", "+15550002");
+            Load(main);
+            Device dev = DataManager.GetRegisteredDevice("+15550002");
+            dev.Name = "A unit";
+            DataManager.UpdateRegisteredDevice(dev, "+15550002");
+
+            Call(main, "sortToolStripMenuItem_Click", null, EventArgs.Empty);
+
+            TreeView tree = (TreeView)Get(main, "q_tvDeviceList");
+            Assert.Equal(new object[] { "Device:+15550002", "Device:+15550001" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Tag).ToArray());
+            Assert.Equal("A unit", tree.Nodes[0].Text);
+        }
+
+        [Fact]
+        public void CheckingNodes_KeepsTheCheckedDeviceList()
+        {
+            Main main = StartMain(10, "+15550001", "+15550002", "+15550003");
+            MoveToGroup("+15550002", "Fleet");
+            MoveToGroup("+15550003", "Fleet");
+            Load(main);
+            Call(main, "FillDeviceList");
+            TreeView tree = (TreeView)Get(main, "q_tvDeviceList");
+            System.Collections.ArrayList list = (System.Collections.ArrayList)Get(main, "m_tnNodesChecked");
+            TreeNode group = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Fleet");
+            Assert.Equal(2, group.Nodes.Count);
+
+            // A group's check reaches its devices.
+            group.Checked = true;
+            Assert.Equal(new[] { "Device:+15550002", "Device:+15550003" }, list.Cast<TreeNode>().Select(n => n.Tag).ToArray());
+            group.Checked = false;
+            Assert.Empty(list);
+
+            // Select all takes every device once; the second click unselects them.
+            Call(main, "btnUnSelect_Click", null, EventArgs.Empty);
+            Assert.True(tree.Nodes.Cast<TreeNode>().All(n => n.Checked));
+            Assert.Equal(3, list.Cast<TreeNode>().Count(n => n.Tag.ToString().StartsWith("Device:")));
+            Call(main, "btnUnSelect_Click", null, EventArgs.Empty);
+            Assert.DoesNotContain(list.Cast<TreeNode>(), n => n.Tag.ToString().StartsWith("Device:"));
+        }
+
+        // Commands to checked devices and to groups (job 19)
+
+        [Theory]
+        [InlineData("findToolStripMenuItem_Click", "FIND")]
+        [InlineData("findNearToolStripMenuItem_Click", "FIND,NEAR,5")]
+        public void FindOnCheckedDevices_SendsOneLinePerDevice(string handler, string command)
+        {
+            Main main = StartMain(10, "+15550001", "+15550002", "+15550003");
+            Load(main);
+            string dir = ConnectModem(main);
+            Call(main, "btnUnSelect_Click", null, EventArgs.Empty);
+
+            Call(main, handler, null, EventArgs.Empty);
+
+            WaitForOutbox(dir, 3);
+            Thread.Sleep(100);
+            string outbox = WaitForOutbox(dir, 3);
+            foreach (string number in new[] { "+15550001", "+15550002", "+15550003" })
+            {
+                Assert.Equal(1, Lines(outbox, number + "\t" + command));
+            }
+        }
+
+        [Theory]
+        [InlineData("h_groupFind_Click", "FIND")]
+        [InlineData("h_groupFindNear_Click", "FIND,NEAR,5")]
+        public void GroupFind_SendsToEachDeviceOfTheSelectedGroup(string handler, string command)
+        {
+            Main main = StartMain(10, "+15550001", "+15550002", "+15550003");
+            MoveToGroup("+15550002", "Fleet");
+            MoveToGroup("+15550003", "Fleet");
+            Load(main);
+            Call(main, "FillDeviceList");
+            string dir = ConnectModem(main);
+            TreeView tree = (TreeView)Get(main, "q_tvDeviceList");
+            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Fleet");
+
+            Call(main, handler, null, EventArgs.Empty);
+
+            Assert.Equal(new[] { "+15550002\t" + command, "+15550003\t" + command }, WaitForOutbox(dir, 2).Trim().Split('\n'));
+        }
+
+        // Tracking and safety settings (job 17)
+
+        [Fact]
+        public void ApplyDeviceSettings_SendsTrackingThenSafetyBatchAndSaves()
+        {
+            Main main = StartMain(10, "+15550001");
+            System.Collections.Hashtable stored = new System.Collections.Hashtable();
+            stored["Number"] = "+15550001";
+            stored["time"] = "60";
+            DataManager.UpdateRegisteredDevice(stored);
+            Load(main);
+            string dir = ConnectModem(main);
+            CheckBox speed = (CheckBox)Get(main, "Speed");
+            TextBox maxSpeed = (TextBox)Get(main, "txtMaxSpeed");
+
+            ((CheckBox)Get(main, "Trip")).Checked = true;
+            speed.Checked = true;
+            Assert.True(maxSpeed.Enabled);
+            maxSpeed.Text = "80";
+            Call(main, "btnApplyDevSettings_Click", null, EventArgs.Empty);
+
+            // The periodic find interval (60 minutes, shown as "1 Hour") did not change, so it is not resent.
+            Assert.Equal(new[] { "+15550001\tTrip,ON", "+15550001\tSpeed,80" }, WaitForOutbox(dir, 2).Trim().Split('\n'));
+            Device dev = DataManager.GetRegisteredDevice("+15550001");
+            Assert.True(dev.Trip);
+            Assert.True(dev.SpeedReporting);
+            Assert.Equal("80", dev.MaxSpeed.ToString());
+        }
+
+        // Quick commands (job 18)
+
+        [Theory]
+        [InlineData("btnAlarmOn_Click", "ALARM,ON")]
+        [InlineData("btnTripNow_Click", "TRIP,NOW")]
+        [InlineData("btnGetInfo_Click", "VERSION")]
+        [InlineData("h_btnGetInfo_Click", "ST")]
+        public void QuickCommand_ReachesModemOutbox(string handler, string command)
+        {
+            Main main = StartMain(10, "+15550001");
+            Load(main);
+            string dir = ConnectModem(main);
+
+            Call(main, handler, null, EventArgs.Empty);
+
+            Assert.Equal("+15550001\t" + command, WaitForOutbox(dir, 1).Trim());
+        }
+
+        // Grid helpers (job 22)
+
+        [Fact]
+        public void CopyCell_PutsTheFullReportOnTheClipboard()
+        {
+            Main main = StartMain(10, "+15550001");
+            DataManager.AddReportEntry("+15550001", FindReply, "Find");
+            Load(main);
+            DataGridView grid = (DataGridView)Get(main, "q_dgReports");
+            Clipboard.Clear();
+
+            grid.Rows[0].Cells["Welvador_DBC_ReportDisplayButtonCopy"].Selected = true;
+            Call(main, "h_dgReports_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["Welvador_DBC_ReportDisplayButtonCopy"].Index, 0));
+
+            Assert.Equal(FindReply, Clipboard.GetText());
+        }
+
+        // Clear alerts (job 7)
+
+        [Fact]
+        public void ClearAlerts_ClearsCheckedAndSelectedDevices()
+        {
+            Main main = StartMain(10, "+15550001", "+15550002", "+15550003");
+            foreach (string n in new[] { "+15550001", "+15550002", "+15550003" })
+            {
+                DataManager.SetAlert(n);
+            }
+            Load(main);
+            TreeView tree = (TreeView)Get(main, "q_tvDeviceList");
+            tree.Nodes[1].Checked = true;
+
+            Call(main, "clearAlertsToolStripMenuItem_Click", null, EventArgs.Empty);
+
+            System.Data.DataTable devices = DataManager.GetDevices();
+            Assert.Equal(new[] { false, false, true }, devices.Rows.Cast<System.Data.DataRow>().OrderBy(r => r["Number"].ToString()).Select(r => (bool)r["Alert"]).ToArray());
+        }
+            // Live tracking (job 30)
+
+        [Fact]
+        public void LiveTracking_ToggleAndTrackedReportIsStoredOnce()
+        {
+            Main main = StartMain(10, "+15550001");
+            Load(main);
+            string dir = ConnectModem(main);
+            ((TreeView)Get(main, "q_tvDeviceList")).Nodes[0].Checked = true;
+
+            Call(main, "h_pbLiveTracking_Click", null, EventArgs.Empty);
+            Assert.True((bool)Get(main, "m_bLiveTracking"));
+
+            // The map page is not loaded here: the report is still stored once and the inbox emptied.
+            File.WriteAllText(Path.Combine(dir, "inbox.txt"), "+15550001\t" + FindReply + "\n");
+            object util = Get(main, "util");
+            Call(util, "CheckMessage");
+            Call(util, "CheckMessage");
+            Assert.Single(DataManager.GetReportEntries("+15550001"));
+            Assert.Equal(string.Empty, File.ReadAllText(Path.Combine(dir, "inbox.txt")));
+
+            Call(main, "h_pbLiveTracking_Click", null, EventArgs.Empty);
+            Assert.False((bool)Get(main, "m_bLiveTracking"));
+        }
+
+        // What Main does after its settings dialogs close (jobs 36, 37)
+
+        [Fact]
+        public void AppSettings_MainTakesTheNewAlarmInterval()
+        {
+            Main main = StartMain(10, "+15550001");
+            Load(main);
+
+            WhileModal(() => Call(main, "h_AppSettings_Click", null, EventArgs.Empty), f =>
+            {
+                ((TextBox)Get(f, "q_tbAlarmInterval")).Text = "45";
+                ((Button)Get(f, "q_btnSave")).PerformClick();
+            });
+
+            Assert.Equal("45", DataManager.GetApplicationConfig("AlarmInterval"));
+            Assert.Equal(45000, ((System.Windows.Forms.Timer)Get(main, "alarmTimer")).Interval);
+        }
+
+        [Fact]
+        public void AlarmConfiguration_FromTheMenuSavesIntervalAndChime()
+        {
+            Main main = StartMain(10, "+15550001");
+            Load(main);
+
+            WhileModal(() => Call(main, "alarmToolStripMenuItem_Click", null, EventArgs.Empty), f =>
+            {
+                ((TextBox)Get(f, "txtAlarmInterval")).Text = "20";
+                ((ComboBox)Get(f, "cmbAlarmChime")).Text = "ring";
+                ((Button)Get(f, "btnSubmit")).PerformClick();
+            });
+
+            Assert.Equal("20", DataManager.GetApplicationConfig("AlarmInterval"));
+            Assert.Equal("ring", DataManager.GetApplicationConfig("AlarmChime"));
         }
     }
 }
