@@ -64,18 +64,13 @@ namespace M1Fleet.Tests
         /// </summary>
         private static void WaitIdle(Utility util)
         {
-            object cm = Field(util, "commManager");
+            object cm = Reflect.Field<object>(util, "commManager");
             foreach (string name in new[] { "mdmConnect", "messenger" })
             {
-                Thread thread = (Thread)Field(cm, name);
+                Thread thread = Reflect.Field<Thread>(cm, name);
                 for (int i = 0; i < 250 && (thread.ThreadState & ThreadState.WaitSleepJoin) == 0 && (thread.ThreadState & ThreadState.Unstarted) == 0; i++)
                     Thread.Sleep(20);
             }
-        }
-
-        private static object Field(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         private void Inbox(params string[] texts)
@@ -150,7 +145,7 @@ namespace M1Fleet.Tests
             Assert.True(m_modemAnswered.WaitOne(5000));
             Assert.True(StatusArrives("COM Port is set to No Modem"), string.Join(" / ", m_status));
             Assert.Equal(new[] { "Modem Not Connected", "COM Port is set to No Modem" }, m_status.ToArray());
-            Thread thread = (Thread)Field(cm, "mdmConnect");
+            Thread thread = Reflect.Field<Thread>(cm, "mdmConnect");
             for (int i = 0; i < 250 && (thread.ThreadState & ThreadState.WaitSleepJoin) == 0; i++)
                 Thread.Sleep(20);
         }
@@ -232,7 +227,7 @@ namespace M1Fleet.Tests
             Assert.Equal(new[] { Number + "\tFIND" }, WaitForOutbox(1));
             WaitIdle(util);
             Assert.True(StatusArrives("SMS sent to queue Truck 1 (" + Number + ")"));
-            Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM OutboundMessages WHERE Number = '" + Number + "' AND Message = 'FIND'"));
+            Assert.Equal(1L, TestSql.Run("SELECT COUNT(*) FROM OutboundMessages WHERE Number = '" + Number + "' AND Message = 'FIND'"));
         }
 
         [Fact]
@@ -385,18 +380,6 @@ namespace M1Fleet.Tests
             Assert.Equal(new ArrayList { "Oscarsgate 5" }, report.pLandmarks);
             Assert.Equal("0 km/h", report.pSpeed);
             Assert.Equal("N", report.pDirection);
-        }
-
-        private static object Scalar(string sql)
-        {
-            using (Mono.Data.Sqlite.SqliteConnection conn = new Mono.Data.Sqlite.SqliteConnection(DataManager.connString))
-            {
-                conn.Open();
-                using (Mono.Data.Sqlite.SqliteCommand cmd = new Mono.Data.Sqlite.SqliteCommand(sql, conn))
-                {
-                    return cmd.ExecuteScalar();
-                }
-            }
         }
     }
 }

@@ -17,68 +17,6 @@ namespace M1Fleet.Tests
     {
         private const string Number = "+4790000001";
 
-        private static object Call(object target, string method, params object[] args)
-        {
-            Type type = target as Type ?? target.GetType();
-            MethodInfo mi = type.GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
-            try
-            {
-                return mi.Invoke(target is Type ? null : target, args);
-            }
-            catch (TargetInvocationException ex)
-            {
-                throw ex.InnerException;
-            }
-        }
-
-        private static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-        }
-
-        /// <summary>
-        /// Runs action on the UI thread while a timer hands every modal form that opens over it
-        /// (message boxes, dialogs) to handle, once, or closes it when handle is null; returns
-        /// the captions of those forms.
-        /// </summary>
-        private static List<string> WhileModal(Action action, Action<Form> handle = null)
-        {
-            List<string> seen = new List<string>();
-            List<Form> handled = new List<Form>();
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 20 };
-            timer.Tick += delegate
-            {
-                foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
-                {
-                    if (f.Modal && f.Visible && !handled.Contains(f))
-                    {
-                        handled.Add(f);
-                        seen.Add(f.Text);
-                        // Posted, so that the tick returns and can close what the handler opens.
-                        Form form = f;
-                        form.BeginInvoke((MethodInvoker)delegate
-                        {
-                            if (handle != null)
-                                handle(form);
-                            else
-                                form.Close();
-                        });
-                    }
-                }
-            };
-            timer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                timer.Stop();
-                timer.Dispose();
-            }
-            return seen;
-        }
-
         private static void AddDevice(string number, string name, int group)
         {
             Device dev = new Device();
@@ -106,12 +44,12 @@ namespace M1Fleet.Tests
         {
             TestDatabase.Fresh();
             Main main = new Main(new Mutex());
-            TreeView tree = Field<TreeView>(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
 
             FrmAddGroup add = new FrmAddGroup();
             add.Owner = main;
-            Field<TextBox>(add, "q_tbNewName").Text = "Trucks";
-            Call(add, "h_btnOk_Click", null, EventArgs.Empty);
+            Reflect.Field<TextBox>(add, "q_tbNewName").Text = "Trucks";
+            Reflect.Call(add, "h_btnOk_Click", null, EventArgs.Empty);
             DataRow group = DataManager.GetGroups().Rows[0];
             int id = Convert.ToInt32(group["Grp_ID"]);
             Assert.Equal("Trucks", group["Grp_Description"]);
@@ -120,17 +58,17 @@ namespace M1Fleet.Tests
             Assert.NotNull(FindNode(tree.Nodes, "Device:" + Number).Parent);
 
             tree.SelectedNode = FindNode(tree.Nodes, "Group:" + id);
-            WhileModal(() => Call(main, "h_renameToolStripMenuItem_Click", null, EventArgs.Empty), delegate(Form dlg)
+            Ui.WhileModal(() => Reflect.Call(main, "h_renameToolStripMenuItem_Click", null, EventArgs.Empty), delegate(Form dlg)
             {
-                Assert.Equal("Trucks", Field<TextBox>(dlg, "q_tbOldName").Text);
-                Field<TextBox>(dlg, "q_tbNewName").Text = "Lorries";
-                Field<Button>(dlg, "q_btnOk").PerformClick();
+                Assert.Equal("Trucks", Reflect.Field<TextBox>(dlg, "q_tbOldName").Text);
+                Reflect.Field<TextBox>(dlg, "q_tbNewName").Text = "Lorries";
+                Reflect.Field<Button>(dlg, "q_btnOk").PerformClick();
             });
             Assert.Equal("Lorries", DataManager.GetGroups().Rows[0]["Grp_Description"]);
             Assert.Equal("Lorries", FindNode(tree.Nodes, "Group:" + id).Text);
 
             tree.SelectedNode = FindNode(tree.Nodes, "Group:" + id);
-            Call(main, "h_deleteToolStripMenuItem1_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "h_deleteToolStripMenuItem1_Click", null, EventArgs.Empty);
             Assert.Equal(0, DataManager.GetGroups().Rows.Count);
             Assert.Null(FindNode(tree.Nodes, "Group:" + id));
             Assert.Null(FindNode(tree.Nodes, "Device:" + Number).Parent);
@@ -142,9 +80,9 @@ namespace M1Fleet.Tests
             TestDatabase.Fresh();
             DataManager.AddGroup("Trucks");
             FrmAddGroup add = new FrmAddGroup();
-            Field<TextBox>(add, "q_tbNewName").Text = "Trucks";
+            Reflect.Field<TextBox>(add, "q_tbNewName").Text = "Trucks";
 
-            List<string> shown = WhileModal(() => Call(add, "h_btnOk_Click", null, EventArgs.Empty));
+            List<string> shown = Ui.WhileModal(() => Reflect.Call(add, "h_btnOk_Click", null, EventArgs.Empty));
 
             Assert.Equal(new[] { "Information" }, shown);
             Assert.Equal(1, DataManager.GetGroups().Rows.Count);
@@ -244,10 +182,10 @@ namespace M1Fleet.Tests
             upgrade.NewVersion = "2.2.0.0";
 
             DialogResult result = DialogResult.None;
-            List<string> shown = WhileModal(() => result = upgrade.ShowDialog(), delegate(Form f)
+            List<string> shown = Ui.WhileModal(() => result = upgrade.ShowDialog(), delegate(Form f)
             {
                 if (f == upgrade)
-                    Field<Button>(upgrade, "q_btnUpgrade").PerformClick();
+                    Reflect.Field<Button>(upgrade, "q_btnUpgrade").PerformClick();
                 else
                     f.Close();
             });
@@ -283,7 +221,7 @@ namespace M1Fleet.Tests
 
             // The progress dialog closes itself when the check thread reaches the last row after
             // the dialog is up; a check that ends before that leaves it open for the user.
-            WhileModal(() => Call(main, "h_databaseCheck_Click", null, EventArgs.Empty), delegate(Form progress)
+            Ui.WhileModal(() => Reflect.Call(main, "h_databaseCheck_Click", null, EventArgs.Empty), delegate(Form progress)
             {
                 DateTime deadline = DateTime.Now.AddSeconds(5);
                 while (progress.Visible && DateTime.Now < deadline)
@@ -337,40 +275,31 @@ namespace M1Fleet.Tests
             TestDatabase.Fresh();
             AddDevice(Number, "Van 1", -1);
             Main main = new Main(new Mutex());
-            TreeView tree = Field<TreeView>(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
             tree.SelectedNode = FindNode(tree.Nodes, "Device:" + Number);
-            DataGridView grid = Field<DataGridView>(main, "dgvDeviceFuelRecords");
+            DataGridView grid = Reflect.Field<DataGridView>(main, "dgvDeviceFuelRecords");
 
-            Call(main, "btnAddDeviceFuelRec_Click", null, EventArgs.Empty);
-            Field<DateTimePicker>(main, "dtpDateFuelRecord").Value = new DateTime(2024, 2, 13, 8, 0, 0);
-            Field<NumericUpDown>(main, "nupFuelVolumeRecord").Value = 40;
-            Call(main, "btnSaveFuelRecord_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "btnAddDeviceFuelRec_Click", null, EventArgs.Empty);
+            Reflect.Field<DateTimePicker>(main, "dtpDateFuelRecord").Value = new DateTime(2024, 2, 13, 8, 0, 0);
+            Reflect.Field<NumericUpDown>(main, "nupFuelVolumeRecord").Value = 40;
+            Reflect.Call(main, "btnSaveFuelRecord_Click", null, EventArgs.Empty);
             Assert.Equal(1, grid.Rows.Count);
 
             grid.Rows[0].Selected = true;
-            Call(main, "dgvDeviceFuelRecords_CellClick", grid, new DataGridViewCellEventArgs(1, 0));
-            Call(main, "btnEditFuelRecord_Click", null, EventArgs.Empty);
-            Field<NumericUpDown>(main, "nupFuelVolumeRecord").Value = 55;
-            Call(main, "btnSaveFuelRecord_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "dgvDeviceFuelRecords_CellClick", grid, new DataGridViewCellEventArgs(1, 0));
+            Reflect.Call(main, "btnEditFuelRecord_Click", null, EventArgs.Empty);
+            Reflect.Field<NumericUpDown>(main, "nupFuelVolumeRecord").Value = 55;
+            Reflect.Call(main, "btnSaveFuelRecord_Click", null, EventArgs.Empty);
             DataRow rec = (DataRow)Assert.Single(DataManager.GetDeviceFuelRecords(Number).Rows);
             Assert.Equal(55.0, Convert.ToDouble(rec["fuel_amount"]));
             Assert.Equal(new DateTime(2024, 2, 13, 8, 0, 0), rec["datetime_fueled"]);
 
-            Field<NumericUpDown>(main, "nupMaxFuelCapacity").Value = 80;
-            Field<NumericUpDown>(main, "nupFCRate").Value = 12;
-            Call(main, "btnSaveFuelInfoSettings_Click", null, EventArgs.Empty);
+            Reflect.Field<NumericUpDown>(main, "nupMaxFuelCapacity").Value = 80;
+            Reflect.Field<NumericUpDown>(main, "nupFCRate").Value = 12;
+            Reflect.Call(main, "btnSaveFuelInfoSettings_Click", null, EventArgs.Empty);
             Device dev = DataManager.GetRegisteredDevice(Number);
             Assert.Equal(80, dev.MaxFuelCapacity);
             Assert.Equal(12, dev.FuelConsumptionRate);
-        }
-    }
-
-    internal static class FormsExtensions
-    {
-        public static IEnumerable<Form> Cast(this FormCollection forms)
-        {
-            foreach (Form f in forms)
-                yield return f;
         }
     }
 }

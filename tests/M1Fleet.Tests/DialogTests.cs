@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using M1Fleet.Data;
@@ -35,11 +34,6 @@ namespace M1Fleet.Tests
             m_main.Dispose();
         }
 
-        private static T Get<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
-        }
-
         private T Open<T>(T dialog) where T : Form
         {
             dialog.Owner = m_main;
@@ -67,7 +61,7 @@ namespace M1Fleet.Tests
                 }
             };
             timer.Start();
-            Get<Button>(dialog, button).PerformClick();
+            Reflect.Field<Button>(dialog, button).PerformClick();
             timer.Stop();
             Application.DoEvents();
             return closed;
@@ -80,14 +74,14 @@ namespace M1Fleet.Tests
         private void ConnectModem()
         {
             ManageModem dlg = Open(new ManageModem("en"));
-            Get<ComboBox>(dlg, "q_cboPort").Text = m_sModemFolder;
+            Reflect.Field<ComboBox>(dlg, "q_cboPort").Text = m_sModemFolder;
             Click(dlg, "q_btnSave");
-            object modem = Get<object>(Get<object>(Get<object>(m_main, "util"), "commManager"), "oGsmModem");
-            for (int i = 0; i < 100 && !((mCore.SMS)modem).IsConnected; i++)
+            mCore.SMS modem = TestModem.Of(m_main);
+            for (int i = 0; i < 100 && !modem.IsConnected; i++)
             {
                 Thread.Sleep(20);
             }
-            Assert.True(((mCore.SMS)modem).IsConnected);
+            Assert.True(modem.IsConnected);
         }
 
         private string[] Outbox(int nLines)
@@ -104,9 +98,9 @@ namespace M1Fleet.Tests
         public void ManageModem_SavesSettingsAndConnects()
         {
             ManageModem dlg = Open(new ManageModem("en"));
-            Get<ComboBox>(dlg, "q_cboPort").Text = m_sModemFolder;
-            Get<ComboBox>(dlg, "q_cboBaudRate").SelectedItem = mCore.BaudRate.BaudRate_9600;
-            Get<ComboBox>(dlg, "q_cboMsgMemory").SelectedItem = mCore.MessageMemory.Phone;
+            Reflect.Field<ComboBox>(dlg, "q_cboPort").Text = m_sModemFolder;
+            Reflect.Field<ComboBox>(dlg, "q_cboBaudRate").SelectedItem = mCore.BaudRate.BaudRate_9600;
+            Reflect.Field<ComboBox>(dlg, "q_cboMsgMemory").SelectedItem = mCore.MessageMemory.Phone;
             Click(dlg, "q_btnSave");
 
             ModemData data = DataManager.GetModemData();
@@ -122,10 +116,10 @@ namespace M1Fleet.Tests
         {
             ConnectModem();
             RegisterDialog dlg = Open(new RegisterDialog("en"));
-            Get<TextBox>(dlg, "q_tbName").Text = "Van 1";
-            Get<TextBox>(dlg, "q_tbNumber").Text = "5551234";
-            Get<TextBox>(dlg, "q_tbPin").Text = "4321";
-            Get<ComboBox>(dlg, "q_cboIcon").SelectedValue = "Truck";
+            Reflect.Field<TextBox>(dlg, "q_tbName").Text = "Van 1";
+            Reflect.Field<TextBox>(dlg, "q_tbNumber").Text = "5551234";
+            Reflect.Field<TextBox>(dlg, "q_tbPin").Text = "4321";
+            Reflect.Field<ComboBox>(dlg, "q_cboIcon").SelectedValue = "Truck";
             Assert.Equal(0, Click(dlg, "q_btnOk"));
 
             Device dev = DataManager.GetRegisteredDevice("5551234");
@@ -133,14 +127,14 @@ namespace M1Fleet.Tests
             Assert.Equal("4321", dev.PINCode);
             Assert.Equal("Truck", dev.Icon);
             Assert.Equal(-1, dev.GroupID);
-            Assert.Contains(Get<TreeView>(m_main, "q_tvDeviceList").Nodes.Cast<TreeNode>(), n => n.Tag.ToString() == "Device:5551234");
+            Assert.Contains(Reflect.Field<TreeView>(m_main, "q_tvDeviceList").Nodes.Cast<TreeNode>(), n => n.Tag.ToString() == "Device:5551234");
             Assert.Equal(new[] { "5551234\tREGISTER,4321", "5551234\tVERSION" }, Outbox(2));
 
             // A number already registered is refused with a message and the dialog stays open.
             RegisterDialog again = Open(new RegisterDialog("en"));
-            Get<TextBox>(again, "q_tbName").Text = "Other";
-            Get<TextBox>(again, "q_tbNumber").Text = "5551234";
-            Get<TextBox>(again, "q_tbPin").Text = "1";
+            Reflect.Field<TextBox>(again, "q_tbName").Text = "Other";
+            Reflect.Field<TextBox>(again, "q_tbNumber").Text = "5551234";
+            Reflect.Field<TextBox>(again, "q_tbPin").Text = "1";
             Assert.Equal(1, Click(again, "q_btnOk"));
             Assert.True(again.Visible);
             Assert.Equal("Van 1", DataManager.GetRegisteredDevice("5551234").Name);
@@ -153,7 +147,7 @@ namespace M1Fleet.Tests
             SendMessageDialog single = new SendMessageDialog("en");
             single.Number = "5550001";
             Open(single);
-            Get<TextBox>(single, "q_tbMessage").Text = "FIND";
+            Reflect.Field<TextBox>(single, "q_tbMessage").Text = "FIND";
             Click(single, "q_btnSend");
             Assert.Equal(new[] { "5550001\tFIND" }, Outbox(1));
 
@@ -161,8 +155,8 @@ namespace M1Fleet.Tests
             multiple.MultipleNumber.Add("5550002");
             multiple.MultipleNumber.Add("5550003");
             Open(multiple);
-            Assert.Equal("5550002, 5550003", Get<TextBox>(multiple, "q_tbTo").Text);
-            Get<TextBox>(multiple, "q_tbMessage").Text = "TRIP,NOW";
+            Assert.Equal("5550002, 5550003", Reflect.Field<TextBox>(multiple, "q_tbTo").Text);
+            Reflect.Field<TextBox>(multiple, "q_tbMessage").Text = "TRIP,NOW";
             Click(multiple, "q_btnSend");
             Assert.Equal(new[] { "5550001\tFIND", "5550002\tTRIP,NOW", "5550003\tTRIP,NOW" }, Outbox(3));
         }
@@ -171,7 +165,7 @@ namespace M1Fleet.Tests
         public void AlertReports_SavesCheckedReportsAsIsAlert()
         {
             AlertReports dlg = Open(new AlertReports("en"));
-            CheckedListBox list = Get<CheckedListBox>(dlg, "q_clbReports");
+            CheckedListBox list = Reflect.Field<CheckedListBox>(dlg, "q_clbReports");
             Assert.True(list.GetItemChecked(list.Items.IndexOf("Alarm")));
             list.SetItemChecked(list.Items.IndexOf("Alarm"), false);
             list.SetItemChecked(list.Items.IndexOf("Trip"), true);
@@ -191,8 +185,8 @@ namespace M1Fleet.Tests
         public void ReportLimitConfig_SavesOnlyAWholeNumberAboveZero(string typed, string stored, int messages)
         {
             ReportLimitConfig dlg = Open(new ReportLimitConfig("en"));
-            Assert.Equal("10", Get<TextBox>(dlg, "q_tbLimit").Text);
-            Get<TextBox>(dlg, "q_tbLimit").Text = typed;
+            Assert.Equal("10", Reflect.Field<TextBox>(dlg, "q_tbLimit").Text);
+            Reflect.Field<TextBox>(dlg, "q_tbLimit").Text = typed;
             Assert.Equal(messages, Click(dlg, "q_btnSave"));
             Assert.Equal(stored, DataManager.GetApplicationConfig("ReportDisplayLimit"));
             Assert.Equal(messages == 1, dlg.Visible);
@@ -202,9 +196,9 @@ namespace M1Fleet.Tests
         public void MapTool_SavesToolAndExecutable()
         {
             MapTool dlg = Open(new MapTool("en"));
-            Assert.Equal("Google Map", Get<ComboBox>(dlg, "q_cboMapTool").SelectedValue);
-            Get<ComboBox>(dlg, "q_cboMapTool").SelectedValue = "Google Earth";
-            Get<TextBox>(dlg, "q_tbExecFilename").Text = "googleearth.exe";
+            Assert.Equal("Google Map", Reflect.Field<ComboBox>(dlg, "q_cboMapTool").SelectedValue);
+            Reflect.Field<ComboBox>(dlg, "q_cboMapTool").SelectedValue = "Google Earth";
+            Reflect.Field<TextBox>(dlg, "q_tbExecFilename").Text = "googleearth.exe";
             Click(dlg, "q_btnSave");
 
             Assert.Equal("Google Earth", DataManager.GetApplicationConfig("MapTool"));
@@ -220,33 +214,33 @@ namespace M1Fleet.Tests
                 bmp.Save(logo);
             }
             TrackLoveLogo dlg = Open(new TrackLoveLogo("en"));
-            Get<TextBox>(dlg, "q_tbLogo").Text = logo;
+            Reflect.Field<TextBox>(dlg, "q_tbLogo").Text = logo;
             Click(dlg, "q_btnSave");
 
             Assert.Equal(logo, DataManager.GetApplicationConfig("ApplicationLogo"));
-            Assert.Equal(new Size(7, 5), Get<PictureBox>(m_main, "q_pbMainLogo").Image.Size);
+            Assert.Equal(new Size(7, 5), Reflect.Field<PictureBox>(m_main, "q_pbMainLogo").Image.Size);
         }
 
         [Fact]
         public void FrmAppSettings_SavesAlarmAndFlagsOnlyWhatChanged()
         {
             FrmAppSettings same = Open(new FrmAppSettings());
-            Assert.Equal("M1 English Language.LF", Get<ComboBox>(same, "q_cmbLanguageFile").SelectedItem);
-            Get<TextBox>(same, "q_tbAlarmInterval").Text = "45";
+            Assert.Equal("M1 English Language.LF", Reflect.Field<ComboBox>(same, "q_cmbLanguageFile").SelectedItem);
+            Reflect.Field<TextBox>(same, "q_tbAlarmInterval").Text = "45";
             Click(same, "q_btnSave");
             Assert.Equal("45", DataManager.GetApplicationConfig("AlarmInterval"));
             Assert.False(same.LanguageFileChanged);
             Assert.False(same.BaloonSettingsChanged);
 
             FrmAppSettings changed = Open(new FrmAppSettings());
-            Get<CheckBox>(changed, "q_ckbOpenBallonInMap").Checked = false;
+            Reflect.Field<CheckBox>(changed, "q_ckbOpenBallonInMap").Checked = false;
             Click(changed, "q_btnSave");
             Assert.Equal("false", DataManager.GetApplicationConfig("OpenBallonInMap"));
             Assert.True(changed.BaloonSettingsChanged);
 
             // An interval that is not a number above zero is refused with a message.
             FrmAppSettings bad = Open(new FrmAppSettings());
-            Get<TextBox>(bad, "q_tbAlarmInterval").Text = "0";
+            Reflect.Field<TextBox>(bad, "q_tbAlarmInterval").Text = "0";
             Assert.Equal(1, Click(bad, "q_btnSave"));
             Assert.Equal("45", DataManager.GetApplicationConfig("AlarmInterval"));
         }
@@ -261,13 +255,13 @@ namespace M1Fleet.Tests
             }
             DataManager.SetApplicationResources("de", "Tools", "Werkzeuge");
             LanguageConfig dlg = Open(new LanguageConfig("en"));
-            ComboBox languages = Get<ComboBox>(dlg, "q_cmbLanguage");
+            ComboBox languages = Reflect.Field<ComboBox>(dlg, "q_cmbLanguage");
             Assert.Equal(new[] { "en", "de" }, ((DataTable)languages.DataSource).Rows.Cast<DataRow>().Select(r => r["Language"].ToString()));
             languages.SelectedValue = "de";
             Click(dlg, "q_btnSave");
 
             Assert.Equal("de", DataManager.GetApplicationConfig("ApplicationLanguage"));
-            Assert.Equal("Werkzeuge", Get<ToolStripMenuItem>(m_main, "toolsToolStripMenuItem").Text);
+            Assert.Equal("Werkzeuge", Reflect.Field<ToolStripMenuItem>(m_main, "toolsToolStripMenuItem").Text);
         }
 
         [Fact]
@@ -275,7 +269,7 @@ namespace M1Fleet.Tests
         {
             DataManager.SetApplicationConfig("LanguageFile", "none.LF");
             LanguageFileConfig dlg = Open(new LanguageFileConfig("en"));
-            Get<ComboBox>(dlg, "q_cmbLanguageFile").SelectedItem = "M1 English Language.LF";
+            Reflect.Field<ComboBox>(dlg, "q_cmbLanguageFile").SelectedItem = "M1 English Language.LF";
             Click(dlg, "q_btnSave");
 
             Assert.Equal("M1 English Language.LF", DataManager.GetApplicationConfig("LanguageFile"));
@@ -291,11 +285,11 @@ namespace M1Fleet.Tests
                 System.Diagnostics.Process.Start("ln", "-sfn \"" + Path.Combine(Path.GetDirectoryName(typeof(Main).Assembly.Location), "Img") + "\" \"" + img + "\"").WaitForExit();
             }
             SmartTrackConfig dlg = Open(new SmartTrackConfig("en"));
-            Assert.Equal("Stolen", Get<TextBox>(dlg, "txtName_Cmd1").Text);
+            Assert.Equal("Stolen", Reflect.Field<TextBox>(dlg, "txtName_Cmd1").Text);
             foreach (string n in new[] { "1", "2", "3" })
             {
-                Get<TextBox>(dlg, "txtSend_Cmd" + n).Text = "ONCMD" + n;
-                Get<TextBox>(dlg, "txtSendOff_Cmd" + n).Text = "OFFCMD" + n;
+                Reflect.Field<TextBox>(dlg, "txtSend_Cmd" + n).Text = "ONCMD" + n;
+                Reflect.Field<TextBox>(dlg, "txtSendOff_Cmd" + n).Text = "OFFCMD" + n;
             }
             Assert.Equal(0, Click(dlg, "btnSave"));
 
@@ -310,14 +304,14 @@ namespace M1Fleet.Tests
             // A fresh (Mono, file-backed) user registry has no Run key yet.
             Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("Software\\Microsoft\\Windows\\CurrentVersion\\Run", false);
             RunAtStartUp dlg = Open(new RunAtStartUp("en"));
-            Get<CheckBox>(dlg, "chkRun").Checked = true;
+            Reflect.Field<CheckBox>(dlg, "chkRun").Checked = true;
             Click(dlg, "btnOK");
             Microsoft.Win32.RegistryKey run = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
             Assert.EndsWith("M1FleetEventLogChecker.exe", (string)run.GetValue("M1Fleet"));
             Assert.Equal("True", DataManager.GetApplicationConfig("RunAtStartup"));
 
             RunAtStartUp off = Open(new RunAtStartUp("en"));
-            Get<CheckBox>(off, "chkRun").Checked = false;
+            Reflect.Field<CheckBox>(off, "chkRun").Checked = false;
             Click(off, "btnOK");
             Assert.Null(Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run").GetValue("M1Fleet"));
         }
@@ -331,7 +325,7 @@ namespace M1Fleet.Tests
             dev.PINCode = "1";
             DataManager.UpdateRegisteredDevice(dev, "5557777");
             m_main.FillDeviceList();
-            TreeView tree = Get<TreeView>(m_main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(m_main, "q_tvDeviceList");
             tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Tag.ToString() == "Device:5557777");
 
             bool? summaryShown = null;
@@ -343,12 +337,12 @@ namespace M1Fleet.Tests
                 if (frm != null)
                 {
                     timer.Stop();
-                    summaryShown = Get<Panel>(frm, "q_pnlSummaryPanel").Visible;
+                    summaryShown = Reflect.Field<Panel>(frm, "q_pnlSummaryPanel").Visible;
                     frm.Close();
                 }
             };
             timer.Start();
-            m_main.GetType().GetMethod("tripSummaryToolStripMenuItem_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(m_main, new object[] { null, EventArgs.Empty });
+            Reflect.Call(m_main, "tripSummaryToolStripMenuItem_Click", null, EventArgs.Empty);
             Assert.True(summaryShown);
         }
     }

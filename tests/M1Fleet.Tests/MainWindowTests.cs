@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using M1Fleet.Data;
@@ -13,16 +12,6 @@ namespace M1Fleet.Tests
 {
     public class MainWindowTests
     {
-        private static object Get(object o, string name)
-        {
-            return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        private static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
-        }
-
         /// <summary>
         /// The program reads its icons from Img under Application.StartupPath, which in a test run is
         /// the test host's folder; the test output's Img folder is linked there once.
@@ -63,9 +52,9 @@ namespace M1Fleet.Tests
             // As when the window shows: the tree selects through its handle, and the status bar
             // takes the status lines through BeginInvoke.
             IntPtr handle = main.Handle;
-            handle = ((TreeView)Get(main, "q_tvDeviceList")).Handle;
-            handle = ((Control)Get(main, "statusStrip1")).Handle;
-            Call(main, "Form1_Load", null, EventArgs.Empty);
+            handle = Reflect.Field<TreeView>(main, "q_tvDeviceList").Handle;
+            handle = Reflect.Field<Control>(main, "statusStrip1").Handle;
+            Reflect.Call(main, "Form1_Load", null, EventArgs.Empty);
         }
 
         /// <summary>
@@ -75,9 +64,7 @@ namespace M1Fleet.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "m1fleet-modem-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            mCore.SMS modem = (mCore.SMS)Get(Get(Get(main, "util"), "commManager"), "oGsmModem");
-            modem.Port = dir;
-            modem.Connect();
+            TestModem.Connect(main, dir);
             return dir;
         }
 
@@ -104,7 +91,7 @@ namespace M1Fleet.Tests
         {
             Main main = StartMain(10, "+15550001", "+15550002");
 
-            TreeView tree = (TreeView)Get(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
             Assert.Equal(2, tree.Nodes.Count);
             Assert.Equal("Device:+15550001", tree.Nodes[0].Tag);
             Assert.Equal("Device:+15550002", tree.Nodes[1].Tag);
@@ -120,12 +107,12 @@ namespace M1Fleet.Tests
             }
 
             Load(main);
-            DataGridView grid = (DataGridView)Get(main, "q_dgReports");
-            TextBox page = (TextBox)Get(main, "txtCurrPageNumber");
+            DataGridView grid = Reflect.Field<DataGridView>(main, "q_dgReports");
+            TextBox page = Reflect.Field<TextBox>(main, "txtCurrPageNumber");
             Assert.Equal(2, grid.Rows.Count);
             Assert.Equal("1/2", page.Text);
 
-            Call(main, "btnNext_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "btnNext_Click", null, EventArgs.Empty);
             Assert.Equal(1, grid.Rows.Count);
             Assert.Equal("2/2", page.Text);
         }
@@ -136,7 +123,7 @@ namespace M1Fleet.Tests
             Main main = StartMain(10, "+15550001");
             DataManager.AddReportEntry("+15550001", FindReply, "Find");
             Load(main);
-            DataGridView grid = (DataGridView)Get(main, "q_dgReports");
+            DataGridView grid = Reflect.Field<DataGridView>(main, "q_dgReports");
 
             // The report text cell is painted by Main itself; the header row and the row font must suit it.
             using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(grid.Width, grid.Height))
@@ -151,7 +138,7 @@ namespace M1Fleet.Tests
             Main main = StartMain(10, "+15550001");
             DataManager.AddReportEntry("+15550001", FindReply, "Find");
             Load(main);
-            DataGridView grid = (DataGridView)Get(main, "q_dgReports");
+            DataGridView grid = Reflect.Field<DataGridView>(main, "q_dgReports");
             Action check = delegate
             {
                 DataGridViewColumn[] shown = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToArray();
@@ -162,7 +149,7 @@ namespace M1Fleet.Tests
             // The grid's handle is made when the Reports tab is first shown, after the first fill.
             IntPtr handle = grid.Handle;
             check();
-            Call(main, "h_btnSearch_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "h_btnSearch_Click", null, EventArgs.Empty);
             check();
         }
 
@@ -173,11 +160,11 @@ namespace M1Fleet.Tests
             DataManager.AddReportEntry("+15550001", FindReply, "Find");
             DataManager.AddReportEntry("+15550001", AlarmReply, "Alarm");
             Load(main);
-            DataGridView grid = (DataGridView)Get(main, "q_dgReports");
+            DataGridView grid = Reflect.Field<DataGridView>(main, "q_dgReports");
             Assert.Equal(2, grid.Rows.Count);
 
-            ((RadioButton)Get(main, "q_rdbShowAlerts")).Checked = true;
-            Call(main, "h_btnSearch_Click", null, EventArgs.Empty);
+            Reflect.Field<RadioButton>(main, "q_rdbShowAlerts").Checked = true;
+            Reflect.Call(main, "h_btnSearch_Click", null, EventArgs.Empty);
 
             Assert.Equal(1, grid.Rows.Count);
             Assert.Contains("Motion alarm", grid.Rows[0].Cells["Welvador_DBC_ReportFullMessage"].Value.ToString());
@@ -190,7 +177,7 @@ namespace M1Fleet.Tests
             Load(main);
             string dir = ConnectModem(main);
 
-            Call(main, "btnFind_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "btnFind_Click", null, EventArgs.Empty);
 
             Assert.Equal("+15550001\tFIND", WaitForOutbox(dir, 1).Trim());
         }
@@ -200,10 +187,10 @@ namespace M1Fleet.Tests
         {
             Main main = StartMain(10, "+15550001", "+15550002");
             Load(main);
-            TreeView tree = (TreeView)Get(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
             Assert.Equal("Device:+15550001", tree.SelectedNode.Tag);
 
-            Call(main, "deleteToolStripMenuItem_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "deleteToolStripMenuItem_Click", null, EventArgs.Empty);
 
             Assert.Single(tree.Nodes);
             Assert.Equal("Device:+15550002", tree.Nodes[0].Tag);
@@ -219,8 +206,8 @@ namespace M1Fleet.Tests
             Load(main);
             string dir = ConnectModem(main);
 
-            ((TextBox)Get(main, "txtPassword")).Text = "9999";
-            Call(main, "btnApply_Click", null, EventArgs.Empty);
+            Reflect.Field<TextBox>(main, "txtPassword").Text = "9999";
+            Reflect.Call(main, "btnApply_Click", null, EventArgs.Empty);
 
             Assert.Contains("+15550001\tpassword,1234,9999", WaitForOutbox(dir, 1));
             Assert.Equal("9999", DataManager.GetRegisteredDevice("+15550001").PINCode);
@@ -233,14 +220,14 @@ namespace M1Fleet.Tests
             Load(main);
             string dir = ConnectModem(main);
 
-            ((TextBox)Get(main, "txtPhoneNumber")).Text = "+15550009";
-            Call(main, "btnApply_Click", null, EventArgs.Empty);
+            Reflect.Field<TextBox>(main, "txtPhoneNumber").Text = "+15550009";
+            Reflect.Call(main, "btnApply_Click", null, EventArgs.Empty);
 
             string outbox = WaitForOutbox(dir, 2);
             Assert.Contains("+15550009\tREGISTER,1234", outbox);
             Assert.Contains("+15550009\tVERSION", outbox);
             Assert.Null(DataManager.GetRegisteredDevice("+15550001"));
-            Assert.Equal("Device:+15550009", ((TreeView)Get(main, "q_tvDeviceList")).Nodes[0].Tag);
+            Assert.Equal("Device:+15550009", Reflect.Field<TreeView>(main, "q_tvDeviceList").Nodes[0].Tag);
         }
 
         [Theory]
@@ -255,45 +242,15 @@ namespace M1Fleet.Tests
             Load(main);
             string dir = ConnectModem(main);
 
-            Call(main, handler, null, EventArgs.Empty);
-            Assert.Equal("ON", ((PictureBox)Get(main, pic)).Tag);
+            Reflect.Call(main, handler, null, EventArgs.Empty);
+            Assert.Equal("ON", Reflect.Field<PictureBox>(main, pic).Tag);
             Assert.Equal(status, DataManager.GetRegisteredDevice("+15550001").Status);
             Assert.Contains("+15550001\tON" + n, WaitForOutbox(dir, 1));
 
-            Call(main, handler, null, EventArgs.Empty);
-            Assert.Equal("OFF", ((PictureBox)Get(main, pic)).Tag);
+            Reflect.Call(main, handler, null, EventArgs.Empty);
+            Assert.Equal("OFF", Reflect.Field<PictureBox>(main, pic).Tag);
             Assert.Equal("Normal|Normal|Normal", DataManager.GetRegisteredDevice("+15550001").Status);
             Assert.Contains("+15550001\tOFF" + n, WaitForOutbox(dir, 2));
-        }
-
-        /// <summary>
-        /// Runs the action while a timer hands each form that opens meanwhile (a dialog or a message box)
-        /// to onOpen, which must close it; returns the forms seen.
-        /// </summary>
-        private static List<Form> WhileModal(Action action, Action<Form> onOpen)
-        {
-            List<Form> before = new List<Form>(Application.OpenForms.Cast<Form>());
-            List<Form> seen = new List<Form>();
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !before.Contains(f) && !seen.Contains(f)).ToList())
-                {
-                    seen.Add(f);
-                    onOpen(f);
-                }
-            };
-            timer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                timer.Stop();
-            }
-            return seen;
         }
 
         private static void MoveToGroup(string number, string group)
@@ -324,9 +281,9 @@ namespace M1Fleet.Tests
             dev.Name = "A unit";
             DataManager.UpdateRegisteredDevice(dev, "+15550002");
 
-            Call(main, "sortToolStripMenuItem_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "sortToolStripMenuItem_Click", null, EventArgs.Empty);
 
-            TreeView tree = (TreeView)Get(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
             Assert.Equal(new object[] { "Device:+15550002", "Device:+15550001" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Tag).ToArray());
             Assert.Equal("A unit", tree.Nodes[0].Text);
         }
@@ -338,9 +295,9 @@ namespace M1Fleet.Tests
             MoveToGroup("+15550002", "Fleet");
             MoveToGroup("+15550003", "Fleet");
             Load(main);
-            Call(main, "FillDeviceList");
-            TreeView tree = (TreeView)Get(main, "q_tvDeviceList");
-            System.Collections.ArrayList list = (System.Collections.ArrayList)Get(main, "m_tnNodesChecked");
+            Reflect.Call(main, "FillDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            System.Collections.ArrayList list = Reflect.Field<System.Collections.ArrayList>(main, "m_tnNodesChecked");
             TreeNode group = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Fleet");
             Assert.Equal(2, group.Nodes.Count);
 
@@ -351,10 +308,10 @@ namespace M1Fleet.Tests
             Assert.Empty(list);
 
             // Select all takes every device once; the second click unselects them.
-            Call(main, "btnUnSelect_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "btnUnSelect_Click", null, EventArgs.Empty);
             Assert.True(tree.Nodes.Cast<TreeNode>().All(n => n.Checked));
             Assert.Equal(3, list.Cast<TreeNode>().Count(n => n.Tag.ToString().StartsWith("Device:")));
-            Call(main, "btnUnSelect_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "btnUnSelect_Click", null, EventArgs.Empty);
             Assert.DoesNotContain(list.Cast<TreeNode>(), n => n.Tag.ToString().StartsWith("Device:"));
         }
 
@@ -368,9 +325,9 @@ namespace M1Fleet.Tests
             Main main = StartMain(10, "+15550001", "+15550002", "+15550003");
             Load(main);
             string dir = ConnectModem(main);
-            Call(main, "btnUnSelect_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "btnUnSelect_Click", null, EventArgs.Empty);
 
-            Call(main, handler, null, EventArgs.Empty);
+            Reflect.Call(main, handler, null, EventArgs.Empty);
 
             WaitForOutbox(dir, 3);
             Thread.Sleep(100);
@@ -390,12 +347,12 @@ namespace M1Fleet.Tests
             MoveToGroup("+15550002", "Fleet");
             MoveToGroup("+15550003", "Fleet");
             Load(main);
-            Call(main, "FillDeviceList");
+            Reflect.Call(main, "FillDeviceList");
             string dir = ConnectModem(main);
-            TreeView tree = (TreeView)Get(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
             tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Fleet");
 
-            Call(main, handler, null, EventArgs.Empty);
+            Reflect.Call(main, handler, null, EventArgs.Empty);
 
             Assert.Equal(new[] { "+15550002\t" + command, "+15550003\t" + command }, WaitForOutbox(dir, 2).Trim().Split('\n'));
         }
@@ -412,14 +369,14 @@ namespace M1Fleet.Tests
             DataManager.UpdateRegisteredDevice(stored);
             Load(main);
             string dir = ConnectModem(main);
-            CheckBox speed = (CheckBox)Get(main, "Speed");
-            TextBox maxSpeed = (TextBox)Get(main, "txtMaxSpeed");
+            CheckBox speed = Reflect.Field<CheckBox>(main, "Speed");
+            TextBox maxSpeed = Reflect.Field<TextBox>(main, "txtMaxSpeed");
 
-            ((CheckBox)Get(main, "Trip")).Checked = true;
+            Reflect.Field<CheckBox>(main, "Trip").Checked = true;
             speed.Checked = true;
             Assert.True(maxSpeed.Enabled);
             maxSpeed.Text = "80";
-            Call(main, "btnApplyDevSettings_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "btnApplyDevSettings_Click", null, EventArgs.Empty);
 
             // The periodic find interval (60 minutes, shown as "1 Hour") did not change, so it is not resent.
             Assert.Equal(new[] { "+15550001\tTrip,ON", "+15550001\tSpeed,80" }, WaitForOutbox(dir, 2).Trim().Split('\n'));
@@ -442,7 +399,7 @@ namespace M1Fleet.Tests
             Load(main);
             string dir = ConnectModem(main);
 
-            Call(main, handler, null, EventArgs.Empty);
+            Reflect.Call(main, handler, null, EventArgs.Empty);
 
             Assert.Equal("+15550001\t" + command, WaitForOutbox(dir, 1).Trim());
         }
@@ -455,11 +412,11 @@ namespace M1Fleet.Tests
             Main main = StartMain(10, "+15550001");
             DataManager.AddReportEntry("+15550001", FindReply, "Find");
             Load(main);
-            DataGridView grid = (DataGridView)Get(main, "q_dgReports");
+            DataGridView grid = Reflect.Field<DataGridView>(main, "q_dgReports");
             Clipboard.Clear();
 
             grid.Rows[0].Cells["Welvador_DBC_ReportDisplayButtonCopy"].Selected = true;
-            Call(main, "h_dgReports_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["Welvador_DBC_ReportDisplayButtonCopy"].Index, 0));
+            Reflect.Call(main, "h_dgReports_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["Welvador_DBC_ReportDisplayButtonCopy"].Index, 0));
 
             Assert.Equal(FindReply, Clipboard.GetText());
         }
@@ -475,10 +432,10 @@ namespace M1Fleet.Tests
                 DataManager.SetAlert(n);
             }
             Load(main);
-            TreeView tree = (TreeView)Get(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
             tree.Nodes[1].Checked = true;
 
-            Call(main, "clearAlertsToolStripMenuItem_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "clearAlertsToolStripMenuItem_Click", null, EventArgs.Empty);
 
             System.Data.DataTable devices = DataManager.GetDevices();
             Assert.Equal(new[] { false, false, true }, devices.Rows.Cast<System.Data.DataRow>().OrderBy(r => r["Number"].ToString()).Select(r => (bool)r["Alert"]).ToArray());
@@ -491,21 +448,21 @@ namespace M1Fleet.Tests
             Main main = StartMain(10, "+15550001");
             Load(main);
             string dir = ConnectModem(main);
-            ((TreeView)Get(main, "q_tvDeviceList")).Nodes[0].Checked = true;
+            Reflect.Field<TreeView>(main, "q_tvDeviceList").Nodes[0].Checked = true;
 
-            Call(main, "h_pbLiveTracking_Click", null, EventArgs.Empty);
-            Assert.True((bool)Get(main, "m_bLiveTracking"));
+            Reflect.Call(main, "h_pbLiveTracking_Click", null, EventArgs.Empty);
+            Assert.True(Reflect.Field<bool>(main, "m_bLiveTracking"));
 
             // The map page is not loaded here: the report is still stored once and the inbox emptied.
             File.WriteAllText(Path.Combine(dir, "inbox.txt"), "+15550001\t" + FindReply + "\n");
-            object util = Get(main, "util");
-            Call(util, "CheckMessage");
-            Call(util, "CheckMessage");
+            object util = Reflect.Field<object>(main, "util");
+            Reflect.Call(util, "CheckMessage");
+            Reflect.Call(util, "CheckMessage");
             Assert.Single(DataManager.GetReportEntries("+15550001"));
             Assert.Equal(string.Empty, File.ReadAllText(Path.Combine(dir, "inbox.txt")));
 
-            Call(main, "h_pbLiveTracking_Click", null, EventArgs.Empty);
-            Assert.False((bool)Get(main, "m_bLiveTracking"));
+            Reflect.Call(main, "h_pbLiveTracking_Click", null, EventArgs.Empty);
+            Assert.False(Reflect.Field<bool>(main, "m_bLiveTracking"));
         }
 
         // What Main does after its settings dialogs close (jobs 36, 37)
@@ -516,14 +473,14 @@ namespace M1Fleet.Tests
             Main main = StartMain(10, "+15550001");
             Load(main);
 
-            WhileModal(() => Call(main, "h_AppSettings_Click", null, EventArgs.Empty), f =>
+            Ui.WhileModal(() => Reflect.Call(main, "h_AppSettings_Click", null, EventArgs.Empty), f =>
             {
-                ((TextBox)Get(f, "q_tbAlarmInterval")).Text = "45";
-                ((Button)Get(f, "q_btnSave")).PerformClick();
+                Reflect.Field<TextBox>(f, "q_tbAlarmInterval").Text = "45";
+                Reflect.Field<Button>(f, "q_btnSave").PerformClick();
             });
 
             Assert.Equal("45", DataManager.GetApplicationConfig("AlarmInterval"));
-            Assert.Equal(45000, ((System.Windows.Forms.Timer)Get(main, "alarmTimer")).Interval);
+            Assert.Equal(45000, Reflect.Field<System.Windows.Forms.Timer>(main, "alarmTimer").Interval);
         }
 
         [Fact]
@@ -532,11 +489,11 @@ namespace M1Fleet.Tests
             Main main = StartMain(10, "+15550001");
             Load(main);
 
-            WhileModal(() => Call(main, "alarmToolStripMenuItem_Click", null, EventArgs.Empty), f =>
+            Ui.WhileModal(() => Reflect.Call(main, "alarmToolStripMenuItem_Click", null, EventArgs.Empty), f =>
             {
-                ((TextBox)Get(f, "txtAlarmInterval")).Text = "20";
-                ((ComboBox)Get(f, "cmbAlarmChime")).Text = "ring";
-                ((Button)Get(f, "btnSubmit")).PerformClick();
+                Reflect.Field<TextBox>(f, "txtAlarmInterval").Text = "20";
+                Reflect.Field<ComboBox>(f, "cmbAlarmChime").Text = "ring";
+                Reflect.Field<Button>(f, "btnSubmit").PerformClick();
             });
 
             Assert.Equal("20", DataManager.GetApplicationConfig("AlarmInterval"));

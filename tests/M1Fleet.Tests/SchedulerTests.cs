@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using M1Fleet.Data;
-using Mono.Data.Sqlite;
 using Pelvotra.M1.Scheduler;
 using Xunit;
 
@@ -21,32 +20,11 @@ namespace M1Fleet.Tests
     /// </summary>
     public class SchedulerTests
     {
-        private const BindingFlags c_Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
-
-        private static object Get(object o, string name)
-        {
-            return o.GetType().GetField(name, c_Any).GetValue(o);
-        }
-
-        private static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, c_Any).Invoke(o, args);
-        }
-
         private static string NewFolder()
         {
             string path = Path.Combine(Path.GetTempPath(), "m1fleet-t5-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(path);
             return path;
-        }
-
-        private static void Sql(string sql)
-        {
-            using (SqliteConnection conn = new SqliteConnection(DataManager.connString))
-            {
-                conn.Open();
-                new SqliteCommand(sql, conn).ExecuteNonQuery();
-            }
         }
 
         private static DataRow Task(string name)
@@ -77,11 +55,8 @@ namespace M1Fleet.Tests
             modemFolder = NewFolder();
             Main main = new Main(null);
             // The send thread reports to the status strip through BeginInvoke, which needs its handle.
-            IntPtr handle = ((Control)Get(main, "statusStrip1")).Handle;
-            object commManager = Get(Get(main, "util"), "commManager");
-            mCore.SMS modem = (mCore.SMS)Get(commManager, "oGsmModem");
-            modem.Port = modemFolder;
-            modem.Connect();
+            IntPtr handle = Reflect.Field<Control>(main, "statusStrip1").Handle;
+            TestModem.Connect(main, modemFolder);
             return main;
         }
 
@@ -97,7 +72,7 @@ namespace M1Fleet.Tests
 
         private static void StopTimers(WelvadorScheduledTaskManager manager)
         {
-            foreach (ScheduleTimer timer in (ArrayList)Get(manager, "m_alArrayList")) timer.Stop();
+            foreach (ScheduleTimer timer in Reflect.Field<ArrayList>(manager, "m_alArrayList")) timer.Stop();
         }
 
         [Theory]
@@ -202,8 +177,8 @@ namespace M1Fleet.Tests
             form.pIsInitialStateNewEntry = true;
             form.pDevicesToCreateCommand = new ArrayList { "Truck 7" };
             form.Show();
-            ((TextBox)Get(form, "txtTaskName")).Text = name;
-            ((TextBox)Get(form, "txtMessage")).Text = command;
+            Reflect.Field<TextBox>(form, "txtTaskName").Text = name;
+            Reflect.Field<TextBox>(form, "txtMessage").Text = command;
             return form;
         }
 
@@ -211,17 +186,17 @@ namespace M1Fleet.Tests
         public void FrmSchedule_saves_shows_and_deletes_a_weekly_command()
         {
             TestDatabase.Fresh();
-            Sql("INSERT INTO Devices (Number, Name) VALUES ('+639170000001', 'Truck 7')");
+            TestSql.Run("INSERT INTO Devices (Number, Name) VALUES ('+639170000001', 'Truck 7')");
             DataManager.InsertNewSchedule("Older task", 1, DateTime.Now, "Truck 7||", "", "07:00 AM", "", "", DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), DateTime.Now, "0", "ST", true);
             FrmSchedule form = NewCommandForm("Find weekly", "FIND");
-            ((RadioButton)Get(form, "rdbWeekly")).Checked = true;
-            ((CheckBox)Get(form, "chkMon")).Checked = true;
-            ((CheckBox)Get(form, "chkThurs")).Checked = true;
-            ((DateTimePicker)Get(form, "dtWeeklyTime")).Value = new DateTime(2024, 3, 13, 17, 0, 0);
-            ((DateTimePicker)Get(form, "dtStartDate")).Value = new DateTime(2024, 3, 13);
-            ((DateTimePicker)Get(form, "dtStartTime")).Value = new DateTime(2024, 3, 13, 9, 0, 0);
+            Reflect.Field<RadioButton>(form, "rdbWeekly").Checked = true;
+            Reflect.Field<CheckBox>(form, "chkMon").Checked = true;
+            Reflect.Field<CheckBox>(form, "chkThurs").Checked = true;
+            Reflect.Field<DateTimePicker>(form, "dtWeeklyTime").Value = new DateTime(2024, 3, 13, 17, 0, 0);
+            Reflect.Field<DateTimePicker>(form, "dtStartDate").Value = new DateTime(2024, 3, 13);
+            Reflect.Field<DateTimePicker>(form, "dtStartTime").Value = new DateTime(2024, 3, 13, 9, 0, 0);
 
-            Call(form, "h_btnSave_Click", form, EventArgs.Empty);
+            Reflect.Call(form, "h_btnSave_Click", form, EventArgs.Empty);
 
             DataRow row = Task("Find weekly");
             Assert.Equal("Truck 7||", row["devices"]);
@@ -230,13 +205,13 @@ namespace M1Fleet.Tests
             Assert.Equal(new DateTime(2024, 3, 14, 17, 0, 0), DateTime.Parse(row["nextrundatetime"].ToString()));
             Assert.NotNull(Task("Older task"));
 
-            DataGridView grid = (DataGridView)Get(form, "dgTaskView");
+            DataGridView grid = Reflect.Field<DataGridView>(form, "dgTaskView");
             grid.Rows[1].Selected = true;
-            Call(form, "h_dgTaskView_CellClick", grid, new DataGridViewCellEventArgs(1, 1));
-            Assert.Equal("Find weekly", ((TextBox)Get(form, "txtTaskName")).Text);
-            Assert.True(((CheckBox)Get(form, "chkThurs")).Checked);
+            Reflect.Call(form, "h_dgTaskView_CellClick", grid, new DataGridViewCellEventArgs(1, 1));
+            Assert.Equal("Find weekly", Reflect.Field<TextBox>(form, "txtTaskName").Text);
+            Assert.True(Reflect.Field<CheckBox>(form, "chkThurs").Checked);
 
-            Call(form, "h_btnDelete_Click", form, EventArgs.Empty);
+            Reflect.Call(form, "h_btnDelete_Click", form, EventArgs.Empty);
             form.Close();
 
             Assert.Null(Task("Find weekly"));
@@ -247,17 +222,17 @@ namespace M1Fleet.Tests
         public void FrmSchedule_Run_sends_the_command_to_the_task_devices_through_Main()
         {
             TestDatabase.Fresh();
-            Sql("INSERT INTO Devices (Number, Name) VALUES ('+639170000001', 'Truck 7')");
+            TestSql.Run("INSERT INTO Devices (Number, Name) VALUES ('+639170000001', 'Truck 7')");
             string modem;
             Main main = MainWithModem(out modem);
             DataManager.InsertNewSchedule("Find daily", 1, DateTime.Now, "Truck 7||", "", "07:00 AM", "", "", DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), new DateTime(2030, 1, 1, 7, 0, 0), "0", "FIND", true);
             FrmSchedule form = new FrmSchedule();
             form.Owner = main;
             form.Show();
-            DataGridView grid = (DataGridView)Get(form, "dgTaskView");
+            DataGridView grid = Reflect.Field<DataGridView>(form, "dgTaskView");
             int runColumn = grid.Columns.Count - 1;
 
-            Call(form, "h_dgTaskView_CellClick", grid, new DataGridViewCellEventArgs(runColumn, 0));
+            Reflect.Call(form, "h_dgTaskView_CellClick", grid, new DataGridViewCellEventArgs(runColumn, 0));
             form.Close();
 
             Assert.Equal("+639170000001\tFIND", Outbox(modem).Trim());
@@ -300,7 +275,7 @@ namespace M1Fleet.Tests
         public void TaskManager_sends_a_due_command_to_the_task_devices_through_the_modem()
         {
             TestDatabase.Fresh();
-            Sql("INSERT INTO Devices (Number, Name) VALUES ('+639170000001', 'Truck 7')");
+            TestSql.Run("INSERT INTO Devices (Number, Name) VALUES ('+639170000001', 'Truck 7')");
             string modem;
             Main main = MainWithModem(out modem);
             DateTime start = DateTime.Now.AddDays(-1);
@@ -322,14 +297,14 @@ namespace M1Fleet.Tests
             string target = NewFolder();
             FrmBackupSchedule form = new FrmBackupSchedule();
             form.Show();
-            ((TextBox)Get(form, "tbBackup")).Text = target;
-            ((RadioButton)Get(form, "rdbMonthly")).Checked = true;
-            ((ComboBox)Get(form, "cboDay")).SelectedItem = "31";
-            ((DateTimePicker)Get(form, "dtMonthlyTime")).Value = new DateTime(2024, 2, 1, 23, 0, 0);
-            ((DateTimePicker)Get(form, "dtStartDate")).Value = new DateTime(2024, 2, 10);
-            ((DateTimePicker)Get(form, "dtStartTime")).Value = new DateTime(2024, 2, 10, 9, 0, 0);
+            Reflect.Field<TextBox>(form, "tbBackup").Text = target;
+            Reflect.Field<RadioButton>(form, "rdbMonthly").Checked = true;
+            Reflect.Field<ComboBox>(form, "cboDay").SelectedItem = "31";
+            Reflect.Field<DateTimePicker>(form, "dtMonthlyTime").Value = new DateTime(2024, 2, 1, 23, 0, 0);
+            Reflect.Field<DateTimePicker>(form, "dtStartDate").Value = new DateTime(2024, 2, 10);
+            Reflect.Field<DateTimePicker>(form, "dtStartTime").Value = new DateTime(2024, 2, 10, 9, 0, 0);
 
-            Call(form, "h_btnSave_Click", form, EventArgs.Empty);
+            Reflect.Call(form, "h_btnSave_Click", form, EventArgs.Empty);
 
             DataRow row = Task("BACKUPDB");
             Assert.Equal(3L, Convert.ToInt64(row["type"]));
@@ -340,8 +315,8 @@ namespace M1Fleet.Tests
 
             FrmBackupSchedule again = new FrmBackupSchedule();
             again.Show();
-            Assert.Equal("31", ((ComboBox)Get(again, "cboDay")).SelectedValue);
-            Assert.Equal(target, ((TextBox)Get(again, "tbBackup")).Text);
+            Assert.Equal("31", Reflect.Field<ComboBox>(again, "cboDay").SelectedValue);
+            Assert.Equal(target, Reflect.Field<TextBox>(again, "tbBackup").Text);
             again.Close();
         }
 
@@ -372,7 +347,7 @@ namespace M1Fleet.Tests
             TestDatabase.Fresh();
             Main main = new Main(null);
 
-            Call(main, handler, main, EventArgs.Empty);
+            Reflect.Call(main, handler, main, EventArgs.Empty);
         }
 
         [Theory]
