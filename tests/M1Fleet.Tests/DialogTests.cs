@@ -317,6 +317,17 @@ namespace M1Fleet.Tests
         }
 
         [Fact]
+        public void LogFileConfig_LoadsAndSavesDeleteLogFileDaily()
+        {
+            LogFileConfig dlg = Open(new LogFileConfig("en"));
+            Assert.False(Reflect.Field<CheckBox>(dlg, "chkDeleteLogFile").Checked);
+            Reflect.Field<CheckBox>(dlg, "chkDeleteLogFile").Checked = true;
+            Click(dlg, "btnOK");
+            Assert.Equal("True", DataManager.GetApplicationConfig("DeleteLogFileDaily"));
+            Assert.True(Reflect.Field<CheckBox>(Open(new LogFileConfig("en")), "chkDeleteLogFile").Checked);
+        }
+
+        [Fact]
         public void TripSummary_FromTheDeviceMenuOpensWithTheReportTabDates()
         {
             Device dev = new Device();
