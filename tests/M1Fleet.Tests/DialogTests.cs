@@ -327,6 +327,32 @@ namespace M1Fleet.Tests
             Assert.True(Reflect.Field<CheckBox>(Open(new LogFileConfig("en")), "chkDeleteLogFile").Checked);
         }
 
+        /// <summary>
+        /// Send Logs (job 47): the log and the database copy are zipped beside the program; the FTP
+        /// server (localhost) is not there, so the upload reports its error.
+        /// </summary>
+        [Fact]
+        public void SendLogs_ZipsLogAndDatabaseAndReportsTheFailedUpload()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "m1fleet-logs-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "event.log"), "log line");
+            File.WriteAllText(Path.Combine(dir, "copy.mdb"), "db");
+            DBEventLogUploader uploader = new DBEventLogUploader();
+            uploader.EventFilePath = Path.Combine(dir, "event.log");
+            uploader.DBFilePath = Path.Combine(dir, "copy.mdb");
+
+            uploader.UploadFiles();
+
+            Assert.True(uploader.FTPHasError);
+            string zip = Path.Combine(Path.GetDirectoryName(typeof(Main).Assembly.Location), "M1FleetEventDB.zip");
+            using (ICSharpCode.SharpZipLib.Zip.ZipFile file = new ICSharpCode.SharpZipLib.Zip.ZipFile(zip))
+            {
+                Assert.Equal(new[] { "event.log", "copy.mdb" }, file.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>().Select(e => Path.GetFileName(e.Name)).ToArray());
+            }
+            File.Delete(zip);
+        }
+
         [Fact]
         public void TripSummary_FromTheDeviceMenuOpensWithTheReportTabDates()
         {
