@@ -499,5 +499,23 @@ namespace M1Fleet.Tests
             Assert.Equal("20", DataManager.GetApplicationConfig("AlarmInterval"));
             Assert.Equal("ring", DataManager.GetApplicationConfig("AlarmChime"));
         }
+
+        // Map page (job 26)
+
+        [Fact]
+        public void MapPage_DefinesEveryFunctionTheProgramCalls()
+        {
+            // Mono's browser loads no page, so the page is read from the folder the program loads it from.
+            string page = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(Main).Assembly.Location), "pelvotra_map.html"));
+            // Each function with the number of arguments its callers pass.
+            var calls = new Dictionary<string, int> { { "addDefaultPelvotraMarker", 6 }, { "pan", 2 }, { "createMapMarker", 3 }, { "zoomBounds", 0 },
+                { "ShowTrip", 9 }, { "ShowManager", 0 }, { "reset", 0 }, { "rstBounds", 0 }, { "setHeight", 1 }, { "ShowEw", 0 }, { "HideEw", 0 } };
+            foreach (var call in calls)
+            {
+                System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(page, @"function " + call.Key + @"\(([^)]*)\)");
+                Assert.True(m.Success, call.Key);
+                Assert.Equal(call.Value, m.Groups[1].Value.Trim().Length == 0 ? 0 : m.Groups[1].Value.Split(',').Length);
+            }
+        }
     }
 }
