@@ -813,7 +813,7 @@ namespace M1Fleet
       alarmTimer.Start();
 
       // check if ballon settings changed
-      if (fApp.BaloonSettingsChanged)
+      if (fApp.BaloonSettingsChanged && webBrowser1.Document != null)
       {
         if (DataManager.GetApplicationConfig("OpenBallonInMap").ToLower() == "true")
           webBrowser1.Document.InvokeScript("ShowEw");

@@ -519,8 +519,8 @@ namespace M1Fleet
                 }
             }
 
-            // ShowManager is called on webBrowser1.Document without the null check used above.
-            webBrowser1.Document.InvokeScript("ShowManager");
+            if (webBrowser1.Document != null)
+                webBrowser1.Document.InvokeScript("ShowManager");
 
             // The KML file is closed only in KML mode, then opened with its associated program.
             if (xwMapsKml != null && kml != null)

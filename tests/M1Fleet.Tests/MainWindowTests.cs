@@ -517,5 +517,40 @@ namespace M1Fleet.Tests
                 Assert.Equal(call.Value, m.Groups[1].Value.Trim().Length == 0 ? 0 : m.Groups[1].Value.Split(',').Length);
             }
         }
+
+        // Map All Trips and App Settings without a map page (jobs 29, 36)
+
+        [Fact]
+        public void MapAllTrips_InGoogleEarthWritesTheTripsKmlAndOpensIt()
+        {
+            Main main = StartMain(10, "+15550001");
+            DataManager.SetApplicationConfig("MapTool", "Google Earth");
+            DataManager.AddReportEntry("+15550001", "Unit 1: Trip report, start 07:00 at Oscarsgate 5, 59.91234, 10.75210, end 07:30 at Storgata 1, 59.92345, 10.76543, 07:31 Feb 13", "Trip");
+            Load(main);
+            File.Delete(".kml");
+
+            // Mono opens no .kml file here ("Access denied"), so only the file's opening may fail.
+            Exception ex = Record.Exception(() => Reflect.Call(main, "h_btnMapAllTrips_Click", null, EventArgs.Empty));
+            Assert.True(ex == null || ex is System.ComponentModel.Win32Exception, ex?.ToString());
+            // The line file is written to the working folder under the name ".kml".
+            string kml = File.ReadAllText(".kml");
+            Assert.Contains("59.91234", kml);
+            Assert.Contains("59.92345", kml);
+        }
+
+        [Fact]
+        public void AppSettings_ChangedBalloonSettingIsSavedWithoutAMapPage()
+        {
+            Main main = StartMain(10, "+15550001");
+            Load(main);
+
+            Ui.WhileModal(() => Reflect.Call(main, "h_AppSettings_Click", null, EventArgs.Empty), f =>
+            {
+                Reflect.Field<CheckBox>(f, "q_ckbOpenBallonInMap").Checked = false;
+                Reflect.Field<Button>(f, "q_btnSave").PerformClick();
+            });
+
+            Assert.Equal("false", DataManager.GetApplicationConfig("OpenBallonInMap"));
+        }
     }
 }
