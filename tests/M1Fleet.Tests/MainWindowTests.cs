@@ -552,5 +552,19 @@ namespace M1Fleet.Tests
 
             Assert.Equal("false", DataManager.GetApplicationConfig("OpenBallonInMap"));
         }
+
+        // Help contents (job 48)
+
+        [Fact]
+        public void HelpContents_FindsTheShippedHelpFile()
+        {
+            Main main = StartMain(10, "+15550001");
+            // The program's folder, where the help file ships; a test's startup folder is the test host's.
+            typeof(Main).GetField("strStartUpPath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, Path.GetDirectoryName(typeof(Main).Assembly.Location));
+
+            // Mono opens no .mht file here ("Access denied"); the file must not be missing (error 2).
+            Exception ex = Record.Exception(() => Reflect.Call(main, "helpContentsToolStripMenuItem_Click", null, EventArgs.Empty));
+            Assert.False(ex is System.ComponentModel.Win32Exception && ((System.ComponentModel.Win32Exception)ex).NativeErrorCode == 2, ex?.ToString());
+        }
     }
 }
