@@ -566,5 +566,27 @@ namespace M1Fleet.Tests
             Exception ex = Record.Exception(() => Reflect.Call(main, "helpContentsToolStripMenuItem_Click", null, EventArgs.Empty));
             Assert.False(ex is System.ComponentModel.Win32Exception && ((System.ComponentModel.Win32Exception)ex).NativeErrorCode == 2, ex?.ToString());
         }
+
+        // Modem diagnostics (job 45)
+
+        [Fact]
+        public void ModemDiagnostics_StartsTheModemTool()
+        {
+            Main main = StartMain(10, "+15550001");
+            string tool = Path.Combine(Path.GetDirectoryName(typeof(Main).Assembly.Location), "Pelvotra.M1.ModemTools.exe");
+
+            // The window's closing after the start is not looked at here.
+            Record.Exception(() => Reflect.Call(main, "modemDiagnosticsToolStripMenuItem_Click", null, EventArgs.Empty));
+
+            // Mono runs the tool as "mono <tool>": it is found by its command line, then ended.
+            Func<string, bool> runsTool = pid => { try { return File.ReadAllText("/proc/" + pid + "/cmdline").Contains(tool); } catch (IOException) { return false; } };
+            string found = null;
+            for (int i = 0; i < 100 && found == null; i++, Thread.Sleep(50))
+            {
+                found = Directory.GetDirectories("/proc").Select(Path.GetFileName).FirstOrDefault(pid => pid.All(char.IsDigit) && runsTool(pid));
+            }
+            Assert.NotNull(found);
+            Process.GetProcessById(int.Parse(found)).Kill();
+        }
     }
 }
