@@ -499,5 +499,94 @@ namespace M1Fleet.Tests
             Assert.Equal("20", DataManager.GetApplicationConfig("AlarmInterval"));
             Assert.Equal("ring", DataManager.GetApplicationConfig("AlarmChime"));
         }
+
+        // Map page (job 26)
+
+        [Fact]
+        public void MapPage_DefinesEveryFunctionTheProgramCalls()
+        {
+            // Mono's browser loads no page, so the page is read from the folder the program loads it from.
+            string page = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(Main).Assembly.Location), "pelvotra_map.html"));
+            // Each function with the number of arguments its callers pass.
+            var calls = new Dictionary<string, int> { { "addDefaultPelvotraMarker", 6 }, { "pan", 2 }, { "createMapMarker", 3 }, { "zoomBounds", 0 },
+                { "ShowTrip", 9 }, { "ShowManager", 0 }, { "reset", 0 }, { "rstBounds", 0 }, { "setHeight", 1 }, { "ShowEw", 0 }, { "HideEw", 0 } };
+            foreach (var call in calls)
+            {
+                System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(page, @"function " + call.Key + @"\(([^)]*)\)");
+                Assert.True(m.Success, call.Key);
+                Assert.Equal(call.Value, m.Groups[1].Value.Trim().Length == 0 ? 0 : m.Groups[1].Value.Split(',').Length);
+            }
+        }
+
+        // Map All Trips and App Settings without a map page (jobs 29, 36)
+
+        [Fact]
+        public void MapAllTrips_InGoogleEarthWritesTheTripsKmlAndOpensIt()
+        {
+            Main main = StartMain(10, "+15550001");
+            DataManager.SetApplicationConfig("MapTool", "Google Earth");
+            DataManager.AddReportEntry("+15550001", "Unit 1: Trip report, start 07:00 at Oscarsgate 5, 59.91234, 10.75210, end 07:30 at Storgata 1, 59.92345, 10.76543, 07:31 Feb 13", "Trip");
+            Load(main);
+            File.Delete(".kml");
+
+            // Mono opens no .kml file here ("Access denied"), so only the file's opening may fail.
+            Exception ex = Record.Exception(() => Reflect.Call(main, "h_btnMapAllTrips_Click", null, EventArgs.Empty));
+            Assert.True(ex == null || ex is System.ComponentModel.Win32Exception, ex?.ToString());
+            // The line file is written to the working folder under the name ".kml".
+            string kml = File.ReadAllText(".kml");
+            Assert.Contains("59.91234", kml);
+            Assert.Contains("59.92345", kml);
+        }
+
+        [Fact]
+        public void AppSettings_ChangedBalloonSettingIsSavedWithoutAMapPage()
+        {
+            Main main = StartMain(10, "+15550001");
+            Load(main);
+
+            Ui.WhileModal(() => Reflect.Call(main, "h_AppSettings_Click", null, EventArgs.Empty), f =>
+            {
+                Reflect.Field<CheckBox>(f, "q_ckbOpenBallonInMap").Checked = false;
+                Reflect.Field<Button>(f, "q_btnSave").PerformClick();
+            });
+
+            Assert.Equal("false", DataManager.GetApplicationConfig("OpenBallonInMap"));
+        }
+
+        // Help contents (job 48)
+
+        [Fact]
+        public void HelpContents_FindsTheShippedHelpFile()
+        {
+            Main main = StartMain(10, "+15550001");
+            // The program's folder, where the help file ships; a test's startup folder is the test host's.
+            typeof(Main).GetField("strStartUpPath", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(main, Path.GetDirectoryName(typeof(Main).Assembly.Location));
+
+            // Mono opens no .mht file here ("Access denied"); the file must not be missing (error 2).
+            Exception ex = Record.Exception(() => Reflect.Call(main, "helpContentsToolStripMenuItem_Click", null, EventArgs.Empty));
+            Assert.False(ex is System.ComponentModel.Win32Exception && ((System.ComponentModel.Win32Exception)ex).NativeErrorCode == 2, ex?.ToString());
+        }
+
+        // Modem diagnostics (job 45)
+
+        [Fact]
+        public void ModemDiagnostics_StartsTheModemTool()
+        {
+            Main main = StartMain(10, "+15550001");
+            string tool = Path.Combine(Path.GetDirectoryName(typeof(Main).Assembly.Location), "Pelvotra.M1.ModemTools.exe");
+
+            // The window's closing after the start is not looked at here.
+            Record.Exception(() => Reflect.Call(main, "modemDiagnosticsToolStripMenuItem_Click", null, EventArgs.Empty));
+
+            // Mono runs the tool as "mono <tool>": it is found by its command line, then ended.
+            Func<string, bool> runsTool = pid => { try { return File.ReadAllText("/proc/" + pid + "/cmdline").Contains(tool); } catch (IOException) { return false; } };
+            string found = null;
+            for (int i = 0; i < 100 && found == null; i++, Thread.Sleep(50))
+            {
+                found = Directory.GetDirectories("/proc").Select(Path.GetFileName).FirstOrDefault(pid => pid.All(char.IsDigit) && runsTool(pid));
+            }
+            Assert.NotNull(found);
+            Process.GetProcessById(int.Parse(found)).Kill();
+        }
     }
 }
