@@ -57,10 +57,6 @@ namespace M1Fleet
             //clean up объекты
             System.GC.Collect();
 
-            // dataValues is used only for the modulo test in the page step further down. It is a
-            // separate list from dtMessageEntries, so that test can disagree with the filtered row
-            // count.
-            object[] dataValues = DataManager.GetReportEntries(sItemID);
             ArrayList displayReports = new ArrayList();
 
             int arrCount = 0;
@@ -225,11 +221,13 @@ namespace M1Fleet
             }
             else 
             {
-                // This branch increments currentPage with no upper clamp. The clamp further down
-                // applies only in the else path, so the page can pass the end here. In that case
-                // pageStart exceeds the row count and the grid comes out empty.
-                if (dataValues.Length % _reportDisplayLimit == 0)
-                    currentPage++;
+                // A refresh (nKeyValue 0) keeps the page; any other value steps forward, up to the
+                // last page.
+                if (dtMessageEntries.Rows.Count % _reportDisplayLimit == 0)
+                {
+                    if (nKeyValue != 0 && currentPage < iTotalPageCount)
+                        currentPage++;
+                }
                 else
                 {
                     //if there is just one page, no need to increment
@@ -242,10 +240,8 @@ namespace M1Fleet
                         if (nKeyValue != 0)
                         {
                             currentPage++;
-                            // The clamp uses rows/limit + 1. When the row count divides exactly,
-                            // this allows one page past the last full page.
-                            if (currentPage > ((dtMessageEntries.Rows.Count / _reportDisplayLimit) + 1))
-                                currentPage = (dtMessageEntries.Rows.Count / _reportDisplayLimit) + 1;
+                            if (currentPage > iTotalPageCount)
+                                currentPage = iTotalPageCount;
                         }
                     }
                 }
