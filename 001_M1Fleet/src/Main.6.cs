@@ -63,22 +63,6 @@ namespace M1Fleet
       }     
     }
     /// <summary>
-    /// Handler for CellMouseMove
-    /// This hides the "Message Copied" tooltip
-    /// </summary>
-    /// <param name="sender"></param>
-    /// <param name="e"></param>
-    private void h_dgReports_CellMouseMove(object sender, DataGridViewCellMouseEventArgs e)
-    {
-      // Any mouse movement over the grid removes the "Message Copied" tooltip, so it only stays
-      // while the mouse is still.
-      if (tpCopy != null)
-      {
-        tpCopy.Hide(q_dgReports);
-        tpCopy = null;
-      }
-    }
-    /// <summary>
     /// Handler for CellDoubleClick
     /// This shows the report or the trip of the row on the map
     /// </summary>

@@ -904,8 +904,8 @@ namespace M1Fleet
             // 
             // tabControl1
             // 
-            this.tabControl1.Controls.Add(this.tabMap);
             this.tabControl1.Controls.Add(this.tabReport);
+            this.tabControl1.Controls.Add(this.tabMap);
             this.tabControl1.Controls.Add(this.tabVehicleSettings);
             this.tabControl1.Controls.Add(this.tabPage7);
             this.tabControl1.Controls.Add(this.tabWhatsNew);
@@ -1353,7 +1353,6 @@ namespace M1Fleet
             this.q_dgReports.TabIndex = 1;
             this.q_dgReports.Name = "q_dgReports";
             this.q_dgReports.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.h_dgReports_CellFormatting);
-            this.q_dgReports.CellMouseMove += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.h_dgReports_CellMouseMove);
             this.q_dgReports.Scroll += new System.Windows.Forms.ScrollEventHandler(this.h_dgReports_Scroll);
             // 
             // grpDeviceProps

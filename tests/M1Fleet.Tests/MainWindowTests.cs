@@ -525,5 +525,26 @@ namespace M1Fleet.Tests
             Assert.Equal(2, grid.Rows.Count);
             Assert.Equal("2/2", page.Text);
         }
+
+        [Fact]
+        public void ReportGrid_ShowsFullMessageAndCopyTooltipsUnderTheMouse()
+        {
+            Main main = StartMain(10, "+15550001");
+            DataManager.AddReportEntry("+15550001", FindReply, "Find");
+            Load(main);
+            DataGridView grid = Reflect.Field<DataGridView>(main, "q_dgReports");
+            Reflect.Field<TabControl>(main, "tabControl1").SelectedTab = Reflect.Field<TabPage>(main, "tabReport");
+            IntPtr handle = grid.Handle;
+            Action<string> moveOnto = delegate(string column)
+            {
+                System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, 0, true);
+                Reflect.Call(grid, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0));
+            };
+
+            moveOnto("Welvador_DBC_ReportDisplayText");
+            Assert.NotNull(Reflect.Field<ToolTip>(main, "tpFull"));
+            moveOnto("Welvador_DBC_ReportDisplayButtonCopy");
+            Assert.NotNull(Reflect.Field<ToolTip>(main, "tpCopy"));
+        }
     }
 }
