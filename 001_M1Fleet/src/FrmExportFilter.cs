@@ -1068,17 +1068,23 @@ namespace M1Fleet
                 }
 
 
-                if (m_dtGroups != null && m_dtGroups.Rows.Count > 0)
+                if (m_dtGroups != null)
                 {
-                    for (int ng = 0; ng < m_dtGroups.Rows.Count; ng++)
+                    // A blank group with ID -1 stands for "no group", as in Main's group combo
+                    // (whose table may already hold it), so the devices without a group are
+                    // exported too.
+                    DataTable dtGroups = m_dtGroups.Copy();
+                    if (dtGroups.Select("Grp_ID = -1").Length == 0)
+                        dtGroups.Rows.Add(-1, string.Empty);
+                    for (int ng = 0; ng < dtGroups.Rows.Count; ng++)
                     {
                         // Builds the filter by string concatenation with no quotes, so Grp_ID must
-                        // be numeric. Devices whose group is not listed in m_dtGroups are never
+                        // be numeric. Devices whose group is neither listed nor -1 are not
                         // exported.
-                        DataRow[] drsDevices = m_dtDevices.Select("Grp_ID =" + m_dtGroups.Rows[ng]["Grp_ID"].ToString());
+                        DataRow[] drsDevices = m_dtDevices.Select("Grp_ID =" + dtGroups.Rows[ng]["Grp_ID"].ToString());
 
                         nRowNumber += 2;
-                        oSheet.Cells[nRowNumber, 1] = m_dtGroups.Rows[ng]["Grp_Description"].ToString();
+                        oSheet.Cells[nRowNumber, 1] = dtGroups.Rows[ng]["Grp_Description"].ToString();
                         oSheet.PageSetup.Orientation = XlPageOrientation.xlLandscape;
                         Range r2 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                         r2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;

@@ -240,21 +240,19 @@ namespace M1Fleet.Tests
             Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Stopped'").Rows);
         }
 
-        [Fact]
-        public void ExportCsv_WritesOneRowPerReportOfEachDevice()
+        /// <summary>
+        /// Exports all devices and reports of the database, as the Report tab's Export does for
+        /// one; returns the lines of the file.
+        /// </summary>
+        private static string[] Export(bool csv)
         {
-            TestDatabase.Fresh();
-            M1Fleet.Comms.MessageParser.LoadLanguageFile();
-            AddDevice(Number, "Van 1", -1);
-            DataManager.AddReportEntry(Number, AlarmSms, "Alarm");
-            DataManager.AddReportEntry(Number, FindSms, "Find");
-            string file = Path.Combine(Path.GetTempPath(), "m1fleet-export-" + Guid.NewGuid().ToString("N") + ".csv");
+            string file = Path.Combine(Path.GetTempPath(), "m1fleet-export-" + Guid.NewGuid().ToString("N") + (csv ? ".csv" : ".xls"));
             FrmExportFilter export = new FrmExportFilter();
             export.DevicesGroups = DataManager.GetGroups();
             export.Devices = DataManager.GetDevices();
             export.HashTableLanguage = DataManager.GetApplicationResources("en");
             export.IsAutomaticExecute = true;
-            export.IsCSVExport = true;
+            export.IsCSVExport = csv;
             export.FilePath = file;
             export.ShowAll = true;
             export.ShowAlerts = false;
@@ -263,7 +261,19 @@ namespace M1Fleet.Tests
 
             export.ShowDialog();
 
-            string[] lines = File.ReadAllLines(file);
+            return File.ReadAllLines(file);
+        }
+
+        [Fact]
+        public void ExportCsv_WritesOneRowPerReportOfEachDevice()
+        {
+            TestDatabase.Fresh();
+            M1Fleet.Comms.MessageParser.LoadLanguageFile();
+            AddDevice(Number, "Van 1", -1);
+            DataManager.AddReportEntry(Number, AlarmSms, "Alarm");
+            DataManager.AddReportEntry(Number, FindSms, "Find");
+
+            string[] lines = Export(true);
             Assert.Equal(3, lines.Length);
             Assert.StartsWith("\"DateTime\",\"DeviceName\"", lines[0]);
             Assert.Contains("\"Van 1\",\"" + Number + "\",\"Alarm\",\"Oscarsgate 5\"", lines[1] + lines[2]);
@@ -300,6 +310,25 @@ namespace M1Fleet.Tests
             Device dev = DataManager.GetRegisteredDevice(Number);
             Assert.Equal(80, dev.MaxFuelCapacity);
             Assert.Equal(12, dev.FuelConsumptionRate);
+        }
+
+        // Reports, export, database check and fuel (issue 12)
+
+        [Fact]
+        public void ExportExcel_WritesTheReportsOfGroupedAndUngroupedDevices()
+        {
+            TestDatabase.Fresh();
+            M1Fleet.Comms.MessageParser.LoadLanguageFile();
+            DataManager.AddGroup("Trucks");
+            AddDevice(Number, "Van 1", -1);
+            AddDevice("+4790000002", "Truck 1", Convert.ToInt32(DataManager.GetGroups().Rows[0]["Grp_ID"]));
+            DataManager.AddReportEntry(Number, AlarmSms, "Alarm");
+            DataManager.AddReportEntry("+4790000002", FindSms, "Find");
+
+            string[] lines = Export(false);
+
+            Assert.Single(lines, l => l.Contains("\tAlarm\t" + AlarmSms + "\t"));
+            Assert.Single(lines, l => l.Contains("\tStopped\t" + FindSms + "\t"));
         }
     }
 }
