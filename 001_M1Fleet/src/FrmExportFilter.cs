@@ -1557,7 +1557,7 @@ namespace M1Fleet
                         sw1.Write("\"" + drDevice["Number"].ToString() + "\",");
                         sw1.Write("\"" + oReport.pReportType.ToString() + "\",");
                         // Writes each landmark. A single landmark is padded with an empty
-                        // EndLandMark. With none, no landmark cells are written at all.
+                        // EndLandMark, and with none both cells are empty.
                         if (oReport.pLandmarks.Count > 0)
                         {
                             foreach (string s in oReport.pLandmarks)
@@ -1571,6 +1571,11 @@ namespace M1Fleet
                                 sw1.Write("\"" + string.Empty + "\",");
                             }
 
+                        }
+                        else
+                        {
+                            sw1.Write("\"" + string.Empty + "\",");
+                            sw1.Write("\"" + string.Empty + "\",");
                         }
                         // Latitude comes from index 1 and longitude from index 0. With four
                         // values, the end point is at 3 and 2. Two values leave the end cells

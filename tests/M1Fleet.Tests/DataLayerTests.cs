@@ -330,5 +330,23 @@ namespace M1Fleet.Tests
             Assert.Single(lines, l => l.Contains("\tAlarm\t" + AlarmSms + "\t"));
             Assert.Single(lines, l => l.Contains("\tStopped\t" + FindSms + "\t"));
         }
+
+        [Fact]
+        public void ExportCsv_ReportWithoutLandmarkKeepsItsCoordinatesInTheirColumns()
+        {
+            TestDatabase.Fresh();
+            M1Fleet.Comms.MessageParser.LoadLanguageFile();
+            AddDevice(Number, "Van 1", -1);
+            DataManager.AddReportEntry(Number, "Van 1: moving, 59.92000, 10.76000, N with speed 30 km/h, 07:22 Feb 13", "Find");
+
+            string[] lines = Export(true);
+
+            List<string> header = new List<string>(lines[0].Split(','));
+            string[] cells = lines[1].Split(',');
+            Assert.Equal("\"\"", cells[header.IndexOf("\"LandMark\"")]);
+            Assert.Equal("\"\"", cells[header.IndexOf("\"EndLandMark\"")]);
+            Assert.Equal("\"59.92000\"", cells[header.IndexOf("\"Latitude\"")]);
+            Assert.Equal("\"N\"", cells[header.IndexOf("\"Direction\"")]);
+        }
     }
 }
