@@ -631,7 +631,7 @@ namespace M1Fleet
 
                     UpdateRecord(oledbConn, dr);
 
-                    int percent = System.Convert.ToInt32(((float)i / ((float)recordcount) * 100));
+                    int percent = System.Convert.ToInt32(((float)(i + 1) / ((float)recordcount) * 100));
 
                     if (frmCheck != null)
                     {
@@ -719,9 +719,10 @@ namespace M1Fleet
         private void h_databaseCheck_Click(object sender, EventArgs e)
         {
             Thread t1 = new Thread(new ThreadStart(CheckUpgradeRecords));
-            t1.Start();
 
             frmCheck = new FrmDbCheckProgress();
+            // The worker reports through frmCheck.Invoke, so it starts once the dialog is up.
+            frmCheck.Shown += delegate { t1.Start(); };
 
             if (ht.Contains(databaseCheckToolStripMenuItem.Tag.ToString()))
             {

@@ -219,21 +219,21 @@ namespace M1Fleet.Tests
                 fi.SetValue(main, Delegate.CreateDelegate(fi.FieldType, main, d[1]));
             }
 
-            // The progress dialog closes itself when the check thread reaches the last row after
-            // the dialog is up; a check that ends before that leaves it open for the user.
+            // The progress dialog closes itself at 100 % when the check reaches the last row.
+            string shown = null;
             Ui.WhileModal(() => Reflect.Call(main, "h_databaseCheck_Click", null, EventArgs.Empty), delegate(Form progress)
             {
-                DateTime deadline = DateTime.Now.AddSeconds(5);
+                DateTime deadline = DateTime.Now.AddSeconds(10);
                 while (progress.Visible && DateTime.Now < deadline)
                 {
                     Application.DoEvents();
                     Thread.Sleep(10);
-                    if (deadline > DateTime.Now.AddMilliseconds(300) && DataManager.GetReportFilteredEntries(Number, "MessageType like 'Report'").Rows.Count == 0)
-                        deadline = DateTime.Now.AddMilliseconds(300);
                 }
+                shown = progress.Visible ? "open" : Reflect.Field<Label>(progress, "q_lblPercent").Text;
                 progress.Close();
             });
 
+            Assert.Equal("100%", shown);
             DataTable dt = DataManager.GetReportFilteredEntries(Number, "MessageType like 'Report'");
             Assert.Empty(dt.Rows);
             Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Alarm'").Rows);
