@@ -785,6 +785,15 @@ namespace M1Fleet
         }
         #endregion
 
+        #region private void btnDeleteFuelRecord_Click(object sender, EventArgs e)
+        private void btnDeleteFuelRecord_Click(object sender, EventArgs e)
+        {
+            // Cell 0 holds the record id, as for Edit.
+            DataManager.DeleteDeviceFuelRecord(dgvDeviceFuelRecords.SelectedRows[0].Cells[0].Value.ToString());
+            FillFuelRecords(m_sSelectedDeviceID);
+        }
+        #endregion
+
         #region private void dgvDeviceFuelRecords_CellClick(object sender, DataGridViewCellEventArgs e)
         private void dgvDeviceFuelRecords_CellClick(object sender, DataGridViewCellEventArgs e)
         {

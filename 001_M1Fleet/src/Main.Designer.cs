@@ -2047,6 +2047,7 @@ namespace M1Fleet
             this.btnDeleteFuelRecord.Text = "Delete";
             this.btnDeleteFuelRecord.Tag = "Delete";
             this.btnDeleteFuelRecord.Name = "btnDeleteFuelRecord";
+            this.btnDeleteFuelRecord.Click += new System.EventHandler(this.btnDeleteFuelRecord_Click);
             // 
             // pnlSaveCancelFuelRec
             // 

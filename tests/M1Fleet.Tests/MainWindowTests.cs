@@ -546,5 +546,25 @@ namespace M1Fleet.Tests
             moveOnto("Welvador_DBC_ReportDisplayButtonCopy");
             Assert.NotNull(Reflect.Field<ToolTip>(main, "tpCopy"));
         }
+
+        [Fact]
+        public void FuelDelete_RemovesTheSelectedRecord()
+        {
+            Main main = StartMain(10, "+15550001");
+            DataManager.AddDeviceFuelRecord(new DateTime(2024, 2, 13, 8, 0, 0), 40, "+15550001");
+            DataManager.AddDeviceFuelRecord(new DateTime(2024, 2, 14, 8, 0, 0), 30, "+15550001");
+            Load(main);
+            DataGridView grid = Reflect.Field<DataGridView>(main, "dgvDeviceFuelRecords");
+            Button delete = Reflect.Field<Button>(main, "btnDeleteFuelRecord");
+
+            grid.Rows[1].Selected = true;
+            Reflect.Call(main, "dgvDeviceFuelRecords_CellClick", grid, new DataGridViewCellEventArgs(1, 1));
+            Assert.True(delete.Enabled);
+            Reflect.Call(delete, "OnClick", EventArgs.Empty);
+
+            System.Data.DataRow rec = (System.Data.DataRow)Assert.Single(DataManager.GetDeviceFuelRecords("+15550001").Rows);
+            Assert.Equal(40.0, Convert.ToDouble(rec["fuel_amount"]));
+            Assert.Equal(1, grid.Rows.Count);
+        }
     }
 }

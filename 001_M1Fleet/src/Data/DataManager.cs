@@ -683,6 +683,11 @@ namespace M1Fleet.Data
             Execute("UPDATE DeviceFuelRecords SET datetime_fueled = @p0, fuel_amount = @p1 WHERE fuel_transact_id = @p2", fueled, (double)amount, long.Parse(recordId));
         }
 
+        public static void DeleteDeviceFuelRecord(string recordId)
+        {
+            Execute("DELETE FROM DeviceFuelRecords WHERE fuel_transact_id = @p0", long.Parse(recordId));
+        }
+
         #endregion
 
         #region Modem
