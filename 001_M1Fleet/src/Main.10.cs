@@ -715,9 +715,8 @@ namespace M1Fleet
             myPane.Y2Axis.MajorGrid.IsVisible = true;
             myPane.Y2Axis.Scale.Align = AlignP.Inside;
             myPane.Y2Axis.Scale.Min = 0.0;
-            // The fuel axis maximum comes from the same row as the largest distance, not from the
-            // largest fuel value.
-            myPane.Y2Axis.Scale.Max = double.Parse(arrDist[0]["dcFuelConsumed"].ToString());
+            // The fuel axis tops out at the largest fuel value.
+            myPane.Y2Axis.Scale.Max = Convert.ToDouble(dtValues.Compute("Max(dcFuelConsumed)", string.Empty));
             // A zero fuel value would give an axis with no height, so 100 is used instead.
             if (myPane.Y2Axis.Scale.Max == 0)
             {
@@ -731,11 +730,48 @@ namespace M1Fleet
             zgc.AxisChange();
         }
 
+        #region private void FillFuelChart(string sDeviceNumber)
+        /// <summary>
+        /// Draws the chart of the device's trip reports between the report filter's dates: each
+        /// trip's distance in km, and the fuel it took at the device's Fuel Consumption Rate (km
+        /// per litre), or 0 while the rate is 0.
+        /// </summary>
+        private void FillFuelChart(string sDeviceNumber)
+        {
+            Device dev = DataManager.GetRegisteredDevice(sDeviceNumber);
+            DateTime dtStart = q_dtStartDate.Value.Date;
+            DateTime dtEnd = q_dtEndDate.Value.Date.AddHours(23).AddMinutes(59);
+
+            DataTable dtValues = new DataTable();
+            dtValues.Columns.Add("dcDateTime", typeof(DateTime));
+            dtValues.Columns.Add("dcDistance", typeof(double));
+            dtValues.Columns.Add("dcFuelConsumed", typeof(double));
+            foreach (DataRow row in DataManager.GetMessagesByMsgType(sDeviceNumber, M1Fleet.Comms.MessageType.Trip.ToString(), dtStart, dtEnd).Rows)
+            {
+                // The trip distance is the part such as "distance 12.5 km", as the trip summary reads it.
+                foreach (string sPart in row["Message"].ToString().ToLower().Split(','))
+                {
+                    double dDistance;
+                    if (sPart.Contains(strDistance) && sPart.Contains(strKM)
+                        && double.TryParse(sPart.Replace(strDistance, string.Empty).Replace(strKM, string.Empty), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out dDistance))
+                    {
+                        dtValues.Rows.Add(row["DateCreated"], dDistance, dev.FuelConsumptionRate == 0 ? 0 : dDistance / dev.FuelConsumptionRate);
+                    }
+                }
+            }
+
+            zedGraphControl1.GraphPane.CurveList.Clear();
+            CreateChart(zedGraphControl1, dtStart, dtEnd, dtValues);
+            zedGraphControl1.Invalidate();
+        }
+        #endregion
+
         #region private void FillFuelRecords(string sDeviceNumber)
         /// <summary>
-        /// Rebuilds the fuel record grid for one device and disables Edit and Delete until a row is
-        /// clicked again. The column order matters: cell 0 holds the record id used when saving an
-        /// edit, cell 1 the date and cell 2 the volume read in the cell click handler.
+        /// Rebuilds the fuel record grid for one device, and its trip chart, and disables Edit and
+        /// Delete until a row is clicked again. The column order matters: cell 0 holds the record
+        /// id used when saving an edit, cell 1 the date and cell 2 the volume read in the cell
+        /// click handler.
         /// </summary>
         private void FillFuelRecords(string sDeviceNumber)
         {
@@ -770,6 +806,8 @@ namespace M1Fleet
 
             DataTable dt = DataManager.GetDeviceFuelRecords(sDeviceNumber);
             dgvDeviceFuelRecords.DataSource = dt;
+
+            FillFuelChart(sDeviceNumber);
         }
         #endregion
 

@@ -566,5 +566,30 @@ namespace M1Fleet.Tests
             Assert.Equal(40.0, Convert.ToDouble(rec["fuel_amount"]));
             Assert.Equal(1, grid.Rows.Count);
         }
+
+        [Fact]
+        public void FuelChart_DrawsTheTripReportsOfTheSelectedDeviceInTheReportDates()
+        {
+            Main main = StartMain(10, "+15550001", "+15550002");
+            DataManager.UpdateDeviceFuelInfo(80, 10, "+15550002");
+            foreach (string trip in new[] { "trip time 00:30, distance 12.5 km, 07:41 Feb 13", "trip time 00:35, distance 30.0 km, 11:06 Feb 14", "trip time 00:20, distance 5.2 km, 14:01 Feb 15" })
+            {
+                DataManager.AddReportEntry("+15550002", "Trip report: start 07:10 at Home, end 07:40 at Office, " + trip, "Trip");
+            }
+            Load(main);
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            ZedGraph.GraphPane pane = Reflect.Field<ZedGraph.ZedGraphControl>(main, "zedGraphControl1").GraphPane;
+            Func<string, double[]> values = curve => Enumerable.Range(0, pane.CurveList[curve].Points.Count).Select(i => pane.CurveList[curve].Points[i].Y).ToArray();
+            Reflect.Field<DateTimePicker>(main, "q_dtStartDate").Value = new DateTime(DateTime.Now.Year, 2, 13);
+            Reflect.Field<DateTimePicker>(main, "q_dtEndDate").Value = new DateTime(DateTime.Now.Year, 2, 14);
+
+            tree.SelectedNode = tree.Nodes[1];
+            Assert.Equal(new[] { 12.5, 30.0 }, values("Distance"));
+            Assert.Equal(new[] { 1.25, 3.0 }, values("Fuel Consumed"));
+
+            // The other device has no trips: its chart holds no curves.
+            tree.SelectedNode = tree.Nodes[0];
+            Assert.Empty(pane.CurveList);
+        }
     }
 }
