@@ -63,6 +63,24 @@ namespace M1Fleet
       }     
     }
     /// <summary>
+    /// Handler for CellMouseMove
+    /// This hides the "Message Copied" tooltip
+    /// Not subscribed: Form1_Load hooks the grid's tooltip events without it, and a hide on
+    /// every move would take the copy tooltips away as soon as they show.
+    /// </summary>
+    /// <param name="sender"></param>
+    /// <param name="e"></param>
+    private void h_dgReports_CellMouseMove(object sender, DataGridViewCellMouseEventArgs e)
+    {
+      // Any mouse movement over the grid removes the "Message Copied" tooltip, so it only stays
+      // while the mouse is still.
+      if (tpCopy != null)
+      {
+        tpCopy.Hide(q_dgReports);
+        tpCopy = null;
+      }
+    }
+    /// <summary>
     /// Handler for CellDoubleClick
     /// This shows the report or the trip of the row on the map
     /// </summary>
