@@ -65,6 +65,8 @@ namespace M1Fleet
     /// <summary>
     /// Handler for CellMouseMove
     /// This hides the "Message Copied" tooltip
+    /// Not subscribed: Form1_Load hooks the grid's tooltip events without it, and a hide on
+    /// every move would take the copy tooltips away as soon as they show.
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>

@@ -219,25 +219,49 @@ namespace M1Fleet.Tests
                 fi.SetValue(main, Delegate.CreateDelegate(fi.FieldType, main, d[1]));
             }
 
-            // The progress dialog closes itself when the check thread reaches the last row after
-            // the dialog is up; a check that ends before that leaves it open for the user.
+            // The progress dialog closes itself at 100 % when the check reaches the last row.
+            string shown = null;
             Ui.WhileModal(() => Reflect.Call(main, "h_databaseCheck_Click", null, EventArgs.Empty), delegate(Form progress)
             {
-                DateTime deadline = DateTime.Now.AddSeconds(5);
+                DateTime deadline = DateTime.Now.AddSeconds(10);
                 while (progress.Visible && DateTime.Now < deadline)
                 {
                     Application.DoEvents();
                     Thread.Sleep(10);
-                    if (deadline > DateTime.Now.AddMilliseconds(300) && DataManager.GetReportFilteredEntries(Number, "MessageType like 'Report'").Rows.Count == 0)
-                        deadline = DateTime.Now.AddMilliseconds(300);
                 }
+                shown = progress.Visible ? "open" : Reflect.Field<Label>(progress, "q_lblPercent").Text;
                 progress.Close();
             });
 
+            Assert.Equal("100%", shown);
             DataTable dt = DataManager.GetReportFilteredEntries(Number, "MessageType like 'Report'");
             Assert.Empty(dt.Rows);
             Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Alarm'").Rows);
             Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Stopped'").Rows);
+        }
+
+        /// <summary>
+        /// Exports all devices and reports of the database, as the Report tab's Export does for
+        /// one; returns the lines of the file.
+        /// </summary>
+        private static string[] Export(bool csv)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "m1fleet-export-" + Guid.NewGuid().ToString("N") + (csv ? ".csv" : ".xls"));
+            FrmExportFilter export = new FrmExportFilter();
+            export.DevicesGroups = DataManager.GetGroups();
+            export.Devices = DataManager.GetDevices();
+            export.HashTableLanguage = DataManager.GetApplicationResources("en");
+            export.IsAutomaticExecute = true;
+            export.IsCSVExport = csv;
+            export.FilePath = file;
+            export.ShowAll = true;
+            export.ShowAlerts = false;
+            export.FilterDate = false;
+            export.ExcludeInfo = true;
+
+            export.ShowDialog();
+
+            return File.ReadAllLines(file);
         }
 
         [Fact]
@@ -248,22 +272,8 @@ namespace M1Fleet.Tests
             AddDevice(Number, "Van 1", -1);
             DataManager.AddReportEntry(Number, AlarmSms, "Alarm");
             DataManager.AddReportEntry(Number, FindSms, "Find");
-            string file = Path.Combine(Path.GetTempPath(), "m1fleet-export-" + Guid.NewGuid().ToString("N") + ".csv");
-            FrmExportFilter export = new FrmExportFilter();
-            export.DevicesGroups = DataManager.GetGroups();
-            export.Devices = DataManager.GetDevices();
-            export.HashTableLanguage = DataManager.GetApplicationResources("en");
-            export.IsAutomaticExecute = true;
-            export.IsCSVExport = true;
-            export.FilePath = file;
-            export.ShowAll = true;
-            export.ShowAlerts = false;
-            export.FilterDate = false;
-            export.ExcludeInfo = true;
 
-            export.ShowDialog();
-
-            string[] lines = File.ReadAllLines(file);
+            string[] lines = Export(true);
             Assert.Equal(3, lines.Length);
             Assert.StartsWith("\"DateTime\",\"DeviceName\"", lines[0]);
             Assert.Contains("\"Van 1\",\"" + Number + "\",\"Alarm\",\"Oscarsgate 5\"", lines[1] + lines[2]);
@@ -300,6 +310,43 @@ namespace M1Fleet.Tests
             Device dev = DataManager.GetRegisteredDevice(Number);
             Assert.Equal(80, dev.MaxFuelCapacity);
             Assert.Equal(12, dev.FuelConsumptionRate);
+        }
+
+        // Reports, export, database check and fuel (issue 12)
+
+        [Fact]
+        public void ExportExcel_WritesTheReportsOfGroupedAndUngroupedDevices()
+        {
+            TestDatabase.Fresh();
+            M1Fleet.Comms.MessageParser.LoadLanguageFile();
+            DataManager.AddGroup("Trucks");
+            AddDevice(Number, "Van 1", -1);
+            AddDevice("+4790000002", "Truck 1", Convert.ToInt32(DataManager.GetGroups().Rows[0]["Grp_ID"]));
+            DataManager.AddReportEntry(Number, AlarmSms, "Alarm");
+            DataManager.AddReportEntry("+4790000002", FindSms, "Find");
+
+            string[] lines = Export(false);
+
+            Assert.Single(lines, l => l.Contains("\tAlarm\t" + AlarmSms + "\t"));
+            Assert.Single(lines, l => l.Contains("\tStopped\t" + FindSms + "\t"));
+        }
+
+        [Fact]
+        public void ExportCsv_ReportWithoutLandmarkKeepsItsCoordinatesInTheirColumns()
+        {
+            TestDatabase.Fresh();
+            M1Fleet.Comms.MessageParser.LoadLanguageFile();
+            AddDevice(Number, "Van 1", -1);
+            DataManager.AddReportEntry(Number, "Van 1: moving, 59.92000, 10.76000, N with speed 30 km/h, 07:22 Feb 13", "Find");
+
+            string[] lines = Export(true);
+
+            List<string> header = new List<string>(lines[0].Split(','));
+            string[] cells = lines[1].Split(',');
+            Assert.Equal("\"\"", cells[header.IndexOf("\"LandMark\"")]);
+            Assert.Equal("\"\"", cells[header.IndexOf("\"EndLandMark\"")]);
+            Assert.Equal("\"59.92000\"", cells[header.IndexOf("\"Latitude\"")]);
+            Assert.Equal("\"N\"", cells[header.IndexOf("\"Direction\"")]);
         }
     }
 }

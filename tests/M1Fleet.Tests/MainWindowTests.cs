@@ -588,5 +588,97 @@ namespace M1Fleet.Tests
             Assert.NotNull(found);
             Process.GetProcessById(int.Parse(found)).Kill();
         }
+
+        // Reports, export, database check and fuel (issue 12)
+
+        [Fact]
+        public void ReportPaging_RefreshKeepsThePageAndNextStopsAtTheLast()
+        {
+            Main main = StartMain(2, "+15550001");
+            for (int i = 0; i < 3; i++)
+            {
+                DataManager.AddReportEntry("+15550001", FindReply, "Find");
+            }
+            Load(main);
+            string dir = ConnectModem(main);
+            DataGridView grid = Reflect.Field<DataGridView>(main, "q_dgReports");
+            TextBox page = Reflect.Field<TextBox>(main, "txtCurrPageNumber");
+            Reflect.Call(main, "btnNext_Click", null, EventArgs.Empty);
+
+            // A fourth report arrives while page 2 is shown: the grid refreshes on page 2.
+            File.WriteAllText(Path.Combine(dir, "inbox.txt"), "+15550001\t" + FindReply + "\n");
+            Reflect.Call(Reflect.Field<object>(main, "util"), "CheckMessage");
+            Assert.Equal(2, grid.Rows.Count);
+
+            Reflect.Call(main, "btnNext_Click", null, EventArgs.Empty);
+            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal("2/2", page.Text);
+        }
+
+        [Fact]
+        public void ReportGrid_ShowsFullMessageAndCopyTooltipsUnderTheMouse()
+        {
+            Main main = StartMain(10, "+15550001");
+            DataManager.AddReportEntry("+15550001", FindReply, "Find");
+            Load(main);
+            DataGridView grid = Reflect.Field<DataGridView>(main, "q_dgReports");
+            Reflect.Field<TabControl>(main, "tabControl1").SelectedTab = Reflect.Field<TabPage>(main, "tabReport");
+            IntPtr handle = grid.Handle;
+            Action<string> moveOnto = delegate(string column)
+            {
+                System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns[column].Index, 0, true);
+                Reflect.Call(grid, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0));
+            };
+
+            moveOnto("Welvador_DBC_ReportDisplayText");
+            Assert.NotNull(Reflect.Field<ToolTip>(main, "tpFull"));
+            moveOnto("Welvador_DBC_ReportDisplayButtonCopy");
+            Assert.NotNull(Reflect.Field<ToolTip>(main, "tpCopy"));
+        }
+
+        [Fact]
+        public void FuelDelete_RemovesTheSelectedRecord()
+        {
+            Main main = StartMain(10, "+15550001");
+            DataManager.AddDeviceFuelRecord(new DateTime(2024, 2, 13, 8, 0, 0), 40, "+15550001");
+            DataManager.AddDeviceFuelRecord(new DateTime(2024, 2, 14, 8, 0, 0), 30, "+15550001");
+            Load(main);
+            DataGridView grid = Reflect.Field<DataGridView>(main, "dgvDeviceFuelRecords");
+            Button delete = Reflect.Field<Button>(main, "btnDeleteFuelRecord");
+
+            grid.Rows[1].Selected = true;
+            Reflect.Call(main, "dgvDeviceFuelRecords_CellClick", grid, new DataGridViewCellEventArgs(1, 1));
+            Assert.True(delete.Enabled);
+            Reflect.Call(delete, "OnClick", EventArgs.Empty);
+
+            System.Data.DataRow rec = (System.Data.DataRow)Assert.Single(DataManager.GetDeviceFuelRecords("+15550001").Rows);
+            Assert.Equal(40.0, Convert.ToDouble(rec["fuel_amount"]));
+            Assert.Equal(1, grid.Rows.Count);
+        }
+
+        [Fact]
+        public void FuelChart_DrawsTheTripReportsOfTheSelectedDeviceInTheReportDates()
+        {
+            Main main = StartMain(10, "+15550001", "+15550002");
+            DataManager.UpdateDeviceFuelInfo(80, 10, "+15550002");
+            foreach (string trip in new[] { "trip time 00:30, distance 12.5 km, 07:41 Feb 13", "trip time 00:35, distance 30.0 km, 11:06 Feb 14", "trip time 00:20, distance 5.2 km, 14:01 Feb 15" })
+            {
+                DataManager.AddReportEntry("+15550002", "Trip report: start 07:10 at Home, end 07:40 at Office, " + trip, "Trip");
+            }
+            Load(main);
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            ZedGraph.GraphPane pane = Reflect.Field<ZedGraph.ZedGraphControl>(main, "zedGraphControl1").GraphPane;
+            Func<string, double[]> values = curve => Enumerable.Range(0, pane.CurveList[curve].Points.Count).Select(i => pane.CurveList[curve].Points[i].Y).ToArray();
+            Reflect.Field<DateTimePicker>(main, "q_dtStartDate").Value = new DateTime(DateTime.Now.Year, 2, 13);
+            Reflect.Field<DateTimePicker>(main, "q_dtEndDate").Value = new DateTime(DateTime.Now.Year, 2, 14);
+
+            tree.SelectedNode = tree.Nodes[1];
+            Assert.Equal(new[] { 12.5, 30.0 }, values("Distance"));
+            Assert.Equal(new[] { 1.25, 3.0 }, values("Fuel Consumed"));
+
+            // The other device has no trips: its chart holds no curves.
+            tree.SelectedNode = tree.Nodes[0];
+            Assert.Empty(pane.CurveList);
+        }
     }
 }
