@@ -5,6 +5,7 @@ using System.Configuration;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Security.Permissions;
 using System.ServiceProcess;
 using System.Windows.Forms;
@@ -541,7 +542,7 @@ namespace M1Fleet
             // The companion log-checker process is killed by name. Only the first match is ended.
             myMtx.Close();
 
-            Process[] processes = Process.GetProcesses();
+            Process[] processes = Process.GetProcessesByName("M1FleetEventLogChecker.vshost").Concat(Process.GetProcessesByName("M1FleetEventLogChecker")).ToArray();
             foreach (Process proc in processes)
             {
                 if (proc.ProcessName == "M1FleetEventLogChecker.vshost" || proc.ProcessName == "M1FleetEventLogChecker")

@@ -457,7 +457,7 @@ namespace M1Fleet
             // On exit the mutex is closed first. Then only the first process whose name matches
             // the log checker, including its vshost variant, is killed.
             myMtx.Close();
-            Process[] prs = Process.GetProcesses();
+            Process[] prs = Process.GetProcessesByName("M1FleetEventLogChecker.vshost").Concat(Process.GetProcessesByName("M1FleetEventLogChecker")).ToArray();
             foreach (var p in prs)
             {
                 if (p.ProcessName == "M1FleetEventLogChecker.vshost" || p.ProcessName == "M1FleetEventLogChecker")
