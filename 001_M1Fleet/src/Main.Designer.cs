@@ -291,6 +291,8 @@ namespace M1Fleet
             // 
             // notifyIcon1
             // 
+            this.notifyIcon1.BalloonTipText = "M1 Fleet is still running. Double-click its icon to open it.";
+            this.notifyIcon1.Icon = ((System.Drawing.Icon)(resources.GetObject("notifyIcon1.Icon")));
             this.notifyIcon1.Text = "M1 Fleet";
             this.notifyIcon1.DoubleClick += new System.EventHandler(this.notifyIcon1_DoubleClick);
             this.notifyIcon1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.notifyIcon1_MouseDoubleClick);
