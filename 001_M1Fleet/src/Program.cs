@@ -51,7 +51,8 @@ namespace M1Fleet
                 }
                 else
                 {
-                    scr.ShowDialog();
+                    // Aborting the thread ends ShowDialog but leaves the window on screen.
+                    try { scr.ShowDialog(); } finally { scr.Close(); }
                 }
             }
         }

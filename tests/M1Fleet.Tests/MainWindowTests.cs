@@ -499,5 +499,30 @@ namespace M1Fleet.Tests
             Assert.Equal("20", DataManager.GetApplicationConfig("AlarmInterval"));
             Assert.Equal("ring", DataManager.GetApplicationConfig("AlarmChime"));
         }
+
+        // Startup (job 1)
+
+        [Fact]
+        public void Startup_ClosesTheSplashWhenMainEndsItsThread()
+        {
+            Type program = typeof(Main).Assembly.GetType("M1Fleet.Program");
+            SplashScreen splash = new SplashScreen();
+            program.GetField("scr").SetValue(null, splash);
+            Thread thread = new Thread(delegate() { Reflect.Call(program, "ShowSplash"); });
+            thread.Start();
+            for (int i = 0; i < 250 && !splash.Visible; i++)
+            {
+                Thread.Sleep(20);
+            }
+            Assert.True(splash.Visible);
+            LinkProgramFolders();
+            TestDatabase.Fresh();
+            program.GetField("t").SetValue(null, thread);
+
+            new Main(new Mutex());
+
+            Assert.True(thread.Join(5000));
+            Assert.False(splash.Visible);
+        }
     }
 }
