@@ -656,6 +656,12 @@ namespace M1Fleet
                 this.txtLFVersion.Text = dev.LanguageFileVersion;
             }
 
+            // The box's Grp_ID values are read from the database as long; an int would match none.
+            if (this.q_cboGroups.InvokeRequired)
+                this.q_cboGroups.Invoke(new MethodInvoker(delegate { this.q_cboGroups.SelectedValue = (long)dev.GroupID; }));
+            else
+                this.q_cboGroups.SelectedValue = (long)dev.GroupID;
+
 
         }
         #region Context Menu Events

@@ -524,5 +524,26 @@ namespace M1Fleet.Tests
             Assert.True(thread.Join(5000));
             Assert.False(splash.Visible);
         }
+
+        // Edit device (job 11)
+
+        [Fact]
+        public void ApplyVehicleSettings_KeepsEachDeviceInItsOwnGroup()
+        {
+            Main main = StartMain(10, "+15550001", "+15550002");
+            MoveToGroup("+15550002", "Fleet");
+            Load(main);
+            Reflect.Call(main, "FillDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            int group = DataManager.GetRegisteredDevice("+15550002").GroupID;
+
+            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Fleet").Nodes[0];
+            Reflect.Call(main, "btnApply_Click", null, EventArgs.Empty);
+            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => "Device:+15550001".Equals(n.Tag));
+            Reflect.Call(main, "btnApply_Click", null, EventArgs.Empty);
+
+            Assert.Equal(group, DataManager.GetRegisteredDevice("+15550002").GroupID);
+            Assert.Equal(-1, DataManager.GetRegisteredDevice("+15550001").GroupID);
+        }
     }
 }
