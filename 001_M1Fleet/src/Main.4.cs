@@ -782,9 +782,7 @@ namespace M1Fleet
             {
                 if (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                 {
-                    // The prefix is removed without upper-casing here, so a lower-case "device:"
-                    // tag would not be stripped.
-                    string _deviceNumber = q_tvDeviceList.SelectedNode.Tag.ToString().Replace("DEVICE:", string.Empty);
+                    string _deviceNumber = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
                     Device _dev = DataManager.GetRegisteredDevice(_deviceNumber);
                     if (_dev != null)
                     {

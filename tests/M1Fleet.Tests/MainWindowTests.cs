@@ -545,5 +545,25 @@ namespace M1Fleet.Tests
             Assert.Equal(group, DataManager.GetRegisteredDevice("+15550002").GroupID);
             Assert.Equal(-1, DataManager.GetRegisteredDevice("+15550001").GroupID);
         }
+
+        // Select device / details (job 13)
+
+        [Fact]
+        public void ReportsTab_MarksTheSelectedDevicesReportsRead()
+        {
+            Main main = StartMain(10, "+15550001");
+            DataManager.AddReportEntry("+15550001", FindReply, "Find");
+            Reflect.Call(main, "FillDeviceList");
+            Load(main);
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            Assert.Equal("Unit +15550001 (1)", tree.Nodes[0].Text);
+
+            TabControl tabs = Reflect.Field<TabControl>(main, "tabControl1");
+            IntPtr handle = tabs.Handle;
+            tabs.SelectedTab = Reflect.Field<TabPage>(main, "tabReport");
+
+            Assert.Equal(0, DataManager.GetMessageCount("+15550001"));
+            Assert.Equal("Unit +15550001", tree.Nodes[0].Text);
+        }
     }
 }
