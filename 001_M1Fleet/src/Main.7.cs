@@ -599,6 +599,7 @@ namespace M1Fleet
         public void FillDeviceList()
         {
             q_tvDeviceList.Nodes.Clear();
+            m_tnNodesChecked.Clear();
             // iNoOfGreen is passed by ref and changed by GetIconIndex across all devices, so its
             // starting value and the order of rows affect the icons chosen.
             Int32 iNoOfGreen = 2;

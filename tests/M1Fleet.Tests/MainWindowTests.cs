@@ -565,5 +565,19 @@ namespace M1Fleet.Tests
             Assert.Equal(0, DataManager.GetMessageCount("+15550001"));
             Assert.Equal("Unit +15550001", tree.Nodes[0].Text);
         }
+
+        // Device tree upkeep (job 15)
+
+        [Fact]
+        public void SortDevices_LeavesNoDeviceCheckedThatTheTreeShowsUnchecked()
+        {
+            Main main = StartMain(10, "+15550001", "+15550002");
+            Load(main);
+            Reflect.Call(main, "btnUnSelect_Click", null, EventArgs.Empty);
+
+            Reflect.Call(main, "sortToolStripMenuItem_Click", null, EventArgs.Empty);
+
+            Assert.Empty(Reflect.Field<System.Collections.ArrayList>(main, "m_tnNodesChecked"));
+        }
     }
 }
