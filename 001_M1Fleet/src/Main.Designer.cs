@@ -137,8 +137,8 @@ namespace M1Fleet
             this.txtMaxSpeed = new System.Windows.Forms.TextBox();
             this.Power = new System.Windows.Forms.CheckBox();
             this.Ignition = new System.Windows.Forms.CheckBox();
-            this.SensorOn = new System.Windows.Forms.RadioButton();
-            this.SensorOff = new System.Windows.Forms.RadioButton();
+            this.SensorOn = new System.Windows.Forms.CheckBox();
+            this.SensorOff = new System.Windows.Forms.CheckBox();
             this.btnApplyDevSettings = new System.Windows.Forms.Button();
             this.lblMaxFuelCapacity = new System.Windows.Forms.Label();
             this.nupMaxFuelCapacity = new System.Windows.Forms.NumericUpDown();
@@ -2323,8 +2323,8 @@ namespace M1Fleet
         private System.Windows.Forms.TextBox txtMaxSpeed;
         private System.Windows.Forms.CheckBox Power;
         private System.Windows.Forms.CheckBox Ignition;
-        private System.Windows.Forms.RadioButton SensorOn;
-        private System.Windows.Forms.RadioButton SensorOff;
+        private System.Windows.Forms.CheckBox SensorOn;
+        private System.Windows.Forms.CheckBox SensorOff;
         private System.Windows.Forms.Button btnApplyDevSettings;
         private System.Windows.Forms.Label lblMaxFuelCapacity;
         private System.Windows.Forms.NumericUpDown nupMaxFuelCapacity;

@@ -579,5 +579,21 @@ namespace M1Fleet.Tests
 
             Assert.Empty(Reflect.Field<System.Collections.ArrayList>(main, "m_tnNodesChecked"));
         }
+
+        // Tracking and safety settings (job 17)
+
+        [Fact]
+        public void ApplyDeviceSettings_SensorOnSendsTheSensorCommandAndSaves()
+        {
+            Main main = StartMain(10, "+15550001");
+            Load(main);
+            string dir = ConnectModem(main);
+
+            Reflect.Field<CheckBox>(main, "SensorOn").Checked = true;
+            Reflect.Call(main, "btnApplyDevSettings_Click", null, EventArgs.Empty);
+
+            Assert.Contains("Sensor,On", WaitForOutbox(dir, 2));
+            Assert.True(DataManager.GetRegisteredDevice("+15550001").SensorOn);
+        }
     }
 }
