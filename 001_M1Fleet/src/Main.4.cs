@@ -523,16 +523,14 @@ namespace M1Fleet
             {
                 picMonitor.Image = ConfigurationData.GetSysImageIcon("off.gif");
                 picMonitor.Tag = "OFF";
-                // The tooltip texts here are the reverse of the other two toggles: turning off
-                // shows sON and turning on shows sOFF.
-                btnToolTip.SetToolTip(btnMonitor, DataManager.GetApplicationConfig("SmartTrack_NameCmd3") + " " + sON);
+                btnToolTip.SetToolTip(btnMonitor, DataManager.GetApplicationConfig("SmartTrack_NameCmd3") + " " + sOFF);
             }
             else
             {
                 picMonitor.Image = ConfigurationData.GetSysImageIcon("on.gif");
                 picMonitor.Tag = "ON";
                 turnON = true;
-                btnToolTip.SetToolTip(btnMonitor, DataManager.GetApplicationConfig("SmartTrack_NameCmd3") + " " + sOFF);
+                btnToolTip.SetToolTip(btnMonitor, DataManager.GetApplicationConfig("SmartTrack_NameCmd3") + " " + sON);
             }
 
             Device _dev = DataManager.GetRegisteredDevice(_deviceNumber);

@@ -595,5 +595,20 @@ namespace M1Fleet.Tests
             Assert.Contains("Sensor,On", WaitForOutbox(dir, 2));
             Assert.True(DataManager.GetRegisteredDevice("+15550001").SensorOn);
         }
+
+        // Smart-track toggles (job 16)
+
+        [Fact]
+        public void MonitorButton_TooltipTellsTheStateItTurnedTo()
+        {
+            Main main = StartMain(10, "+15550001");
+            Load(main);
+            ConnectModem(main);
+            Button monitor = Reflect.Field<Button>(main, "btnMonitor");
+
+            Reflect.Call(main, "btnMonitor_Click", null, EventArgs.Empty);
+
+            Assert.EndsWith(" ON", Reflect.Field<ToolTip>(main, "btnToolTip").GetToolTip(monitor));
+        }
     }
 }
