@@ -1630,9 +1630,9 @@ namespace M1Fleet
             // 
             // flowLayoutPanel1
             // 
-            this.flowLayoutPanel1.Controls.Add(this.btnMonitor);
-            this.flowLayoutPanel1.Controls.Add(this.btnImmobilize);
             this.flowLayoutPanel1.Controls.Add(this.btnStolen);
+            this.flowLayoutPanel1.Controls.Add(this.btnImmobilize);
+            this.flowLayoutPanel1.Controls.Add(this.btnMonitor);
             this.flowLayoutPanel1.Location = new System.Drawing.Point(6, 18);
             this.flowLayoutPanel1.Size = new System.Drawing.Size(318, 50);
             this.flowLayoutPanel1.TabIndex = 0;
