@@ -324,6 +324,25 @@ namespace M1Fleet
 
         private void h_groupSendMessage_Click(object sender, EventArgs e)
         {
+            if (q_tvDeviceList.SelectedNode != null)
+            {
+                if (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("GROUP:"))
+                {
+                    SendMessageDialog sendMsg = new SendMessageDialog(AppLanguage);
+                    foreach (TreeNode x in q_tvDeviceList.SelectedNode.Nodes)
+                    {
+                        if (x.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+                        {
+                            string strDevNo = x.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                            if (strDevNo.Length > 0)
+                                sendMsg.MultipleNumber.Add(strDevNo);
+                        }
+                    }
+                    // A group without devices has no one to send to.
+                    if (sendMsg.MultipleNumber.Count > 0)
+                        sendMsg.ShowDialog(this);
+                }
+            }
         }
 
         private void h_btnExport_Click(object sender, EventArgs e)

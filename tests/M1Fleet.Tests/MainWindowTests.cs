@@ -341,7 +341,8 @@ namespace M1Fleet.Tests
         [Theory]
         [InlineData("h_groupFind_Click", "FIND")]
         [InlineData("h_groupFindNear_Click", "FIND,NEAR,5")]
-        public void GroupFind_SendsToEachDeviceOfTheSelectedGroup(string handler, string command)
+        [InlineData("h_groupSendMessage_Click", "TRIP,NOW")]
+        public void GroupMenu_SendsToEachDeviceOfTheSelectedGroup(string handler, string command)
         {
             Main main = StartMain(10, "+15550001", "+15550002", "+15550003");
             MoveToGroup("+15550002", "Fleet");
@@ -352,7 +353,12 @@ namespace M1Fleet.Tests
             TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
             tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Fleet");
 
-            Reflect.Call(main, handler, null, EventArgs.Empty);
+            // Send Message asks for its text in a dialog.
+            Ui.WhileModal(() => Reflect.Call(main, handler, null, EventArgs.Empty), f =>
+            {
+                Reflect.Field<TextBox>(f, "q_tbMessage").Text = command;
+                Reflect.Field<Button>(f, "q_btnSend").PerformClick();
+            });
 
             Assert.Equal(new[] { "+15550002\t" + command, "+15550003\t" + command }, WaitForOutbox(dir, 2).Trim().Split('\n'));
         }
