@@ -1572,6 +1572,8 @@ namespace M1Fleet
             // 
             this.lblUpdateDevice.AutoSize = true;
             this.lblUpdateDevice.Location = new System.Drawing.Point(8, 22);
+            this.lblUpdateDevice.Text = "An update is available for this device.";
+            this.lblUpdateDevice.Tag = "An update is available for this device.";
             this.lblUpdateDevice.Name = "lblUpdateDevice";
             // 
             // grpMain
