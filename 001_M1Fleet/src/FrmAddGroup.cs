@@ -89,6 +89,7 @@ namespace M1Fleet
             // 
             // btnOk
             // 
+            this.q_btnOk.Enabled = false;
             this.q_btnOk.Location = new System.Drawing.Point(44, 57);
             this.q_btnOk.Name = "q_btnOk";
             this.q_btnOk.Size = new System.Drawing.Size(75, 23);

@@ -72,6 +72,7 @@ namespace M1Fleet
             // 
             // q_btnOk
             // 
+            this.q_btnOk.Enabled = false;
             this.q_btnOk.Location = new System.Drawing.Point(70, 93);
             this.q_btnOk.Name = "q_btnOk";
             this.q_btnOk.Size = new System.Drawing.Size(75, 23);

@@ -301,5 +301,20 @@ namespace M1Fleet.Tests
             Assert.Equal(80, dev.MaxFuelCapacity);
             Assert.Equal(12, dev.FuelConsumptionRate);
         }
+
+        [Fact]
+        public void AddGroup_OkStaysDisabledUntilANameIsTyped()
+        {
+            TestDatabase.Fresh();
+            Main main = new Main(new Mutex());
+
+            Ui.WhileModal(() => Reflect.Call(main, "h_addGroupToolStripMenuItem_Click", null, EventArgs.Empty), delegate(Form dlg)
+            {
+                Reflect.Field<Button>(dlg, "q_btnOk").PerformClick();
+                dlg.Close();
+            });
+
+            Assert.Equal(0, DataManager.GetGroups().Rows.Count);
+        }
     }
 }
