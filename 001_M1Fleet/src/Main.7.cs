@@ -598,6 +598,9 @@ namespace M1Fleet
         }
         public void FillDeviceList()
         {
+            // Without this, Mono selects each node in turn as Clear removes the selected one, and
+            // on the Reports tab every device so selected has its reports marked read.
+            q_tvDeviceList.SelectedNode = null;
             q_tvDeviceList.Nodes.Clear();
             m_tnNodesChecked.Clear();
             // iNoOfGreen is passed by ref and changed by GetIconIndex across all devices, so its

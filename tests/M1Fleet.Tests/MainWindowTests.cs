@@ -616,5 +616,32 @@ namespace M1Fleet.Tests
 
             Assert.EndsWith(" ON", Reflect.Field<ToolTip>(main, "btnToolTip").GetToolTip(monitor));
         }
+
+        // Groups (job 50)
+
+        [Fact]
+        public void AddGroup_OnTheReportsTabKeepsTheOtherDevicesUnreadCounts()
+        {
+            Main main = StartMain(10, "+15550001", "+15550002", "+15550003");
+            foreach (string number in new[] { "+15550001", "+15550002", "+15550003" })
+            {
+                DataManager.AddReportEntry(number, FindReply, "Find");
+            }
+            Reflect.Call(main, "FillDeviceList");
+            Load(main);
+            TabControl tabs = Reflect.Field<TabControl>(main, "tabControl1");
+            IntPtr handle = tabs.Handle;
+            tabs.SelectedTab = Reflect.Field<TabPage>(main, "tabReport");
+
+            Ui.WhileModal(() => Reflect.Call(main, "h_addGroupToolStripMenuItem_Click", null, EventArgs.Empty), delegate(Form dlg)
+            {
+                Reflect.Field<TextBox>(dlg, "q_tbNewName").Text = "Fleet";
+                Reflect.Field<Button>(dlg, "q_btnOk").PerformClick();
+            });
+
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            Assert.Equal(new[] { "Fleet", "Unit +15550001", "Unit +15550002 (1)", "Unit +15550003 (1)" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+            Assert.Equal(1, DataManager.GetMessageCount("+15550003"));
+        }
     }
 }
