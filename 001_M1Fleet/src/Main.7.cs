@@ -5,6 +5,7 @@ using System.Configuration;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Security.Permissions;
 using System.ServiceProcess;
 using System.Windows.Forms;
@@ -541,7 +542,7 @@ namespace M1Fleet
             // The companion log-checker process is killed by name. Only the first match is ended.
             myMtx.Close();
 
-            Process[] processes = Process.GetProcesses();
+            Process[] processes = Process.GetProcessesByName("M1FleetEventLogChecker.vshost").Concat(Process.GetProcessesByName("M1FleetEventLogChecker")).ToArray();
             foreach (Process proc in processes)
             {
                 if (proc.ProcessName == "M1FleetEventLogChecker.vshost" || proc.ProcessName == "M1FleetEventLogChecker")
@@ -597,7 +598,11 @@ namespace M1Fleet
         }
         public void FillDeviceList()
         {
+            // Without this, Mono selects each node in turn as Clear removes the selected one, and
+            // on the Reports tab every device so selected has its reports marked read.
+            q_tvDeviceList.SelectedNode = null;
             q_tvDeviceList.Nodes.Clear();
+            m_tnNodesChecked.Clear();
             // iNoOfGreen is passed by ref and changed by GetIconIndex across all devices, so its
             // starting value and the order of rows affect the icons chosen.
             Int32 iNoOfGreen = 2;

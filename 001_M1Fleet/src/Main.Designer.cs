@@ -137,8 +137,8 @@ namespace M1Fleet
             this.txtMaxSpeed = new System.Windows.Forms.TextBox();
             this.Power = new System.Windows.Forms.CheckBox();
             this.Ignition = new System.Windows.Forms.CheckBox();
-            this.SensorOn = new System.Windows.Forms.RadioButton();
-            this.SensorOff = new System.Windows.Forms.RadioButton();
+            this.SensorOn = new System.Windows.Forms.CheckBox();
+            this.SensorOff = new System.Windows.Forms.CheckBox();
             this.btnApplyDevSettings = new System.Windows.Forms.Button();
             this.lblMaxFuelCapacity = new System.Windows.Forms.Label();
             this.nupMaxFuelCapacity = new System.Windows.Forms.NumericUpDown();
@@ -291,6 +291,8 @@ namespace M1Fleet
             // 
             // notifyIcon1
             // 
+            this.notifyIcon1.BalloonTipText = "M1 Fleet is still running. Double-click its icon to open it.";
+            this.notifyIcon1.Icon = ((System.Drawing.Icon)(resources.GetObject("notifyIcon1.Icon")));
             this.notifyIcon1.Text = "M1 Fleet";
             this.notifyIcon1.DoubleClick += new System.EventHandler(this.notifyIcon1_DoubleClick);
             this.notifyIcon1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.notifyIcon1_MouseDoubleClick);
@@ -1569,6 +1571,8 @@ namespace M1Fleet
             // 
             this.lblUpdateDevice.AutoSize = true;
             this.lblUpdateDevice.Location = new System.Drawing.Point(8, 22);
+            this.lblUpdateDevice.Text = "An update is available for this device.";
+            this.lblUpdateDevice.Tag = "An update is available for this device.";
             this.lblUpdateDevice.Name = "lblUpdateDevice";
             // 
             // grpMain
@@ -1627,9 +1631,9 @@ namespace M1Fleet
             // 
             // flowLayoutPanel1
             // 
-            this.flowLayoutPanel1.Controls.Add(this.btnMonitor);
-            this.flowLayoutPanel1.Controls.Add(this.btnImmobilize);
             this.flowLayoutPanel1.Controls.Add(this.btnStolen);
+            this.flowLayoutPanel1.Controls.Add(this.btnImmobilize);
+            this.flowLayoutPanel1.Controls.Add(this.btnMonitor);
             this.flowLayoutPanel1.Location = new System.Drawing.Point(6, 18);
             this.flowLayoutPanel1.Size = new System.Drawing.Size(318, 50);
             this.flowLayoutPanel1.TabIndex = 0;
@@ -2321,8 +2325,8 @@ namespace M1Fleet
         private System.Windows.Forms.TextBox txtMaxSpeed;
         private System.Windows.Forms.CheckBox Power;
         private System.Windows.Forms.CheckBox Ignition;
-        private System.Windows.Forms.RadioButton SensorOn;
-        private System.Windows.Forms.RadioButton SensorOff;
+        private System.Windows.Forms.CheckBox SensorOn;
+        private System.Windows.Forms.CheckBox SensorOff;
         private System.Windows.Forms.Button btnApplyDevSettings;
         private System.Windows.Forms.Label lblMaxFuelCapacity;
         private System.Windows.Forms.NumericUpDown nupMaxFuelCapacity;

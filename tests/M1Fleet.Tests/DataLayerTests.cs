@@ -348,5 +348,20 @@ namespace M1Fleet.Tests
             Assert.Equal("\"59.92000\"", cells[header.IndexOf("\"Latitude\"")]);
             Assert.Equal("\"N\"", cells[header.IndexOf("\"Direction\"")]);
         }
+
+        [Fact]
+        public void AddGroup_OkStaysDisabledUntilANameIsTyped()
+        {
+            TestDatabase.Fresh();
+            Main main = new Main(new Mutex());
+
+            Ui.WhileModal(() => Reflect.Call(main, "h_addGroupToolStripMenuItem_Click", null, EventArgs.Empty), delegate(Form dlg)
+            {
+                Reflect.Field<Button>(dlg, "q_btnOk").PerformClick();
+                dlg.Close();
+            });
+
+            Assert.Equal(0, DataManager.GetGroups().Rows.Count);
+        }
     }
 }

@@ -341,7 +341,8 @@ namespace M1Fleet.Tests
         [Theory]
         [InlineData("h_groupFind_Click", "FIND")]
         [InlineData("h_groupFindNear_Click", "FIND,NEAR,5")]
-        public void GroupFind_SendsToEachDeviceOfTheSelectedGroup(string handler, string command)
+        [InlineData("h_groupSendMessage_Click", "TRIP,NOW")]
+        public void GroupMenu_SendsToEachDeviceOfTheSelectedGroup(string handler, string command)
         {
             Main main = StartMain(10, "+15550001", "+15550002", "+15550003");
             MoveToGroup("+15550002", "Fleet");
@@ -352,7 +353,12 @@ namespace M1Fleet.Tests
             TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
             tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Fleet");
 
-            Reflect.Call(main, handler, null, EventArgs.Empty);
+            // Send Message asks for its text in a dialog.
+            Ui.WhileModal(() => Reflect.Call(main, handler, null, EventArgs.Empty), f =>
+            {
+                Reflect.Field<TextBox>(f, "q_tbMessage").Text = command;
+                Reflect.Field<Button>(f, "q_btnSend").PerformClick();
+            });
 
             Assert.Equal(new[] { "+15550002\t" + command, "+15550003\t" + command }, WaitForOutbox(dir, 2).Trim().Split('\n'));
         }
@@ -679,6 +685,144 @@ namespace M1Fleet.Tests
             // The other device has no trips: its chart holds no curves.
             tree.SelectedNode = tree.Nodes[0];
             Assert.Empty(pane.CurveList);
+        }
+
+        // Startup (job 1)
+
+        [Fact]
+        public void Startup_ClosesTheSplashWhenMainEndsItsThread()
+        {
+            Type program = typeof(Main).Assembly.GetType("M1Fleet.Program");
+            SplashScreen splash = new SplashScreen();
+            program.GetField("scr").SetValue(null, splash);
+            Thread thread = new Thread(delegate() { Reflect.Call(program, "ShowSplash"); });
+            thread.Start();
+            for (int i = 0; i < 250 && !splash.Visible; i++)
+            {
+                Thread.Sleep(20);
+            }
+            Assert.True(splash.Visible);
+            LinkProgramFolders();
+            TestDatabase.Fresh();
+            program.GetField("t").SetValue(null, thread);
+
+            new Main(new Mutex());
+
+            Assert.True(thread.Join(5000));
+            Assert.False(splash.Visible);
+        }
+
+        // Edit device (job 11)
+
+        [Fact]
+        public void ApplyVehicleSettings_KeepsEachDeviceInItsOwnGroup()
+        {
+            Main main = StartMain(10, "+15550001", "+15550002");
+            MoveToGroup("+15550002", "Fleet");
+            Load(main);
+            Reflect.Call(main, "FillDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            int group = DataManager.GetRegisteredDevice("+15550002").GroupID;
+
+            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Fleet").Nodes[0];
+            Reflect.Call(main, "btnApply_Click", null, EventArgs.Empty);
+            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => "Device:+15550001".Equals(n.Tag));
+            Reflect.Call(main, "btnApply_Click", null, EventArgs.Empty);
+
+            Assert.Equal(group, DataManager.GetRegisteredDevice("+15550002").GroupID);
+            Assert.Equal(-1, DataManager.GetRegisteredDevice("+15550001").GroupID);
+        }
+
+        // Select device / details (job 13)
+
+        [Fact]
+        public void ReportsTab_MarksTheSelectedDevicesReportsRead()
+        {
+            Main main = StartMain(10, "+15550001");
+            DataManager.AddReportEntry("+15550001", FindReply, "Find");
+            Reflect.Call(main, "FillDeviceList");
+            Load(main);
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            Assert.Equal("Unit +15550001 (1)", tree.Nodes[0].Text);
+
+            TabControl tabs = Reflect.Field<TabControl>(main, "tabControl1");
+            IntPtr handle = tabs.Handle;
+            tabs.SelectedTab = Reflect.Field<TabPage>(main, "tabReport");
+
+            Assert.Equal(0, DataManager.GetMessageCount("+15550001"));
+            Assert.Equal("Unit +15550001", tree.Nodes[0].Text);
+        }
+
+        // Device tree upkeep (job 15)
+
+        [Fact]
+        public void SortDevices_LeavesNoDeviceCheckedThatTheTreeShowsUnchecked()
+        {
+            Main main = StartMain(10, "+15550001", "+15550002");
+            Load(main);
+            Reflect.Call(main, "btnUnSelect_Click", null, EventArgs.Empty);
+
+            Reflect.Call(main, "sortToolStripMenuItem_Click", null, EventArgs.Empty);
+
+            Assert.Empty(Reflect.Field<System.Collections.ArrayList>(main, "m_tnNodesChecked"));
+        }
+
+        // Tracking and safety settings (job 17)
+
+        [Fact]
+        public void ApplyDeviceSettings_SensorOnSendsTheSensorCommandAndSaves()
+        {
+            Main main = StartMain(10, "+15550001");
+            Load(main);
+            string dir = ConnectModem(main);
+
+            Reflect.Field<CheckBox>(main, "SensorOn").Checked = true;
+            Reflect.Call(main, "btnApplyDevSettings_Click", null, EventArgs.Empty);
+
+            Assert.Contains("Sensor,On", WaitForOutbox(dir, 2));
+            Assert.True(DataManager.GetRegisteredDevice("+15550001").SensorOn);
+        }
+
+        // Smart-track toggles (job 16)
+
+        [Fact]
+        public void MonitorButton_TooltipTellsTheStateItTurnedTo()
+        {
+            Main main = StartMain(10, "+15550001");
+            Load(main);
+            ConnectModem(main);
+            Button monitor = Reflect.Field<Button>(main, "btnMonitor");
+
+            Reflect.Call(main, "btnMonitor_Click", null, EventArgs.Empty);
+
+            Assert.EndsWith(" ON", Reflect.Field<ToolTip>(main, "btnToolTip").GetToolTip(monitor));
+        }
+
+        // Groups (job 50)
+
+        [Fact]
+        public void AddGroup_OnTheReportsTabKeepsTheOtherDevicesUnreadCounts()
+        {
+            Main main = StartMain(10, "+15550001", "+15550002", "+15550003");
+            foreach (string number in new[] { "+15550001", "+15550002", "+15550003" })
+            {
+                DataManager.AddReportEntry(number, FindReply, "Find");
+            }
+            Reflect.Call(main, "FillDeviceList");
+            Load(main);
+            TabControl tabs = Reflect.Field<TabControl>(main, "tabControl1");
+            IntPtr handle = tabs.Handle;
+            tabs.SelectedTab = Reflect.Field<TabPage>(main, "tabReport");
+
+            Ui.WhileModal(() => Reflect.Call(main, "h_addGroupToolStripMenuItem_Click", null, EventArgs.Empty), delegate(Form dlg)
+            {
+                Reflect.Field<TextBox>(dlg, "q_tbNewName").Text = "Fleet";
+                Reflect.Field<Button>(dlg, "q_btnOk").PerformClick();
+            });
+
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            Assert.Equal(new[] { "Fleet", "Unit +15550001", "Unit +15550002 (1)", "Unit +15550003 (1)" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+            Assert.Equal(1, DataManager.GetMessageCount("+15550003"));
         }
     }
 }
