@@ -236,7 +236,10 @@ namespace M1Fleet
         private void FillScheduledTasks()
         {
             // The columns are rebuilt on every refill. That keeps them in the order added here,
-            // with the Run button column last.
+            // with the Run button column last. The current cell is let go first: under Mono,
+            // clearing the columns while a Run cell is current (a refill inside its own click)
+            // throws half-way and leaves the grid without columns.
+            dgTaskView.CurrentCell = null;
             dgTaskView.Columns.Clear();
             dgTaskView.DataSource = null;
             // Removing the handler before adding it keeps exactly one subscription, however many
@@ -1181,6 +1184,7 @@ namespace M1Fleet
                         // Element 0 is the day of the month, and element 1 is the time passed to
                         // ParseTime.
                         int nday =int.Parse(dayTime2[0]);
+                        cboDay.SelectedItem = nday.ToString();
                         dtMonthlyTime.Value = ParseTime(dayTime2[1]);
                         break;
                 }
@@ -1627,6 +1631,7 @@ namespace M1Fleet
                         // handed to ParseTime.
                         string[] dayTime2 = drCurTask[0]["monthlyparam"].ToString().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                         int nday = int.Parse(dayTime2[0]);
+                        cboDay.SelectedItem = nday.ToString();
                         dtMonthlyTime.Value = ParseTime(dayTime2[1]);
                         break;
                 }

@@ -399,17 +399,16 @@ namespace M1Fleet
                     if (dt.Rows[0]["task_name"].ToString().ToUpper() != "BACKUPDB")
                     {
                         string[] sDevices = dt.Rows[0]["devices"].ToString().Split(new Char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+                        bool bSent = sDevices.Length > 0;
                         foreach (string s in sDevices)
                         {
-                            // A status of 0 from SendMessageResult counts as a failed send. Either
-                            // branch returns, so the result for the first device in the list
-                            // decides the return value.
+                            // A status of 0 from SendMessageResult counts as a failed send. Every
+                            // device is sent to; one failed send makes the run a failure.
                             int iTxtMessageStatus = main.SendMessageResult(DataManager.GetDeviceNumber(s), dt.Rows[0]["command"].ToString());
                             if (iTxtMessageStatus == 0)
-                                return false;
-                            else
-                                return true;
+                                bSent = false;
                         }
+                        return bSent;
                     }
                     else
                     {

@@ -230,9 +230,10 @@ namespace M1Fleet.Tests
             form.Owner = main;
             form.Show();
             DataGridView grid = Reflect.Field<DataGridView>(form, "dgTaskView");
-            int runColumn = grid.Columns.Count - 1;
+            System.Drawing.Rectangle run = grid.GetCellDisplayRectangle(grid.Columns.Count - 1, 0, false);
 
-            Reflect.Call(form, "h_dgTaskView_CellClick", grid, new DataGridViewCellEventArgs(runColumn, 0));
+            // A click on Run as the grid takes it: the handler refills the grid inside the click.
+            Reflect.Call(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, run.X + 5, run.Y + 5, 0));
             form.Close();
 
             Assert.Equal("+639170000001\tFIND", Outbox(modem).Trim());
@@ -272,14 +273,15 @@ namespace M1Fleet.Tests
         }
 
         [Fact]
-        public void TaskManager_sends_a_due_command_to_the_task_devices_through_the_modem()
+        public void TaskManager_sends_a_due_command_to_each_of_the_task_devices_through_the_modem()
         {
             TestDatabase.Fresh();
             TestSql.Run("INSERT INTO Devices (Number, Name) VALUES ('+639170000001', 'Truck 7')");
+            TestSql.Run("INSERT INTO Devices (Number, Name) VALUES ('+639170000002', 'Van 2')");
             string modem;
             Main main = MainWithModem(out modem);
             DateTime start = DateTime.Now.AddDays(-1);
-            DataManager.InsertNewSchedule("Find often", 0, start, "Truck 7||", "0.0003", "", "", "", DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), start, "0", "FIND", true);
+            DataManager.InsertNewSchedule("Find often", 0, start, "Truck 7||Van 2||", "0.0003", "", "", "", DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), start, "0", "FIND", true);
             WelvadorScheduledTaskManager manager = new WelvadorScheduledTaskManager(main);
 
             manager.InitializeTimer();
@@ -288,6 +290,8 @@ namespace M1Fleet.Tests
 
             Assert.Equal(1L, Convert.ToInt64(sent["lastrun_result"]));
             Assert.StartsWith("+639170000001\tFIND", Outbox(modem));
+            for (int i = 0; i < 100 && !Outbox(modem).Contains("+639170000002\tFIND"); i++) Thread.Sleep(50);
+            Assert.Contains("+639170000002\tFIND", Outbox(modem));
         }
 
         [Fact]
@@ -368,6 +372,25 @@ namespace M1Fleet.Tests
 
             control.CreateControl();
             control.Dispose();
+        }
+
+        [Fact]
+        public void FrmSchedule_shows_and_saves_back_a_monthly_command_day()
+        {
+            TestDatabase.Fresh();
+            TestSql.Run("INSERT INTO Devices (Number, Name) VALUES ('+639170000001', 'Truck 7')");
+            DataManager.InsertNewSchedule("Find monthly", 3, new DateTime(2024, 3, 13, 9, 0, 0), "Truck 7||", "", "", "", "15,08:00 AM", DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), new DateTime(2024, 3, 15, 8, 0, 0), "0", "FIND", true);
+            FrmSchedule form = new FrmSchedule();
+            form.Show();
+
+            Reflect.Call(form, "h_dgTaskView_CellClick", Reflect.Field<DataGridView>(form, "dgTaskView"), new DataGridViewCellEventArgs(1, 0));
+            string shown = Reflect.Field<ComboBox>(form, "cboDay").Text;
+            Reflect.Call(form, "h_btnEdit_Click", form, EventArgs.Empty);
+            Reflect.Call(form, "h_btnSave_Click", form, EventArgs.Empty);
+            form.Close();
+
+            Assert.Equal("15", shown);
+            Assert.Equal("15,08:00 AM", Task("Find monthly")["monthlyparam"]);
         }
     }
 }
