@@ -381,5 +381,22 @@ namespace M1Fleet.Tests
             Assert.Equal("0 km/h", report.pSpeed);
             Assert.Equal("N", report.pDirection);
         }
+
+        // A send while the send thread holds the queue (draining it) waits for it, not a false failure.
+        [Fact]
+        public void SendMessage_WhileSendThreadHoldsQueue_QueuesWithoutFailure()
+        {
+            Utility util = Start(true);
+            object flag = Reflect.Field<object>(Reflect.Field<object>(util, "commManager"), "flag");
+            ManualResetEvent held = new ManualResetEvent(false);
+            new Thread(() => { lock (flag) { held.Set(); Thread.Sleep(300); } }).Start();
+            held.WaitOne();
+
+            util.SendMessage(Number, "FIND");
+
+            Assert.Equal(new[] { Number + "\tFIND" }, WaitForOutbox(1));
+            WaitIdle(util);
+            lock (m_status) Assert.DoesNotContain(m_status, s => s.StartsWith("SMS failed"));
+        }
     }
 }

@@ -507,7 +507,9 @@ namespace M1Fleet.Comms
                 {
                     try
                     {
-                        Monitor.TryEnter(this.flag, 100);
+                        // Waits while the send thread holds flag to drain the queue; Pulse and Exit
+                        // below need it held.
+                        Monitor.Enter(this.flag);
                     }
                     catch (Exception exn)
                     {
@@ -596,13 +598,11 @@ namespace M1Fleet.Comms
                     {
                         try
                         {
-                            Monitor.TryEnter(this.flag, 100);
+                            Monitor.Enter(this.flag);
                         }
                         catch (Exception e)
                         {
                             Logger.Write("Thread timed out in 'SendMessage'. " + e.Message);
-                            // Only reached if TryEnter throws. A plain timeout returns false and
-                            // the code continues.
                             return 0;
                         }
                         strStatus = DateTime.Now.ToString();
