@@ -727,6 +727,7 @@ namespace M1Fleet
                 if (q_ckbApplicationSettings.Checked)
                 {
                     MigrateSettings();
+                    MigrateAlerts();
                     try
                     {
                         // A failure in scheduled tasks is ignored so that settings still count as

@@ -162,7 +162,7 @@ namespace M1Fleet.Tests
         }
 
         [Fact]
-        public void DBUpgrade_CopiesOldDevicesGroupsMessagesAndSettings()
+        public void DBUpgrade_CopiesOldDevicesGroupsMessagesSettingsAndAlerts()
         {
             string newPath = TestDatabase.Fresh();
             string oldPath = TestDatabase.Fresh();
@@ -171,6 +171,7 @@ namespace M1Fleet.Tests
             AddDevice(Number, "Van 1", group);
             Exec(oldPath, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + AlarmSms + "', 'Report', '2024-02-13 07:30:00')");
             DataManager.SetApplicationConfig("ReportDisplayLimit", "25");
+            Exec(oldPath, "UPDATE Reports SET IsAlert = 1 WHERE Report = 'Ignition'");
             DataManager.SetApplicationConfig("DBVersion", "2.1.0.0");
             // The dialog's Load stops the splash thread that Program starts.
             typeof(Main).Assembly.GetType("M1Fleet.Program").GetField("t").SetValue(null, new Thread(delegate() { }));
@@ -195,6 +196,7 @@ namespace M1Fleet.Tests
             DataManager.connString = "Data Source=" + newPath + ";Version=3";
             Assert.Equal("2.2.0.0", DataManager.GetApplicationConfig("DBVersion"));
             Assert.Equal("25", DataManager.GetApplicationConfig("ReportDisplayLimit"));
+            Assert.Equal(1L, Convert.ToInt64(TestSql.Run("SELECT IsAlert FROM Reports WHERE Report = 'Ignition'")));
             Device dev = DataManager.GetRegisteredDevice(Number);
             Assert.Equal("Van 1", dev.Name);
             Assert.Equal(group, dev.GroupID);
