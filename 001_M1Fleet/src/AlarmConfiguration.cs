@@ -23,14 +23,14 @@ namespace M1Fleet
         private void btnSave_Click(object sender, EventArgs e)
         {
             int num;
-            // TryParse also accepts surrounding spaces and a sign, so " -5" passes and is stored
-            // exactly as typed. Nothing is saved unless the interval parses.
-            if (Int32.TryParse(txtAlarmInterval.Text, out num))
+            // Main multiplies the interval by 1000 into a timer interval, which must be positive.
+            // Nothing is saved unless the interval is a positive whole number.
+            if (Int32.TryParse(txtAlarmInterval.Text, out num) && num > 0)
             {
                 // The chime is saved as the combo text, which can be typed freely as well as
                 // picked from the list.
                 DataManager.SetApplicationConfig("AlarmChime", cmbAlarmChime.Text);
-                DataManager.SetApplicationConfig("AlarmInterval", txtAlarmInterval.Text);
+                DataManager.SetApplicationConfig("AlarmInterval", num.ToString());
                 this.Close();
             }
             else

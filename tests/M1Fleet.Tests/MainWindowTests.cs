@@ -498,6 +498,17 @@ namespace M1Fleet.Tests
 
             Assert.Equal("20", DataManager.GetApplicationConfig("AlarmInterval"));
             Assert.Equal("ring", DataManager.GetApplicationConfig("AlarmChime"));
+
+            // 0 would stop the next start at the splash: it is refused with a message.
+            Ui.WhileModal(() => Reflect.Call(main, "alarmToolStripMenuItem_Click", null, EventArgs.Empty), f =>
+            {
+                if (!(f is AlarmConfiguration)) { f.Close(); return; }
+                Reflect.Field<TextBox>(f, "txtAlarmInterval").Text = "0";
+                Reflect.Field<Button>(f, "btnSubmit").PerformClick();
+                f.Close();
+            });
+
+            Assert.Equal("20", DataManager.GetApplicationConfig("AlarmInterval"));
         }
     }
 }
