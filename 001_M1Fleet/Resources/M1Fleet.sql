@@ -103,7 +103,8 @@ INSERT INTO ApplicationConfig (ConfigKey, ConfigValue) VALUES
 
 -- Main.SetLanguage, AlarmConfiguration and SmartTrackConfig read these English texts without a
 -- check once the table has rows; a missing one stops Main before its icon and time combos are
--- filled and makes the two dialogs throw on load.
+-- filled and makes the two dialogs throw on load. Main reads 'Checking for Messages' for every
+-- status line it logs.
 INSERT INTO ApplicationResources (Language, ResourceKey, ResourceValue) VALUES
  ('en', 'Sensor On', 'Sensor On'), ('en', 'Sensor Off', 'Sensor Off'), ('en', 'Help', 'Help'),
  ('en', 'Tools', 'Tools'), ('en', 'Find', 'Find'), ('en', 'Find Near', 'Find Near'),
@@ -112,7 +113,8 @@ INSERT INTO ApplicationResources (Language, ResourceKey, ResourceValue) VALUES
  ('en', 'My Pelvotra''s', 'My Pelvotra''s'), ('en', 'Configure Alarms', 'Configure Alarms'),
  ('en', 'Smart Track Commands Setup', 'Smart Track Commands Setup'), ('en', 'Browse', 'Browse'),
  ('en', 'Button 1', 'Button 1'), ('en', 'Button 2', 'Button 2'), ('en', 'Button 3', 'Button 3'),
- ('en', 'SmartTrack_NameCmd1', 'Stolen'), ('en', 'SmartTrack_NameCmd2', 'Immobilize'), ('en', 'SmartTrack_NameCmd3', 'Monitor');
+ ('en', 'SmartTrack_NameCmd1', 'Stolen'), ('en', 'SmartTrack_NameCmd2', 'Immobilize'), ('en', 'SmartTrack_NameCmd3', 'Monitor'),
+ ('en', 'Checking for Messages', 'Checking for Messages');
 
 -- Every caller bool.Parses these eight entries without a check, so all of them must exist.
 INSERT INTO Reports (Report, IsAlert) VALUES

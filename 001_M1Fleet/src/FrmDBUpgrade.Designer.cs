@@ -82,7 +82,8 @@ namespace M1Fleet
             // 
             this.q_btnUpgrade.Location = new System.Drawing.Point(411, 148);
             this.q_btnUpgrade.Name = "q_btnUpgrade";
-            this.q_btnUpgrade.Size = new System.Drawing.Size(75, 23);
+            // Under Mono the form scales a 23-pixel button to 21, too low for its text to be drawn.
+            this.q_btnUpgrade.Size = new System.Drawing.Size(75, 25);
             this.q_btnUpgrade.TabIndex = 6;
             this.q_btnUpgrade.Tag = "Process";
             this.q_btnUpgrade.Text = "Process";

@@ -510,5 +510,16 @@ namespace M1Fleet.Tests
 
             Assert.Equal("20", DataManager.GetApplicationConfig("AlarmInterval"));
         }
+
+        [Fact]
+        public void StatusLine_ReachesTheEventLog()
+        {
+            Main main = StartMain(10);
+            string text = "Message Received - Unknown (+44" + DateTime.Now.Ticks + ")";
+
+            Reflect.Call(main, "updateApplicationStatusText", Reflect.Field<StatusStrip>(main, "statusStrip1"), new[] { text });
+
+            Assert.Contains(text, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "m1fleetevent.log")));
+        }
     }
 }
