@@ -439,28 +439,28 @@ namespace M1Fleet
 
 		/// <summary>
 		/// Each command button keeps its current image unless the configured file exists under
-		/// img\sys-icons. The file is opened with Image.FromFile, which keeps it locked while the
+		/// Img\sys-icons. The file is opened with Image.FromFile, which keeps it locked while the
 		/// image is in use.
 		/// </summary>
 		public void setIcons()
 		{
             Image imgMap = ConfigurationData.GetSysImageIcon("tracking_stolen.png");
 
-			if (File.Exists(strStartUpPath + "\\img\\sys-icons\\" + DataManager.GetApplicationConfig("SmartTrack_IconCmd1")))
+			if (File.Exists(Path.Combine(strStartUpPath, "Img", "sys-icons", DataManager.GetApplicationConfig("SmartTrack_IconCmd1"))))
 			{
-				imgMap = Image.FromFile(strStartUpPath + "\\img\\sys-icons\\" + DataManager.GetApplicationConfig("SmartTrack_IconCmd1"));
+				imgMap = Image.FromFile(Path.Combine(strStartUpPath, "Img", "sys-icons", DataManager.GetApplicationConfig("SmartTrack_IconCmd1")));
 				btnStolen.Image = imgMap;
 			}
 
-			if (File.Exists(strStartUpPath + "\\img\\sys-icons\\" + DataManager.GetApplicationConfig("SmartTrack_IconCmd2")))
+			if (File.Exists(Path.Combine(strStartUpPath, "Img", "sys-icons", DataManager.GetApplicationConfig("SmartTrack_IconCmd2"))))
 			{
-				imgMap = Image.FromFile(strStartUpPath + "\\img\\sys-icons\\" + DataManager.GetApplicationConfig("SmartTrack_IconCmd2"));
+				imgMap = Image.FromFile(Path.Combine(strStartUpPath, "Img", "sys-icons", DataManager.GetApplicationConfig("SmartTrack_IconCmd2")));
 				btnImmobilize.Image = imgMap;
 			}
 
-			if (File.Exists(strStartUpPath + "\\img\\sys-icons\\" + DataManager.GetApplicationConfig("SmartTrack_IconCmd3")))
+			if (File.Exists(Path.Combine(strStartUpPath, "Img", "sys-icons", DataManager.GetApplicationConfig("SmartTrack_IconCmd3"))))
 			{
-				imgMap = Image.FromFile(strStartUpPath + "\\img\\sys-icons\\" + DataManager.GetApplicationConfig("SmartTrack_IconCmd3"));
+				imgMap = Image.FromFile(Path.Combine(strStartUpPath, "Img", "sys-icons", DataManager.GetApplicationConfig("SmartTrack_IconCmd3")));
 				btnMonitor.Image = imgMap;
 			}
 		}

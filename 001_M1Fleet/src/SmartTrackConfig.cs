@@ -187,9 +187,9 @@ namespace M1Fleet
 
         /// <summary>
         /// Lets the user pick an icon image for button 1. Cancelling the dialog leaves the current
-        /// icon and file name untouched. Only the part after the last backslash is kept. For
-        /// example, "C:\icons\truck.png" becomes "truck.png", which is both shown in the textbox
-        /// and later saved as the config value.
+        /// icon and file name untouched. The full path is kept for loading and for the copy on
+        /// Save; only the file name, e.g. "truck.png", is shown in the textbox and saved as the
+        /// config value.
         /// </summary>
         private void btnBrowse_Cmd1_Click(object sender, EventArgs e)
         {
@@ -199,12 +199,10 @@ namespace M1Fleet
             strMyDialog.InitialDirectory = Application.StartupPath + "\\img";
             strMyDialog.Title = "Browse Image";
             if (strMyDialog.ShowDialog() == DialogResult.Cancel) return;
-            char[] splitter = { '\\' };
-            string[] arrImage = strMyDialog.FileName.Split(splitter);
             try
             {
-                txtFileName_Cmd1.Text = arrImage[arrImage.Length - 1].ToString();
-                _filePic1 = arrImage[arrImage.Length - 1].ToString();
+                txtFileName_Cmd1.Text = System.IO.Path.GetFileName(strMyDialog.FileName);
+                _filePic1 = strMyDialog.FileName;
                 Bitmap ImageF = new Bitmap(_filePic1);
                 picIcon_Cmd1.Image = new Bitmap(ImageF);
             }
@@ -229,12 +227,10 @@ namespace M1Fleet
             strMyDialog.Title = "Browse Image";
             if (strMyDialog.ShowDialog() == DialogResult.Cancel) return;
 
-            char[] splitter = { '\\' };
-            string[] arrImage = strMyDialog.FileName.Split(splitter);
             try
             {
-                txtFileName_Cmd2.Text = arrImage[arrImage.Length - 1].ToString();
-                _filePic2 = arrImage[arrImage.Length - 1].ToString();
+                txtFileName_Cmd2.Text = System.IO.Path.GetFileName(strMyDialog.FileName);
+                _filePic2 = strMyDialog.FileName;
                 Bitmap ImageF = new Bitmap(_filePic2);
                 picIcon_Cmd2.Image = new Bitmap(ImageF);
             }
@@ -258,12 +254,10 @@ namespace M1Fleet
             strMyDialog.Title = "Browse Image";
             if (strMyDialog.ShowDialog() == DialogResult.Cancel) return;
 
-            char[] splitter = { '\\' };
-            string[] arrImage = strMyDialog.FileName.Split(splitter);
             try
             {
-                txtFileName_Cmd3.Text = arrImage[arrImage.Length - 1].ToString();
-                _filePic3 = arrImage[arrImage.Length - 1].ToString();
+                txtFileName_Cmd3.Text = System.IO.Path.GetFileName(strMyDialog.FileName);
+                _filePic3 = strMyDialog.FileName;
                 Bitmap ImageF = new Bitmap(_filePic3);
                 picIcon_Cmd3.Image = new Bitmap(ImageF);
             }
@@ -376,7 +370,7 @@ namespace M1Fleet
                         // since the dialog opened. The third argument overwrites a file of the
                         // same name already in the folder.
                         if (_filePic1 != _ofilePic1)
-                            System.IO.File.Copy(_filePic1, _appPath + @"\img\sys-icons\" + txtFileName_Cmd1.Text, true);
+                            System.IO.File.Copy(_filePic1, System.IO.Path.Combine(_appPath, "Img", "sys-icons", txtFileName_Cmd1.Text), true);
                     }
                     catch (Exception ex)
                     {
@@ -397,7 +391,7 @@ namespace M1Fleet
                     try
                     {
                         if (_filePic2 != _ofilePic2)
-                            System.IO.File.Copy(_filePic2, _appPath + @"\img\sys-icons\" + txtFileName_Cmd2.Text, true);
+                            System.IO.File.Copy(_filePic2, System.IO.Path.Combine(_appPath, "Img", "sys-icons", txtFileName_Cmd2.Text), true);
                     }
                     catch (Exception ex)
                     {
@@ -414,7 +408,7 @@ namespace M1Fleet
                     try
                     {
                         if (_filePic3 != _ofilePic3)
-                            System.IO.File.Copy(_filePic3, _appPath + @"\img\sys-icons\" + txtFileName_Cmd3.Text, true);
+                            System.IO.File.Copy(_filePic3, System.IO.Path.Combine(_appPath, "Img", "sys-icons", txtFileName_Cmd3.Text), true);
                     }
                     catch (Exception ex)
                     {

@@ -291,11 +291,20 @@ namespace M1Fleet.Tests
                 Reflect.Field<TextBox>(dlg, "txtSend_Cmd" + n).Text = "ONCMD" + n;
                 Reflect.Field<TextBox>(dlg, "txtSendOff_Cmd" + n).Text = "OFFCMD" + n;
             }
+            // An icon browsed from another folder (Browse keeps its full path and shows its name)
+            // is copied into the Img/sys-icons that Main reads.
+            string icon = Path.Combine(Path.GetTempPath(), "m1fleet-icon-" + Guid.NewGuid().ToString("N") + ".png");
+            new Bitmap(4, 4).Save(icon, System.Drawing.Imaging.ImageFormat.Png);
+            typeof(SmartTrackConfig).GetField("_filePic1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(dlg, icon);
+            Reflect.Field<TextBox>(dlg, "txtFileName_Cmd1").Text = Path.GetFileName(icon);
             Assert.Equal(0, Click(dlg, "btnSave"));
 
             Assert.Equal("ONCMD2", DataManager.GetApplicationConfig("SmartTrack_SendCmd2"));
             Assert.Equal("OFFCMD3", DataManager.GetApplicationConfig("SmartTrack_SendOffCmd3"));
             Assert.False(dlg.Visible);
+            Assert.Equal(Path.GetFileName(icon), DataManager.GetApplicationConfig("SmartTrack_IconCmd1"));
+            Assert.True(File.Exists(Path.Combine(img, "sys-icons", Path.GetFileName(icon))));
+            File.Delete(Path.Combine(img, "sys-icons", Path.GetFileName(icon)));
         }
 
         [Fact]
