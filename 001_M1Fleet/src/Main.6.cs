@@ -119,8 +119,8 @@ namespace M1Fleet
           messageType = MessageType.Trip;
 
           // Even positions are longitudes and get the longitude offset, odd positions latitudes
-          // and the latitude offset. The last position always gets the latitude offset, so with an
-          // odd count it is treated as a latitude.
+          // and the latitude offset. A last position at an even index (an odd count) also gets the
+          // latitude offset, so with an odd count it is treated as a latitude.
           for (int c = 0; c < arCoordinates.Length; c++)
           {
             // An even position that is not last also shifts its partner at c + 1 here, so the odd
@@ -137,7 +137,7 @@ namespace M1Fleet
                 arCoordinates[c + 1] = value2.ToString();
               }
             }
-            if (c == arCoordinates.Length - 1)
+            if (c == arCoordinates.Length - 1 && (c % 2) == 0)
             {
               decimal value = decimal.Parse(arCoordinates[c], NumberStyles.Any);
               value = value + latitude;
@@ -498,12 +498,11 @@ namespace M1Fleet
           if ( sMapTool == "Google Earth" )
           {
             // Google Earth counts as installed only when a key under the machine AppID list equals
-            // the configured executable name. The loop stops before the last key, so that key is
-            // never compared.
+            // the configured executable name.
             string[] subKeys = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey("Classes").OpenSubKey("AppID").GetSubKeyNames();
             int nKey = 0;
             bool bFound = false;
-            for ( nKey = 0; nKey < subKeys.Length - 1; nKey++ ) 
+            for ( nKey = 0; nKey < subKeys.Length; nKey++ ) 
             {
               if(subKeys[nKey].ToString() == DataManager.GetApplicationConfig("MapTool_ExecFilename"))
               {

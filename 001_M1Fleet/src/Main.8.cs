@@ -64,7 +64,7 @@ namespace M1Fleet
                     bool bGEOK = false;
 
                     nCounter = 0;
-                    for (nCounter = 0; nCounter < KMLAppIDValue.Length - 1; nCounter++)
+                    for (nCounter = 0; nCounter < KMLAppIDValue.Length; nCounter++)
                     {
                         if (KMLAppIDValue[nCounter].ToString() == DataManager.GetApplicationConfig("MapTool_ExecFilename"))
                         {

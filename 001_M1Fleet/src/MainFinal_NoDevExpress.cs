@@ -68,7 +68,7 @@ namespace M1Fleet
                     string[] subKeyNames = Registry.LocalMachine.OpenSubKey("SOFTWARE").OpenSubKey("Classes").OpenSubKey("AppID").GetSubKeyNames();
                     int index = 0;
                     bool isInstalled = false;
-                    for(index = 0; index < subKeyNames.Length - 1; ++index)
+                    for(index = 0; index < subKeyNames.Length; ++index)
                     {
                         if ( subKeyNames[ index ].ToString() == DataManager.GetApplicationConfig( "MapTool_ExecFilename" ) )
                         {
