@@ -103,15 +103,9 @@ namespace M1Fleet
             
             if (chkRun.Checked)
             {
-                string[] slocation = Application.ExecutablePath.ToString().Split(new string[]{"\\"}, StringSplitOptions.None);
                 string sAppFileName = "M1FleetEventLogChecker.exe";
-                string location = "";
-                for (int i = 0; i < slocation.Length - 1; i++)
-                {
-                    location = location + slocation[i] + "\\";
-                }
-
-                location += sAppFileName;
+                // The checker lies beside M1Fleet.exe.
+                string location = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Application.ExecutablePath), sAppFileName);
 
                 rkApp.SetValue("M1Fleet", location);
             }

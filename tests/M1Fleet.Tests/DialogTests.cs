@@ -316,7 +316,7 @@ namespace M1Fleet.Tests
             Reflect.Field<CheckBox>(dlg, "chkRun").Checked = true;
             Click(dlg, "btnOK");
             Microsoft.Win32.RegistryKey run = Microsoft.Win32.Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
-            Assert.EndsWith("M1FleetEventLogChecker.exe", (string)run.GetValue("M1Fleet"));
+            Assert.Equal(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "M1FleetEventLogChecker.exe"), (string)run.GetValue("M1Fleet"));
             Assert.Equal("True", DataManager.GetApplicationConfig("RunAtStartup"));
 
             RunAtStartUp off = Open(new RunAtStartUp("en"));
