@@ -989,9 +989,8 @@ namespace M1Fleet
             // Set default date filter.
             q_dtStartDate.Value = DateTime.Now;
 
-            // The filters are copied after the start date is set to now, so the start filter is
-            // the current time.
-            m_datetimeStartFilter = q_dtStartDate.Value;
+            // The start filter is midnight of the start day, as h_dtStartDate_ValueChanged sets it.
+            m_datetimeStartFilter = q_dtStartDate.Value.Date;
             m_datetimeEndFilter = q_dtEndDate.Value;
             q_ckbFilterDate.Checked = m_bFilterDate;
 

@@ -521,5 +521,14 @@ namespace M1Fleet.Tests
 
             Assert.Contains(text, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "m1fleetevent.log")));
         }
+
+        [Fact]
+        public void Load_StartsTheTripFilterAtMidnight()
+        {
+            Main main = StartMain(10);
+            Load(main);
+
+            Assert.Equal(Reflect.Field<DateTimePicker>(main, "q_dtStartDate").Value.Date, Reflect.Field<DateTime>(main, "m_datetimeStartFilter"));
+        }
     }
 }
