@@ -504,6 +504,37 @@ namespace M1Fleet.Tests
 
             Assert.Equal("20", DataManager.GetApplicationConfig("AlarmInterval"));
             Assert.Equal("ring", DataManager.GetApplicationConfig("AlarmChime"));
+
+            // 0 would stop the next start at the splash: it is refused with a message.
+            Ui.WhileModal(() => Reflect.Call(main, "alarmToolStripMenuItem_Click", null, EventArgs.Empty), f =>
+            {
+                if (!(f is AlarmConfiguration)) { f.Close(); return; }
+                Reflect.Field<TextBox>(f, "txtAlarmInterval").Text = "0";
+                Reflect.Field<Button>(f, "btnSubmit").PerformClick();
+                f.Close();
+            });
+
+            Assert.Equal("20", DataManager.GetApplicationConfig("AlarmInterval"));
+        }
+
+        [Fact]
+        public void StatusLine_ReachesTheEventLog()
+        {
+            Main main = StartMain(10);
+            string text = "Message Received - Unknown (+44" + DateTime.Now.Ticks + ")";
+
+            Reflect.Call(main, "updateApplicationStatusText", Reflect.Field<StatusStrip>(main, "statusStrip1"), new[] { text });
+
+            Assert.Contains(text, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "m1fleetevent.log")));
+        }
+
+        [Fact]
+        public void Load_StartsTheTripFilterAtMidnight()
+        {
+            Main main = StartMain(10);
+            Load(main);
+
+            Assert.Equal(Reflect.Field<DateTimePicker>(main, "q_dtStartDate").Value.Date, Reflect.Field<DateTime>(main, "m_datetimeStartFilter"));
         }
 
         // Map page (job 26)
