@@ -10,8 +10,22 @@ using Xunit;
 
 namespace M1Fleet.Tests
 {
-    public class MainWindowTests
+    public class MainWindowTests : IDisposable
     {
+        private Main m_loaded;
+
+        /// <summary>
+        /// Form1_Load starts the schedule checker and the task manager; they are stopped after the
+        /// test, so that they don't run the next test's tasks on its database.
+        /// </summary>
+        public void Dispose()
+        {
+            if (m_loaded == null)
+                return;
+            Reflect.Field<System.Timers.Timer>(m_loaded, "tScheduleChecker").Stop();
+            foreach (Pelvotra.M1.Scheduler.ScheduleTimer timer in Reflect.Field<System.Collections.ArrayList>(Reflect.Field<object>(m_loaded, "tSchedules"), "m_alArrayList"))
+                timer.Stop();
+        }
         /// <summary>
         /// The program reads its icons from Img under Application.StartupPath, which in a test run is
         /// the test host's folder; the test output's Img folder is linked there once.
@@ -47,8 +61,9 @@ namespace M1Fleet.Tests
             return new Main(new Mutex());
         }
 
-        private static void Load(Main main)
+        private void Load(Main main)
         {
+            m_loaded = main;
             // As when the window shows: the tree selects through its handle, and the status bar
             // takes the status lines through BeginInvoke.
             IntPtr handle = main.Handle;
