@@ -130,6 +130,16 @@ namespace M1Fleet.Tests
             Reflect.Call(main, "btnNext_Click", null, EventArgs.Empty);
             Assert.Equal(1, grid.Rows.Count);
             Assert.Equal("2/2", page.Text);
+
+            // A fourth report arrives while page 2 is shown: the grid refreshes on page 2, and
+            // Next stops there.
+            string dir = ConnectModem(main);
+            File.WriteAllText(Path.Combine(dir, "inbox.txt"), "+15550001\t" + FindReply + "\n");
+            Reflect.Call(Reflect.Field<object>(main, "util"), "CheckMessage");
+            Assert.Equal(2, grid.Rows.Count);
+            Reflect.Call(main, "btnNext_Click", null, EventArgs.Empty);
+            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal("2/2", page.Text);
         }
 
         [Fact]
@@ -642,30 +652,6 @@ namespace M1Fleet.Tests
         }
 
         // Reports, export, database check and fuel (issue 12)
-
-        [Fact]
-        public void ReportPaging_RefreshKeepsThePageAndNextStopsAtTheLast()
-        {
-            Main main = StartMain(2, "+15550001");
-            for (int i = 0; i < 3; i++)
-            {
-                DataManager.AddReportEntry("+15550001", FindReply, "Find");
-            }
-            Load(main);
-            string dir = ConnectModem(main);
-            DataGridView grid = Reflect.Field<DataGridView>(main, "q_dgReports");
-            TextBox page = Reflect.Field<TextBox>(main, "txtCurrPageNumber");
-            Reflect.Call(main, "btnNext_Click", null, EventArgs.Empty);
-
-            // A fourth report arrives while page 2 is shown: the grid refreshes on page 2.
-            File.WriteAllText(Path.Combine(dir, "inbox.txt"), "+15550001\t" + FindReply + "\n");
-            Reflect.Call(Reflect.Field<object>(main, "util"), "CheckMessage");
-            Assert.Equal(2, grid.Rows.Count);
-
-            Reflect.Call(main, "btnNext_Click", null, EventArgs.Empty);
-            Assert.Equal(2, grid.Rows.Count);
-            Assert.Equal("2/2", page.Text);
-        }
 
         [Fact]
         public void ReportGrid_ShowsFullMessageAndCopyTooltipsUnderTheMouse()
