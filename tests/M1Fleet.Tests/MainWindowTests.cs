@@ -23,8 +23,7 @@ namespace M1Fleet.Tests
             if (m_loaded == null)
                 return;
             Reflect.Field<System.Timers.Timer>(m_loaded, "tScheduleChecker").Stop();
-            foreach (Pelvotra.M1.Scheduler.ScheduleTimer timer in Reflect.Field<System.Collections.ArrayList>(Reflect.Field<object>(m_loaded, "tSchedules"), "m_alArrayList"))
-                timer.Stop();
+            SchedulerTests.StopTimers(Reflect.Field<WelvadorScheduledTaskManager>(m_loaded, "tSchedules"));
         }
         /// <summary>
         /// The program reads its icons from Img under Application.StartupPath, which in a test run is

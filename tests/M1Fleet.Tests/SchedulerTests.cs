@@ -70,7 +70,7 @@ namespace M1Fleet.Tests
             return File.ReadAllText(path);
         }
 
-        private static void StopTimers(WelvadorScheduledTaskManager manager)
+        internal static void StopTimers(WelvadorScheduledTaskManager manager)
         {
             foreach (ScheduleTimer timer in Reflect.Field<ArrayList>(manager, "m_alArrayList")) timer.Stop();
         }
