@@ -304,7 +304,7 @@ namespace M1Fleet
 	            dSetTextBoxText = new DSetTextOfTextBox(SetTextBoxText);
 				
 				#endregion
-	            Program.t.Abort();
+	            Program.CloseSplash();
 
 				tabControl1.SelectedIndexChanged += new EventHandler(h_tabControl1_SelectedIndexChanged);
 

@@ -32,7 +32,7 @@ namespace M1Fleet
         private void h_FrmDBUpgrade_Load(object sender, EventArgs e)
         {
             SetLanguage();
-            Program.t.Abort();
+            Program.CloseSplash();
         }
         #endregion
 

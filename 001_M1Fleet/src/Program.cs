@@ -51,8 +51,7 @@ namespace M1Fleet
                 }
                 else
                 {
-                    // Aborting the thread ends ShowDialog but leaves the window on screen.
-                    try { scr.ShowDialog(); } finally { scr.Close(); }
+                    scr.ShowDialog();
                 }
             }
         }
@@ -62,6 +61,25 @@ namespace M1Fleet
             if (scr != null)
             {
                 scr.ShowDialog();
+            }
+        }
+
+        /// <summary>
+        /// Hides the splash on its own thread, once its window exists, so that thread leaves
+        /// ShowDialog and ends; Mono ignores Close while another modal dialog disables the splash.
+        /// Aborting the thread instead could land in a paint, and Mono then exits the application,
+        /// closing every other form too. Nothing happens with no splash.
+        /// </summary>
+        public static void CloseSplash()
+        {
+            while (t != null && t.IsAlive)
+            {
+                if (scr.IsHandleCreated)
+                {
+                    scr.BeginInvoke(new MethodInvoker(scr.Hide));
+                    return;
+                }
+                Thread.Sleep(10);
             }
         }
 
@@ -130,8 +148,8 @@ namespace M1Fleet
 
             if (!bIsNewInstance)
             {
-                // Stops the splash thread so the splash does not stay up behind the message.
-                t.Abort();
+                // Closes the splash so it does not stay up behind the message.
+                CloseSplash();
                 MessageBox.Show("An instance of this application is already running!", "M1 Fleet");
             }
             else

@@ -173,8 +173,9 @@ namespace M1Fleet.Tests
             DataManager.SetApplicationConfig("ReportDisplayLimit", "25");
             Exec(oldPath, "UPDATE Reports SET IsAlert = 1 WHERE Report = 'Ignition'");
             DataManager.SetApplicationConfig("DBVersion", "2.1.0.0");
-            // The dialog's Load stops the splash thread that Program starts.
-            typeof(Main).Assembly.GetType("M1Fleet.Program").GetField("t").SetValue(null, new Thread(delegate() { }));
+            // The dialog's Load closes the splash that Program shows.
+            SplashScreen splash;
+            Thread thread = MainWindowTests.StartSplash(out splash);
             FrmDBUpgrade upgrade = new FrmDBUpgrade();
             upgrade.HashTableLanguage = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguageFromOldDB(oldPath));
             upgrade.OldDBPath = oldPath;
@@ -187,11 +188,13 @@ namespace M1Fleet.Tests
             {
                 if (f == upgrade)
                     Reflect.Field<Button>(upgrade, "q_btnUpgrade").PerformClick();
-                else
+                else if (f != splash)
                     f.Close();
             });
 
             Assert.Equal(DialogResult.OK, result);
+            Assert.True(thread.Join(5000));
+            Assert.Equal(System.Threading.ThreadState.Stopped, thread.ThreadState);
             Assert.True(upgrade.RetainSuccessful);
             DataManager.connString = "Data Source=" + newPath + ";Version=3";
             Assert.Equal("2.2.0.0", DataManager.GetApplicationConfig("DBVersion"));

@@ -55,8 +55,6 @@ namespace M1Fleet.Tests
                 dev.PINCode = "1234";
                 DataManager.UpdateRegisteredDevice(dev, number);
             }
-            // The constructor ends the splash thread that Program starts.
-            typeof(Main).Assembly.GetType("M1Fleet.Program").GetField("t").SetValue(null, new Thread(delegate() { }));
             return new Main(new Mutex());
         }
 
@@ -720,26 +718,38 @@ namespace M1Fleet.Tests
 
         // Startup (job 1)
 
-        [Fact]
-        public void Startup_ClosesTheSplashWhenMainEndsItsThread()
+        /// <summary>
+        /// Shows the splash on its own thread as Program does, and waits until it is up.
+        /// </summary>
+        internal static Thread StartSplash(out SplashScreen splash)
         {
             Type program = typeof(Main).Assembly.GetType("M1Fleet.Program");
-            SplashScreen splash = new SplashScreen();
+            splash = new SplashScreen();
             program.GetField("scr").SetValue(null, splash);
             Thread thread = new Thread(delegate() { Reflect.Call(program, "ShowSplash"); });
+            program.GetField("t").SetValue(null, thread);
             thread.Start();
             for (int i = 0; i < 250 && !splash.Visible; i++)
             {
                 Thread.Sleep(20);
             }
             Assert.True(splash.Visible);
+            return thread;
+        }
+
+        [Fact]
+        public void Startup_ClosesTheSplashWhenMainIsBuilt()
+        {
+            SplashScreen splash;
+            Thread thread = StartSplash(out splash);
             LinkProgramFolders();
             TestDatabase.Fresh();
-            program.GetField("t").SetValue(null, thread);
 
             new Main(new Mutex());
 
             Assert.True(thread.Join(5000));
+            // The splash thread leaves its ShowDialog; an abort could end the whole application.
+            Assert.Equal(System.Threading.ThreadState.Stopped, thread.ThreadState);
             Assert.False(splash.Visible);
         }
 
