@@ -206,8 +206,11 @@ namespace M1Fleet
 
             string txtHighlight = string.Empty;
             #region 1 - Set the message type
-            // Set the message type
-            MessageType messageType = MessageParser.GetMessageType(sRawMsg);
+            // Set the message type: a version reply is Version, as on receipt, and any other is
+            // typed by its text.
+            System.Collections.Generic.Dictionary<string, string> verMsg;
+            MessageType messageType = MessageParser.GetMessageType(sRawMsg, out verMsg);
+            if (messageType == MessageType.Report) messageType = MessageParser.GetMessageType(sRawMsg);
 
             dr["MessageType"] = messageType.ToString();
 

@@ -89,6 +89,7 @@ namespace M1Fleet.Tests
         }
 
         private const string AlarmSms = "Alarm: Motion alarm detected at Oscarsgate 5, 59.91234, 10.75210, NE with speed 40 km/h, 07:22 Feb 13";
+        private const string VersionSms = "Van 1: firmware version: 0000.48.07C, LD: 1.02, LF: 2.01, GSM: 10.00, IMEI: 356000000000001";
         private const string FindSms = "Stopped at Oscarsgate 5, 59.91234, 10.75210, 07:25 Feb 13";
 
         private static void Exec(string path, string sql)
@@ -173,6 +174,7 @@ namespace M1Fleet.Tests
             DataManager.SetApplicationConfig("ReportDisplayLimit", "25");
             Exec(oldPath, "UPDATE Reports SET IsAlert = 1 WHERE Report = 'Ignition'");
             DataManager.SetApplicationConfig("DBVersion", "2.1.0.0");
+            Exec(oldPath, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + VersionSms + "', 'Version', '2024-02-13 07:40:00')");
             // The dialog's Load closes the splash that Program shows.
             SplashScreen splash;
             Thread thread = MainWindowTests.StartSplash(out splash);
@@ -204,8 +206,8 @@ namespace M1Fleet.Tests
             Assert.Equal("Van 1", dev.Name);
             Assert.Equal(group, dev.GroupID);
             Assert.Equal("Trucks", DataManager.GetGroups().Rows[0]["Grp_Description"]);
-            DataRow msg = (DataRow)Assert.Single(DataManager.GetReportFilteredEntries(Number, "").Rows);
-            Assert.Equal("Alarm", msg["MessageType"]);
+            Assert.Single(DataManager.GetLatestVersionSms(Number).Rows);
+            DataRow msg = (DataRow)Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Alarm'").Rows);
             Assert.Equal("10.75210,59.91234,", msg["Coordinates"]);
         }
 
@@ -216,6 +218,7 @@ namespace M1Fleet.Tests
             Main main = new Main(new Mutex());
             Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + AlarmSms + "', 'Report', '2024-02-13 07:30:00')");
             Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + FindSms + "', 'Report', '2024-02-13 07:31:00')");
+            Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + VersionSms + "', 'Version', '2024-02-13 07:32:00')");
 
             // Form1_Load (needs the program's own config) creates these two delegates this way.
             foreach (string[] d in new[] { new[] { "SetProgressFrmCheck", "x_SetProgressFrmCheck" }, new[] { "dCloseFormCheck", "x_CloseCheckForm" } })
@@ -243,6 +246,7 @@ namespace M1Fleet.Tests
             Assert.Empty(dt.Rows);
             Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Alarm'").Rows);
             Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Stopped'").Rows);
+            Assert.Single(DataManager.GetLatestVersionSms(Number).Rows);
         }
 
         /// <summary>
