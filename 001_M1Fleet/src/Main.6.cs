@@ -886,7 +886,8 @@ namespace M1Fleet
     private void h_btnSearch_Click(object sender, EventArgs e)
     {
       // The search reloads page data with the current filter values; the date filter fields are
-      // set by the picker handlers above.
+      // set by the picker handlers above, from the first page.
+      currentPage = 0;
       Device device = DataManager.GetRegisteredDevice(m_sSelectedDeviceID);
       LoadData(m_sSelectedDeviceID, 33, device);
       setPageNumber();

@@ -139,6 +139,13 @@ namespace M1Fleet.Tests
             Reflect.Call(main, "btnNext_Click", null, EventArgs.Empty);
             Assert.Equal(2, grid.Rows.Count);
             Assert.Equal("2/2", page.Text);
+
+            // With a fifth report Next reaches page 3; Search starts again from the first page.
+            DataManager.AddReportEntry("+15550001", FindReply, "Find");
+            Reflect.Call(main, "btnNext_Click", null, EventArgs.Empty);
+            Assert.Equal("3/3", page.Text);
+            Reflect.Call(main, "h_btnSearch_Click", null, EventArgs.Empty);
+            Assert.Equal("1/3", page.Text);
         }
 
         [Fact]
