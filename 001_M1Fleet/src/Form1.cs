@@ -287,7 +287,6 @@ namespace M1Fleet
 
 
 				setupToolTips();
-				setIcons();
 				CenterLoadingReports();
 
 				q_ckbShowAll.Checked = true;
@@ -309,6 +308,8 @@ namespace M1Fleet
 				tabControl1.SelectedIndexChanged += new EventHandler(h_tabControl1_SelectedIndexChanged);
 
 				LoadIcons();
+				// The Smart Track icons chosen in its configuration replace the defaults LoadIcons sets.
+				setIcons();
 
 				// DeviceReadInterval comes from the app.config appSettings and is used directly in
 				// milliseconds. A missing key throws, and the catch below then logs it.

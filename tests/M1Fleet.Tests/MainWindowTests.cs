@@ -284,6 +284,19 @@ namespace M1Fleet.Tests
             Assert.Contains("+15550001\tOFF" + n, WaitForOutbox(dir, 2));
         }
 
+        [Fact]
+        public void Startup_ShowsTheChosenSmartTrackIcon()
+        {
+            StartMain(10, "+15550001");
+            // The shipped 1x1 on.gif stands for an icon chosen in the Smart Track configuration;
+            // the default icons are 16x16.
+            DataManager.SetApplicationConfig("SmartTrack_IconCmd1", "on.gif");
+
+            Main main = new Main(new Mutex());
+
+            Assert.Equal(1, Reflect.Field<Button>(main, "btnStolen").Image.Width);
+        }
+
         private static void MoveToGroup(string number, string group)
         {
             if (!DataManager.isGroupExists("Grp_Description", group))
