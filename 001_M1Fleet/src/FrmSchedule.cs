@@ -481,7 +481,7 @@ namespace M1Fleet
                         {
                             sIntervalMode = rdbWeekly.Text;
                         }
-                        sIntervalParam = drow["weeklyparam"].ToString();
+                        sIntervalParam = this.ConvertWeeklyParamDisplay(drow["weeklyparam"].ToString());
                         break;
 
 
@@ -503,7 +503,7 @@ namespace M1Fleet
                 // The details cell holds "command|mode : param". The cell painter splits it on '|'
                 // into a bold first line and a regular second line. A '|' inside the command moves
                 // that split, and the second line then shows part of the command.
-                newdrow["details"] = sCommand + "|" + sIntervalMode + " : " + this.ConvertWeeklyParamDisplay(sIntervalParam);
+                newdrow["details"] = sCommand + "|" + sIntervalMode + " : " + sIntervalParam;
 
                 string sLastRunStatus = string.Empty;
                 int nLastRunStatus = 0;

@@ -382,8 +382,10 @@ namespace M1Fleet.Tests
             DataManager.InsertNewSchedule("Find monthly", 3, new DateTime(2024, 3, 13, 9, 0, 0), "Truck 7||", "", "", "", "15,08:00 AM", DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), new DateTime(2024, 3, 15, 8, 0, 0), "0", "FIND", true);
             FrmSchedule form = new FrmSchedule();
             form.Show();
+            DataGridView grid = Reflect.Field<DataGridView>(form, "dgTaskView");
+            Assert.Equal("FIND|Monthly : 15,08:00 AM", grid.Rows[0].Cells["details"].Value.ToString());
 
-            Reflect.Call(form, "h_dgTaskView_CellClick", Reflect.Field<DataGridView>(form, "dgTaskView"), new DataGridViewCellEventArgs(1, 0));
+            Reflect.Call(form, "h_dgTaskView_CellClick", grid, new DataGridViewCellEventArgs(1, 0));
             string shown = Reflect.Field<ComboBox>(form, "cboDay").Text;
             Reflect.Call(form, "h_btnEdit_Click", form, EventArgs.Empty);
             Reflect.Call(form, "h_btnSave_Click", form, EventArgs.Empty);
