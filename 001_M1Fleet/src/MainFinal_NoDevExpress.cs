@@ -151,12 +151,12 @@ namespace M1Fleet
                                                             speedLimit = coordinates[0].ToString();
                                                             direction = coordinates[1].ToString();
                                                             // A trip report with at least two coordinate pairs
-                                                            // is placed at its second pair rather than its
-                                                            // first.
+                                                            // is placed at its end point, the first pair read
+                                                            // from the end, as a double-click places it.
                                                             if ( messageText.ToString().Contains( strTripReport ) && (coordinates.Length >= 4) )
                                                             {
-                                                                speedLimit = coordinates[2].ToString();
-                                                                direction = coordinates[3].ToString();
+                                                                speedLimit = coordinates[0].ToString();
+                                                                direction = coordinates[1].ToString();
                                                                 coordinates = new string[] { speedLimit, direction };
                                                             }
                                                             // Lat, lon and speed keep the values from the first
@@ -274,12 +274,12 @@ namespace M1Fleet
                                         index++;
                                         string firstCoord = coordinates[0].ToString();
                                         string secondCoord = coordinates[1].ToString();
-                                        // A trip report is shown at its second coordinate pair, as
-                                        // in the KML branch.
+                                        // A trip report is shown at its end point, as in the KML
+                                        // branch.
                                         if ( messageText.ToString().Contains( strTripReport ) )
                                         {
-                                            firstCoord = coordinates[2].ToString();
-                                            secondCoord = coordinates[3].ToString();
+                                            firstCoord = coordinates[0].ToString();
+                                            secondCoord = coordinates[1].ToString();
                                             coordinates = new string[] { firstCoord, secondCoord };
                                         }
                                         string[] markerLBS = coordinates;

@@ -620,6 +620,30 @@ namespace M1Fleet.Tests
         }
 
         [Fact]
+        public void MapButton_InGoogleEarthPlacesATripWhereTheDoubleClickDoes()
+        {
+            Main main = StartMain(10, "+15550001");
+            // Google Earth counts as installed when its file name is a key under the machine's AppID
+            // list (the test run's own, see TestDatabase.Fresh).
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Classes\AppID\googleearth.exe").Close();
+            DataManager.SetApplicationConfig("MapTool", "Google Earth");
+            DataManager.SetApplicationConfig("MapTool_ExecFilename", "googleearth.exe");
+            DataManager.AddReportEntry("+15550001", "Unit 1: Trip report, start 07:00 at Quay, 59.91234, 10.75210, end 07:30 at Harbour 3, 59.92345, 10.76543, 07:31 Feb 13", "Trip");
+            Load(main);
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            string kml = Path.Combine(Application.CommonAppDataPath, "M1FleetMarkers.kml");
+            tree.Nodes[0].Checked = true;
+
+            // Mono opens no .kml file here ("Access denied"), so only the file's opening may fail.
+            Record.Exception(() => Reflect.Call(main, "btnMap_Click", null, EventArgs.Empty));
+            string byButton = File.ReadAllText(kml);
+            Record.Exception(() => Reflect.Call(main, "h_tvDeviceList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 2, 0, 0)));
+
+            Assert.Contains("59.92345", byButton);
+            Assert.Equal(File.ReadAllText(kml), byButton);
+        }
+
+        [Fact]
         public void AppSettings_ChangedBalloonSettingIsSavedWithoutAMapPage()
         {
             Main main = StartMain(10, "+15550001");

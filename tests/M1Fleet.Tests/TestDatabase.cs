@@ -17,6 +17,10 @@ namespace M1Fleet.Tests
     {
         public static string Fresh()
         {
+            // Mono's machine registry (where Google Earth is looked up) is the test run's own; it is
+            // fixed at the first registry use, which comes after a fresh database.
+            if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
+                Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Path.GetTempPath(), "m1fleet-registry-" + Guid.NewGuid().ToString("N")));
             string path = Path.Combine(Path.GetTempPath(), "m1fleet-test-" + Guid.NewGuid().ToString("N") + ".mdb");
             using (Stream src = typeof(DataManager).Assembly.GetManifestResourceStream("M1Fleet.Resources.M1Fleet.mdb"))
             using (FileStream dst = File.Create(path))
