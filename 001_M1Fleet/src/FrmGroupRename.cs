@@ -117,10 +117,11 @@ namespace M1Fleet
         private void q_btnOk_Click(object sender, EventArgs e)
         {
             UpdateGroup();
-            // Owner must be the Main form, or the cast fails; the device list is reloaded even
-            // when the rename failed.
+            // Owner must be the Main form, or the cast fails; the device list and group box are
+            // reloaded even when the rename failed.
             Main main = (Main)Owner;
             main.FillDeviceList();
+            main.FillComboGroup();
             this.Close();
         }
 

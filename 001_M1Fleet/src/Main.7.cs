@@ -897,6 +897,10 @@ namespace M1Fleet
             q_cboGroups.DataSource = m_dtGroups.DefaultView;
             q_cboGroups.ValueMember = "Grp_ID";
             q_cboGroups.DisplayMember = "Grp_Description";
+            // The box keeps showing the group of the device shown in the panel.
+            Device dev = DataManager.GetRegisteredDevice(srcDeviceNumber);
+            if (dev != null)
+                q_cboGroups.SelectedValue = (long)dev.GroupID;
         }
         private void h_renameToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -914,6 +918,7 @@ namespace M1Fleet
             {
                 M1Fleet.Data.DataManager.DeleteGroup(int.Parse(tnRemove.Tag.ToString().Replace("Group:", string.Empty)));
                 FillDeviceList();
+                FillComboGroup();
             }
         }
 

@@ -899,5 +899,37 @@ namespace M1Fleet.Tests
             Assert.Equal(new[] { "Fleet", "Unit +15550001", "Unit +15550002 (1)", "Unit +15550003 (1)" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
             Assert.Equal(1, DataManager.GetMessageCount("+15550003"));
         }
+
+        [Fact]
+        public void GroupChanges_RefillTheGroupBoxKeepingTheDevicesGroup()
+        {
+            Main main = StartMain(10, "+15550001", "+15550002");
+            MoveToGroup("+15550001", "North");
+            MoveToGroup("+15550002", "South");
+            DataManager.AddGroup("East");
+            int north = DataManager.GetRegisteredDevice("+15550001").GroupID;
+            Load(main);
+            Reflect.Call(main, "FillDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            ComboBox box = Reflect.Field<ComboBox>(main, "q_cboGroups");
+            Func<string, TreeNode> group = name => tree.Nodes.Cast<TreeNode>().Single(n => n.Text == name);
+            Action<string, string> nameGroup = (handler, name) => Ui.WhileModal(() => Reflect.Call(main, handler, null, EventArgs.Empty), dlg =>
+            {
+                Reflect.Field<TextBox>(dlg, "q_tbNewName").Text = name;
+                Reflect.Field<Button>(dlg, "q_btnOk").PerformClick();
+            });
+
+            tree.SelectedNode = group("South");
+            nameGroup("h_renameToolStripMenuItem_Click", "West");
+            tree.SelectedNode = group("East");
+            Reflect.Call(main, "h_deleteToolStripMenuItem1_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "", "North", "West" }, box.Items.Cast<System.Data.DataRowView>().Select(r => r["Grp_Description"].ToString()).ToArray());
+
+            tree.SelectedNode = group("North").Nodes[0];
+            nameGroup("h_addGroupToolStripMenuItem_Click", "Fleet");
+            Assert.Equal("North", box.Text);
+            Reflect.Call(main, "btnApply_Click", null, EventArgs.Empty);
+            Assert.Equal(north, DataManager.GetRegisteredDevice("+15550001").GroupID);
+        }
     }
 }
