@@ -137,6 +137,13 @@ namespace M1Fleet.Tests
             Reflect.Call(main, "btnNext_Click", null, EventArgs.Empty);
             Assert.Equal(2, grid.Rows.Count);
             Assert.Equal("2/2", page.Text);
+
+            // With a fifth report Next reaches page 3; Search starts again from the first page.
+            DataManager.AddReportEntry("+15550001", FindReply, "Find");
+            Reflect.Call(main, "btnNext_Click", null, EventArgs.Empty);
+            Assert.Equal("3/3", page.Text);
+            Reflect.Call(main, "h_btnSearch_Click", null, EventArgs.Empty);
+            Assert.Equal("1/3", page.Text);
         }
 
         [Fact]
@@ -273,6 +280,19 @@ namespace M1Fleet.Tests
             Assert.Equal("OFF", Reflect.Field<PictureBox>(main, pic).Tag);
             Assert.Equal("Normal|Normal|Normal", DataManager.GetRegisteredDevice("+15550001").Status);
             Assert.Contains("+15550001\tOFF" + n, WaitForOutbox(dir, 2));
+        }
+
+        [Fact]
+        public void Startup_ShowsTheChosenSmartTrackIcon()
+        {
+            StartMain(10, "+15550001");
+            // The shipped 1x1 on.gif stands for an icon chosen in the Smart Track configuration;
+            // the default icons are 16x16.
+            DataManager.SetApplicationConfig("SmartTrack_IconCmd1", "on.gif");
+
+            Main main = new Main(new Mutex());
+
+            Assert.Equal(1, Reflect.Field<Button>(main, "btnStolen").Image.Width);
         }
 
         private static void MoveToGroup(string number, string group)
@@ -598,6 +618,30 @@ namespace M1Fleet.Tests
         }
 
         [Fact]
+        public void MapButton_InGoogleEarthPlacesATripWhereTheDoubleClickDoes()
+        {
+            Main main = StartMain(10, "+15550001");
+            // Google Earth counts as installed when its file name is a key under the machine's AppID
+            // list (the test run's own, see TestDatabase.Fresh).
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Classes\AppID\googleearth.exe").Close();
+            DataManager.SetApplicationConfig("MapTool", "Google Earth");
+            DataManager.SetApplicationConfig("MapTool_ExecFilename", "googleearth.exe");
+            DataManager.AddReportEntry("+15550001", "Unit 1: Trip report, start 07:00 at Quay, 59.91234, 10.75210, end 07:30 at Harbour 3, 59.92345, 10.76543, 07:31 Feb 13", "Trip");
+            Load(main);
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            string kml = Path.Combine(Application.CommonAppDataPath, "M1FleetMarkers.kml");
+            tree.Nodes[0].Checked = true;
+
+            // Mono opens no .kml file here ("Access denied"), so only the file's opening may fail.
+            Record.Exception(() => Reflect.Call(main, "btnMap_Click", null, EventArgs.Empty));
+            string byButton = File.ReadAllText(kml);
+            Record.Exception(() => Reflect.Call(main, "h_tvDeviceList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 2, 0, 0)));
+
+            Assert.Contains("59.92345", byButton);
+            Assert.Equal(File.ReadAllText(kml), byButton);
+        }
+
+        [Fact]
         public void AppSettings_ChangedBalloonSettingIsSavedWithoutAMapPage()
         {
             Main main = StartMain(10, "+15550001");
@@ -864,6 +908,38 @@ namespace M1Fleet.Tests
             TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
             Assert.Equal(new[] { "Fleet", "Unit +15550001", "Unit +15550002 (1)", "Unit +15550003 (1)" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
             Assert.Equal(1, DataManager.GetMessageCount("+15550003"));
+        }
+
+        [Fact]
+        public void GroupChanges_RefillTheGroupBoxKeepingTheDevicesGroup()
+        {
+            Main main = StartMain(10, "+15550001", "+15550002");
+            MoveToGroup("+15550001", "North");
+            MoveToGroup("+15550002", "South");
+            DataManager.AddGroup("East");
+            int north = DataManager.GetRegisteredDevice("+15550001").GroupID;
+            Load(main);
+            Reflect.Call(main, "FillDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            ComboBox box = Reflect.Field<ComboBox>(main, "q_cboGroups");
+            Func<string, TreeNode> group = name => tree.Nodes.Cast<TreeNode>().Single(n => n.Text == name);
+            Action<string, string> nameGroup = (handler, name) => Ui.WhileModal(() => Reflect.Call(main, handler, null, EventArgs.Empty), dlg =>
+            {
+                Reflect.Field<TextBox>(dlg, "q_tbNewName").Text = name;
+                Reflect.Field<Button>(dlg, "q_btnOk").PerformClick();
+            });
+
+            tree.SelectedNode = group("South");
+            nameGroup("h_renameToolStripMenuItem_Click", "West");
+            tree.SelectedNode = group("East");
+            Reflect.Call(main, "h_deleteToolStripMenuItem1_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { "", "North", "West" }, box.Items.Cast<System.Data.DataRowView>().Select(r => r["Grp_Description"].ToString()).ToArray());
+
+            tree.SelectedNode = group("North").Nodes[0];
+            nameGroup("h_addGroupToolStripMenuItem_Click", "Fleet");
+            Assert.Equal("North", box.Text);
+            Reflect.Call(main, "btnApply_Click", null, EventArgs.Empty);
+            Assert.Equal(north, DataManager.GetRegisteredDevice("+15550001").GroupID);
         }
     }
 }
