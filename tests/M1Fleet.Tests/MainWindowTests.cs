@@ -786,10 +786,8 @@ namespace M1Fleet.Tests
         {
             SplashScreen splash;
             Thread thread = StartSplash(out splash);
-            LinkProgramFolders();
-            TestDatabase.Fresh();
 
-            new Main(new Mutex());
+            StartMain(10);
 
             Assert.True(thread.Join(5000));
             // The splash thread leaves its ShowDialog; an abort could end the whole application.
