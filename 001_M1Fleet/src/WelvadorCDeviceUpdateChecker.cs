@@ -135,11 +135,11 @@ namespace M1Fleet
 				if (xmlNodeComp != null)
 				{
 					// Invoke runs the delegate on the thread that owns the control.
-					m_ctrlDisplay.Invoke(m_showHideControl, true);
+					m_ctrlDisplay.FindForm().Invoke(m_showHideControl, true);
 				}
 				else
 				{
-					m_ctrlDisplay.Invoke(m_showHideControl, false);
+					m_ctrlDisplay.FindForm().Invoke(m_showHideControl, false);
 				}
 			}
 			catch (Exception ex)

@@ -1,7 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
+using System.Net;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -938,6 +940,71 @@ namespace M1Fleet.Tests
             Assert.Equal("North", box.Text);
             Reflect.Call(main, "btnApply_Click", null, EventArgs.Empty);
             Assert.Equal(north, DataManager.GetRegisteredDevice("+15550001").GroupID);
+        }
+
+        // Device firmware-update checker (job 49)
+
+        [Fact]
+        public void SelectDevice_ShowsAndHidesTheUpdateNoticeAsTheFirmwareServerAnswers()
+        {
+            Main main = StartMain(10, "+15550001", "+15550002");
+            Load(main);
+            main.Show();
+            Reflect.Field<TabControl>(main, "tabControl1").SelectedIndex = 2;
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            Control notice = Reflect.Field<Control>(main, "grpDeviceUpdate");
+            // The version replies arrive after the start, so Vehicle Settings is built with the
+            // notice hidden.
+            tree.SelectedNode = tree.Nodes[1];
+            DataManager.AddReportEntry("+15550001", "Unit 1: firmware version: 0000.48.07C, LD: 1.02, LF: 2.01, GSM: 10.00, IMEI: 356000000000001", "Version");
+            DataManager.AddReportEntry("+15550002", "Unit 2: firmware version: 0000.50.01A, LD: 1.02, LF: 2.01, GSM: 10.00, IMEI: 356000000000002", "Version");
+            HttpListener server = new HttpListener();
+            // The server stands at the firmware update server of the program's settings, on this
+            // machine.
+            server.Prefixes.Add(ConfigurationManager.AppSettings["FirmwareUpdateServer"]);
+            server.Start();
+            new Thread(() =>
+            {
+                // It answers with an update for the first unit's firmware only, until the test
+                // closes it.
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext ctx = server.GetContext();
+                        string reply = ctx.Request.RawUrl.Contains("0000.48.07C") ? "<updated_components>firmware</updated_components>" : string.Empty;
+                        byte[] body = System.Text.Encoding.ASCII.GetBytes("<responce type=\"1\">" + reply + "</responce>");
+                        ctx.Response.OutputStream.Write(body, 0, body.Length);
+                        ctx.Response.Close();
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }) { IsBackground = true }.Start();
+            // Under Mono, the encoder that the checker's UrlEncode would load from the web settings
+            // replaces the settings of a test's application domain; the plain encoder is set first.
+            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
+            try
+            {
+                foreach (bool update in new[] { true, false })
+                {
+                    tree.SelectedNode = tree.Nodes[update ? 0 : 1];
+                    for (int i = 0; i < 250 && notice.Visible != update; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                    Assert.Equal(update, notice.Visible);
+                    // The notice's window belongs to the window's own thread, which paints it.
+                    Assert.False(notice.InvokeRequired);
+                }
+            }
+            finally
+            {
+                server.Close();
+                main.Hide();
+            }
         }
     }
 }
