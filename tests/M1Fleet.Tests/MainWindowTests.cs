@@ -83,17 +83,25 @@ namespace M1Fleet.Tests
         }
 
         /// <summary>
-        /// The send thread reports its status through Invoke, so the test's UI thread pumps
-        /// messages while it waits for the modem stand-in's outbox.
+        /// Worker threads report to the window through Invoke, so the test's UI thread pumps
+        /// messages while it waits, for up to 5 seconds.
         /// </summary>
-        private static string WaitForOutbox(string dir, int lines)
+        private static void PumpWhile(Func<bool> waiting)
         {
-            string file = Path.Combine(dir, "outbox.txt");
-            for (int i = 0; i < 250 && (!File.Exists(file) || File.ReadAllLines(file).Length < lines); i++)
+            for (int i = 0; i < 250 && waiting(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
+        }
+
+        /// <summary>
+        /// Waits for the modem stand-in's outbox to hold the given number of lines.
+        /// </summary>
+        private static string WaitForOutbox(string dir, int lines)
+        {
+            string file = Path.Combine(dir, "outbox.txt");
+            PumpWhile(() => !File.Exists(file) || File.ReadAllLines(file).Length < lines);
             return File.Exists(file) ? File.ReadAllText(file) : string.Empty;
         }
 
@@ -990,11 +998,7 @@ namespace M1Fleet.Tests
                 foreach (bool update in new[] { true, false })
                 {
                     tree.SelectedNode = tree.Nodes[update ? 0 : 1];
-                    for (int i = 0; i < 250 && notice.Visible != update; i++)
-                    {
-                        Application.DoEvents();
-                        Thread.Sleep(20);
-                    }
+                    PumpWhile(() => notice.Visible != update);
                     Assert.Equal(update, notice.Visible);
                     // The notice's window belongs to the window's own thread, which paints it.
                     Assert.False(notice.InvokeRequired);
