@@ -80,14 +80,9 @@ namespace M1Fleet.Tests
 
         private string[] WaitForOutbox(int lines)
         {
-            string path = Path.Combine(m_modemDir, "outbox.txt");
-            for (int i = 0; i < 100; i++)
-            {
-                if (File.Exists(path) && File.ReadAllLines(path).Length >= lines)
-                    break;
+            for (int i = 0; i < 100 && TestModem.Outbox(m_modemDir).Length < lines; i++)
                 Thread.Sleep(20);
-            }
-            return File.ReadAllLines(path);
+            return TestModem.Outbox(m_modemDir);
         }
 
         private bool StatusArrives(string prefix)

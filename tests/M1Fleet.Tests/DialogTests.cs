@@ -86,12 +86,11 @@ namespace M1Fleet.Tests
 
         private string[] Outbox(int nLines)
         {
-            string path = Path.Combine(m_sModemFolder, "outbox.txt");
-            for (int i = 0; i < 150 && (!File.Exists(path) || File.ReadAllLines(path).Length < nLines); i++)
+            for (int i = 0; i < 150 && TestModem.Outbox(m_sModemFolder).Length < nLines; i++)
             {
                 Thread.Sleep(20);
             }
-            return File.Exists(path) ? File.ReadAllLines(path) : new string[0];
+            return TestModem.Outbox(m_sModemFolder);
         }
 
         [Fact]

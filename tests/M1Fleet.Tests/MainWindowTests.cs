@@ -100,9 +100,8 @@ namespace M1Fleet.Tests
         /// </summary>
         private static string WaitForOutbox(string dir, int lines)
         {
-            string file = Path.Combine(dir, "outbox.txt");
-            PumpWhile(() => !File.Exists(file) || File.ReadAllLines(file).Length < lines);
-            return File.Exists(file) ? File.ReadAllText(file) : string.Empty;
+            PumpWhile(() => TestModem.Outbox(dir).Length < lines);
+            return string.Join("\n", TestModem.Outbox(dir));
         }
 
         private const string FindReply = "Unit 1: moving at Oscarsgate 5, 59.91234, 10.75210, NE with speed 40 km/h, 07:22 Feb 13";

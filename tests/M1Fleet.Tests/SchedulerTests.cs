@@ -65,9 +65,8 @@ namespace M1Fleet.Tests
         /// </summary>
         private static string Outbox(string modemFolder)
         {
-            string path = Path.Combine(modemFolder, "outbox.txt");
-            for (int i = 0; i < 100 && !File.Exists(path); i++) Thread.Sleep(50);
-            return File.ReadAllText(path);
+            for (int i = 0; i < 100 && TestModem.Outbox(modemFolder).Length == 0; i++) Thread.Sleep(50);
+            return string.Join("\n", TestModem.Outbox(modemFolder));
         }
 
         internal static void StopTimers(WelvadorScheduledTaskManager manager)

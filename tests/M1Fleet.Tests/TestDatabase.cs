@@ -104,6 +104,19 @@ namespace M1Fleet.Tests
             modem.Port = folder;
             modem.Connect();
         }
+
+        /// <summary>
+        /// The lines of the folder's outbox.txt, none before it exists. It is opened with write
+        /// sharing, so a send thread appending at that moment is not refused.
+        /// </summary>
+        public static string[] Outbox(string folder)
+        {
+            string path = Path.Combine(folder, "outbox.txt");
+            if (!File.Exists(path))
+                return new string[0];
+            using (StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                return reader.ReadToEnd().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+        }
     }
 
     /// <summary>
