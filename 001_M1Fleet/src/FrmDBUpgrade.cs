@@ -220,8 +220,8 @@ namespace M1Fleet
                                 else
                                 {
                                     // A bool's ToString gives "True" or "False", and SQLite reads
-                                    // these as boolean literals. A null bool gives an empty value.
-                                    strVals += dr[dc.ColumnName].ToString().Replace("'", "''") + ",";
+                                    // these as boolean literals. A null bool is written as 0.
+                                    strVals += (dr[dc.ColumnName] == DBNull.Value ? "0" : dr[dc.ColumnName].ToString().Replace("'", "''")) + ",";
                                 }
                             }
                         }
@@ -420,7 +420,7 @@ namespace M1Fleet
                             }
                             if (dc.DataType == typeof(int) || dc.DataType == typeof(bool))
                             {
-                                strVals += dr[dc.ColumnName].ToString().Replace("'", "''") + ",";
+                                strVals += (dr[dc.ColumnName] == DBNull.Value ? "0" : dr[dc.ColumnName].ToString().Replace("'", "''")) + ",";
                             }
                             else
                             {
@@ -580,9 +580,9 @@ namespace M1Fleet
                     {
                         if (dc.DataType == typeof(int) || dc.DataType == typeof(bool))
                         {
-                            // Values are not quote-escaped here, unlike the other migrations, and
-                            // a null value is written as empty.
-                            strVals += dr[dc.ColumnName].ToString() + ",";
+                            // Values are not quote-escaped here, unlike the other migrations. A
+                            // null value is written as 0.
+                            strVals += (dr[dc.ColumnName] == DBNull.Value ? "0" : dr[dc.ColumnName].ToString()) + ",";
                         }
                         else
                         {

@@ -112,9 +112,9 @@ namespace M1Fleet
                 //Connection problem.
             }
 
-            // Recursively removes the per-user data folder one level above this version's folder,
-            // including the folders of all versions.
-            Directory.Delete(Directory.GetParent(Application.UserAppDataPath).FullName, true);
+            // Removes this version's per-user data folder, which reading UserAppDataPath creates.
+            // The folders of other versions stay.
+            Directory.Delete(Application.UserAppDataPath, true);
 
             ConfigurationFileMap cm = new ConfigurationFileMap();
             cm.MachineConfigFilename = "PathOftheConfigFile";
@@ -338,18 +338,20 @@ namespace M1Fleet
                         frmDBUpgrade.NewDBPath = sPath;
                         frmDBUpgrade.NewVersion = assembly.GetName().Version.ToString();
 
-                        // Exit is requested when the upgrade dialog is cancelled or reports that
-                        // the old data was not retained.
+                        // The program ends, before the main form is made, when the upgrade dialog
+                        // is cancelled or reports that the old data was not retained.
                         if (frmDBUpgrade.ShowDialog() == DialogResult.OK)
                         {
 				  if (!frmDBUpgrade.RetainSuccessful)
                         	{
                             		Application.Exit();
+                            		return;
                         	}
                         }
                         else
                         {
                             Application.Exit();
+                            return;
                         }
                     }
                 }

@@ -170,6 +170,8 @@ namespace M1Fleet.Tests
             DataManager.AddGroup("Trucks");
             int group = Convert.ToInt32(DataManager.GetGroups().Rows[0]["Grp_ID"]);
             AddDevice(Number, "Van 1", group);
+            // An older version's Messages table, whose flags are left null.
+            Exec(oldPath, "DROP TABLE Messages; CREATE TABLE Messages (MessageID INTEGER PRIMARY KEY AUTOINCREMENT, Number TEXT, Message TEXT, MessageType TEXT, DateCreated DATETIME, Coordinates TEXT, Highlights TEXT, CanMap BOOLEAN, IsRead BOOLEAN)");
             Exec(oldPath, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + AlarmSms + "', 'Report', '2024-02-13 07:30:00')");
             DataManager.SetApplicationConfig("ReportDisplayLimit", "25");
             Exec(oldPath, "UPDATE Reports SET IsAlert = 1 WHERE Report = 'Ignition'");

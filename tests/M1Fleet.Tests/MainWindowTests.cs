@@ -804,6 +804,32 @@ namespace M1Fleet.Tests
             Assert.False(splash.Visible);
         }
 
+        /// <summary>
+        /// The README's start, as its own process, up to Main's first log line: another version's
+        /// per-user folder stays.
+        /// </summary>
+        [Fact]
+        public void Start_KeepsTheOtherVersionsPerUserFolders()
+        {
+            string config = Path.Combine(Path.GetTempPath(), "m1fleet-config-" + Guid.NewGuid().ToString("N"));
+            string other = Path.Combine(config, "Pelvotra", "M1 Fleet", "2.1.0.0");
+            Directory.CreateDirectory(other);
+            string log = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Pelvotra", "M1 Fleet", typeof(Main).Assembly.GetName().Version.ToString(), "m1fleetevent.log");
+            long before = File.Exists(log) ? new FileInfo(log).Length : 0;
+            ProcessStartInfo start = new ProcessStartInfo("mono", "M1Fleet.exe");
+            start.WorkingDirectory = Path.GetDirectoryName(typeof(Main).Assembly.Location);
+            start.UseShellExecute = false;
+            start.EnvironmentVariables["XDG_CONFIG_HOME"] = config;
+            using (Process program = Process.Start(start))
+            {
+                for (int i = 0; i < 600 && !program.HasExited && (!File.Exists(log) || new FileInfo(log).Length == before); i++)
+                    Thread.Sleep(100);
+                Assert.False(program.HasExited);
+                program.Kill();
+            }
+            Assert.True(Directory.Exists(other));
+        }
+
         // Edit device (job 11)
 
         [Fact]
