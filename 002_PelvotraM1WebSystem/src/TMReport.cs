@@ -580,9 +580,7 @@ namespace Pelvotra.M1Web.System
 		{
 			EReportType eReportType = EReportType.Info;
 
-			// Only the first four checks lower-case the language value as well. The later ones
-			// compare the lower-cased SMS with the value as stored, so those entries match only if
-			// they are lower case.
+			// Each check lower-cases the language value as well, so the match ignores case.
 			string lowered = sRawSMS.ToLower();
 
 			//Time above "reporting_is" is the time that the message was sent - not the "actual time" in reportings.
@@ -610,50 +608,50 @@ namespace Pelvotra.M1Web.System
 			}
 
 			//Alert system.
-			if (lowered.Contains(htLanguage[SLanguageKeys.zone_crossing].ToString()))
+			if (lowered.Contains(htLanguage[SLanguageKeys.zone_crossing].ToString().ToLower()))
 			{
 				return EReportType.Zone;
 			}
 			
-			if (lowered.Contains(htLanguage[SLanguageKeys.low_power].ToString()))
+			if (lowered.Contains(htLanguage[SLanguageKeys.low_power].ToString().ToLower()))
 			{
 				return EReportType.Power;
 			}
 			
-			if (lowered.Contains(htLanguage[SLanguageKeys.speed_limit].ToString()) && lowered.Contains(htLanguage[SLanguageKeys.detected].ToString()))
+			if (lowered.Contains(htLanguage[SLanguageKeys.speed_limit].ToString().ToLower()) && lowered.Contains(htLanguage[SLanguageKeys.detected].ToString().ToLower()))
 			{
 				return EReportType.Speeding;
 			}
 			
-			if (lowered.Contains(htLanguage[SLanguageKeys.alarm_detected].ToString()) && lowered.Contains(htLanguage[SLanguageKeys.panic_button].ToString()) && lowered.Contains(htLanguage[SLanguageKeys.activated].ToString()))
+			if (lowered.Contains(htLanguage[SLanguageKeys.alarm_detected].ToString().ToLower()) && lowered.Contains(htLanguage[SLanguageKeys.panic_button].ToString().ToLower()) && lowered.Contains(htLanguage[SLanguageKeys.activated].ToString().ToLower()))
 			{
 				return EReportType.Sos;
 			}
 
 			// The earlier check already returns Alarm for any message with the motion-alarm
-			// phrase, so this branch only changes the result if casing made the first check miss.
-			if (lowered.Contains(htLanguage[SLanguageKeys.motion_alarm].ToString()) && lowered.Contains(htLanguage[SLanguageKeys.detected].ToString()))
+			// phrase, so this branch never changes the result.
+			if (lowered.Contains(htLanguage[SLanguageKeys.motion_alarm].ToString().ToLower()) && lowered.Contains(htLanguage[SLanguageKeys.detected].ToString().ToLower()))
 			{
 				return EReportType.Alarm;
 			}
 
 			//Last up, normal reports: Stopped, Stopped at, Parked
-			if (lowered.Contains(htLanguage[SLanguageKeys.stopped].ToString()))
+			if (lowered.Contains(htLanguage[SLanguageKeys.stopped].ToString().ToLower()))
 			{
 				return EReportType.Stopped;
 			}
 			
-			if (lowered.Contains(htLanguage[SLanguageKeys.moving].ToString()))
+			if (lowered.Contains(htLanguage[SLanguageKeys.moving].ToString().ToLower()))
 			{
 				return EReportType.Moving;
 			}
 
-			if (lowered.Contains(htLanguage[SLanguageKeys.parked].ToString()))
+			if (lowered.Contains(htLanguage[SLanguageKeys.parked].ToString().ToLower()))
 			{
 				return EReportType.Parked;
 			}
 			
-			if (lowered.Contains(htLanguage[SLanguageKeys.nearest_locations].ToString()))
+			if (lowered.Contains(htLanguage[SLanguageKeys.nearest_locations].ToString().ToLower()))
 			{
 				return EReportType.NearestLocations;
 			}
@@ -661,10 +659,10 @@ namespace Pelvotra.M1Web.System
 			//Sensor: Only if languages are supported.
 			if (htLanguage.Contains(SLanguageKeys.Sensor))
 			{
-				if (lowered.Contains(htLanguage[SLanguageKeys.Sensor].ToString()) && lowered.Contains(htLanguage[SLanguageKeys.on].ToString()) && lowered.Contains(htLanguage[SLanguageKeys.detected].ToString()))
+				if (lowered.Contains(htLanguage[SLanguageKeys.Sensor].ToString().ToLower()) && lowered.Contains(htLanguage[SLanguageKeys.on].ToString().ToLower()) && lowered.Contains(htLanguage[SLanguageKeys.detected].ToString().ToLower()))
 					return EReportType.SensorOn;
 				
-				if (lowered.Contains(htLanguage[SLanguageKeys.Sensor].ToString()) && lowered.Contains(htLanguage[SLanguageKeys.off].ToString()) && lowered.Contains(htLanguage[SLanguageKeys.detected].ToString()))
+				if (lowered.Contains(htLanguage[SLanguageKeys.Sensor].ToString().ToLower()) && lowered.Contains(htLanguage[SLanguageKeys.off].ToString().ToLower()) && lowered.Contains(htLanguage[SLanguageKeys.detected].ToString().ToLower()))
 					return EReportType.SensorOff;
 			}
 

@@ -84,6 +84,22 @@ namespace M1Fleet.Tests
             Assert.Equal(expected, TMReport.GetType(sms, English()));
         }
 
+        // A language file may write its phrases with capitals; the SMS is matched regardless of case.
+        [Theory]
+        [InlineData("Alert: zone crossing at Home", EReportType.Zone)]
+        [InlineData("Low power, stopped", EReportType.Power)]
+        [InlineData("Stopped at Home", EReportType.Stopped)]
+        [InlineData("Moving at Home", EReportType.Moving)]
+        public void GetType_MatchesPhrasesWrittenWithCapitals(string sms, EReportType expected)
+        {
+            Hashtable language = English();
+            foreach (object key in new ArrayList(language.Keys))
+            {
+                language[key] = language[key].ToString().ToUpper();
+            }
+            Assert.Equal(expected, TMReport.GetType(sms, language));
+        }
+
         [Theory]
         [InlineData("Stopped at Home, 07:22 Feb 13th", 2, 13)]   // day cut to two characters
         [InlineData("Stopped at Home, 07:22 Feb", 2, 20)]        // no day: day of the timestamp
