@@ -276,18 +276,12 @@ namespace M1Fleet
             int iYear = DateCreated.Year;
             // The year is taken from the receive time, because the device sends dates without a
             // year.
-            if (DateTime.TryParse(dr["DateCreated"].ToString(), System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeLocal, out outGoingDate))
+            if (DateTime.TryParse(dr["DateCreated"].ToString(), System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.AssumeLocal, out outGoingDate))
                 iYear = outGoingDate.Year;
 
             bool bParse = false;
             if (DateTime.TryParse(words[words.Length - 1].ToString(), System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out tempDate))
             {
-                // A send date of 31 December takes the year before the receive year, which covers
-                // a message sent just before New Year and received after it.
-                if (tempDate.Month == 12 && tempDate.Day == 31)
-                {
-                    iYear -= 1;
-                }
                 // A parsed time of 1 January at 00:00:00 is treated as a placeholder, and the
                 // receive time is used instead. bParse then switches the short-text format below.
                 if (tempDate.Month == 1 && tempDate.Day == 1 && tempDate.Hour == 0 && tempDate.Minute == 0 && tempDate.Second == 0) // this should only happen for error messages
@@ -329,12 +323,6 @@ namespace M1Fleet
                             }
                         }
 
-                        // Check if month is greater than current Year, in that case use the year before.
-                        if (intMonth > DateTime.Now.Month)
-                        {
-                            iYear -= 1;
-                        }
-
                         string strDay = arrDate[2].ToString();
                         // Seconds come from tempDate, which a failed TryParse has set to
                         // DateTime.MinValue, so they are 0.
@@ -343,24 +331,25 @@ namespace M1Fleet
                     catch (Exception ex)
                     {
                         // use the date received
-                        if (DateTime.TryParse(dr["DateCreated"].ToString(), System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeLocal, out outGoingDate))
+                        if (DateTime.TryParse(dr["DateCreated"].ToString(), System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.AssumeLocal, out outGoingDate))
                             tempDate = outGoingDate;
                     }
                 }
                 else
                 {
                     // use the date received
-                    if (DateTime.TryParse(dr["DateCreated"].ToString(), System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeLocal, out outGoingDate))
+                    if (DateTime.TryParse(dr["DateCreated"].ToString(), System.Globalization.CultureInfo.CurrentCulture, System.Globalization.DateTimeStyles.AssumeLocal, out outGoingDate))
                         tempDate = outGoingDate;
                 }
             }
 
-            // Final check to ensure local date time is not greater than current date time.
-            if (tempDate.Month > DateTime.Now.Month)
+            // Final check to ensure the send date is not later than the receive time; such a date
+            // is of the year before.
+            if (tempDate.Month > outGoingDate.Month)
             {
                 tempDate = new DateTime(iYear - 1, tempDate.Month, tempDate.Day, tempDate.Hour, tempDate.Minute, tempDate.Second);
             }
-            else if (tempDate.Month == DateTime.Now.Month && tempDate.Day > DateTime.Now.Day)
+            else if (tempDate.Month == outGoingDate.Month && tempDate.Day > outGoingDate.Day)
             {
                 tempDate = new DateTime(iYear - 1, tempDate.Month, tempDate.Day, tempDate.Hour, tempDate.Minute, tempDate.Second);
             }
@@ -766,10 +755,6 @@ namespace M1Fleet
             bool bParse = false;
             if (DateTime.TryParse(words[words.Length - 1].ToString(), System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out tempDate))
             {
-                if (tempDate.Month == 12 && tempDate.Day == 31)
-                {
-                    iYear -= 1;
-                }
                 if (tempDate.Month == 1 && tempDate.Day == 1 && tempDate.Hour == 0 && tempDate.Minute == 0 && tempDate.Second == 0) // this should only happen for error messages
                 {
                     bParse = true;
@@ -802,12 +787,6 @@ namespace M1Fleet
                                 intMonth = i;
                                 break;
                             }
-                        }
-
-                        // Check if month is greater than current Year, in that case use the year before.
-                        if (intMonth > DateTime.Now.Month)
-                        {
-                            iYear -= 1;
                         }
 
                         string strDay = arrDate[2].ToString();

@@ -141,6 +141,22 @@ namespace M1Fleet.Tests
             Assert.Equal(1, DataManager.GetMessageCount(Number));
         }
 
+        // A device date has no year: it is the last such day up to today, also with the month
+        // names of another device language.
+        [Theory]
+        [InlineData("07:22 Dec 31")]
+        [InlineData("07:22 des 31")]
+        public void ReportEntry_DeviceDateTakesTheLastSuchDayUpToToday(string date)
+        {
+            TestDatabase.Fresh();
+            M1Fleet.Comms.MessageParser.LoadLanguageFile();
+            M1Fleet.Comms.MessageParser._lfData["12"] = "des";
+            DataManager.AddReportEntry(Number, AlarmSms.Replace("07:22 Feb 13", date), "Alarm");
+            M1Fleet.Comms.MessageParser.LoadLanguageFile();
+
+            Assert.Equal(new DateTime(DateTime.Today.AddDays(1).Year - 1, 12, 31, 7, 22, 0), DataManager.GetReportFilteredEntries(Number, "").Rows[0]["DateCreated"]);
+        }
+
         // The date clauses as Main.FillDataGridReports1 and FrmExportFilter write them.
         [Theory]
         [InlineData("HH:mm MMM dd yyyy", "HH:mm MMM dd yyyy")]
@@ -220,6 +236,40 @@ namespace M1Fleet.Tests
             Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + FindSms + "', 'Report', '2024-02-13 07:31:00')");
             Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + VersionSms + "', 'Version', '2024-02-13 07:32:00')");
 
+            Assert.Equal("100%", DatabaseCheck(main));
+            DataTable dt = DataManager.GetReportFilteredEntries(Number, "MessageType like 'Report'");
+            Assert.Empty(dt.Rows);
+            Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Alarm'").Rows);
+            Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Stopped'").Rows);
+            Assert.Single(DataManager.GetLatestVersionSms(Number).Rows);
+        }
+
+        // A stored report keeps the year of its stored date, whatever today is and in whatever
+        // culture the check runs.
+        [Theory]
+        [InlineData("07:22 Dec 31", "")]
+        [InlineData("07:22 des 31", "")]
+        [InlineData("07:22 Dec 31", "nb-NO")]
+        public void DatabaseCheck_KeepsTheYearOfTheStoredDate(string date, string culture)
+        {
+            string path = TestDatabase.Fresh();
+            Main main = new Main(new Mutex());
+            Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + AlarmSms.Replace("07:22 Feb 13", date) + "', 'Alarm', '2023-12-31 07:22:00')");
+            M1Fleet.Comms.MessageParser._lfData["12"] = "des";
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo(culture);
+
+            DatabaseCheck(main);
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = null;
+            M1Fleet.Comms.MessageParser.LoadLanguageFile();
+            Assert.Equal(new DateTime(2023, 12, 31, 7, 22, 0), DataManager.GetReportFilteredEntries(Number, "").Rows[0]["DateCreated"]);
+        }
+
+        /// <summary>
+        /// Runs Tools > Database Check; returns what its progress dialog shows when it closes, or
+        /// null when it closed itself before the test saw it open.
+        /// </summary>
+        private static string DatabaseCheck(Main main)
+        {
             // Form1_Load (needs the program's own config) creates these two delegates this way.
             foreach (string[] d in new[] { new[] { "SetProgressFrmCheck", "x_SetProgressFrmCheck" }, new[] { "dCloseFormCheck", "x_CloseCheckForm" } })
             {
@@ -240,13 +290,7 @@ namespace M1Fleet.Tests
                 shown = progress.Visible ? "open" : Reflect.Field<Label>(progress, "q_lblPercent").Text;
                 progress.Close();
             });
-
-            Assert.Equal("100%", shown);
-            DataTable dt = DataManager.GetReportFilteredEntries(Number, "MessageType like 'Report'");
-            Assert.Empty(dt.Rows);
-            Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Alarm'").Rows);
-            Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Stopped'").Rows);
-            Assert.Single(DataManager.GetLatestVersionSms(Number).Rows);
+            return shown;
         }
 
         /// <summary>
