@@ -433,11 +433,11 @@ namespace M1Fleet
 
                                             if (DateTime.TryParse(vals[vals.Length - 1].ToString(), out dDateTemp1))
                                             {
-                                                // A message dated 31 December is taken to belong to
-                                                // the year before the stored timestamp. For example,
+                                                // A message date later in the year than the stored
+                                                // timestamp belongs to the year before. For example,
                                                 // a message of Dec 31 stored in the following
                                                 // January gets the earlier year.
-                                                if (dDateTemp1.Month == 12 && dDateTemp1.Day == 31)
+                                                if (dDateTemp1.Month > dDateTemp.Month || dDateTemp1.Month == dDateTemp.Month && dDateTemp1.Day > dDateTemp.Day)
                                                 {
                                                     nCurrentYear1--;
                                                 }
@@ -654,7 +654,7 @@ namespace M1Fleet
                                         bool bIsOldVersion = false;
                                         if (DateTime.TryParse(vals[vals.Length - 1].ToString(), out dDateTemp1))
                                         {
-                                            if (dDateTemp1.Month == 12 && dDateTemp1.Day == 31)
+                                            if (dDateTemp1.Month > dDateTemp.Month || dDateTemp1.Month == dDateTemp.Month && dDateTemp1.Day > dDateTemp.Day)
                                             {
                                                 nCurrentYear--;
                                             }

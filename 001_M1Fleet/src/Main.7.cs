@@ -95,10 +95,10 @@ namespace M1Fleet
                     // month names and order are read the same whatever the machine culture.
                     if (DateTime.TryParse(sDump[sDump.Length - 1].ToString(), CultureInfo.CreateSpecificCulture("en-US"), DateTimeStyles.None, out dParsedDate))
                     {
-                        // A 31 December timestamp on a message stored in the following year
-                        // belongs to the year before, so the year is stepped back by one. Example:
-                        // add date 1 Jan 2017, device time "Dec 31 23:50" gives 31 Dec 2016.
-                        if (dParsedDate.Month == 12 && dParsedDate.Day == 31)
+                        // A device date later in the year than the add date belongs to the year
+                        // before, so the year is stepped back by one. Example: add date 1 Jan
+                        // 2017, device time "Dec 31 23:50" gives 31 Dec 2016.
+                        if (dParsedDate.Month > dDate.Month || dParsedDate.Month == dDate.Month && dParsedDate.Day > dDate.Day)
                         {
                             iYear = iYear - 1;
                         }

@@ -515,9 +515,9 @@ namespace M1Fleet
                             }
                         }
 
-                        // A 31 December stamp steps the year back by one. This covers a report
-                        // sent on New Year's Eve and stored after midnight on 1 January.
-                        if (dtReportTime.Month == 12 && dtReportTime.Day == 31) {
+                        // A stamp later in the year than DateCreated steps the year back by one.
+                        // This covers a report sent on New Year's Eve and stored after midnight.
+                        if (dtReportTime.Month > dtReportDate.Month || dtReportTime.Month == dtReportDate.Month && dtReportTime.Day > dtReportDate.Day) {
                             iYear -= 1;
                         }
 

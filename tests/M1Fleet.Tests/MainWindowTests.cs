@@ -626,6 +626,26 @@ namespace M1Fleet.Tests
             Assert.Contains("59.92345", kml);
         }
 
+        // The device date of a report is of the year of its stored date, or of the year before
+        // when it lies later in the year.
+        [Theory]
+        [InlineData("07:31 Dec 31", "2024-12-31 07:31:00")]
+        [InlineData("07:31 Dec 30", "2025-01-02 07:31:00")]
+        public void ReportsOfADay_ShowAndMapWithTheYearOfTheDeviceDate(string date, string stored)
+        {
+            Main main = StartMain(10, "+15550001");
+            DataManager.SetApplicationConfig("MapTool", "Google Earth");
+            TestSql.Run("INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('+15550001', 'Unit 1: Trip report, start 07:00 at Oscarsgate 5, 59.91234, 10.75210, end 07:30 at Storgata 1, 59.92345, 10.76543, " + date + "', 'Trip', '" + stored + "')");
+            Load(main);
+            File.Delete(".kml");
+            Assert.Equal(date + " 2024 - Trip report", Reflect.Field<System.Data.DataTable>(main, "m_dtCurrentReportsView").Rows[0]["Welvador_DBC_Header"]);
+
+            Reflect.Field<DateTimePicker>(main, "q_dtStartDate").Value = new DateTime(2024, 12, int.Parse(date.Substring(10)));
+            Reflect.Field<CheckBox>(main, "q_ckbFilterDate").Checked = true;
+            Record.Exception(() => Reflect.Call(main, "h_btnMapAllTrips_Click", null, EventArgs.Empty));
+            Assert.Contains("59.92345", File.ReadAllText(".kml"));
+        }
+
         [Fact]
         public void MapButton_InGoogleEarthPlacesATripWhereTheDoubleClickDoes()
         {
