@@ -739,14 +739,15 @@ namespace M1Fleet
                         // DataTable filter expression.
                         DataRow[] _rows = m_dtDevices.Select("Number = '" + number.Replace("'", "''") + "'");
                         // The in-memory row and the alerts indicator change only when exactly one
-                        // row matches. The stored alerts are cleared either way.
+                        // row matches. The stored alerts are cleared either way. The indicator and
+                        // the alarm stay on while another device still has an alert.
                         if (_rows.Length == 1)
                         {
                             _rows[0]["Alert"] = false;
-                            q_pbAlerts.Visible = false;
+                            q_pbAlerts.Visible = m_dtDevices.Select("Alert = 'true'").Length > 0;
                         }
 
-                        isAlarmActivated = false;
+                        isAlarmActivated = m_dtDevices.Select("Alert = 'true'").Length > 0;
                         q_tvDeviceList.Invalidate(true);
                     }
                 }
@@ -761,10 +762,10 @@ namespace M1Fleet
                 if (_rows.Length == 1)
                 {
                     _rows[0]["Alert"] = false;
-                    q_pbAlerts.Visible = false;
+                    q_pbAlerts.Visible = m_dtDevices.Select("Alert = 'true'").Length > 0;
                 }
 
-                isAlarmActivated = false;
+                isAlarmActivated = m_dtDevices.Select("Alert = 'true'").Length > 0;
                 q_tvDeviceList.Invalidate(true);
             }
         }

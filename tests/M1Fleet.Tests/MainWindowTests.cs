@@ -488,7 +488,10 @@ namespace M1Fleet.Tests
             {
                 DataManager.SetAlert(n);
             }
+            // The tree is filled again, as after a group change, and reads the stored alerts.
+            main.FillDeviceList();
             Load(main);
+            main.Show();
             TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
             tree.Nodes[1].Checked = true;
 
@@ -496,6 +499,11 @@ namespace M1Fleet.Tests
 
             System.Data.DataTable devices = DataManager.GetDevices();
             Assert.Equal(new[] { false, false, true }, devices.Rows.Cast<System.Data.DataRow>().OrderBy(r => r["Number"].ToString()).Select(r => (bool)r["Alert"]).ToArray());
+            // The third device's alert is still pending: the indicator and the alarm stay on.
+            bool shown = Reflect.Field<PictureBox>(main, "q_pbAlerts").Visible;
+            main.Hide();
+            Assert.True(shown);
+            Assert.True(Reflect.Field<bool>(main, "isAlarmActivated"));
         }
             // Live tracking (job 30)
 
