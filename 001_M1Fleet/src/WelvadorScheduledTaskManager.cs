@@ -157,8 +157,8 @@ namespace M1Fleet
                                     // The last comma-separated entry of weeklyparam is the time
                                     // and every earlier entry is a day, so "Mon,Wed,8:00 AM" adds
                                     // two jobs, "Mon,8:00 AM" and "Wed,8:00 AM", on the same
-                                    // timer. A value with only a time adds no job, so at least one
-                                    // day must come before the time.
+                                    // timer. A value with only a time adds no job and leaves the
+                                    // stored next run as it is.
                                     for (int i = 0; i < sWeekAndTimes.Length - 1; i++)
                                     {
                                         // check first if this is already inserted to two current list
@@ -178,7 +178,7 @@ namespace M1Fleet
                                     ArrayList ali = FrmSchedule.GetSortedDatesASC(alt);
 
                                     // upade the DB on next run
-                                    DataManager.UpdateNewSchedule(dr["task_id"].ToString(), (DateTime)ali[0]);
+                                    if (ali.Count > 0) DataManager.UpdateNewSchedule(dr["task_id"].ToString(), (DateTime)ali[0]);
 
                                     m_alArrayList.Add(m_stMainTimer);
                                     m_stMainTimer.Start();
@@ -235,9 +235,9 @@ namespace M1Fleet
                     for (int i=0; i<m_alArrayList.Count; i++)
                     {
                         ScheduleTimer tmpTimer = (ScheduleTimer)m_alArrayList[i];
-                        tmpTimer.Stop();
                         if (tmpTimer.ID.ToString() == dr["task_id"].ToString())
                         {
+                            tmpTimer.Stop();
                             m_alArrayList.RemoveAt(i);
                         }
                     }
@@ -323,7 +323,7 @@ namespace M1Fleet
                                     ArrayList ali = FrmSchedule.GetSortedDatesASC(alt);
 
                                     // upade the DB on next run
-                                    DataManager.UpdateNewSchedule(dr["task_id"].ToString(), (DateTime)ali[0]);
+                                    if (ali.Count > 0) DataManager.UpdateNewSchedule(dr["task_id"].ToString(), (DateTime)ali[0]);
 
                                     m_alArrayList.Add(m_stMainTimer);
                                     m_stMainTimer.Start();

@@ -293,6 +293,30 @@ namespace M1Fleet.Tests
             Assert.Contains("+639170000002\tFIND", Outbox(modem));
         }
 
+        [Theory]
+        [InlineData("InitializeTimer")]
+        [InlineData("ReCheckInitializeTimer")]
+        public void TaskManager_keeps_every_due_task_running_past_a_weekly_task_without_days(string load)
+        {
+            TestDatabase.Fresh();
+            WelvadorScheduledTaskManager manager = new WelvadorScheduledTaskManager(new Main(null));
+            manager.InitializeTimer();
+            DateTime start = DateTime.Now.AddDays(-1);
+            // A weekly parameter with a time and no day, then two tasks due about every second.
+            DataManager.InsertNewSchedule("No day", 2, start, "", "", "", "05:00 PM", "", DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), start, "0", "FIND", true);
+            DataManager.InsertNewSchedule("Often A", 0, start, "", "0.0003", "", "", "", DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), start, "0", "FIND", true);
+            DataManager.InsertNewSchedule("Often B", 0, start, "", "0.0003", "", "", "", DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), start, "0", "FIND", true);
+
+            Reflect.Call(manager, load);
+            DataRow a = WaitForRun("Often A");
+            DataRow b = WaitForRun("Often B");
+            StopTimers(manager);
+
+            // With no device to send to, each run is recorded as failed.
+            Assert.Equal(2L, Convert.ToInt64(a["lastrun_result"]));
+            Assert.Equal(2L, Convert.ToInt64(b["lastrun_result"]));
+        }
+
         [Fact]
         public void FrmBackupSchedule_saves_a_monthly_backup_into_the_BACKUPDB_row()
         {
