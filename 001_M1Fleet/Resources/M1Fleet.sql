@@ -121,8 +121,9 @@ INSERT INTO Reports (Report, IsAlert) VALUES
  ('Alarm', 1), ('SOS', 1), ('Zone', 1), ('Speeding', 1), ('Power', 1),
  ('Ignition', 0), ('Trip', 0), ('Find', 0);
 
--- FrmBackupSchedule only edits an existing BACKUPDB row. It starts disabled: a daily copy at
--- 11:59 PM into the common data folder (an empty command) once it is saved from that dialog.
+-- FrmBackupSchedule edits this BACKUPDB row and inserts one only when none exists. It starts
+-- disabled: a daily copy at 11:59 PM into the common data folder (an empty command) once it is
+-- saved from that dialog.
 INSERT INTO ScheduledTasks (task_name, type, startdatetime, devices, hourlyparam, dailyparam,
   weeklyparam, monthlyparam, date_created, lastrundatetime, nextrundatetime, lastrun_result,
   task_type, command, enabled) VALUES

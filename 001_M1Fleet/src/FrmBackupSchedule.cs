@@ -571,14 +571,17 @@ namespace M1Fleet
         /// <param name="e"></param>
         private void h_btnSave_Click(object sender, EventArgs e)
         {
-            // The schedule is written only when GetBackupSchedule found an existing backup task
-            // row. With no row the id stays 0 and nothing is saved, but the timer is still
-            // restarted.
+            // The schedule updates the backup task row that GetBackupSchedule found. With no row
+            // the id stays 0 and a new backup task row is inserted.
             if (m_nTaskBackupId != 0)
             {
                 // if schedule information already exists then change
                 // information in schedule table.
                 SaveSchedule(false);
+            }
+            else
+            {
+                SaveSchedule(true);
             }
 
             // reinitialize timer from the main form, timer handles
@@ -592,14 +595,17 @@ namespace M1Fleet
         }
 
         /// <summary>
-        /// Event to enable/disable save button based on backup location.
+        /// Event to enable/disable save button based on backup location and, for a weekly
+        /// schedule, its days. The weekly button and the day check boxes raise it too.
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void h_txtBackupLocation_TextChanged(object sender, EventArgs e)
         {
-            // Save is available only while a backup location is entered.
-            if(this.tbBackup.Text.Length > 0)
+            // Save is available only while a backup location is entered and, for a weekly
+            // schedule, at least one day is ticked: SaveSchedule needs a day for the next run.
+            if(this.tbBackup.Text.Length > 0 && (!rdbWeekly.Checked || chkMon.Checked || chkTues.Checked || chkWed.Checked
+                || chkThurs.Checked || chkFri.Checked || chkSat.Checked || chkSun.Checked))
             {
                 btnSave.Enabled = true;
             }
@@ -780,6 +786,7 @@ namespace M1Fleet
             this.rdbWeekly.Text = "Weekly";
             this.rdbWeekly.UseVisualStyleBackColor = true;
             this.rdbWeekly.CheckedChanged += new System.EventHandler(this.h_rdbType_CheckedChanged);
+            this.rdbWeekly.CheckedChanged += new System.EventHandler(this.h_txtBackupLocation_TextChanged);
             // 
             // rdbDaily
             // 
@@ -938,6 +945,7 @@ namespace M1Fleet
             this.chkSun.Tag = "7";
             this.chkSun.Text = "Sun";
             this.chkSun.UseVisualStyleBackColor = true;
+            this.chkSun.CheckedChanged += new System.EventHandler(this.h_txtBackupLocation_TextChanged);
             // 
             // chkWed
             // 
@@ -949,6 +957,7 @@ namespace M1Fleet
             this.chkWed.Tag = "3";
             this.chkWed.Text = "Wed";
             this.chkWed.UseVisualStyleBackColor = true;
+            this.chkWed.CheckedChanged += new System.EventHandler(this.h_txtBackupLocation_TextChanged);
             // 
             // chkSat
             // 
@@ -960,6 +969,7 @@ namespace M1Fleet
             this.chkSat.Tag = "6";
             this.chkSat.Text = "Sat";
             this.chkSat.UseVisualStyleBackColor = true;
+            this.chkSat.CheckedChanged += new System.EventHandler(this.h_txtBackupLocation_TextChanged);
             // 
             // chkMon
             // 
@@ -971,6 +981,7 @@ namespace M1Fleet
             this.chkMon.Tag = "1";
             this.chkMon.Text = "Mon";
             this.chkMon.UseVisualStyleBackColor = true;
+            this.chkMon.CheckedChanged += new System.EventHandler(this.h_txtBackupLocation_TextChanged);
             // 
             // chkFri
             // 
@@ -982,6 +993,7 @@ namespace M1Fleet
             this.chkFri.Tag = "5";
             this.chkFri.Text = "Fri";
             this.chkFri.UseVisualStyleBackColor = true;
+            this.chkFri.CheckedChanged += new System.EventHandler(this.h_txtBackupLocation_TextChanged);
             // 
             // chkTues
             // 
@@ -993,6 +1005,7 @@ namespace M1Fleet
             this.chkTues.Tag = "2";
             this.chkTues.Text = "Tues";
             this.chkTues.UseVisualStyleBackColor = true;
+            this.chkTues.CheckedChanged += new System.EventHandler(this.h_txtBackupLocation_TextChanged);
             // 
             // chkThurs
             // 
@@ -1004,6 +1017,7 @@ namespace M1Fleet
             this.chkThurs.Tag = "4";
             this.chkThurs.Text = "Thurs";
             this.chkThurs.UseVisualStyleBackColor = true;
+            this.chkThurs.CheckedChanged += new System.EventHandler(this.h_txtBackupLocation_TextChanged);
             // 
             // gbDaily
             // 

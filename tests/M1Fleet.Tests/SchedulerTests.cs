@@ -317,14 +317,22 @@ namespace M1Fleet.Tests
             Assert.Equal(2L, Convert.ToInt64(b["lastrun_result"]));
         }
 
-        [Fact]
-        public void FrmBackupSchedule_saves_a_monthly_backup_into_the_BACKUPDB_row()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void FrmBackupSchedule_saves_a_monthly_backup_into_the_BACKUPDB_row(bool rowExists)
         {
             TestDatabase.Fresh();
+            if (!rowExists) TestSql.Run("DELETE FROM ScheduledTasks WHERE task_name = 'BACKUPDB'");
             string target = NewFolder();
             FrmBackupSchedule form = new FrmBackupSchedule();
             form.Show();
             Reflect.Field<TextBox>(form, "tbBackup").Text = target;
+            // Weekly with no day ticked has no run time to save.
+            Reflect.Field<RadioButton>(form, "rdbWeekly").Checked = true;
+            Assert.False(Reflect.Field<Button>(form, "btnSave").Enabled);
+            Reflect.Field<CheckBox>(form, "chkSun").Checked = true;
+            Assert.True(Reflect.Field<Button>(form, "btnSave").Enabled);
             Reflect.Field<RadioButton>(form, "rdbMonthly").Checked = true;
             Reflect.Field<ComboBox>(form, "cboDay").SelectedItem = "31";
             Reflect.Field<DateTimePicker>(form, "dtMonthlyTime").Value = new DateTime(2024, 2, 1, 23, 0, 0);
