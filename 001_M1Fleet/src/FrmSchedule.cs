@@ -634,6 +634,7 @@ namespace M1Fleet
                 chkEnabled.Checked = true;
                 txtTaskName.Text = String.Empty;
                 txtMessage.Text = string.Empty;
+                chkMon.Checked = chkTues.Checked = chkWed.Checked = chkThurs.Checked = chkFri.Checked = chkSat.Checked = chkSun.Checked = false;
                 foreach (TreeNode node in q_tvDeviceList.Nodes)
                 {
                     if (node.Nodes.Count > 0)
@@ -1127,6 +1128,8 @@ namespace M1Fleet
                 {
                     chkEnabled.Checked = false;
                 }
+                // Only this task's days stay ticked, not those of the task shown before.
+                chkMon.Checked = chkTues.Checked = chkWed.Checked = chkThurs.Checked = chkFri.Checked = chkSat.Checked = chkSun.Checked = false;
                 switch (nType)
                 {
                     case 0:
@@ -1242,12 +1245,12 @@ namespace M1Fleet
 
         /// <summary>
         /// Leaves edit mode without saving. The fields keep whatever was typed until another row is
-        /// selected.
+        /// selected. As after Save, Edit and Delete are enabled only while a row is selected.
         /// </summary>
         private void h_btnCancel_Click(object sender, EventArgs e)
         {
             InitializeNavSate();
-            EnableDisableButtons(true, true, true, false, false);
+            EnableDisableButtons(true, dgTaskView.SelectedRows.Count > 0, dgTaskView.SelectedRows.Count > 0, false, false);
         }
         /// <summary>
         /// Sorts the given list in place and returns that same list.
@@ -1573,6 +1576,8 @@ namespace M1Fleet
                 {
                     chkEnabled.Checked = false;
                 }
+                // Only this task's days stay ticked, not those of the task shown before.
+                chkMon.Checked = chkTues.Checked = chkWed.Checked = chkThurs.Checked = chkFri.Checked = chkSat.Checked = chkSun.Checked = false;
                 switch (nType)
                 {
                     case 0:

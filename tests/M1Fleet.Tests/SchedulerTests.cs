@@ -186,7 +186,7 @@ namespace M1Fleet.Tests
         {
             TestDatabase.Fresh();
             TestSql.Run("INSERT INTO Devices (Number, Name) VALUES ('+639170000001', 'Truck 7')");
-            DataManager.InsertNewSchedule("Older task", 1, DateTime.Now, "Truck 7||", "", "07:00 AM", "", "", DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), DateTime.Now, "0", "ST", true);
+            DataManager.InsertNewSchedule("Older task", 2, DateTime.Now, "Truck 7||", "", "", "2,07:00 AM", "", DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), DateTime.Now, "0", "ST", true);
             FrmSchedule form = NewCommandForm("Find weekly", "FIND");
             Reflect.Field<RadioButton>(form, "rdbWeekly").Checked = true;
             Reflect.Field<CheckBox>(form, "chkMon").Checked = true;
@@ -203,18 +203,39 @@ namespace M1Fleet.Tests
             // Thursday 14 March is the earlier of the next Monday and the next Thursday.
             Assert.Equal(new DateTime(2024, 3, 14, 17, 0, 0), DateTime.Parse(row["nextrundatetime"].ToString()));
             Assert.NotNull(Task("Older task"));
+            // The older task is shown again with its own day only.
+            Assert.False(Reflect.Field<CheckBox>(form, "chkMon").Checked);
+            Assert.True(Reflect.Field<CheckBox>(form, "chkTues").Checked);
 
             DataGridView grid = Reflect.Field<DataGridView>(form, "dgTaskView");
             grid.Rows[1].Selected = true;
             Reflect.Call(form, "h_dgTaskView_CellClick", grid, new DataGridViewCellEventArgs(1, 1));
             Assert.Equal("Find weekly", Reflect.Field<TextBox>(form, "txtTaskName").Text);
             Assert.True(Reflect.Field<CheckBox>(form, "chkThurs").Checked);
+            Assert.False(Reflect.Field<CheckBox>(form, "chkTues").Checked);
 
             Reflect.Call(form, "h_btnDelete_Click", form, EventArgs.Empty);
             form.Close();
 
             Assert.Null(Task("Find weekly"));
             Assert.NotNull(Task("Older task"));
+        }
+
+        [Fact]
+        public void FrmSchedule_Cancel_on_an_empty_task_list_leaves_Edit_and_Delete_off()
+        {
+            TestDatabase.Fresh();
+            FrmSchedule form = new FrmSchedule();
+            form.Show();
+
+            Reflect.Call(form, "h_btnNew_Click", form, EventArgs.Empty);
+            Reflect.Call(form, "h_btnCancel_Click", form, EventArgs.Empty);
+            bool edit = Reflect.Field<Button>(form, "btnEdit").Enabled;
+            bool delete = Reflect.Field<Button>(form, "btnDelete").Enabled;
+            form.Close();
+
+            Assert.False(edit);
+            Assert.False(delete);
         }
 
         [Fact]
