@@ -146,7 +146,7 @@ namespace M1Fleet
                                                         // coordinates are pulled out. A message whose text
                                                         // holds these separators yields extra fields.
                                                         string[] coordinates = this.getCoordinates(expression.ToString().Split(new[] { ": ", ", " }, StringSplitOptions.None));
-                                                        if (coordinates.Length > 0)
+                                                        if (coordinates.Length > 1)
                                                         {
                                                             speedLimit = coordinates[0].ToString();
                                                             direction = coordinates[1].ToString();
@@ -158,6 +158,14 @@ namespace M1Fleet
                                                                 speedLimit = coordinates[0].ToString();
                                                                 direction = coordinates[1].ToString();
                                                                 coordinates = new string[] { speedLimit, direction };
+                                                            }
+                                                            // A value containing a double quote is in degree
+                                                            // notation and is converted as the Google Map
+                                                            // branch converts it.
+                                                            if ( speedLimit.Contains( "\"" ) )
+                                                            {
+                                                                speedLimit = this.ConvertCoordinate( speedLimit ).ToString( );
+                                                                direction = this.ConvertCoordinate( direction ).ToString( );
                                                             }
                                                             // Lat, lon and speed keep the values from the first
                                                             // placemark written; later devices do not overwrite

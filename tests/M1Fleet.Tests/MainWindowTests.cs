@@ -678,6 +678,27 @@ namespace M1Fleet.Tests
             Assert.Equal(File.ReadAllText(kml), byButton);
         }
 
+        // A latest report with one value only is passed over for the one before it; one in
+        // degree notation is placed as the Google Map branch reads it.
+        [Theory]
+        [InlineData("Unit 1: Low power, 11.8, 07:40 Feb 13", "59.92345")]
+        [InlineData("Unit 1: parked at Quay, 59 54'44.42\"N, 10 45'07.56\"E, 07:40 Feb 13", "59.91234")]
+        public void MapButton_InGoogleEarthPlacesTheLatestReportWithAPosition(string latest, string latitude)
+        {
+            Main main = StartMain(10, "+15550001");
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Classes\AppID\googleearth.exe").Close();
+            DataManager.SetApplicationConfig("MapTool", "Google Earth");
+            DataManager.SetApplicationConfig("MapTool_ExecFilename", "googleearth.exe");
+            DataManager.AddReportEntry("+15550001", "Unit 1: parked at Harbour 3, 59.92345, 10.76543, 07:22 Feb 13", "Find");
+            DataManager.AddReportEntry("+15550001", latest, "Find");
+            Load(main);
+            Reflect.Field<TreeView>(main, "q_tvDeviceList").Nodes[0].Checked = true;
+
+            Exception ex = Record.Exception(() => Reflect.Call(main, "btnMap_Click", null, EventArgs.Empty));
+            Assert.True(ex == null || ex is System.ComponentModel.Win32Exception, ex?.ToString());
+            Assert.Contains("<latitude>" + latitude, File.ReadAllText(Path.Combine(Application.CommonAppDataPath, "M1FleetMarkers.kml")));
+        }
+
         [Fact]
         public void AppSettings_ChangedBalloonSettingIsSavedWithoutAMapPage()
         {
