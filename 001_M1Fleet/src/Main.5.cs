@@ -88,11 +88,13 @@ namespace M1Fleet
         private void LoadData(string itemID, int keyValue, Device dev)
         {
 
-            // This can run off the UI thread, so hiding the tooltip is marshalled through Invoke
-            // first.
+            // This can run off the UI thread: there the tooltip is hidden and the whole load is
+            // run again on the UI thread through Invoke.
             if (this.InvokeRequired)
             {
                 this.Invoke(DHideToolTip);
+                this.Invoke(new Action<string, int, Device>(LoadData), itemID, keyValue, dev);
+                return;
             }
 
             if (dev != null)

@@ -153,6 +153,19 @@ namespace M1Fleet.Tests
             Assert.Equal("3/3", page.Text);
             Reflect.Call(main, "h_btnSearch_Click", null, EventArgs.Empty);
             Assert.Equal("1/3", page.Text);
+
+            // A load started off the window's thread fills the window on the window's thread.
+            TextBox maxSpeed = Reflect.Field<TextBox>(main, "txtMaxSpeed");
+            maxSpeed.Text = "";
+            Thread writer = null;
+            maxSpeed.TextChanged += delegate { writer = Thread.CurrentThread; };
+            System.Reflection.MethodInfo load = typeof(Main).GetMethod("LoadData", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(string), typeof(int), typeof(Device) }, null);
+            Exception ex = null;
+            Thread worker = new Thread(() => { try { load.Invoke(main, new object[] { "+15550001", 33, DataManager.GetRegisteredDevice("+15550001") }); } catch (Exception e) { ex = e.InnerException ?? e; } });
+            worker.Start();
+            PumpWhile(() => worker.IsAlive);
+            Assert.True(ex == null, ex?.ToString());
+            Assert.Same(Thread.CurrentThread, writer);
         }
 
         [Fact]
