@@ -180,8 +180,9 @@ namespace M1Fleet
 			setIcons();
 		}
 		/// <summary>
-		/// Startup constructor used with the process mutex. Everything runs inside one try block,
-		/// so any failure leaves the form partly set up and only the exception message is logged.
+		/// Startup constructor used with the process mutex. Everything runs inside one try block;
+		/// a failure is logged, the splash is closed and the exception goes on to Program, which
+		/// ends the start instead of showing a partly set up form.
 		/// </summary>
 		public Main(Mutex currMtx)
 		{
@@ -312,7 +313,7 @@ namespace M1Fleet
 				setIcons();
 
 				// DeviceReadInterval comes from the app.config appSettings and is used directly in
-				// milliseconds. A missing key throws, and the catch below then logs it.
+				// milliseconds. A missing key throws, and the catch below logs it and ends the start.
 				tmCheckMessage.Interval = int.Parse(System.Configuration.ConfigurationManager.AppSettings["DeviceReadInterval"].ToString());
 				tmCheckMessage.Tick += new EventHandler(h_tmCheckMessage_Tick);
 				tmCheckMessage.Start();
@@ -321,6 +322,8 @@ namespace M1Fleet
 			catch (Exception ex)
 			{
 				Logger.Write(ex.Message);
+				Program.CloseSplash();
+				throw;
 			}
 		}
 

@@ -818,13 +818,23 @@ namespace M1Fleet.Tests
             return thread;
         }
 
-        [Fact]
-        public void Startup_ClosesTheSplashWhenMainIsBuilt()
+        [Theory]
+        [InlineData("10")]
+        [InlineData("ten")]
+        public void Startup_ClosesTheSplashWhenMainIsBuiltOrFails(string limit)
         {
             SplashScreen splash;
             Thread thread = StartSplash(out splash);
 
-            StartMain(10);
+            if (limit == "10")
+                StartMain(10);
+            else
+            {
+                // A failed start reaches Program, which ends it, instead of showing a partly built Main.
+                TestDatabase.Fresh();
+                DataManager.SetApplicationConfig("ReportDisplayLimit", limit);
+                Assert.Throws<FormatException>(() => new Main(new Mutex()));
+            }
 
             Assert.True(thread.Join(5000));
             // The splash thread leaves its ShowDialog; an abort could end the whole application.
