@@ -186,10 +186,10 @@ namespace M1Fleet
         }
 
         /// <summary>
-        /// Lets the user pick an icon image for button 1. Cancelling the dialog leaves the current
-        /// icon and file name untouched. The full path is kept for loading and for the copy on
-        /// Save; only the file name, e.g. "truck.png", is shown in the textbox and saved as the
-        /// config value.
+        /// Lets the user pick an icon image for button 1. Cancelling the dialog, or a file that
+        /// does not open as an image (a warning is shown), leaves the current icon and file name
+        /// untouched. The full path is kept for loading and for the copy on Save; only the file
+        /// name, e.g. "truck.png", is shown in the textbox and saved as the config value.
         /// </summary>
         private void btnBrowse_Cmd1_Click(object sender, EventArgs e)
         {
@@ -201,15 +201,14 @@ namespace M1Fleet
             if (strMyDialog.ShowDialog() == DialogResult.Cancel) return;
             try
             {
+                Bitmap ImageF = new Bitmap(strMyDialog.FileName);
                 txtFileName_Cmd1.Text = System.IO.Path.GetFileName(strMyDialog.FileName);
                 _filePic1 = strMyDialog.FileName;
-                Bitmap ImageF = new Bitmap(_filePic1);
                 picIcon_Cmd1.Image = new Bitmap(ImageF);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 MessageBox.Show(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Error opening the file"), DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "File Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                throw ex;
             }
         }
 
@@ -229,15 +228,14 @@ namespace M1Fleet
 
             try
             {
+                Bitmap ImageF = new Bitmap(strMyDialog.FileName);
                 txtFileName_Cmd2.Text = System.IO.Path.GetFileName(strMyDialog.FileName);
                 _filePic2 = strMyDialog.FileName;
-                Bitmap ImageF = new Bitmap(_filePic2);
                 picIcon_Cmd2.Image = new Bitmap(ImageF);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 MessageBox.Show(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Error opening the file"), DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "File Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                throw ex;
             }
         }
 
@@ -256,15 +254,14 @@ namespace M1Fleet
 
             try
             {
+                Bitmap ImageF = new Bitmap(strMyDialog.FileName);
                 txtFileName_Cmd3.Text = System.IO.Path.GetFileName(strMyDialog.FileName);
                 _filePic3 = strMyDialog.FileName;
-                Bitmap ImageF = new Bitmap(_filePic3);
                 picIcon_Cmd3.Image = new Bitmap(ImageF);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 MessageBox.Show(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Error opening the file"), DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "File Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                throw ex;
             }
         }
 
@@ -375,9 +372,9 @@ namespace M1Fleet
                     catch (Exception ex)
                     {
                         // The exception message is matched against the localized form of the "in
-                        // use" text. Only that case stops the save and sends the user back to
-                        // Browse. Any other copy failure falls through and the save continues with
-                        // the remaining steps.
+                        // use" text, which gets its own message. Any copy failure stops the save
+                        // and sends the user back to Browse, so no icon that was not copied is
+                        // stored.
                         if (ex.Message.Contains(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "The process cannot access the file")))
                         {
                             MessageBox.Show(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "File is already being used by the current application.")
@@ -386,6 +383,10 @@ namespace M1Fleet
                             btnBrowse_Cmd1.Focus();
                             return;
                         }
+                        MessageBox.Show(ex.Message, DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "File Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        tabCommand1.Select();
+                        btnBrowse_Cmd1.Focus();
+                        return;
                     }
 
                     try
@@ -403,6 +404,10 @@ namespace M1Fleet
                             btnBrowse_Cmd2.Focus();
                             return;
                         }
+                        MessageBox.Show(ex.Message, DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "File Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        tabCommand2.Select();
+                        btnBrowse_Cmd2.Focus();
+                        return;
                     }
 
                     try
@@ -420,6 +425,10 @@ namespace M1Fleet
                             btnBrowse_Cmd3.Focus();
                             return;
                         }
+                        MessageBox.Show(ex.Message, DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "File Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        tabCommand3.Select();
+                        btnBrowse_Cmd3.Focus();
+                        return;
                     }
 
                     // Commands shorter than 5 characters are rejected, while exactly 5 is

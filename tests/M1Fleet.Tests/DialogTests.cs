@@ -290,12 +290,28 @@ namespace M1Fleet.Tests
                 Reflect.Field<TextBox>(dlg, "txtSend_Cmd" + n).Text = "ONCMD" + n;
                 Reflect.Field<TextBox>(dlg, "txtSendOff_Cmd" + n).Text = "OFFCMD" + n;
             }
+            // Browse refuses, with a warning, a file that does not open as an image; the icon stays.
+            string text = Path.Combine(Path.GetTempPath(), "m1fleet-text-" + Guid.NewGuid().ToString("N") + ".png");
+            File.WriteAllText(text, "not an image");
+            List<string> seen = Ui.WhileModal(() => Reflect.Call(dlg, "btnBrowse_Cmd1_Click", null, EventArgs.Empty), f =>
+            {
+                if (f.GetType().Name != "DialogForm") { f.Close(); return; }
+                FileDialog browse = Reflect.Field<FileDialog>(f, "owner");
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(browse)).Text = text;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(browse)).PerformClick();
+            });
+            Assert.Equal(2, seen.Count);
+            Assert.Equal("smart_track1.png", Reflect.Field<TextBox>(dlg, "txtFileName_Cmd1").Text);
             // An icon browsed from another folder (Browse keeps its full path and shows its name)
             // is copied into the Img/sys-icons that Main reads.
             string icon = Path.Combine(Path.GetTempPath(), "m1fleet-icon-" + Guid.NewGuid().ToString("N") + ".png");
-            new Bitmap(4, 4).Save(icon, System.Drawing.Imaging.ImageFormat.Png);
             typeof(SmartTrackConfig).GetField("_filePic1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(dlg, icon);
             Reflect.Field<TextBox>(dlg, "txtFileName_Cmd1").Text = Path.GetFileName(icon);
+            // While it can't be copied (here: gone since Browse), Save stops with a message and stores nothing.
+            Assert.Equal(1, Click(dlg, "btnSave"));
+            Assert.True(dlg.Visible);
+            Assert.Equal("smart_track1.png", DataManager.GetApplicationConfig("SmartTrack_IconCmd1"));
+            new Bitmap(4, 4).Save(icon, System.Drawing.Imaging.ImageFormat.Png);
             Assert.Equal(0, Click(dlg, "btnSave"));
 
             Assert.Equal("ONCMD2", DataManager.GetApplicationConfig("SmartTrack_SendCmd2"));
