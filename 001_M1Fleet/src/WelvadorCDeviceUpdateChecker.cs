@@ -117,7 +117,7 @@ namespace M1Fleet
 					}
 					catch
 					{
-						HideShowControl(false);
+						m_ctrlDisplay.FindForm().Invoke(m_showHideControl, false);
 					}
 				}
 
@@ -144,7 +144,7 @@ namespace M1Fleet
 			}
 			catch (Exception ex)
 			{
-				HideShowControl(false);
+				m_ctrlDisplay.FindForm().Invoke(m_showHideControl, false);
 			}
 		}
 

@@ -1018,7 +1018,7 @@ namespace M1Fleet.Tests
         [Fact]
         public void SelectDevice_ShowsAndHidesTheUpdateNoticeAsTheFirmwareServerAnswers()
         {
-            Main main = StartMain(10, "+15550001", "+15550002");
+            Main main = StartMain(10, "+15550001", "+15550002", "+15550003");
             Load(main);
             main.Show();
             Reflect.Field<TabControl>(main, "tabControl1").SelectedIndex = 2;
@@ -1029,6 +1029,7 @@ namespace M1Fleet.Tests
             tree.SelectedNode = tree.Nodes[1];
             DataManager.AddReportEntry("+15550001", "Unit 1: firmware version: 0000.48.07C, LD: 1.02, LF: 2.01, GSM: 10.00, IMEI: 356000000000001", "Version");
             DataManager.AddReportEntry("+15550002", "Unit 2: firmware version: 0000.50.01A, LD: 1.02, LF: 2.01, GSM: 10.00, IMEI: 356000000000002", "Version");
+            DataManager.AddReportEntry("+15550003", "Unit 3: firmware version: 0000.49.00B, LD: 1.02, LF: 2.01, GSM: 10.00, IMEI: 356000000000003", "Version");
             HttpListener server = new HttpListener();
             // The server stands at the firmware update server of the program's settings, on this
             // machine.
@@ -1036,15 +1037,15 @@ namespace M1Fleet.Tests
             server.Start();
             new Thread(() =>
             {
-                // It answers with an update for the first unit's firmware only, until the test
-                // closes it.
+                // It answers with an update for the first unit's firmware only, and with a text that
+                // is not XML for the third's, until the test closes it.
                 try
                 {
                     while (true)
                     {
                         HttpListenerContext ctx = server.GetContext();
                         string reply = ctx.Request.RawUrl.Contains("0000.48.07C") ? "<updated_components>firmware</updated_components>" : string.Empty;
-                        byte[] body = System.Text.Encoding.ASCII.GetBytes("<responce type=\"1\">" + reply + "</responce>");
+                        byte[] body = System.Text.Encoding.ASCII.GetBytes(ctx.Request.RawUrl.Contains("0000.49.00B") ? "Not found" : "<responce type=\"1\">" + reply + "</responce>");
                         ctx.Response.OutputStream.Write(body, 0, body.Length);
                         ctx.Response.Close();
                     }
@@ -1056,15 +1057,21 @@ namespace M1Fleet.Tests
             // Under Mono, the encoder that the checker's UrlEncode would load from the web settings
             // replaces the settings of a test's application domain; the plain encoder is set first.
             System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
+            int ui = Thread.CurrentThread.ManagedThreadId;
+            bool otherThread = false;
+            notice.VisibleChanged += delegate { otherThread |= Thread.CurrentThread.ManagedThreadId != ui; };
             try
             {
-                foreach (bool update in new[] { true, false })
+                foreach (int node in new[] { 0, 1, 0, 2 })
                 {
-                    tree.SelectedNode = tree.Nodes[update ? 0 : 1];
+                    bool update = node == 0;
+                    tree.SelectedNode = tree.Nodes[node];
                     PumpWhile(() => notice.Visible != update);
                     Assert.Equal(update, notice.Visible);
-                    // The notice's window belongs to the window's own thread, which paints it.
+                    // The notice's window belongs to the window's own thread, which paints it and
+                    // alone shows or hides it.
                     Assert.False(notice.InvokeRequired);
+                    Assert.False(otherThread);
                 }
             }
             finally
