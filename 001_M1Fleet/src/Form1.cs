@@ -143,7 +143,7 @@ namespace M1Fleet
 			// The registry logo is only used below when the ApplicationLogo config is missing or
 			// blank. An existing value is never replaced.
 			RegistryKey myKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Settings", true);
-			if (myKey.GetValue("M1FleetAppLogo") != null)
+			if (myKey != null && myKey.GetValue("M1FleetAppLogo") != null)
 				appLogo = myKey.GetValue("M1FleetAppLogo").ToString();
 
 			if (DataManager.GetApplicationConfig("ApplicationLogo") == null)
@@ -152,9 +152,12 @@ namespace M1Fleet
 				DataManager.SetApplicationConfig("ApplicationLogo", appLogo);
 
 			alarmTimer = new System.Windows.Forms.Timer();
-			// The interval is given in seconds and multiplied by 1000. Here there is no empty
-			// check, so a missing or blank AlarmInterval throws from int.Parse.
-			alarmTimer.Interval = int.Parse(DataManager.GetApplicationConfig("AlarmInterval")) * 1000;
+			// The interval is given in seconds and multiplied by 1000. A missing or blank
+			// AlarmInterval gives the default of 5 seconds, as in the startup constructor.
+			if (!string.IsNullOrEmpty(DataManager.GetApplicationConfig("AlarmInterval")))
+				alarmTimer.Interval = int.Parse(DataManager.GetApplicationConfig("AlarmInterval")) * 1000;
+			else
+				alarmTimer.Interval = 5 * 1000;
 			alarmTimer.Tick += new EventHandler(alarmTimer_Tick);
 
 			sp = new System.Media.SoundPlayer();
@@ -237,14 +240,14 @@ namespace M1Fleet
 				//load alarm timer
 				alarmTimer = new System.Windows.Forms.Timer();
 
-	            //use a default interval if AlarmInterval is empty
-	            if (DataManager.GetApplicationConfig("AlarmInterval").ToString().Length > 0)
+	            //use a default interval of 5 seconds if AlarmInterval is missing or empty
+	            if (!string.IsNullOrEmpty(DataManager.GetApplicationConfig("AlarmInterval")))
 	            {
 	                alarmTimer.Interval = int.Parse(DataManager.GetApplicationConfig("AlarmInterval")) * 1000;
 	            }
 	            else
 	            {
-	                alarmTimer.Interval = 5;
+	                alarmTimer.Interval = 5 * 1000;
 	            }
 				alarmTimer.Tick += new EventHandler(alarmTimer_Tick);
 

@@ -576,6 +576,26 @@ namespace M1Fleet.Tests
             Assert.Equal("20", DataManager.GetApplicationConfig("AlarmInterval"));
         }
 
+        [Theory]
+        [InlineData(true, "")]
+        [InlineData(true, null)]
+        [InlineData(false, null)]
+        public void Startup_WithoutAnAlarmIntervalRingsEveryFiveSeconds(bool mutex, string interval)
+        {
+            LinkProgramFolders();
+            TestDatabase.Fresh();
+            if (interval == null)
+                TestSql.Run("DELETE FROM ApplicationConfig WHERE ConfigKey = 'AlarmInterval'");
+            else
+                DataManager.SetApplicationConfig("AlarmInterval", interval);
+            // A user whose registry has no settings key for the logo.
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("Software\\Microsoft\\Windows\\CurrentVersion\\Settings", false);
+
+            Main main = mutex ? new Main(new Mutex()) : new Main();
+
+            Assert.Equal(5000, Reflect.Field<System.Windows.Forms.Timer>(main, "alarmTimer").Interval);
+        }
+
         [Fact]
         public void StatusLine_ReachesTheEventLog()
         {
