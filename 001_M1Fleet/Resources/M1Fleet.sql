@@ -101,9 +101,9 @@ INSERT INTO ApplicationConfig (ConfigKey, ConfigValue) VALUES
  ('Color_ReportAndDeviceHighlight', '#DCE6F1'),
  ('Color_LandMarkHighlightForeColor', '#1F497D');
 
--- Main.SetLanguage, AlarmConfiguration and SmartTrackConfig read these English texts without a
--- check once the table has rows; a missing one stops Main before its icon and time combos are
--- filled and makes the two dialogs throw on load. Main reads 'Checking for Messages' for every
+-- Main.SetLanguage reads these English texts without a check once the table has rows; a missing
+-- one stops Main before its icon and time combos are filled. AlarmConfiguration and
+-- SmartTrackConfig take their titles from them. Main reads 'Checking for Messages' for every
 -- status line it logs.
 INSERT INTO ApplicationResources (Language, ResourceKey, ResourceValue) VALUES
  ('en', 'Sensor On', 'Sensor On'), ('en', 'Sensor Off', 'Sensor Off'), ('en', 'Help', 'Help'),

@@ -61,9 +61,9 @@ namespace M1Fleet
                 //Setting Title
                 if (hashObjCrossReference.Count > 0)
                 {
-                    // When the table is not empty, the title text must be a key in it, because
-                    // this lookup has no ContainsKey check.
-                    this.Text = hashObjCrossReference[this.Text].ToString();
+                    // A title with no entry in the table keeps its English text.
+                    if (hashObjCrossReference.ContainsKey(this.Text))
+                        this.Text = hashObjCrossReference[this.Text].ToString();
 
                     // Only top-level controls are walked. Controls inside containers keep their
                     // designer text.

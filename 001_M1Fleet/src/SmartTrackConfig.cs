@@ -40,9 +40,7 @@ namespace M1Fleet
         /// <summary>
         /// Translates the form caption, the browse buttons and the tab captions by using each
         /// control's Tag (the English text) as the key into the resource table for the current
-        /// language. The caption and the explicitly named browse buttons and tabs must have a key
-        /// in the table when it is not empty. In the loops, controls whose key is missing keep
-        /// their English text.
+        /// language. A caption whose key is missing keeps its English text.
         /// </summary>
         private void setLanguage()
         {
@@ -54,13 +52,20 @@ namespace M1Fleet
                 if (lang.Count > 0)
                 {
                     string key = "";
-                    this.Text = lang[this.Text].ToString();
-                    btnBrowse_Cmd1.Text = lang[btnBrowse_Cmd1.Tag.ToString()].ToString();
-                    btnBrowse_Cmd2.Text = lang[btnBrowse_Cmd2.Tag.ToString()].ToString();
-                    btnBrowse_Cmd3.Text = lang[btnBrowse_Cmd3.Tag.ToString()].ToString();
-                    tabCommand1.Text = lang[tabCommand1.Tag.ToString()].ToString();
-                    tabCommand2.Text = lang[tabCommand2.Tag.ToString()].ToString();
-                    tabCommand3.Text = lang[tabCommand3.Tag.ToString()].ToString();
+                    if (lang.ContainsKey(this.Text))
+                        this.Text = lang[this.Text].ToString();
+                    if (lang.ContainsKey(btnBrowse_Cmd1.Tag.ToString()))
+                        btnBrowse_Cmd1.Text = lang[btnBrowse_Cmd1.Tag.ToString()].ToString();
+                    if (lang.ContainsKey(btnBrowse_Cmd2.Tag.ToString()))
+                        btnBrowse_Cmd2.Text = lang[btnBrowse_Cmd2.Tag.ToString()].ToString();
+                    if (lang.ContainsKey(btnBrowse_Cmd3.Tag.ToString()))
+                        btnBrowse_Cmd3.Text = lang[btnBrowse_Cmd3.Tag.ToString()].ToString();
+                    if (lang.ContainsKey(tabCommand1.Tag.ToString()))
+                        tabCommand1.Text = lang[tabCommand1.Tag.ToString()].ToString();
+                    if (lang.ContainsKey(tabCommand2.Tag.ToString()))
+                        tabCommand2.Text = lang[tabCommand2.Tag.ToString()].ToString();
+                    if (lang.ContainsKey(tabCommand3.Tag.ToString()))
+                        tabCommand3.Text = lang[tabCommand3.Tag.ToString()].ToString();
 
                     // Only the form's direct children are walked here: the tab control and the
                     // Save and Cancel buttons. Labels and buttons inside each tab page are reached

@@ -322,6 +322,23 @@ namespace M1Fleet.Tests
             File.Delete(Path.Combine(img, "sys-icons", Path.GetFileName(icon)));
         }
 
+        [Theory]
+        [InlineData(typeof(AlarmConfiguration), "Configure Alarms")]
+        [InlineData(typeof(SmartTrackConfig), "Smart Track Commands Setup")]
+        public void SettingsDialog_OpensWithItsOwnTitleInALanguageWithoutIt(Type type, string title)
+        {
+            MainWindowTests.LinkProgramFolders();
+            // The language has a text for Cancel but none for the title.
+            TestSql.Run("DELETE FROM ApplicationResources WHERE ResourceKey = '" + title + "'");
+            TestSql.Run("INSERT INTO ApplicationResources (Language, ResourceKey, ResourceValue) VALUES ('en', 'Cancel', 'Avbryt')");
+
+            Form dlg = Open((Form)Activator.CreateInstance(type, "en"));
+
+            Assert.Equal(title, dlg.Text);
+            Assert.Equal("Avbryt", Reflect.Field<Button>(dlg, "btnCancel").Text);
+            dlg.Close();
+        }
+
         [Fact]
         public void RunAtStartUp_WritesAndRemovesTheCurrentUserRunValue()
         {

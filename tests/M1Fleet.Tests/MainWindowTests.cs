@@ -31,7 +31,7 @@ namespace M1Fleet.Tests
         /// The program reads its icons from Img under Application.StartupPath, which in a test run is
         /// the test host's folder; the test output's Img folder is linked there once.
         /// </summary>
-        private static void LinkProgramFolders()
+        internal static void LinkProgramFolders()
         {
             string img = Path.Combine(Application.StartupPath, "Img");
             if (!Directory.Exists(img))
