@@ -48,6 +48,8 @@ namespace M1Fleet
             this.q_lblFullMessage.Name = "q_lblFullMessage";
             this.q_lblFullMessage.Size = new System.Drawing.Size(443, 79);
             this.q_lblFullMessage.TabIndex = 1;
+            this.q_lblFullMessage.MouseEnter += new System.EventHandler(this.h_MouseEnter);
+            this.q_lblFullMessage.MouseLeave += new System.EventHandler(this.h_MouseLeave);
             // 
             // q_pbIcon
             // 
@@ -57,6 +59,8 @@ namespace M1Fleet
             this.q_pbIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             this.q_pbIcon.TabIndex = 0;
             this.q_pbIcon.TabStop = false;
+            this.q_pbIcon.MouseEnter += new System.EventHandler(this.h_MouseEnter);
+            this.q_pbIcon.MouseLeave += new System.EventHandler(this.h_MouseLeave);
             // 
             // ReportToolTip
             // 
@@ -105,7 +109,8 @@ namespace M1Fleet
         private bool m_bIsMouseEnter = false;
 
         /// <summary>
-        /// Gets a value indicating whether the UserControl still Mouse_Enter.
+        /// Gets a value indicating whether the pointer is over the UserControl, its icon or its
+        /// message.
         /// </summary>
         /// <value></value>
         public bool IsMousePresent

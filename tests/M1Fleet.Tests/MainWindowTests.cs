@@ -773,6 +773,21 @@ namespace M1Fleet.Tests
         }
 
         [Fact]
+        public void ReportToolTip_KeepsTheMouseWhileItIsOverTheMessage()
+        {
+            ReportToolTip tip = new ReportToolTip();
+            Label message = Reflect.Field<Label>(tip, "q_lblFullMessage");
+
+            // The pointer enters the tooltip, moves onto the message that covers most of it, then out.
+            Reflect.Call(tip, "OnMouseEnter", EventArgs.Empty);
+            Reflect.Call(tip, "OnMouseLeave", EventArgs.Empty);
+            Reflect.Call(message, "OnMouseEnter", EventArgs.Empty);
+            Assert.True(tip.IsMousePresent);
+            Reflect.Call(message, "OnMouseLeave", EventArgs.Empty);
+            Assert.False(tip.IsMousePresent);
+        }
+
+        [Fact]
         public void FuelDelete_RemovesTheSelectedRecord()
         {
             Main main = StartMain(10, "+15550001");
