@@ -40,9 +40,7 @@ namespace M1Fleet
         /// <summary>
         /// Translates the form caption, the browse buttons and the tab captions by using each
         /// control's Tag (the English text) as the key into the resource table for the current
-        /// language. The caption and the explicitly named browse buttons and tabs must have a key
-        /// in the table when it is not empty. In the loops, controls whose key is missing keep
-        /// their English text.
+        /// language. A caption whose key is missing keeps its English text.
         /// </summary>
         private void setLanguage()
         {
@@ -54,13 +52,20 @@ namespace M1Fleet
                 if (lang.Count > 0)
                 {
                     string key = "";
-                    this.Text = lang[this.Text].ToString();
-                    btnBrowse_Cmd1.Text = lang[btnBrowse_Cmd1.Tag.ToString()].ToString();
-                    btnBrowse_Cmd2.Text = lang[btnBrowse_Cmd2.Tag.ToString()].ToString();
-                    btnBrowse_Cmd3.Text = lang[btnBrowse_Cmd3.Tag.ToString()].ToString();
-                    tabCommand1.Text = lang[tabCommand1.Tag.ToString()].ToString();
-                    tabCommand2.Text = lang[tabCommand2.Tag.ToString()].ToString();
-                    tabCommand3.Text = lang[tabCommand3.Tag.ToString()].ToString();
+                    if (lang.ContainsKey(this.Text))
+                        this.Text = lang[this.Text].ToString();
+                    if (lang.ContainsKey(btnBrowse_Cmd1.Tag.ToString()))
+                        btnBrowse_Cmd1.Text = lang[btnBrowse_Cmd1.Tag.ToString()].ToString();
+                    if (lang.ContainsKey(btnBrowse_Cmd2.Tag.ToString()))
+                        btnBrowse_Cmd2.Text = lang[btnBrowse_Cmd2.Tag.ToString()].ToString();
+                    if (lang.ContainsKey(btnBrowse_Cmd3.Tag.ToString()))
+                        btnBrowse_Cmd3.Text = lang[btnBrowse_Cmd3.Tag.ToString()].ToString();
+                    if (lang.ContainsKey(tabCommand1.Tag.ToString()))
+                        tabCommand1.Text = lang[tabCommand1.Tag.ToString()].ToString();
+                    if (lang.ContainsKey(tabCommand2.Tag.ToString()))
+                        tabCommand2.Text = lang[tabCommand2.Tag.ToString()].ToString();
+                    if (lang.ContainsKey(tabCommand3.Tag.ToString()))
+                        tabCommand3.Text = lang[tabCommand3.Tag.ToString()].ToString();
 
                     // Only the form's direct children are walked here: the tab control and the
                     // Save and Cancel buttons. Labels and buttons inside each tab page are reached
@@ -186,10 +191,10 @@ namespace M1Fleet
         }
 
         /// <summary>
-        /// Lets the user pick an icon image for button 1. Cancelling the dialog leaves the current
-        /// icon and file name untouched. The full path is kept for loading and for the copy on
-        /// Save; only the file name, e.g. "truck.png", is shown in the textbox and saved as the
-        /// config value.
+        /// Lets the user pick an icon image for button 1. Cancelling the dialog, or a file that
+        /// does not open as an image (a warning is shown), leaves the current icon and file name
+        /// untouched. The full path is kept for loading and for the copy on Save; only the file
+        /// name, e.g. "truck.png", is shown in the textbox and saved as the config value.
         /// </summary>
         private void btnBrowse_Cmd1_Click(object sender, EventArgs e)
         {
@@ -201,15 +206,14 @@ namespace M1Fleet
             if (strMyDialog.ShowDialog() == DialogResult.Cancel) return;
             try
             {
+                Bitmap ImageF = new Bitmap(strMyDialog.FileName);
                 txtFileName_Cmd1.Text = System.IO.Path.GetFileName(strMyDialog.FileName);
                 _filePic1 = strMyDialog.FileName;
-                Bitmap ImageF = new Bitmap(_filePic1);
                 picIcon_Cmd1.Image = new Bitmap(ImageF);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 MessageBox.Show(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Error opening the file"), DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "File Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                throw ex;
             }
         }
 
@@ -229,15 +233,14 @@ namespace M1Fleet
 
             try
             {
+                Bitmap ImageF = new Bitmap(strMyDialog.FileName);
                 txtFileName_Cmd2.Text = System.IO.Path.GetFileName(strMyDialog.FileName);
                 _filePic2 = strMyDialog.FileName;
-                Bitmap ImageF = new Bitmap(_filePic2);
                 picIcon_Cmd2.Image = new Bitmap(ImageF);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 MessageBox.Show(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Error opening the file"), DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "File Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                throw ex;
             }
         }
 
@@ -256,15 +259,14 @@ namespace M1Fleet
 
             try
             {
+                Bitmap ImageF = new Bitmap(strMyDialog.FileName);
                 txtFileName_Cmd3.Text = System.IO.Path.GetFileName(strMyDialog.FileName);
                 _filePic3 = strMyDialog.FileName;
-                Bitmap ImageF = new Bitmap(_filePic3);
                 picIcon_Cmd3.Image = new Bitmap(ImageF);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 MessageBox.Show(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Error opening the file"), DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "File Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                throw ex;
             }
         }
 
@@ -375,9 +377,9 @@ namespace M1Fleet
                     catch (Exception ex)
                     {
                         // The exception message is matched against the localized form of the "in
-                        // use" text. Only that case stops the save and sends the user back to
-                        // Browse. Any other copy failure falls through and the save continues with
-                        // the remaining steps.
+                        // use" text, which gets its own message. Any copy failure stops the save
+                        // and sends the user back to Browse, so no icon that was not copied is
+                        // stored.
                         if (ex.Message.Contains(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "The process cannot access the file")))
                         {
                             MessageBox.Show(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "File is already being used by the current application.")
@@ -386,6 +388,10 @@ namespace M1Fleet
                             btnBrowse_Cmd1.Focus();
                             return;
                         }
+                        MessageBox.Show(ex.Message, DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "File Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        tabCommand1.Select();
+                        btnBrowse_Cmd1.Focus();
+                        return;
                     }
 
                     try
@@ -403,6 +409,10 @@ namespace M1Fleet
                             btnBrowse_Cmd2.Focus();
                             return;
                         }
+                        MessageBox.Show(ex.Message, DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "File Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        tabCommand2.Select();
+                        btnBrowse_Cmd2.Focus();
+                        return;
                     }
 
                     try
@@ -420,6 +430,10 @@ namespace M1Fleet
                             btnBrowse_Cmd3.Focus();
                             return;
                         }
+                        MessageBox.Show(ex.Message, DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "File Error"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        tabCommand3.Select();
+                        btnBrowse_Cmd3.Focus();
+                        return;
                     }
 
                     // Commands shorter than 5 characters are rejected, while exactly 5 is

@@ -31,7 +31,7 @@ namespace M1Fleet.Tests
         /// The program reads its icons from Img under Application.StartupPath, which in a test run is
         /// the test host's folder; the test output's Img folder is linked there once.
         /// </summary>
-        private static void LinkProgramFolders()
+        internal static void LinkProgramFolders()
         {
             string img = Path.Combine(Application.StartupPath, "Img");
             if (!Directory.Exists(img))
@@ -589,6 +589,26 @@ namespace M1Fleet.Tests
             Assert.Equal("20", DataManager.GetApplicationConfig("AlarmInterval"));
         }
 
+        [Theory]
+        [InlineData(true, "")]
+        [InlineData(true, null)]
+        [InlineData(false, null)]
+        public void Startup_WithoutAnAlarmIntervalRingsEveryFiveSeconds(bool mutex, string interval)
+        {
+            LinkProgramFolders();
+            TestDatabase.Fresh();
+            if (interval == null)
+                TestSql.Run("DELETE FROM ApplicationConfig WHERE ConfigKey = 'AlarmInterval'");
+            else
+                DataManager.SetApplicationConfig("AlarmInterval", interval);
+            // A user whose registry has no settings key for the logo.
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("Software\\Microsoft\\Windows\\CurrentVersion\\Settings", false);
+
+            Main main = mutex ? new Main(new Mutex()) : new Main();
+
+            Assert.Equal(5000, Reflect.Field<System.Windows.Forms.Timer>(main, "alarmTimer").Interval);
+        }
+
         [Fact]
         public void StatusLine_ReachesTheEventLog()
         {
@@ -787,6 +807,21 @@ namespace M1Fleet.Tests
         }
 
         [Fact]
+        public void ReportToolTip_KeepsTheMouseWhileItIsOverTheMessage()
+        {
+            ReportToolTip tip = new ReportToolTip();
+            Label message = Reflect.Field<Label>(tip, "q_lblFullMessage");
+
+            // The pointer enters the tooltip, moves onto the message that covers most of it, then out.
+            Reflect.Call(tip, "OnMouseEnter", EventArgs.Empty);
+            Reflect.Call(tip, "OnMouseLeave", EventArgs.Empty);
+            Reflect.Call(message, "OnMouseEnter", EventArgs.Empty);
+            Assert.True(tip.IsMousePresent);
+            Reflect.Call(message, "OnMouseLeave", EventArgs.Empty);
+            Assert.False(tip.IsMousePresent);
+        }
+
+        [Fact]
         public void FuelDelete_RemovesTheSelectedRecord()
         {
             Main main = StartMain(10, "+15550001");
@@ -852,13 +887,23 @@ namespace M1Fleet.Tests
             return thread;
         }
 
-        [Fact]
-        public void Startup_ClosesTheSplashWhenMainIsBuilt()
+        [Theory]
+        [InlineData("10")]
+        [InlineData("ten")]
+        public void Startup_ClosesTheSplashWhenMainIsBuiltOrFails(string limit)
         {
             SplashScreen splash;
             Thread thread = StartSplash(out splash);
 
-            StartMain(10);
+            if (limit == "10")
+                StartMain(10);
+            else
+            {
+                // A failed start reaches Program, which ends it, instead of showing a partly built Main.
+                TestDatabase.Fresh();
+                DataManager.SetApplicationConfig("ReportDisplayLimit", limit);
+                Assert.Throws<FormatException>(() => new Main(new Mutex()));
+            }
 
             Assert.True(thread.Join(5000));
             // The splash thread leaves its ShowDialog; an abort could end the whole application.
@@ -1042,7 +1087,7 @@ namespace M1Fleet.Tests
         [Fact]
         public void SelectDevice_ShowsAndHidesTheUpdateNoticeAsTheFirmwareServerAnswers()
         {
-            Main main = StartMain(10, "+15550001", "+15550002");
+            Main main = StartMain(10, "+15550001", "+15550002", "+15550003");
             Load(main);
             main.Show();
             Reflect.Field<TabControl>(main, "tabControl1").SelectedIndex = 2;
@@ -1053,6 +1098,7 @@ namespace M1Fleet.Tests
             tree.SelectedNode = tree.Nodes[1];
             DataManager.AddReportEntry("+15550001", "Unit 1: firmware version: 0000.48.07C, LD: 1.02, LF: 2.01, GSM: 10.00, IMEI: 356000000000001", "Version");
             DataManager.AddReportEntry("+15550002", "Unit 2: firmware version: 0000.50.01A, LD: 1.02, LF: 2.01, GSM: 10.00, IMEI: 356000000000002", "Version");
+            DataManager.AddReportEntry("+15550003", "Unit 3: firmware version: 0000.49.00B, LD: 1.02, LF: 2.01, GSM: 10.00, IMEI: 356000000000003", "Version");
             HttpListener server = new HttpListener();
             // The server stands at the firmware update server of the program's settings, on this
             // machine.
@@ -1060,15 +1106,15 @@ namespace M1Fleet.Tests
             server.Start();
             new Thread(() =>
             {
-                // It answers with an update for the first unit's firmware only, until the test
-                // closes it.
+                // It answers with an update for the first unit's firmware only, and with a text that
+                // is not XML for the third's, until the test closes it.
                 try
                 {
                     while (true)
                     {
                         HttpListenerContext ctx = server.GetContext();
                         string reply = ctx.Request.RawUrl.Contains("0000.48.07C") ? "<updated_components>firmware</updated_components>" : string.Empty;
-                        byte[] body = System.Text.Encoding.ASCII.GetBytes("<responce type=\"1\">" + reply + "</responce>");
+                        byte[] body = System.Text.Encoding.ASCII.GetBytes(ctx.Request.RawUrl.Contains("0000.49.00B") ? "Not found" : "<responce type=\"1\">" + reply + "</responce>");
                         ctx.Response.OutputStream.Write(body, 0, body.Length);
                         ctx.Response.Close();
                     }
@@ -1080,15 +1126,21 @@ namespace M1Fleet.Tests
             // Under Mono, the encoder that the checker's UrlEncode would load from the web settings
             // replaces the settings of a test's application domain; the plain encoder is set first.
             System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
+            int ui = Thread.CurrentThread.ManagedThreadId;
+            bool otherThread = false;
+            notice.VisibleChanged += delegate { otherThread |= Thread.CurrentThread.ManagedThreadId != ui; };
             try
             {
-                foreach (bool update in new[] { true, false })
+                foreach (int node in new[] { 0, 1, 0, 2 })
                 {
-                    tree.SelectedNode = tree.Nodes[update ? 0 : 1];
+                    bool update = node == 0;
+                    tree.SelectedNode = tree.Nodes[node];
                     PumpWhile(() => notice.Visible != update);
                     Assert.Equal(update, notice.Visible);
-                    // The notice's window belongs to the window's own thread, which paints it.
+                    // The notice's window belongs to the window's own thread, which paints it and
+                    // alone shows or hides it.
                     Assert.False(notice.InvokeRequired);
+                    Assert.False(otherThread);
                 }
             }
             finally
