@@ -1397,268 +1397,283 @@ namespace M1Fleet
         /// </summary>
         private void ExportCSVThread()
         {
-
-            // Creates or overwrites the file. It is closed only when the method reaches the end.
-            StreamWriter sw1 = new StreamWriter(sFilePath);
-
-            int nCounter = 0;
-
-            if (m_dtDevices != null)
+            // Creates or overwrites the file. It is closed also when the export fails.
+            StreamWriter sw1 = null;
+            try
             {
-                // 18 header names, each followed by a comma, including the last.
-                sw1.Write("\"DateTime\",");
-                sw1.Write("\"DeviceName\",");
-                sw1.Write("\"DeviceNumber\",");
-                sw1.Write("\"ReportType\",");
-                sw1.Write("\"LandMark\",");
-                sw1.Write("\"EndLandMark\",");
-                sw1.Write("\"Latitude\",");
-                sw1.Write("\"Longitutde\",");
-                sw1.Write("\"EndLatitude\",");
-                sw1.Write("\"EndLongitude\",");
-                sw1.Write("\"Direction\",");
-                sw1.Write("\"Distance\",");
-                sw1.Write("\"TripStartTime\",");
-                sw1.Write("\"TripEndTime\",");
-                sw1.Write("\"TripTime\",");
-                sw1.Write("\"MaxSpeed\",");
-                sw1.Write("\"AvgSpeed\",");
-                sw1.Write("\"Speed\",");
-                sw1.Write("\r\n");
+                sw1 = new StreamWriter(sFilePath);
 
-                foreach (DataRow drDevice in m_dtDevices.Rows)
+                int nCounter = 0;
+
+                if (m_dtDevices != null)
                 {
-                    string sLblateTemp = string.Format(sLblTag + ": {0}", drDevice["Name"].ToString());
-                    int nProgress = (int)(((float)nCounter / (float)m_dtDevices.Rows.Count) * 100);
+                    // 18 header names, each followed by a comma, including the last.
+                    sw1.Write("\"DateTime\",");
+                    sw1.Write("\"DeviceName\",");
+                    sw1.Write("\"DeviceNumber\",");
+                    sw1.Write("\"ReportType\",");
+                    sw1.Write("\"LandMark\",");
+                    sw1.Write("\"EndLandMark\",");
+                    sw1.Write("\"Latitude\",");
+                    sw1.Write("\"Longitutde\",");
+                    sw1.Write("\"EndLatitude\",");
+                    sw1.Write("\"EndLongitude\",");
+                    sw1.Write("\"Direction\",");
+                    sw1.Write("\"Distance\",");
+                    sw1.Write("\"TripStartTime\",");
+                    sw1.Write("\"TripEndTime\",");
+                    sw1.Write("\"TripTime\",");
+                    sw1.Write("\"MaxSpeed\",");
+                    sw1.Write("\"AvgSpeed\",");
+                    sw1.Write("\"Speed\",");
+                    sw1.Write("\r\n");
 
-                    if (q_pbProgress.InvokeRequired)
+                    foreach (DataRow drDevice in m_dtDevices.Rows)
                     {
-                        q_pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLblateTemp });
-                    }
-                    else
-                    {
-                        SetProgress(nProgress, sLblateTemp);
-                    }
+                        string sLblateTemp = string.Format(sLblTag + ": {0}", drDevice["Name"].ToString());
+                        int nProgress = (int)(((float)nCounter / (float)m_dtDevices.Rows.Count) * 100);
 
-
-                    String sTaskImei = drDevice["Number"].ToString();
-
-                    object[] o = M1Fleet.Data.DataManager.GetReportEntries(sTaskImei);
-                    ArrayList str = new ArrayList();
-                    int nRow = 0;
-                    Hashtable hashTable1 = M1Fleet.Data.DataManager.GetReportsList();
-                    DataTable dtReportsList = M1Fleet.Data.DataManager.GetReports();
-                    string dtWhere = string.Empty;
-
-                    // Same type clause as in ExportExcelThread1. The wrapping and the date clause
-                    // below follow the same rules.
-                    if (q_ckbShowAll.Checked == false && q_rdbShowAlerts.Checked == true)
-                    {
-                        dtWhere += " MessageType like 'Report' or";
-                    }
-                    else if (q_ckbShowAll.Checked == true && q_rdbShowAlerts.Checked == true)
-                    {
-                        dtWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned' and";
-                    }
-                    else if (q_ckbShowAll.Checked == true && q_rdbShowAll.Checked == true)
-                    {
-                        dtWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned'";
-                    }
-
-                    if (q_rdbShowAlerts.Checked)
-                    {
-                        for (int i = 0; i < dtReportsList.Rows.Count; i++)
+                        if (q_pbProgress.InvokeRequired)
                         {
-                            if (dtReportsList.Rows.Count > 1)
+                            q_pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLblateTemp });
+                        }
+                        else
+                        {
+                            SetProgress(nProgress, sLblateTemp);
+                        }
+
+
+                        String sTaskImei = drDevice["Number"].ToString();
+
+                        object[] o = M1Fleet.Data.DataManager.GetReportEntries(sTaskImei);
+                        ArrayList str = new ArrayList();
+                        int nRow = 0;
+                        Hashtable hashTable1 = M1Fleet.Data.DataManager.GetReportsList();
+                        DataTable dtReportsList = M1Fleet.Data.DataManager.GetReports();
+                        string dtWhere = string.Empty;
+
+                        // Same type clause as in ExportExcelThread1. The wrapping and the date clause
+                        // below follow the same rules.
+                        if (q_ckbShowAll.Checked == false && q_rdbShowAlerts.Checked == true)
+                        {
+                            dtWhere += " MessageType like 'Report' or";
+                        }
+                        else if (q_ckbShowAll.Checked == true && q_rdbShowAlerts.Checked == true)
+                        {
+                            dtWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned' and";
+                        }
+                        else if (q_ckbShowAll.Checked == true && q_rdbShowAll.Checked == true)
+                        {
+                            dtWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned'";
+                        }
+
+                        if (q_rdbShowAlerts.Checked)
+                        {
+                            for (int i = 0; i < dtReportsList.Rows.Count; i++)
                             {
-                                string sReportName = dtReportsList.Rows[i]["Report"].ToString().Replace("'", "''");
-                                if (bool.Parse(dtReportsList.Rows[i]["IsAlert"].ToString()))
+                                if (dtReportsList.Rows.Count > 1)
                                 {
-                                    if (i == 0)
+                                    string sReportName = dtReportsList.Rows[i]["Report"].ToString().Replace("'", "''");
+                                    if (bool.Parse(dtReportsList.Rows[i]["IsAlert"].ToString()))
                                     {
-                                        dtWhere += " MessageType like '" + sReportName + "'";
-                                    }
-                                    else if (i > 0 && i != dtReportsList.Rows.Count - 1)
-                                    {
-                                        dtWhere += " or MessageType like '" + sReportName + "'";
-                                    }
-                                    else if (i == dtReportsList.Rows.Count - 1)
-                                    {
-                                        dtWhere += " or MessageType like '" + sReportName + "'";
+                                        if (i == 0)
+                                        {
+                                            dtWhere += " MessageType like '" + sReportName + "'";
+                                        }
+                                        else if (i > 0 && i != dtReportsList.Rows.Count - 1)
+                                        {
+                                            dtWhere += " or MessageType like '" + sReportName + "'";
+                                        }
+                                        else if (i == dtReportsList.Rows.Count - 1)
+                                        {
+                                            dtWhere += " or MessageType like '" + sReportName + "'";
+                                        }
                                     }
                                 }
-                            }
-                            else if (dtReportsList.Rows.Count == 1)
-                            {
-                                string sReportName = dtReportsList.Rows[0]["Report"].ToString().Replace("'", "''");
-                                dtWhere += " MessageType like '" + sReportName + "'";
-                            }
-
-                        }
-
-                    }
-
-                    System.Diagnostics.Debug.WriteLine(dtWhere);
-                    if (dtWhere.Length > 0)
-                    {
-                        dtWhere = "(" + dtWhere + ")";
-                    }
-                    if (q_ckbFilterDate.Checked)
-                    {
-                        DateTime datetimeTemp;
-                        DateTime datetimeTemp1;
-                        datetimeTemp = q_dtStartDate.Value;
-                        datetimeTemp1 = q_dtEndDate.Value;
-
-                        datetimeTemp = new DateTime(datetimeTemp.Year, datetimeTemp.Month, datetimeTemp.Day, 0, 0, 0);
-                        datetimeTemp1 = new DateTime(datetimeTemp1.Year, datetimeTemp1.Month, datetimeTemp1.Day, 23, 59, 0);
-
-                        if (dtWhere.Length <= 0)
-                        {
-                            dtWhere += " (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
-                           + "and DateCreated <= #" + datetimeTemp1.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
-                        }
-                        else
-                        {
-                            dtWhere += " and (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
-                            + "and DateCreated <= #" + datetimeTemp1.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
-                        }
-
-                    }
-                    DataTable dtLog = M1Fleet.Data.DataManager.GetReportFilteredEntries(sTaskImei, dtWhere);
-
-
-                    int nProgressIni = 0;
-                    int nProcessTotal = 0;
-
-                    foreach (DataRow dr in dtLog.Rows)
-                    {
-                        TMReport oReport = new TMReport();
-                        oReport.pHTLanguages = MessageParser._lfData;
-                        oReport.ProcessFromSms(dr["Message"].ToString());
-                        // Parsed with the thread's current culture, because this thread does not
-                        // switch to en-US.
-                        oReport.pSmsDateTime = DateTime.Parse(dr["datecreated"].ToString());
-
-
-                        #region Skip Some Reports
-                        // Info reports are always skipped in CSV, whatever "Exclude
-                        // Info Reports" is set to.
-                        if ((oReport.pReportType == EReportType.Info)
-                            )
-                        {
-                            continue;
-                        }
-
-                        #endregion
-
-                        sw1.Write("\"" + oReport.pSmsDateTime.ToString() + "\",");
-                        sw1.Write("\"" + drDevice["Name"].ToString() + "\",");
-                        sw1.Write("\"" + drDevice["Number"].ToString() + "\",");
-                        sw1.Write("\"" + oReport.pReportType.ToString() + "\",");
-                        // Writes each landmark. A single landmark is padded with an empty
-                        // EndLandMark, and with none both cells are empty.
-                        if (oReport.pLandmarks.Count > 0)
-                        {
-                            foreach (string s in oReport.pLandmarks)
-                            {
-
-                                sw1.Write("\"" + s + "\",");
+                                else if (dtReportsList.Rows.Count == 1)
+                                {
+                                    string sReportName = dtReportsList.Rows[0]["Report"].ToString().Replace("'", "''");
+                                    dtWhere += " MessageType like '" + sReportName + "'";
+                                }
 
                             }
-                            if (oReport.pLandmarks.Count == 1)
-                            {
-                                sw1.Write("\"" + string.Empty + "\",");
-                            }
 
                         }
-                        else
-                        {
-                            sw1.Write("\"" + string.Empty + "\",");
-                            sw1.Write("\"" + string.Empty + "\",");
-                        }
-                        // Latitude comes from index 1 and longitude from index 0. With four
-                        // values, the end point is at 3 and 2. Two values leave the end cells
-                        // empty, and fewer leave all four empty.
-                        if (oReport.pCoordinates.Length > 2)
-                        {
 
-                            sw1.Write("\"" + oReport.pCoordinates[1] + "\"" + ",");
-                            sw1.Write("\"" + oReport.pCoordinates[0] + "\"" + ",");
-                            sw1.Write("\"" + oReport.pCoordinates[3] + "\"" + ",");
-                            sw1.Write("\"" + oReport.pCoordinates[2] + "\"" + ",");
-                        }
-                        else
+                        System.Diagnostics.Debug.WriteLine(dtWhere);
+                        if (dtWhere.Length > 0)
                         {
-                            if (oReport.pCoordinates.Length == 2)
+                            dtWhere = "(" + dtWhere + ")";
+                        }
+                        if (q_ckbFilterDate.Checked)
+                        {
+                            DateTime datetimeTemp;
+                            DateTime datetimeTemp1;
+                            datetimeTemp = q_dtStartDate.Value;
+                            datetimeTemp1 = q_dtEndDate.Value;
+
+                            datetimeTemp = new DateTime(datetimeTemp.Year, datetimeTemp.Month, datetimeTemp.Day, 0, 0, 0);
+                            datetimeTemp1 = new DateTime(datetimeTemp1.Year, datetimeTemp1.Month, datetimeTemp1.Day, 23, 59, 0);
+
+                            if (dtWhere.Length <= 0)
                             {
-                                sw1.Write("\"" + oReport.pCoordinates[1] + "\"" + ",");
-                                sw1.Write("\"" + oReport.pCoordinates[0] + "\"" + ",");
-                                sw1.Write("\"" + string.Empty + "\"" + ",");
-                                sw1.Write("\"" + string.Empty + "\"" + ",");
+                                dtWhere += " (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
+                               + "and DateCreated <= #" + datetimeTemp1.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
                             }
                             else
                             {
-                                sw1.Write("\"" + string.Empty + "\"" + ",");
-                                sw1.Write("\"" + string.Empty + "\"" + ",");
-                                sw1.Write("\"" + string.Empty + "\"" + ",");
-                                sw1.Write("\"" + string.Empty + "\"" + ",");
+                                dtWhere += " and (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
+                                + "and DateCreated <= #" + datetimeTemp1.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
                             }
 
                         }
-                        sw1.Write("\"" + oReport.pDirection + "\"" + ",");
-                        sw1.Write("\"" + oReport.pDistance + "\"" + ",");
-                        sw1.Write("\"" + oReport.pStartTime + "\"" + ",");
-                        sw1.Write("\"" + oReport.pEndTime + "\"" + ",");
-                        sw1.Write("\"" + oReport.pTripTime + "\"" + ",");
-                        sw1.Write("\"" + oReport.pMaxSpeed + "\"" + ",");
-                        // AvgSpeed has no trailing comma. Speed adds its own separator and is
-                        // written only when it is non-empty.
-                        sw1.Write("\"" + oReport.pAvgSpeed + "\"" + "");
+                        DataTable dtLog = M1Fleet.Data.DataManager.GetReportFilteredEntries(sTaskImei, dtWhere);
 
 
-                        if (oReport.pSpeed.Length > 0)
+                        int nProgressIni = 0;
+                        int nProcessTotal = 0;
+
+                        foreach (DataRow dr in dtLog.Rows)
                         {
-                            sw1.Write(",");
-                            sw1.Write("\"" + oReport.pSpeed + "\"" + "");
+                            TMReport oReport = new TMReport();
+                            oReport.pHTLanguages = MessageParser._lfData;
+                            oReport.ProcessFromSms(dr["Message"].ToString());
+                            // Parsed with the thread's current culture, because this thread does not
+                            // switch to en-US.
+                            oReport.pSmsDateTime = DateTime.Parse(dr["datecreated"].ToString());
+
+
+                            #region Skip Some Reports
+                            // Info reports are always skipped in CSV, whatever "Exclude
+                            // Info Reports" is set to.
+                            if ((oReport.pReportType == EReportType.Info)
+                                )
+                            {
+                                continue;
+                            }
+
+                            #endregion
+
+                            sw1.Write("\"" + oReport.pSmsDateTime.ToString() + "\",");
+                            sw1.Write("\"" + drDevice["Name"].ToString() + "\",");
+                            sw1.Write("\"" + drDevice["Number"].ToString() + "\",");
+                            sw1.Write("\"" + oReport.pReportType.ToString() + "\",");
+                            // Writes each landmark. A single landmark is padded with an empty
+                            // EndLandMark, and with none both cells are empty.
+                            if (oReport.pLandmarks.Count > 0)
+                            {
+                                foreach (string s in oReport.pLandmarks)
+                                {
+
+                                    sw1.Write("\"" + s + "\",");
+
+                                }
+                                if (oReport.pLandmarks.Count == 1)
+                                {
+                                    sw1.Write("\"" + string.Empty + "\",");
+                                }
+
+                            }
+                            else
+                            {
+                                sw1.Write("\"" + string.Empty + "\",");
+                                sw1.Write("\"" + string.Empty + "\",");
+                            }
+                            // Latitude comes from index 1 and longitude from index 0. With four
+                            // values, the end point is at 3 and 2. Two values leave the end cells
+                            // empty, and fewer leave all four empty.
+                            if (oReport.pCoordinates.Length > 2)
+                            {
+
+                                sw1.Write("\"" + oReport.pCoordinates[1] + "\"" + ",");
+                                sw1.Write("\"" + oReport.pCoordinates[0] + "\"" + ",");
+                                sw1.Write("\"" + oReport.pCoordinates[3] + "\"" + ",");
+                                sw1.Write("\"" + oReport.pCoordinates[2] + "\"" + ",");
+                            }
+                            else
+                            {
+                                if (oReport.pCoordinates.Length == 2)
+                                {
+                                    sw1.Write("\"" + oReport.pCoordinates[1] + "\"" + ",");
+                                    sw1.Write("\"" + oReport.pCoordinates[0] + "\"" + ",");
+                                    sw1.Write("\"" + string.Empty + "\"" + ",");
+                                    sw1.Write("\"" + string.Empty + "\"" + ",");
+                                }
+                                else
+                                {
+                                    sw1.Write("\"" + string.Empty + "\"" + ",");
+                                    sw1.Write("\"" + string.Empty + "\"" + ",");
+                                    sw1.Write("\"" + string.Empty + "\"" + ",");
+                                    sw1.Write("\"" + string.Empty + "\"" + ",");
+                                }
+
+                            }
+                            sw1.Write("\"" + oReport.pDirection + "\"" + ",");
+                            sw1.Write("\"" + oReport.pDistance + "\"" + ",");
+                            sw1.Write("\"" + oReport.pStartTime + "\"" + ",");
+                            sw1.Write("\"" + oReport.pEndTime + "\"" + ",");
+                            sw1.Write("\"" + oReport.pTripTime + "\"" + ",");
+                            sw1.Write("\"" + oReport.pMaxSpeed + "\"" + ",");
+                            // AvgSpeed has no trailing comma. Speed adds its own separator and is
+                            // written only when it is non-empty.
+                            sw1.Write("\"" + oReport.pAvgSpeed + "\"" + "");
+
+
+                            if (oReport.pSpeed.Length > 0)
+                            {
+                                sw1.Write(",");
+                                sw1.Write("\"" + oReport.pSpeed + "\"" + "");
+                            }
+
+
+                            sw1.Write("\r\n");
+
+
+                            nCounter++;
+                            nProgressIni++;
+
+                            // Progress through this device's rows, counting only rows that were
+                            // written. For example, 3 of 12 shows 25.
+                            int nProgress1 = (int)(((float)nProgressIni / (float)dtLog.Rows.Count) * 100);
+
+                            if (progressBar1.InvokeRequired)
+                            {
+                                progressBar1.Invoke(dxSetProgressIndividual, new object[] { nProgress1, sLblateTemp });
+                            }
+                            else
+                            {
+                                SetIndividualProgress(nProgress1, sLblateTemp);
+                            }
+
                         }
 
 
-                        sw1.Write("\r\n");
-
-
-                        nCounter++;
-                        nProgressIni++;
-
-                        // Progress through this device's rows, counting only rows that were
-                        // written. For example, 3 of 12 shows 25.
-                        int nProgress1 = (int)(((float)nProgressIni / (float)dtLog.Rows.Count) * 100);
-
-                        if (progressBar1.InvokeRequired)
-                        {
-                            progressBar1.Invoke(dxSetProgressIndividual, new object[] { nProgress1, sLblateTemp });
-                        }
-                        else
-                        {
-                            SetIndividualProgress(nProgress1, sLblateTemp);
-                        }
 
                     }
+                }
 
+                sw1.Close();
 
-
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(dxCloseForm);
+                }
+                else
+                {
+                    CloseForm();
                 }
             }
-
-            sw1.Close();
-
-            if (this.InvokeRequired)
+            catch (Exception ex)
             {
-                this.Invoke(dxCloseForm);
+                // As in the Excel export, errors are only logged and the form stays open.
+                Logger.Write(ex.Message + " Stack Trace: " + ex.StackTrace.ToString());
             }
-            else
+            finally
             {
-                CloseForm();
+                if (sw1 != null)
+                {
+                    sw1.Close();
+                }
             }
         }
 

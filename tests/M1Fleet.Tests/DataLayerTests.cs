@@ -299,7 +299,7 @@ namespace M1Fleet.Tests
         /// Exports all devices and reports of the database, as the Report tab's Export does for
         /// one; returns the lines of the file.
         /// </summary>
-        private static string[] Export(bool csv)
+        private static string[] Export(bool csv, bool excludeInfo = true)
         {
             string file = Path.Combine(Path.GetTempPath(), "m1fleet-export-" + Guid.NewGuid().ToString("N") + (csv ? ".csv" : ".xls"));
             FrmExportFilter export = new FrmExportFilter();
@@ -312,9 +312,15 @@ namespace M1Fleet.Tests
             export.ShowAll = true;
             export.ShowAlerts = false;
             export.FilterDate = false;
-            export.ExcludeInfo = true;
+            export.ExcludeInfo = excludeInfo;
 
-            export.ShowDialog();
+            // A failed export leaves its window open, which is closed once the export has ended.
+            Ui.WhileModal(() => export.ShowDialog(), delegate(Form f)
+            {
+                while (Reflect.Field<Thread>(export, "t").IsAlive)
+                    Application.DoEvents();
+                f.Close();
+            });
 
             return File.ReadAllLines(file);
         }
@@ -332,6 +338,21 @@ namespace M1Fleet.Tests
             Assert.Equal(3, lines.Length);
             Assert.StartsWith("\"DateTime\",\"DeviceName\"", lines[0]);
             Assert.Contains("\"Van 1\",\"" + Number + "\",\"Alarm\",\"Oscarsgate 5\"", lines[1] + lines[2]);
+        }
+
+        // A report the export cannot read (here an empty SMS) ends it: the file is closed with
+        // what was written, and the program goes on.
+        [Fact]
+        public void ExportCsv_FailedExportClosesItsFile()
+        {
+            TestDatabase.Fresh();
+            M1Fleet.Comms.MessageParser.LoadLanguageFile();
+            AddDevice(Number, "Van 1", -1);
+            DataManager.AddReportEntry(Number, string.Empty, "Report");
+
+            string[] lines = Export(true, false);
+
+            Assert.StartsWith("\"DateTime\",\"DeviceName\"", Assert.Single(lines));
         }
 
         [Fact]
