@@ -659,12 +659,10 @@ namespace M1Fleet
                         {
                             if (arr[i].Contains(strAT + " "))
                             {
-                                // The start is taken from the first AT in the whole joined text,
-                                // not from the current piece, so the length is only right when
-                                // that AT lies in this piece.
-                                firstIndex = strSensors.IndexOf(strAT + " ") + (strAT + " ").Length;
+                                // The place is the rest of this piece after its AT.
+                                firstIndex = arr[i].IndexOf(strAT + " ") + (strAT + " ").Length;
                                 lastIndex = arr[i].Length - firstIndex;
-                                txtHighlight = txtHighlight + strSensors.Substring(firstIndex, lastIndex) + ",";
+                                txtHighlight = txtHighlight + arr[i].Substring(firstIndex, lastIndex) + ",";
                             }
                             else
                             {
@@ -1078,9 +1076,9 @@ namespace M1Fleet
                         {
                             if (arr[i].Contains(strAT + " "))
                             {
-                                firstIndex = strSensors.IndexOf(strAT + " ") + (strAT + " ").Length;
+                                firstIndex = arr[i].IndexOf(strAT + " ") + (strAT + " ").Length;
                                 lastIndex = arr[i].Length - firstIndex;
-                                txtHighlight = txtHighlight + strSensors.Substring(firstIndex, lastIndex) + ",";
+                                txtHighlight = txtHighlight + arr[i].Substring(firstIndex, lastIndex) + ",";
                             }
                             else
                             {

@@ -145,24 +145,27 @@ namespace M1Fleet.Tests
                 Thread.Sleep(20);
         }
 
-        // Job 6: the poll timer's Utility.CheckMessage turns an inbox SMS into a report.
-        [Fact]
-        public void CheckMessage_StoresReportOfRightTypeAndClearsInbox()
+        // Job 6: the poll timer's Utility.CheckMessage turns an inbox SMS into a report; a trip
+        // start gets its place from the piece that holds the at phrase.
+        [Theory]
+        [InlineData(StoppedReport, "Stopped", "Oscarsgate 5,")]
+        [InlineData("Truck 1: Trip started, ignition on, at Oscarsgate 5, 59.91234, 10.75210, 07:22 Feb 13", "Trip", "Oscarsgate 5,Oscarsgate 5,")]
+        public void CheckMessage_StoresReportOfRightTypeAndClearsInbox(string report, string type, string highlights)
         {
             Utility util = Start(true);
-            Inbox(StoppedReport);
+            Inbox(report);
 
             util.CheckMessage();
 
             DataRow row = OnlyMessage();
-            Assert.Equal(StoppedReport, row["Message"]);
-            Assert.Equal("Stopped", row["MessageType"]);
+            Assert.Equal(report, row["Message"]);
+            Assert.Equal(type, row["MessageType"]);
             Assert.Equal("10.75210,59.91234,", row["Coordinates"]);
-            Assert.Equal("Oscarsgate 5,", row["Highlights"]);
+            Assert.Equal(highlights, row["Highlights"]);
             DateTime sent = (DateTime)row["DateCreated"];
             Assert.Equal(new DateTime(sent.Year, 2, 13, 7, 22, 0), sent);
             Assert.True(sent <= DateTime.Now && sent > DateTime.Now.AddYears(-1));
-            Assert.Equal(1, DataManager.GetReportFilteredEntries(Number, "MessageType like 'Stopped'").Rows.Count);
+            Assert.Equal(1, DataManager.GetReportFilteredEntries(Number, "MessageType like '" + type + "'").Rows.Count);
             Assert.Equal(string.Empty, File.ReadAllText(Path.Combine(m_modemDir, "inbox.txt")));
             Assert.Equal(Number, m_received[0][0]);
             Assert.Contains(m_status, s => s.StartsWith("Messages Received"));

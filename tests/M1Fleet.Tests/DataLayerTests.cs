@@ -91,6 +91,7 @@ namespace M1Fleet.Tests
         private const string AlarmSms = "Alarm: Motion alarm detected at Oscarsgate 5, 59.91234, 10.75210, NE with speed 40 km/h, 07:22 Feb 13";
         private const string VersionSms = "Van 1: firmware version: 0000.48.07C, LD: 1.02, LF: 2.01, GSM: 10.00, IMEI: 356000000000001";
         private const string FindSms = "Stopped at Oscarsgate 5, 59.91234, 10.75210, 07:25 Feb 13";
+        private const string TripStartSms = "Van 1: Trip started, ignition on, at Oscarsgate 5, 59.91234, 10.75210, 07:22 Feb 13";
 
         private static void Exec(string path, string sql)
         {
@@ -237,6 +238,7 @@ namespace M1Fleet.Tests
             Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + AlarmSms + "', 'Report', '2024-02-13 07:30:00')");
             Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + FindSms + "', 'Report', '2024-02-13 07:31:00')");
             Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + VersionSms + "', 'Version', '2024-02-13 07:32:00')");
+            Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + TripStartSms + "', 'Report', '2024-02-13 07:33:00')");
 
             Assert.Equal("100%", DatabaseCheck(main));
             DataTable dt = DataManager.GetReportFilteredEntries(Number, "MessageType like 'Report'");
@@ -244,6 +246,7 @@ namespace M1Fleet.Tests
             Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Alarm'").Rows);
             Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Stopped'").Rows);
             Assert.Single(DataManager.GetLatestVersionSms(Number).Rows);
+            Assert.Equal("Oscarsgate 5,Oscarsgate 5,", ((DataRow)Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Trip'").Rows))["Highlights"]);
         }
 
         // A stored report keeps the year of its stored date, whatever today is and in whatever
