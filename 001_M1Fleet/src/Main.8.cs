@@ -515,7 +515,7 @@ namespace M1Fleet
                                 {
                                     if (message.ToLower().Contains(strWithSpeed))
                                     {
-                                    string bearing = message.Remove(message.IndexOf(strWithSpeed)).Trim();
+                                    string bearing = message.Remove(message.ToLower().IndexOf(strWithSpeed)).Trim();
                                     if (bearing.ToLower() == strN.ToLower())
                                     { sFile = Path.Combine(strIconLocation, "report_north.png"); }
                                     else if (bearing.ToLower() == strNE.ToLower())

@@ -407,7 +407,7 @@ namespace M1Fleet
                                         // The direction is the text in front of the speed phrase
                                         // in that comma part. It maps to Find icon variants 13
                                         // through 20, clockwise from north.
-                                        string sDir = s.Remove(s.IndexOf(strWithSpeed)).Trim();
+                                        string sDir = s.Remove(s.ToLower().IndexOf(strWithSpeed)).Trim();
                                         if (sDir.ToLower() == strN.ToLower()) {
                                             reportType = util.GetReportIconPath(MessageType.Find, 13);
                                         } else if (sDir.ToLower() == strNE.ToLower()) {

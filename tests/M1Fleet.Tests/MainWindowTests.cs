@@ -191,6 +191,19 @@ namespace M1Fleet.Tests
             check();
         }
 
+        // The row body: the text between header and send time; a moving report may write its
+        // speed phrase in other letters than the language file.
+        [Theory]
+        [InlineData("Unit 1: moving, at Oscarsgate 5, NE With Speed 40 km/h, 07:22 Feb 13", "at Oscarsgate 5, NE With Speed 40 km/h")]
+        public void ReportGrid_ShowsTheReportBody(string sms, string body)
+        {
+            Main main = StartMain(10, "+15550001");
+            DataManager.AddReportEntry("+15550001", sms, "Find");
+            Load(main);
+
+            Assert.Equal(body, Reflect.Field<System.Data.DataTable>(main, "m_dtCurrentReportsView").Rows[0]["Welvador_DBC_ReportDisplayText"]);
+        }
+
         [Fact]
         public void ShowAlerts_KeepsOnlyAlertReports()
         {
@@ -507,8 +520,11 @@ namespace M1Fleet.Tests
         }
             // Live tracking (job 30)
 
-        [Fact]
-        public void LiveTracking_ToggleAndTrackedReportIsStoredOnce()
+        // The second report writes the speed phrase in other letters than the language file.
+        [Theory]
+        [InlineData(FindReply)]
+        [InlineData("Unit 1: moving at Oscarsgate 5, 59.91234, 10.75210, NE With Speed 40 km/h, 07:22 Feb 13")]
+        public void LiveTracking_ToggleAndTrackedReportIsStoredOnce(string reply)
         {
             Main main = StartMain(10, "+15550001");
             Load(main);
@@ -519,7 +535,7 @@ namespace M1Fleet.Tests
             Assert.True(Reflect.Field<bool>(main, "m_bLiveTracking"));
 
             // The map page is not loaded here: the report is still stored once and the inbox emptied.
-            File.WriteAllText(Path.Combine(dir, "inbox.txt"), "+15550001\t" + FindReply + "\n");
+            File.WriteAllText(Path.Combine(dir, "inbox.txt"), "+15550001\t" + reply + "\n");
             object util = Reflect.Field<object>(main, "util");
             Reflect.Call(util, "CheckMessage");
             Reflect.Call(util, "CheckMessage");
