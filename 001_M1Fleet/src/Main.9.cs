@@ -470,7 +470,7 @@ namespace M1Fleet
                     }
                     // trimming the last ", " for cleaner display
 
-                    if (strMsgContent.Length > 10) strMsgContent = strMsgContent.Substring(0, strMsgContent.Length - 2);
+                    if (strMsgContent.EndsWith(", ")) strMsgContent = strMsgContent.Substring(0, strMsgContent.Length - 2);
 
                     // Both dates default to now, so a row with an unparseable DateCreated shows
                     // the current year.

@@ -191,10 +191,13 @@ namespace M1Fleet.Tests
             check();
         }
 
-        // The row body: the text between header and send time; a moving report may write its
-        // speed phrase in other letters than the language file.
+        // The row body: the text between header and send time, without a separator at its end
+        // and with a number at its end; a moving report may write its speed phrase in other
+        // letters than the language file.
         [Theory]
         [InlineData("Unit 1: moving, at Oscarsgate 5, NE With Speed 40 km/h, 07:22 Feb 13", "at Oscarsgate 5, NE With Speed 40 km/h")]
+        [InlineData("Unit 1: Zone crossing, at Home, 07:22 Feb 13", "at Home")]
+        [InlineData("Unit 1: Speed limit 90 km/h detected, at Oscarsgate 5, 95, 07:22 Feb 13", "at Oscarsgate 5, 95")]
         public void ReportGrid_ShowsTheReportBody(string sms, string body)
         {
             Main main = StartMain(10, "+15550001");
