@@ -1163,6 +1163,8 @@ namespace M1Fleet
                                         Hashtable hashTable1 = M1Fleet.Data.DataManager.GetReportsList();
                                         DataTable dtReportsList = M1Fleet.Data.DataManager.GetReports();
                                         string dtWhere = string.Empty;
+                                        // Alert types added to the type clause so far.
+                                        int nAlerts = 0;
                                         // The prefix depends on the two options. Not excluding
                                         // with alerts only gives "Report or" followed by the alert
                                         // names. Excluding with alerts only gives "not Report and
@@ -1184,9 +1186,10 @@ namespace M1Fleet
 
 
                                         // With more than one report type, only rows with IsAlert
-                                        // "True" are added, and only row 0 is added without a
+                                        // "True" are added, and only the first of them without a
                                         // leading "or". With exactly one row, that row is added
-                                        // whatever its IsAlert value.
+                                        // whatever its IsAlert value. With no alert type, alerts
+                                        // only keeps no report, as the report grid shows none.
                                         if (q_rdbShowAlerts.Checked)
                                         {
                                             for (int i = 0; i < dtReportsList.Rows.Count; i++)
@@ -1198,7 +1201,7 @@ namespace M1Fleet
                                                     string sReportName = dtReportsList.Rows[i]["Report"].ToString().Replace("'", "''");
                                                     if (bool.Parse(dtReportsList.Rows[i]["IsAlert"].ToString()))
                                                     {
-                                                        if (i == 0)
+                                                        if (nAlerts++ == 0)
                                                         {
                                                             dtWhere += " MessageType like '" + sReportName + "'";
                                                         }
@@ -1218,6 +1221,10 @@ namespace M1Fleet
                                                     dtWhere += " MessageType like '" + sReportName + "'";
                                                 }
 
+                                            }
+                                            if (dtReportsList.Select("IsAlert = 'true'").Length == 0)
+                                            {
+                                                dtWhere = " false";
                                             }
 
                                         }
@@ -1451,6 +1458,8 @@ namespace M1Fleet
                         Hashtable hashTable1 = M1Fleet.Data.DataManager.GetReportsList();
                         DataTable dtReportsList = M1Fleet.Data.DataManager.GetReports();
                         string dtWhere = string.Empty;
+                        // Alert types added to the type clause so far.
+                        int nAlerts = 0;
 
                         // Same type clause as in ExportExcelThread1. The wrapping and the date clause
                         // below follow the same rules.
@@ -1476,7 +1485,7 @@ namespace M1Fleet
                                     string sReportName = dtReportsList.Rows[i]["Report"].ToString().Replace("'", "''");
                                     if (bool.Parse(dtReportsList.Rows[i]["IsAlert"].ToString()))
                                     {
-                                        if (i == 0)
+                                        if (nAlerts++ == 0)
                                         {
                                             dtWhere += " MessageType like '" + sReportName + "'";
                                         }
@@ -1496,6 +1505,10 @@ namespace M1Fleet
                                     dtWhere += " MessageType like '" + sReportName + "'";
                                 }
 
+                            }
+                            if (dtReportsList.Select("IsAlert = 'true'").Length == 0)
+                            {
+                                dtWhere = " false";
                             }
 
                         }

@@ -74,7 +74,8 @@ namespace M1Fleet
             // its own.
             if (!q_ckbShowAll.Checked && q_rdbShowAlerts.Checked)
             {
-                sFilter += " MessageType like 'Report' or";
+                // As below, the "or" is added only when alert rows exist to follow it.
+                sFilter += " MessageType like 'Report'" + (dtActiveReportWithAlert.Select("IsAlert = 'true'").Length > 0 ? " or" : string.Empty);
             }
             else if (q_ckbShowAll.Checked && q_rdbShowAlerts.Checked)
             {

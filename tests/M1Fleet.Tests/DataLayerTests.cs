@@ -91,6 +91,7 @@ namespace M1Fleet.Tests
         private const string AlarmSms = "Alarm: Motion alarm detected at Oscarsgate 5, 59.91234, 10.75210, NE with speed 40 km/h, 07:22 Feb 13";
         private const string VersionSms = "Van 1: firmware version: 0000.48.07C, LD: 1.02, LF: 2.01, GSM: 10.00, IMEI: 356000000000001";
         private const string FindSms = "Stopped at Oscarsgate 5, 59.91234, 10.75210, 07:25 Feb 13";
+        private const string SpeedingSms = "Van 1: Speed limit 90 km/h detected at Oscarsgate 5, 59.91234, 10.75210, NE with speed 95 km/h, 07:22 Feb 13";
         private const string TripStartSms = "Van 1: Trip started, ignition on, at Oscarsgate 5, 59.91234, 10.75210, 07:22 Feb 13";
 
         private static void Exec(string path, string sql)
@@ -300,9 +301,9 @@ namespace M1Fleet.Tests
 
         /// <summary>
         /// Exports all devices and reports of the database, as the Report tab's Export does for
-        /// one; returns the lines of the file.
+        /// one, all reports or alerts only; returns the lines of the file.
         /// </summary>
-        private static string[] Export(bool csv, bool excludeInfo = true)
+        private static string[] Export(bool csv, bool alertsOnly = false, bool excludeInfo = true)
         {
             string file = Path.Combine(Path.GetTempPath(), "m1fleet-export-" + Guid.NewGuid().ToString("N") + (csv ? ".csv" : ".xls"));
             FrmExportFilter export = new FrmExportFilter();
@@ -312,8 +313,8 @@ namespace M1Fleet.Tests
             export.IsAutomaticExecute = true;
             export.IsCSVExport = csv;
             export.FilePath = file;
-            export.ShowAll = true;
-            export.ShowAlerts = false;
+            export.ShowAll = !alertsOnly;
+            export.ShowAlerts = alertsOnly;
             export.FilterDate = false;
             export.ExcludeInfo = excludeInfo;
 
@@ -353,9 +354,28 @@ namespace M1Fleet.Tests
             AddDevice(Number, "Van 1", -1);
             DataManager.AddReportEntry(Number, string.Empty, "Report");
 
-            string[] lines = Export(true, false);
+            string[] lines = Export(true, false, false);
 
             Assert.StartsWith("\"DateTime\",\"DeviceName\"", Assert.Single(lines));
+        }
+
+        // With the first report type (Alarm) no alert, the alert types still make the filter.
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void ExportAlertsOnly_KeepsTheAlertTypesWhenTheFirstTypeIsNoAlert(bool csv)
+        {
+            TestDatabase.Fresh();
+            M1Fleet.Comms.MessageParser.LoadLanguageFile();
+            AddDevice(Number, "Van 1", -1);
+            DataManager.SetReportAlertConfig("Alarm", false);
+            DataManager.AddReportEntry(Number, AlarmSms, "Alarm");
+            DataManager.AddReportEntry(Number, SpeedingSms, "Speeding");
+
+            string[] lines = Export(csv, true);
+
+            Assert.Single(lines, l => l.Contains(csv ? "\"Speeding\"" : "\tSpeeding\t" + SpeedingSms));
+            Assert.DoesNotContain(lines, l => l.Contains("Alarm"));
         }
 
         [Fact]
