@@ -562,10 +562,9 @@ namespace M1Fleet
             {
                 if (device.FirmwareVersion.Length > 0)
                 {
-                    // The first four characters of the firmware version are read as a number. A
-                    // version shorter than four characters makes Substring throw, and Double.Parse
-                    // uses the current culture.
-                    if (Double.Parse(device.FirmwareVersion.Substring(0, 4)) < 1.4)
+                    // The first four characters of the firmware version (all of a shorter one)
+                    // are read as a number with a decimal point, whatever the culture.
+                    if (Double.Parse(device.FirmwareVersion.Substring(0, Math.Min(4, device.FirmwareVersion.Length)), CultureInfo.InvariantCulture) < 1.4)
                     {
                         MessageBox.Show(strIncompatibleSettingsFirmware, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }

@@ -948,6 +948,30 @@ namespace M1Fleet.Tests
             Assert.True(DataManager.GetRegisteredDevice("+15550001").SensorOn);
         }
 
+        // Checking the sensor box warns of firmware before 1.4, also for a version shorter than
+        // four characters and under a culture that writes decimals with a comma.
+        [Theory]
+        [InlineData("1.3", "")]
+        [InlineData("1.35.02", "de-DE")]
+        public void SensorBox_WarnsOfFirmwareBefore14(string version, string culture)
+        {
+            Main main = StartMain(10, "+15550001");
+            DataManager.UpdateRegisteredDevice(new System.Collections.Hashtable { { "Number", "+15550001" }, { "Firmwareversion", version } });
+            Load(main);
+            System.Globalization.CultureInfo before = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
+            try
+            {
+                List<string> shown = Ui.WhileModal(() => Reflect.Field<CheckBox>(main, "SensorOn").Checked = true);
+
+                Assert.Equal(new[] { main.Text }, shown);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = before;
+            }
+        }
+
         // Smart-track toggles (job 16)
 
         [Fact]
