@@ -1571,11 +1571,12 @@ namespace M1Fleet
                             sw1.Write("\"" + drDevice["Name"].ToString() + "\",");
                             sw1.Write("\"" + drDevice["Number"].ToString() + "\",");
                             sw1.Write("\"" + oReport.pReportType.ToString() + "\",");
-                            // Writes each landmark. A single landmark is padded with an empty
-                            // EndLandMark, and with none both cells are empty.
+                            // Writes the first two landmarks, the columns LandMark and EndLandMark
+                            // hold no more. A single landmark is padded with an empty EndLandMark,
+                            // and with none both cells are empty.
                             if (oReport.pLandmarks.Count > 0)
                             {
-                                foreach (string s in oReport.pLandmarks)
+                                foreach (string s in oReport.pLandmarks.GetRange(0, Math.Min(2, oReport.pLandmarks.Count)))
                                 {
 
                                     sw1.Write("\"" + s + "\",");

@@ -430,22 +430,25 @@ namespace M1Fleet.Tests
             Assert.Single(lines, l => l.Contains("\tStopped\t" + FindSms + "\t"));
         }
 
-        [Fact]
-        public void ExportCsv_ReportWithoutLandmarkKeepsItsCoordinatesInTheirColumns()
+        // A report without landmark or with more than two keeps its values in their columns.
+        [Theory]
+        [InlineData("Van 1: moving, 59.92000, 10.76000, N with speed 30 km/h, 07:22 Feb 13", "", "", "59.92000", "N")]
+        [InlineData("Van 1: Nearest locations, 1 km N of Majorstuen, 2 km S of Sentrum, 3 km E of Bryn, 59.91234, 10.75210, 07:22 Feb 13", " 1 km N of Majorstuen", " 2 km S of Sentrum", "59.91234", "")]
+        public void ExportCsv_ReportKeepsItsCoordinatesInTheirColumnsWhateverItsLandmarks(string sms, string landmark, string endLandmark, string latitude, string direction)
         {
             TestDatabase.Fresh();
             M1Fleet.Comms.MessageParser.LoadLanguageFile();
             AddDevice(Number, "Van 1", -1);
-            DataManager.AddReportEntry(Number, "Van 1: moving, 59.92000, 10.76000, N with speed 30 km/h, 07:22 Feb 13", "Find");
+            DataManager.AddReportEntry(Number, sms, "Find");
 
             string[] lines = Export(true);
 
             List<string> header = new List<string>(lines[0].Split(','));
             string[] cells = lines[1].Split(',');
-            Assert.Equal("\"\"", cells[header.IndexOf("\"LandMark\"")]);
-            Assert.Equal("\"\"", cells[header.IndexOf("\"EndLandMark\"")]);
-            Assert.Equal("\"59.92000\"", cells[header.IndexOf("\"Latitude\"")]);
-            Assert.Equal("\"N\"", cells[header.IndexOf("\"Direction\"")]);
+            Assert.Equal("\"" + landmark + "\"", cells[header.IndexOf("\"LandMark\"")]);
+            Assert.Equal("\"" + endLandmark + "\"", cells[header.IndexOf("\"EndLandMark\"")]);
+            Assert.Equal("\"" + latitude + "\"", cells[header.IndexOf("\"Latitude\"")]);
+            Assert.Equal("\"" + direction + "\"", cells[header.IndexOf("\"Direction\"")]);
         }
 
         [Fact]
