@@ -74,7 +74,8 @@ namespace M1Fleet
             // its own.
             if (!q_ckbShowAll.Checked && q_rdbShowAlerts.Checked)
             {
-                sFilter += " MessageType like 'Report' or";
+                // As below, the "or" is added only when alert rows exist to follow it.
+                sFilter += " MessageType like 'Report'" + (dtActiveReportWithAlert.Select("IsAlert = 'true'").Length > 0 ? " or" : string.Empty);
             }
             else if (q_ckbShowAll.Checked && q_rdbShowAlerts.Checked)
             {
@@ -407,7 +408,7 @@ namespace M1Fleet
                                         // The direction is the text in front of the speed phrase
                                         // in that comma part. It maps to Find icon variants 13
                                         // through 20, clockwise from north.
-                                        string sDir = s.Remove(s.IndexOf(strWithSpeed)).Trim();
+                                        string sDir = s.Remove(s.ToLower().IndexOf(strWithSpeed)).Trim();
                                         if (sDir.ToLower() == strN.ToLower()) {
                                             reportType = util.GetReportIconPath(MessageType.Find, 13);
                                         } else if (sDir.ToLower() == strNE.ToLower()) {
@@ -470,7 +471,7 @@ namespace M1Fleet
                     }
                     // trimming the last ", " for cleaner display
 
-                    if (strMsgContent.Length > 10) strMsgContent = strMsgContent.Substring(0, strMsgContent.Length - 2);
+                    if (strMsgContent.EndsWith(", ")) strMsgContent = strMsgContent.Substring(0, strMsgContent.Length - 2);
 
                     // Both dates default to now, so a row with an unparseable DateCreated shows
                     // the current year.

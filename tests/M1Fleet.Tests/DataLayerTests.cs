@@ -91,6 +91,8 @@ namespace M1Fleet.Tests
         private const string AlarmSms = "Alarm: Motion alarm detected at Oscarsgate 5, 59.91234, 10.75210, NE with speed 40 km/h, 07:22 Feb 13";
         private const string VersionSms = "Van 1: firmware version: 0000.48.07C, LD: 1.02, LF: 2.01, GSM: 10.00, IMEI: 356000000000001";
         private const string FindSms = "Stopped at Oscarsgate 5, 59.91234, 10.75210, 07:25 Feb 13";
+        private const string SpeedingSms = "Van 1: Speed limit 90 km/h detected at Oscarsgate 5, 59.91234, 10.75210, NE with speed 95 km/h, 07:22 Feb 13";
+        private const string TripStartSms = "Van 1: Trip started, ignition on, at Oscarsgate 5, 59.91234, 10.75210, 07:22 Feb 13";
 
         private static void Exec(string path, string sql)
         {
@@ -237,6 +239,7 @@ namespace M1Fleet.Tests
             Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + AlarmSms + "', 'Report', '2024-02-13 07:30:00')");
             Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + FindSms + "', 'Report', '2024-02-13 07:31:00')");
             Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + VersionSms + "', 'Version', '2024-02-13 07:32:00')");
+            Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + TripStartSms + "', 'Report', '2024-02-13 07:33:00')");
 
             Assert.Equal("100%", DatabaseCheck(main));
             DataTable dt = DataManager.GetReportFilteredEntries(Number, "MessageType like 'Report'");
@@ -244,6 +247,7 @@ namespace M1Fleet.Tests
             Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Alarm'").Rows);
             Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Stopped'").Rows);
             Assert.Single(DataManager.GetLatestVersionSms(Number).Rows);
+            Assert.Equal("Oscarsgate 5,Oscarsgate 5,", ((DataRow)Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Trip'").Rows))["Highlights"]);
         }
 
         // A stored report keeps the year of its stored date, whatever today is and in whatever
@@ -297,9 +301,9 @@ namespace M1Fleet.Tests
 
         /// <summary>
         /// Exports all devices and reports of the database, as the Report tab's Export does for
-        /// one; returns the lines of the file.
+        /// one, all reports or alerts only; returns the lines of the file.
         /// </summary>
-        private static string[] Export(bool csv)
+        private static string[] Export(bool csv, bool alertsOnly = false, bool excludeInfo = true)
         {
             string file = Path.Combine(Path.GetTempPath(), "m1fleet-export-" + Guid.NewGuid().ToString("N") + (csv ? ".csv" : ".xls"));
             FrmExportFilter export = new FrmExportFilter();
@@ -309,12 +313,18 @@ namespace M1Fleet.Tests
             export.IsAutomaticExecute = true;
             export.IsCSVExport = csv;
             export.FilePath = file;
-            export.ShowAll = true;
-            export.ShowAlerts = false;
+            export.ShowAll = !alertsOnly;
+            export.ShowAlerts = alertsOnly;
             export.FilterDate = false;
-            export.ExcludeInfo = true;
+            export.ExcludeInfo = excludeInfo;
 
-            export.ShowDialog();
+            // A failed export leaves its window open, which is closed once the export has ended.
+            Ui.WhileModal(() => export.ShowDialog(), delegate(Form f)
+            {
+                while (Reflect.Field<Thread>(export, "t").IsAlive)
+                    Application.DoEvents();
+                f.Close();
+            });
 
             return File.ReadAllLines(file);
         }
@@ -332,6 +342,40 @@ namespace M1Fleet.Tests
             Assert.Equal(3, lines.Length);
             Assert.StartsWith("\"DateTime\",\"DeviceName\"", lines[0]);
             Assert.Contains("\"Van 1\",\"" + Number + "\",\"Alarm\",\"Oscarsgate 5\"", lines[1] + lines[2]);
+        }
+
+        // A report the export cannot read (here an empty SMS) ends it: the file is closed with
+        // what was written, and the program goes on.
+        [Fact]
+        public void ExportCsv_FailedExportClosesItsFile()
+        {
+            TestDatabase.Fresh();
+            M1Fleet.Comms.MessageParser.LoadLanguageFile();
+            AddDevice(Number, "Van 1", -1);
+            DataManager.AddReportEntry(Number, string.Empty, "Report");
+
+            string[] lines = Export(true, false, false);
+
+            Assert.StartsWith("\"DateTime\",\"DeviceName\"", Assert.Single(lines));
+        }
+
+        // With the first report type (Alarm) no alert, the alert types still make the filter.
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void ExportAlertsOnly_KeepsTheAlertTypesWhenTheFirstTypeIsNoAlert(bool csv)
+        {
+            TestDatabase.Fresh();
+            M1Fleet.Comms.MessageParser.LoadLanguageFile();
+            AddDevice(Number, "Van 1", -1);
+            DataManager.SetReportAlertConfig("Alarm", false);
+            DataManager.AddReportEntry(Number, AlarmSms, "Alarm");
+            DataManager.AddReportEntry(Number, SpeedingSms, "Speeding");
+
+            string[] lines = Export(csv, true);
+
+            Assert.Single(lines, l => l.Contains(csv ? "\"Speeding\"" : "\tSpeeding\t" + SpeedingSms));
+            Assert.DoesNotContain(lines, l => l.Contains("Alarm"));
         }
 
         [Fact]
@@ -386,22 +430,25 @@ namespace M1Fleet.Tests
             Assert.Single(lines, l => l.Contains("\tStopped\t" + FindSms + "\t"));
         }
 
-        [Fact]
-        public void ExportCsv_ReportWithoutLandmarkKeepsItsCoordinatesInTheirColumns()
+        // A report without landmark or with more than two keeps its values in their columns.
+        [Theory]
+        [InlineData("Van 1: moving, 59.92000, 10.76000, N with speed 30 km/h, 07:22 Feb 13", "", "", "59.92000", "N")]
+        [InlineData("Van 1: Nearest locations, 1 km N of Majorstuen, 2 km S of Sentrum, 3 km E of Bryn, 59.91234, 10.75210, 07:22 Feb 13", " 1 km N of Majorstuen", " 2 km S of Sentrum", "59.91234", "")]
+        public void ExportCsv_ReportKeepsItsCoordinatesInTheirColumnsWhateverItsLandmarks(string sms, string landmark, string endLandmark, string latitude, string direction)
         {
             TestDatabase.Fresh();
             M1Fleet.Comms.MessageParser.LoadLanguageFile();
             AddDevice(Number, "Van 1", -1);
-            DataManager.AddReportEntry(Number, "Van 1: moving, 59.92000, 10.76000, N with speed 30 km/h, 07:22 Feb 13", "Find");
+            DataManager.AddReportEntry(Number, sms, "Find");
 
             string[] lines = Export(true);
 
             List<string> header = new List<string>(lines[0].Split(','));
             string[] cells = lines[1].Split(',');
-            Assert.Equal("\"\"", cells[header.IndexOf("\"LandMark\"")]);
-            Assert.Equal("\"\"", cells[header.IndexOf("\"EndLandMark\"")]);
-            Assert.Equal("\"59.92000\"", cells[header.IndexOf("\"Latitude\"")]);
-            Assert.Equal("\"N\"", cells[header.IndexOf("\"Direction\"")]);
+            Assert.Equal("\"" + landmark + "\"", cells[header.IndexOf("\"LandMark\"")]);
+            Assert.Equal("\"" + endLandmark + "\"", cells[header.IndexOf("\"EndLandMark\"")]);
+            Assert.Equal("\"" + latitude + "\"", cells[header.IndexOf("\"Latitude\"")]);
+            Assert.Equal("\"" + direction + "\"", cells[header.IndexOf("\"Direction\"")]);
         }
 
         [Fact]

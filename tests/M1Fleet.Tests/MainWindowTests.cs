@@ -204,6 +204,22 @@ namespace M1Fleet.Tests
             check();
         }
 
+        // The row body: the text between header and send time, without a separator at its end
+        // and with a number at its end; a moving report may write its speed phrase in other
+        // letters than the language file.
+        [Theory]
+        [InlineData("Unit 1: moving, at Oscarsgate 5, NE With Speed 40 km/h, 07:22 Feb 13", "at Oscarsgate 5, NE With Speed 40 km/h")]
+        [InlineData("Unit 1: Zone crossing, at Home, 07:22 Feb 13", "at Home")]
+        [InlineData("Unit 1: Speed limit 90 km/h detected, at Oscarsgate 5, 95, 07:22 Feb 13", "at Oscarsgate 5, 95")]
+        public void ReportGrid_ShowsTheReportBody(string sms, string body)
+        {
+            Main main = StartMain(10, "+15550001");
+            DataManager.AddReportEntry("+15550001", sms, "Find");
+            Load(main);
+
+            Assert.Equal(body, Reflect.Field<System.Data.DataTable>(main, "m_dtCurrentReportsView").Rows[0]["Welvador_DBC_ReportDisplayText"]);
+        }
+
         [Fact]
         public void ShowAlerts_KeepsOnlyAlertReports()
         {
@@ -520,8 +536,11 @@ namespace M1Fleet.Tests
         }
             // Live tracking (job 30)
 
-        [Fact]
-        public void LiveTracking_ToggleAndTrackedReportIsStoredOnce()
+        // The second report writes the speed phrase in other letters than the language file.
+        [Theory]
+        [InlineData(FindReply)]
+        [InlineData("Unit 1: moving at Oscarsgate 5, 59.91234, 10.75210, NE With Speed 40 km/h, 07:22 Feb 13")]
+        public void LiveTracking_ToggleAndTrackedReportIsStoredOnce(string reply)
         {
             Main main = StartMain(10, "+15550001");
             Load(main);
@@ -532,7 +551,7 @@ namespace M1Fleet.Tests
             Assert.True(Reflect.Field<bool>(main, "m_bLiveTracking"));
 
             // The map page is not loaded here: the report is still stored once and the inbox emptied.
-            File.WriteAllText(Path.Combine(dir, "inbox.txt"), "+15550001\t" + FindReply + "\n");
+            File.WriteAllText(Path.Combine(dir, "inbox.txt"), "+15550001\t" + reply + "\n");
             object util = Reflect.Field<object>(main, "util");
             Reflect.Call(util, "CheckMessage");
             Reflect.Call(util, "CheckMessage");
@@ -1006,6 +1025,30 @@ namespace M1Fleet.Tests
 
             Assert.Contains("Sensor,On", WaitForOutbox(dir, 2));
             Assert.True(DataManager.GetRegisteredDevice("+15550001").SensorOn);
+        }
+
+        // Checking the sensor box warns of firmware before 1.4, also for a version shorter than
+        // four characters and under a culture that writes decimals with a comma.
+        [Theory]
+        [InlineData("1.3", "")]
+        [InlineData("1.35.02", "de-DE")]
+        public void SensorBox_WarnsOfFirmwareBefore14(string version, string culture)
+        {
+            Main main = StartMain(10, "+15550001");
+            DataManager.UpdateRegisteredDevice(new System.Collections.Hashtable { { "Number", "+15550001" }, { "Firmwareversion", version } });
+            Load(main);
+            System.Globalization.CultureInfo before = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
+            try
+            {
+                List<string> shown = Ui.WhileModal(() => Reflect.Field<CheckBox>(main, "SensorOn").Checked = true);
+
+                Assert.Equal(new[] { main.Text }, shown);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = before;
+            }
         }
 
         // Smart-track toggles (job 16)
