@@ -703,8 +703,9 @@ namespace M1Fleet
             myPane.YAxis.Scale.Align = AlignP.Inside;
             myPane.YAxis.Scale.Min = 0.0;
             // The distance axis tops out exactly at the largest distance, for example 0 to 250
-            // when the longest trip is 250 km.
-            myPane.YAxis.Scale.Max = double.Parse(arrDist[0]["dcDistance"].ToString());
+            // when the longest trip is 250 km. Without any distance it tops out at 100, as the fuel
+            // axis does without fuel.
+            myPane.YAxis.Scale.Max = arrDist.Length > 0 ? double.Parse(arrDist[0]["dcDistance"].ToString()) : 100.0;
 
             // Y2 settings
             myPane.Y2Axis.IsVisible = true;

@@ -775,12 +775,13 @@ namespace M1Fleet.Tests
         [Fact]
         public void FuelChart_DrawsTheTripReportsOfTheSelectedDeviceInTheReportDates()
         {
-            Main main = StartMain(10, "+15550001", "+15550002");
+            Main main = StartMain(10, "+15550001", "+15550002", "+15550003");
             DataManager.UpdateDeviceFuelInfo(80, 10, "+15550002");
             foreach (string trip in new[] { "trip time 00:30, distance 12.5 km, 07:41 Feb 13", "trip time 00:35, distance 30.0 km, 11:06 Feb 14", "trip time 00:20, distance 5.2 km, 14:01 Feb 15" })
             {
                 DataManager.AddReportEntry("+15550002", "Trip report: start 07:10 at Home, end 07:40 at Office, " + trip, "Trip");
             }
+            DataManager.AddReportEntry("+15550003", "Trip report: start 07:10 at Home, end 07:40 at Home, trip time 00:30, distance 0.0 km, 07:41 Feb 13", "Trip");
             Load(main);
             TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
             ZedGraph.GraphPane pane = Reflect.Field<ZedGraph.ZedGraphControl>(main, "zedGraphControl1").GraphPane;
@@ -795,6 +796,10 @@ namespace M1Fleet.Tests
             // The other device has no trips: its chart holds no curves.
             tree.SelectedNode = tree.Nodes[0];
             Assert.Empty(pane.CurveList);
+
+            // A vehicle that did not move: its trips are drawn at 0 km.
+            tree.SelectedNode = tree.Nodes[2];
+            Assert.Equal(new[] { 0.0 }, values("Distance"));
         }
 
         // Startup (job 1)
