@@ -669,6 +669,12 @@ namespace M1Fleet
                         }
 
                 }
+
+                // Without any message there is no last row to close the dialog.
+                if (recordcount == 0 && frmCheck.InvokeRequired)
+                {
+                    frmCheck.Invoke(dCloseFormCheck);
+                }
             }
             catch (Exception ex)
             {

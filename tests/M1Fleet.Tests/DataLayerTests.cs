@@ -234,6 +234,8 @@ namespace M1Fleet.Tests
         {
             string path = TestDatabase.Fresh();
             Main main = new Main(new Mutex());
+            // With no message at all, the dialog closes as well.
+            Assert.NotEqual("open", DatabaseCheck(main));
             Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + AlarmSms + "', 'Report', '2024-02-13 07:30:00')");
             Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + FindSms + "', 'Report', '2024-02-13 07:31:00')");
             Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + VersionSms + "', 'Version', '2024-02-13 07:32:00')");
