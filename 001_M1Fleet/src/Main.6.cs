@@ -170,9 +170,9 @@ namespace M1Fleet
             {
               if ( DateTime.TryParse(strStartTime, out startTime) && DateTime.TryParse(strEndTime, out endTime) )
               {
-                //A trip that starts in the last hour of a day and ends after midnight
-                //has started on the day before the report date.
-                if ( ( startTime.Hour == 23 && endTime.Hour < 23 ) )
+                //A trip that starts later in the day than it ends went past midnight
+                //and has started on the day before the report date.
+                if ( startTime.TimeOfDay > endTime.TimeOfDay )
                 {
                   startTime = datetimeFromList.Date.AddDays(-1).AddHours(startTime.Hour).AddMinutes(startTime.Minute);
                 }
@@ -555,9 +555,9 @@ namespace M1Fleet
                 {
                   if (DateTime.TryParse(strStartTime, out startTime) && DateTime.TryParse(strEndTime, out endTime))
                   {
-                    //A trip that starts in the last hour of a day and ends after midnight
-                    //has started on the day before the report date.
-                    if ((startTime.Hour == 23 && endTime.Hour < 23))
+                    //A trip that starts later in the day than it ends went past midnight
+                    //and has started on the day before the report date.
+                    if (startTime.TimeOfDay > endTime.TimeOfDay)
                     {
                       startTime = datetimeFromList.Date.AddDays(-1).AddHours(startTime.Hour).AddMinutes(startTime.Minute);
                     }

@@ -257,11 +257,11 @@ namespace M1Fleet
                         {
                             if (DateTime.TryParse(sDate1, out dDate1) && DateTime.TryParse(sDate2, out dDate2))
                             {
-                                // A start hour of 23 with an end hour below 23 means the trip
+                                // A start later in the day than the end means the trip
                                 // crossed midnight, so the start is moved to the day before the
-                                // add date. Example: "23:40" to "00:15" with add date 5 Mar gives
-                                // 4 Mar 23:40 to 5 Mar 00:15.
-                                if (dDate1.Hour == 23 && dDate2.Hour < 23)
+                                // add date. Example: "22:40" to "00:15" with add date 5 Mar gives
+                                // 4 Mar 22:40 to 5 Mar 00:15.
+                                if (dDate1.TimeOfDay > dDate2.TimeOfDay)
                                 {
                                     dDate1 = new DateTime(dDate3.Year, dDate3.Month, dDate3.Day, dDate1.Hour, dDate1.Minute, 0).AddDays(-1);
                                 }
@@ -425,7 +425,7 @@ namespace M1Fleet
                         {
                             if (DateTime.TryParse(sDate1, out dDate1) && DateTime.TryParse(sDate2, out dDate2))
                             {
-                                if (dDate1.Hour == 23 && dDate2.Hour < 23)
+                                if (dDate1.TimeOfDay > dDate2.TimeOfDay)
                                 {
                                     dDate1 = new DateTime(dDate3.Year, dDate3.Month, dDate3.Day, dDate1.Hour, dDate1.Minute, 0).AddDays(-1);
                                 }

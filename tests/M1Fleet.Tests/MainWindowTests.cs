@@ -616,12 +616,17 @@ namespace M1Fleet.Tests
 
         // Map All Trips and App Settings without a map page (jobs 29, 36)
 
-        [Fact]
-        public void MapAllTrips_InGoogleEarthWritesTheTripsKmlAndOpensIt()
+        // A trip that starts later in the day than it ends went past midnight: its points lie on
+        // the day before the report.
+        [Theory]
+        [InlineData("07:00", "07:30", "07:15 Feb 13", "07:31 Feb 13")]
+        [InlineData("22:30", "00:30", "23:30 Feb 13", "00:31 Feb 14")]
+        public void MapAllTrips_InGoogleEarthWritesTheTripsKmlAndOpensIt(string start, string end, string point, string report)
         {
             Main main = StartMain(10, "+15550001");
             DataManager.SetApplicationConfig("MapTool", "Google Earth");
-            DataManager.AddReportEntry("+15550001", "Unit 1: Trip report, start 07:00 at Oscarsgate 5, 59.91234, 10.75210, end 07:30 at Storgata 1, 59.92345, 10.76543, 07:31 Feb 13", "Trip");
+            DataManager.AddReportEntry("+15550001", "Unit 1: moving at Kirkegata 2, 59.91777, 10.75888, NE with speed 40 km/h, " + point, "Find");
+            DataManager.AddReportEntry("+15550001", "Unit 1: Trip report, start " + start + " at Oscarsgate 5, 59.91234, 10.75210, end " + end + " at Storgata 1, 59.92345, 10.76543, " + report, "Trip");
             Load(main);
             File.Delete(".kml");
 
@@ -631,7 +636,37 @@ namespace M1Fleet.Tests
             // The line file is written to the working folder under the name ".kml".
             string kml = File.ReadAllText(".kml");
             Assert.Contains("59.91234", kml);
+            Assert.Contains("59.91777", kml);
             Assert.Contains("59.92345", kml);
+        }
+
+        /// <summary>
+        /// Makes Google Earth the map tool. It counts as installed when its file name is a key
+        /// under the machine's AppID list (the test run's own, see TestDatabase.Fresh).
+        /// </summary>
+        private static void UseGoogleEarth()
+        {
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Classes\AppID\googleearth.exe").Close();
+            DataManager.SetApplicationConfig("MapTool", "Google Earth");
+            DataManager.SetApplicationConfig("MapTool_ExecFilename", "googleearth.exe");
+        }
+
+        [Fact]
+        public void ReportDoubleClick_InGoogleEarthDrawsATripPastMidnightThroughItsPoints()
+        {
+            Main main = StartMain(10, "+15550001");
+            UseGoogleEarth();
+            DataManager.AddReportEntry("+15550001", "Unit 1: moving at Kirkegata 2, 59.91777, 10.75888, NE with speed 40 km/h, 23:30 Feb 13", "Find");
+            DataManager.AddReportEntry("+15550001", "Unit 1: Trip report, start 22:30 at Oscarsgate 5, 59.91234, 10.75210, end 00:30 at Storgata 1, 59.92345, 10.76543, 00:31 Feb 14", "Trip");
+            Load(main);
+            DataGridView grid = Reflect.Field<DataGridView>(main, "q_dgReports");
+            string kml = Path.Combine(Application.CommonAppDataPath, ".kml");
+            File.Delete(kml);
+
+            // Mono opens no .kml file here ("Access denied"), so only the file's opening may fail.
+            Record.Exception(() => Reflect.Call(main, "h_dgReports_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 0)));
+
+            Assert.Contains("10.75888, 59.91777", File.ReadAllText(kml));
         }
 
         // The device date of a report is of the year of its stored date, or of the year before
@@ -658,11 +693,7 @@ namespace M1Fleet.Tests
         public void MapButton_InGoogleEarthPlacesATripWhereTheDoubleClickDoes()
         {
             Main main = StartMain(10, "+15550001");
-            // Google Earth counts as installed when its file name is a key under the machine's AppID
-            // list (the test run's own, see TestDatabase.Fresh).
-            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Classes\AppID\googleearth.exe").Close();
-            DataManager.SetApplicationConfig("MapTool", "Google Earth");
-            DataManager.SetApplicationConfig("MapTool_ExecFilename", "googleearth.exe");
+            UseGoogleEarth();
             DataManager.AddReportEntry("+15550001", "Unit 1: Trip report, start 07:00 at Quay, 59.91234, 10.75210, end 07:30 at Harbour 3, 59.92345, 10.76543, 07:31 Feb 13", "Trip");
             Load(main);
             TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
