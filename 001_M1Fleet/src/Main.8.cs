@@ -149,7 +149,7 @@ namespace M1Fleet
                                                   y1 = y1 + System.Convert.ToDouble(nAdjustLat );
 
                                                 kml = new KMLCoordinates(x1, y1);
-                                                xmlMaster.AddPlaceMarker(xmlSXport, DataManager.GetDeviceName(xx[0].ToString()), ReturnDesc(sMessage), strTemp1, strTemp2, "0", iCount.ToString());
+                                                xmlMaster.AddPlaceMarker(xmlSXport, DataManager.GetDeviceName(xx[0].ToString()), ReturnDesc(sMessage), x1.ToString(), y1.ToString(), "0", iCount.ToString());
                                                 center_points += strTemp1 + "," + strTemp2 + ", 0, ";
                                                 
                                                 

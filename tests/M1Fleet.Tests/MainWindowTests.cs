@@ -707,6 +707,11 @@ namespace M1Fleet.Tests
 
             Assert.Contains("59.92345", byButton);
             Assert.Equal(File.ReadAllText(kml), byButton);
+
+            // The double-click moves the marker by the configured adjustment.
+            DataManager.SetApplicationConfig("AdjustLatitude", "0.001");
+            Record.Exception(() => Reflect.Call(main, "h_tvDeviceList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 2, 0, 0)));
+            Assert.Contains("10.76543, 59.92445", File.ReadAllText(kml));
         }
 
         [Fact]
