@@ -219,7 +219,8 @@ namespace M1Fleet
 
                                             bPlaced = true;
 
-                                            webBrowser1.Document.InvokeScript("zoomBounds");                                            
+                                            if (webBrowser1.Document != null)
+                                                webBrowser1.Document.InvokeScript("zoomBounds");
                                             break;
                                         }
                                     }

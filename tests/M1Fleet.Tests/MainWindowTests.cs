@@ -712,6 +712,11 @@ namespace M1Fleet.Tests
             DataManager.SetApplicationConfig("AdjustLatitude", "0.001");
             Record.Exception(() => Reflect.Call(main, "h_tvDeviceList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 2, 0, 0)));
             Assert.Contains("10.76543, 59.92445", File.ReadAllText(kml));
+
+            // In Google Map, without a map page loaded, the double-click shows the Map tab.
+            DataManager.SetApplicationConfig("MapTool", "Google Map");
+            Reflect.Call(main, "h_tvDeviceList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 2, 0, 0));
+            Assert.Equal("tabMap", Reflect.Field<TabControl>(main, "tabControl1").SelectedTab.Name);
         }
 
         [Fact]
