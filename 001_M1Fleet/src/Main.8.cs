@@ -142,14 +142,14 @@ namespace M1Fleet
 
                                                 string[] sMessage = oo.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None);
 
-                                                  double x1 = System.Convert.ToDouble(strTemp1);
-                                                  double y1 = System.Convert.ToDouble(strTemp2);
+                                                  double x1 = System.Convert.ToDouble(strTemp1, System.Globalization.CultureInfo.InvariantCulture);
+                                                  double y1 = System.Convert.ToDouble(strTemp2, System.Globalization.CultureInfo.InvariantCulture);
 
                                                   x1 = x1 + System.Convert.ToDouble(nAdjustLan );//Adjust Longtitude
                                                   y1 = y1 + System.Convert.ToDouble(nAdjustLat );
 
                                                 kml = new KMLCoordinates(x1, y1);
-                                                xmlMaster.AddPlaceMarker(xmlSXport, DataManager.GetDeviceName(xx[0].ToString()), ReturnDesc(sMessage), x1.ToString(), y1.ToString(), "0", iCount.ToString());
+                                                xmlMaster.AddPlaceMarker(xmlSXport, DataManager.GetDeviceName(xx[0].ToString()), ReturnDesc(sMessage), x1.ToString(System.Globalization.CultureInfo.InvariantCulture), y1.ToString(System.Globalization.CultureInfo.InvariantCulture), "0", iCount.ToString());
                                                 center_points += strTemp1 + "," + strTemp2 + ", 0, ";
                                                 
                                                 

@@ -326,6 +326,8 @@ namespace M1Fleet.Tests
         [Fact]
         public void KMLLine_SavePointLine_writes_the_trip_line_in_the_order_given()
         {
+            // The line's colour is read from the settings.
+            TestDatabase.Fresh();
             Type kmlLine = typeof(Main).Assembly.GetType("M1Fleet.Comms.KMLLine");
             Type coords = typeof(Main).Assembly.GetType("M1Fleet.Comms.KMLCoordinates");
             IList points = (IList)Activator.CreateInstance(typeof(System.Collections.Generic.List<>).MakeGenericType(coords));
@@ -334,7 +336,17 @@ namespace M1Fleet.Tests
             object line = Activator.CreateInstance(kmlLine, new object[] { points });
             object[] args = new object[] { "", "Truck 7", "Trip", "Start", "End" };
 
-            kmlLine.GetMethod("SavePointLine").Invoke(line, args);
+            // KML takes decimal points, also where the culture writes decimal commas.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("nb-NO");
+            try
+            {
+                kmlLine.GetMethod("SavePointLine").Invoke(line, args);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
 
             string kml = File.ReadAllText((string)args[0]);
             Assert.Contains("<name>Truck 7</name>", kml);

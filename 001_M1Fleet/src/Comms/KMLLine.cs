@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using M1Fleet.Data;
 using System.Drawing;
+using System.Globalization;
 
 namespace M1Fleet.Comms
 {
@@ -147,7 +148,7 @@ namespace M1Fleet.Comms
 
             for (int i = 0; i < _Coords.Count; i++)
             {
-                stringBuilder.Append(_Coords[i].Longitude.ToString() + ", " + _Coords[i].Latitude.ToString() + ", " + _Coords[i].Altitude.ToString() + " ");
+                stringBuilder.Append(_Coords[i].Longitude.ToString(CultureInfo.InvariantCulture) + ", " + _Coords[i].Latitude.ToString(CultureInfo.InvariantCulture) + ", " + _Coords[i].Altitude.ToString(CultureInfo.InvariantCulture) + " ");
             }
 
             return stringBuilder.ToString();
@@ -208,8 +209,8 @@ namespace M1Fleet.Comms
             xtr.WriteEndElement();
 
             createActualLandmarks(xtr, _DeviceName, "Start", 
-                _StartDesc, _Coords[_Coords.Count - 1].Longitude.ToString(),
-                _Coords[_Coords.Count - 1].Latitude.ToString(), "0", "#globeIcon");
+                _StartDesc, _Coords[_Coords.Count - 1].Longitude.ToString(CultureInfo.InvariantCulture),
+                _Coords[_Coords.Count - 1].Latitude.ToString(CultureInfo.InvariantCulture), "0", "#globeIcon");
 
             xtr.WriteStartElement("Style");
             xtr.WriteAttributeString("id", "globeIcon2");
@@ -231,8 +232,8 @@ namespace M1Fleet.Comms
 
             xtr.WriteEndElement();
 
-            createActualLandmarks(xtr, _DeviceName, "End", _EndDesc, _Coords[0].Longitude.ToString(),
-                _Coords[0].Latitude.ToString(), "0", "#globeIcon2");
+            createActualLandmarks(xtr, _DeviceName, "End", _EndDesc, _Coords[0].Longitude.ToString(CultureInfo.InvariantCulture),
+                _Coords[0].Latitude.ToString(CultureInfo.InvariantCulture), "0", "#globeIcon2");
 
 
             // The route line comes after both pins and before Document is closed, so all three
@@ -264,13 +265,13 @@ namespace M1Fleet.Comms
 
            xtr.WriteStartElement("LookAt");
             xtr.WriteStartElement("longitude");
-            xtr.WriteString(_Coords[0].Longitude.ToString());
+            xtr.WriteString(_Coords[0].Longitude.ToString(CultureInfo.InvariantCulture));
             xtr.WriteEndElement();
             xtr.WriteStartElement("latitude");
-            xtr.WriteString(_Coords[0].Latitude.ToString());
+            xtr.WriteString(_Coords[0].Latitude.ToString(CultureInfo.InvariantCulture));
             xtr.WriteEndElement();
             xtr.WriteStartElement("altitude");
-            xtr.WriteString(_Coords[0].Altitude.ToString());
+            xtr.WriteString(_Coords[0].Altitude.ToString(CultureInfo.InvariantCulture));
             xtr.WriteEndElement();
             xtr.WriteStartElement("range");
             xtr.WriteString("365.2646606980322");
@@ -401,12 +402,12 @@ namespace M1Fleet.Comms
         public void AddTripLines(XmlTextWriter xtr, string _DeviceName, string _DeviceDesc, string _StartDesc, string _EndDesc)
         {
             createActualLandmarks(xtr, _DeviceName, "Start", 
-                _StartDesc, _Coords[0].Longitude.ToString(),
-                _Coords[0].Latitude.ToString(), "0", "#globeIcon");
+                _StartDesc, _Coords[0].Longitude.ToString(CultureInfo.InvariantCulture),
+                _Coords[0].Latitude.ToString(CultureInfo.InvariantCulture), "0", "#globeIcon");
 
             createActualLandmarks(xtr, _DeviceName, "End", 
-                _EndDesc, _Coords[_Coords.Count - 1].Longitude.ToString(),
-                _Coords[_Coords.Count - 1].Latitude.ToString(), "0", "#globeIcon2");
+                _EndDesc, _Coords[_Coords.Count - 1].Longitude.ToString(CultureInfo.InvariantCulture),
+                _Coords[_Coords.Count - 1].Latitude.ToString(CultureInfo.InvariantCulture), "0", "#globeIcon2");
 
 
             createActualLine(xtr, _DeviceName, _DeviceDesc, _StartDesc, _EndDesc);
