@@ -909,7 +909,7 @@ namespace M1Fleet
 
             _ReportText = _ReportText2;
             _DateTimeText = datas[datas.Length - 1].ToString() + " - " + testString;
-            _ReportCoordinates = coord.ToString();
+            _ReportCoordinates = string.Join(",", coord);
             _DeviceName = datas[0];
 
 
