@@ -234,8 +234,6 @@ namespace M1Fleet.Tests
         {
             string path = TestDatabase.Fresh();
             Main main = new Main(new Mutex());
-            // With no message at all, the dialog closes as well.
-            Assert.NotEqual("open", DatabaseCheck(main));
             Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + AlarmSms + "', 'Report', '2024-02-13 07:30:00')");
             Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + FindSms + "', 'Report', '2024-02-13 07:31:00')");
             Exec(path, "INSERT INTO Messages (Number, Message, MessageType, DateCreated) VALUES ('" + Number + "', '" + VersionSms + "', 'Version', '2024-02-13 07:32:00')");
@@ -246,6 +244,10 @@ namespace M1Fleet.Tests
             Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Alarm'").Rows);
             Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Stopped'").Rows);
             Assert.Single(DataManager.GetLatestVersionSms(Number).Rows);
+
+            // With no message left, the dialog closes as well.
+            Exec(path, "DELETE FROM Messages");
+            Assert.NotEqual("open", DatabaseCheck(main));
         }
 
         // A stored report keeps the year of its stored date, whatever today is and in whatever
