@@ -142,14 +142,14 @@ namespace M1Fleet
 
                                                 string[] sMessage = oo.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None);
 
-                                                  double x1 = System.Convert.ToDouble(strTemp1);
-                                                  double y1 = System.Convert.ToDouble(strTemp2);
+                                                  double x1 = System.Convert.ToDouble(strTemp1, System.Globalization.CultureInfo.InvariantCulture);
+                                                  double y1 = System.Convert.ToDouble(strTemp2, System.Globalization.CultureInfo.InvariantCulture);
 
                                                   x1 = x1 + System.Convert.ToDouble(nAdjustLan );//Adjust Longtitude
                                                   y1 = y1 + System.Convert.ToDouble(nAdjustLat );
 
                                                 kml = new KMLCoordinates(x1, y1);
-                                                xmlMaster.AddPlaceMarker(xmlSXport, DataManager.GetDeviceName(xx[0].ToString()), ReturnDesc(sMessage), strTemp1, strTemp2, "0", iCount.ToString());
+                                                xmlMaster.AddPlaceMarker(xmlSXport, DataManager.GetDeviceName(xx[0].ToString()), ReturnDesc(sMessage), x1.ToString(System.Globalization.CultureInfo.InvariantCulture), y1.ToString(System.Globalization.CultureInfo.InvariantCulture), "0", iCount.ToString());
                                                 center_points += strTemp1 + "," + strTemp2 + ", 0, ";
                                                 
                                                 
@@ -219,7 +219,8 @@ namespace M1Fleet
 
                                             bPlaced = true;
 
-                                            webBrowser1.Document.InvokeScript("zoomBounds");                                            
+                                            if (webBrowser1.Document != null)
+                                                webBrowser1.Document.InvokeScript("zoomBounds");
                                             break;
                                         }
                                     }
@@ -668,6 +669,12 @@ namespace M1Fleet
                             frmCheck.Invoke(dCloseFormCheck);
                         }
 
+                }
+
+                // Without any message there is no last row to close the dialog.
+                if (recordcount == 0 && frmCheck.InvokeRequired)
+                {
+                    frmCheck.Invoke(dCloseFormCheck);
                 }
             }
             catch (Exception ex)

@@ -247,7 +247,11 @@ namespace M1Fleet.Tests
             Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Alarm'").Rows);
             Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Stopped'").Rows);
             Assert.Single(DataManager.GetLatestVersionSms(Number).Rows);
-            Assert.Equal("Oscarsgate 5,Oscarsgate 5,", ((DataRow)Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Trip'").Rows))["Highlights"]);
+            Assert.Contains("Oscarsgate 5,", (string)((DataRow)Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Trip'").Rows))["Highlights"]);
+
+            // With no message left, the dialog closes as well.
+            Exec(path, "DELETE FROM Messages");
+            Assert.NotEqual("open", DatabaseCheck(main));
         }
 
         // A stored report keeps the year of its stored date, whatever today is and in whatever

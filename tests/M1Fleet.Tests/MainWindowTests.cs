@@ -668,12 +668,17 @@ namespace M1Fleet.Tests
 
         // Map All Trips and App Settings without a map page (jobs 29, 36)
 
-        [Fact]
-        public void MapAllTrips_InGoogleEarthWritesTheTripsKmlAndOpensIt()
+        // A trip that starts later in the day than it ends went past midnight: its points lie on
+        // the day before the report.
+        [Theory]
+        [InlineData("07:00", "07:30", "07:15 Feb 13", "07:31 Feb 13")]
+        [InlineData("22:30", "00:30", "23:30 Feb 13", "00:31 Feb 14")]
+        public void MapAllTrips_InGoogleEarthWritesTheTripsKmlAndOpensIt(string start, string end, string point, string report)
         {
             Main main = StartMain(10, "+15550001");
             DataManager.SetApplicationConfig("MapTool", "Google Earth");
-            DataManager.AddReportEntry("+15550001", "Unit 1: Trip report, start 07:00 at Oscarsgate 5, 59.91234, 10.75210, end 07:30 at Storgata 1, 59.92345, 10.76543, 07:31 Feb 13", "Trip");
+            DataManager.AddReportEntry("+15550001", "Unit 1: moving at Kirkegata 2, 59.91777, 10.75888, NE with speed 40 km/h, " + point, "Find");
+            DataManager.AddReportEntry("+15550001", "Unit 1: Trip report, start " + start + " at Oscarsgate 5, 59.91234, 10.75210, end " + end + " at Storgata 1, 59.92345, 10.76543, " + report, "Trip");
             Load(main);
             File.Delete(".kml");
 
@@ -683,7 +688,37 @@ namespace M1Fleet.Tests
             // The line file is written to the working folder under the name ".kml".
             string kml = File.ReadAllText(".kml");
             Assert.Contains("59.91234", kml);
+            Assert.Contains("59.91777", kml);
             Assert.Contains("59.92345", kml);
+        }
+
+        /// <summary>
+        /// Makes Google Earth the map tool. It counts as installed when its file name is a key
+        /// under the machine's AppID list (the test run's own, see TestDatabase.Fresh).
+        /// </summary>
+        private static void UseGoogleEarth()
+        {
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Classes\AppID\googleearth.exe").Close();
+            DataManager.SetApplicationConfig("MapTool", "Google Earth");
+            DataManager.SetApplicationConfig("MapTool_ExecFilename", "googleearth.exe");
+        }
+
+        [Fact]
+        public void ReportDoubleClick_InGoogleEarthDrawsATripPastMidnightThroughItsPoints()
+        {
+            Main main = StartMain(10, "+15550001");
+            UseGoogleEarth();
+            DataManager.AddReportEntry("+15550001", "Unit 1: moving at Kirkegata 2, 59.91777, 10.75888, NE with speed 40 km/h, 23:30 Feb 13", "Find");
+            DataManager.AddReportEntry("+15550001", "Unit 1: Trip report, start 22:30 at Oscarsgate 5, 59.91234, 10.75210, end 00:30 at Storgata 1, 59.92345, 10.76543, 00:31 Feb 14", "Trip");
+            Load(main);
+            DataGridView grid = Reflect.Field<DataGridView>(main, "q_dgReports");
+            string kml = Path.Combine(Application.CommonAppDataPath, ".kml");
+            File.Delete(kml);
+
+            // Mono opens no .kml file here ("Access denied"), so only the file's opening may fail.
+            Record.Exception(() => Reflect.Call(main, "h_dgReports_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 0)));
+
+            Assert.Contains("10.75888, 59.91777", File.ReadAllText(kml));
         }
 
         // The device date of a report is of the year of its stored date, or of the year before
@@ -710,11 +745,7 @@ namespace M1Fleet.Tests
         public void MapButton_InGoogleEarthPlacesATripWhereTheDoubleClickDoes()
         {
             Main main = StartMain(10, "+15550001");
-            // Google Earth counts as installed when its file name is a key under the machine's AppID
-            // list (the test run's own, see TestDatabase.Fresh).
-            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Classes\AppID\googleearth.exe").Close();
-            DataManager.SetApplicationConfig("MapTool", "Google Earth");
-            DataManager.SetApplicationConfig("MapTool_ExecFilename", "googleearth.exe");
+            UseGoogleEarth();
             DataManager.AddReportEntry("+15550001", "Unit 1: Trip report, start 07:00 at Quay, 59.91234, 10.75210, end 07:30 at Harbour 3, 59.92345, 10.76543, 07:31 Feb 13", "Trip");
             Load(main);
             TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
@@ -728,6 +759,16 @@ namespace M1Fleet.Tests
 
             Assert.Contains("59.92345", byButton);
             Assert.Equal(File.ReadAllText(kml), byButton);
+
+            // The double-click moves the marker by the configured adjustment.
+            DataManager.SetApplicationConfig("AdjustLatitude", "0.001");
+            Record.Exception(() => Reflect.Call(main, "h_tvDeviceList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 2, 0, 0)));
+            Assert.Contains("10.76543, 59.92445", File.ReadAllText(kml));
+
+            // In Google Map, without a map page loaded, the double-click shows the Map tab.
+            DataManager.SetApplicationConfig("MapTool", "Google Map");
+            Reflect.Call(main, "h_tvDeviceList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 2, 0, 0));
+            Assert.Equal("tabMap", Reflect.Field<TabControl>(main, "tabControl1").SelectedTab.Name);
         }
 
         // A latest report with one value only is passed over for the one before it; one in
@@ -863,12 +904,13 @@ namespace M1Fleet.Tests
         [Fact]
         public void FuelChart_DrawsTheTripReportsOfTheSelectedDeviceInTheReportDates()
         {
-            Main main = StartMain(10, "+15550001", "+15550002");
+            Main main = StartMain(10, "+15550001", "+15550002", "+15550003");
             DataManager.UpdateDeviceFuelInfo(80, 10, "+15550002");
             foreach (string trip in new[] { "trip time 00:30, distance 12.5 km, 07:41 Feb 13", "trip time 00:35, distance 30.0 km, 11:06 Feb 14", "trip time 00:20, distance 5.2 km, 14:01 Feb 15" })
             {
                 DataManager.AddReportEntry("+15550002", "Trip report: start 07:10 at Home, end 07:40 at Office, " + trip, "Trip");
             }
+            DataManager.AddReportEntry("+15550003", "Trip report: start 07:10 at Home, end 07:40 at Home, trip time 00:30, distance 0.0 km, 07:41 Feb 13", "Trip");
             Load(main);
             TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
             ZedGraph.GraphPane pane = Reflect.Field<ZedGraph.ZedGraphControl>(main, "zedGraphControl1").GraphPane;
@@ -883,6 +925,10 @@ namespace M1Fleet.Tests
             // The other device has no trips: its chart holds no curves.
             tree.SelectedNode = tree.Nodes[0];
             Assert.Empty(pane.CurveList);
+
+            // A vehicle that did not move: its trips are drawn at 0 km.
+            tree.SelectedNode = tree.Nodes[2];
+            Assert.Equal(new[] { 0.0 }, values("Distance"));
         }
 
         // Startup (job 1)
