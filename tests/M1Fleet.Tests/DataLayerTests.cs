@@ -297,10 +297,12 @@ namespace M1Fleet.Tests
                     Application.DoEvents();
                     Thread.Sleep(10);
                 }
-                shown = progress.Visible ? "open" : Reflect.Field<Label>(progress, "q_lblPercent").Text;
+                if (progress.Visible)
+                    shown = "open";
                 progress.Close();
             });
-            return shown;
+            // A quick check can close the dialog before the timer above sees it open.
+            return shown ?? Reflect.Field<Label>(Reflect.Field<Form>(main, "frmCheck"), "q_lblPercent").Text;
         }
 
         /// <summary>
