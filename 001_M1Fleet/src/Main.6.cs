@@ -417,7 +417,7 @@ namespace M1Fleet
                           {
                             if (strMD.ToLower().Contains(strWithSpeed))
                             {
-                              string s = strMD.Remove(strMD.IndexOf(strWithSpeed)).Trim();
+                              string s = strMD.Remove(strMD.ToLower().IndexOf(strWithSpeed)).Trim();
                               if (s.ToLower() == strN.ToLower())
                               {
                                 messageIconFilename = System.IO.Path.Combine( sIconLocation, "report_north.png" );
