@@ -64,7 +64,11 @@ namespace M1Fleet.Tests
         /// </summary>
         private static void WaitIdle(Utility util)
         {
-            object cm = Reflect.Field<object>(util, "commManager");
+            WaitIdle(Reflect.Field<CommManager>(util, "commManager"));
+        }
+
+        private static void WaitIdle(CommManager cm)
+        {
             foreach (string name in new[] { "mdmConnect", "messenger" })
             {
                 Thread thread = Reflect.Field<Thread>(cm, name);
@@ -126,11 +130,10 @@ namespace M1Fleet.Tests
             Assert.True(StatusArrives("Failed to connect to port " + m_modemDir));
         }
 
-        [Fact]
-        public void Connect_NoModemSetting_SkipsDetection()
+        private CommManager ConnectWithPort(string port)
         {
             TestDatabase.Fresh();
-            DataManager.SetApplicationConfig("Modem_Port", "No Modem");
+            DataManager.SetApplicationConfig("Modem_Port", port);
             CommManager cm = new CommManager();
             cm.ModemStatusUpdate += (s, a) => { lock (m_status) m_status.Add(a[0]); m_modemAnswered.Set(); };
             cm.CommunicationStatusUpdate += (s, a) => { lock (m_status) m_status.Add(a[0]); };
@@ -138,11 +141,30 @@ namespace M1Fleet.Tests
             cm.Connect();
 
             Assert.True(m_modemAnswered.WaitOne(5000));
+            return cm;
+        }
+
+        [Fact]
+        public void Connect_NoModemSetting_SkipsDetection()
+        {
+            CommManager cm = ConnectWithPort("No Modem");
+
             Assert.True(StatusArrives("COM Port is set to No Modem"), string.Join(" / ", m_status));
             Assert.Equal(new[] { "Modem Not Connected", "COM Port is set to No Modem" }, m_status.ToArray());
-            Thread thread = Reflect.Field<Thread>(cm, "mdmConnect");
-            for (int i = 0; i < 250 && (thread.ThreadState & ThreadState.WaitSleepJoin) == 0; i++)
-                Thread.Sleep(20);
+            WaitIdle(cm);
+        }
+
+        // A failed cycle answers once and waits for the next Connect instead of retrying at once.
+        [Theory]
+        [InlineData("", "Failed to connect to port Modem not configured")]
+        public void Connect_NoPortOrNoModemFound_ReportsOnceAndWaits(string port, string failure)
+        {
+            CommManager cm = ConnectWithPort(port);
+
+            Assert.True(StatusArrives(failure), string.Join(" / ", m_status));
+            WaitIdle(cm);
+            Thread.Sleep(200);
+            lock (m_status) Assert.Single(m_status, s => s == failure);
         }
 
         // Job 6: the poll timer's Utility.CheckMessage turns an inbox SMS into a report.

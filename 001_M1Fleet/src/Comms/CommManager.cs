@@ -220,7 +220,7 @@ namespace M1Fleet.Comms
                             {
                                 // DetectModem throws when no port is configured. That case lands
                                 // in the catch below, which reports "Modem Not Connected" and
-                                // skips the save and the wait.
+                                // skips the save, then waits like a finished cycle.
                                 if (DetectModem(ref portName))
                                 {
                                     // This manufacturer and model pair is shown with a fixed
@@ -261,8 +261,8 @@ namespace M1Fleet.Comms
                             // Saves the detected port, or the setting text when no port was
                             // chosen, for the next run.
                             DataManager.SaveNearestModemPort(portName);
-                            // Waits until Connect pulses. If an exception skips this line, the
-                            // loop retries straight away without waiting.
+                            // Waits until Connect pulses. A cycle that throws waits in the catch
+                            // below instead.
                             Monitor.Wait(mdmConnectFlag);
                         }
                     }
@@ -272,6 +272,8 @@ namespace M1Fleet.Comms
                     Logger.Write("Error in CommManager.Connect(). " + ex.Message + " \n Stack Trace: \n" + ex.StackTrace);
                     CommunicationStatusUpdate.Invoke(this, new string[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Failed to connect to port ") + ex.Message });
                     ModemStatusUpdate.Invoke(this, new string[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Modem Not Connected") + " ", "0" });
+                    // Not on an abort (the program ending), so that the thread can end.
+                    if (!(ex is ThreadAbortException)) Monitor.Wait(mdmConnectFlag);
                 }
             }
         }
