@@ -154,9 +154,11 @@ namespace M1Fleet.Tests
             WaitIdle(cm);
         }
 
-        // A failed cycle answers once and waits for the next Connect instead of retrying at once.
+        // A failed cycle answers once and waits for the next Connect instead of retrying at once;
+        // auto detect goes on past a port that does not connect to its own failure report.
         [Theory]
         [InlineData("", "Failed to connect to port Modem not configured")]
+        [InlineData("Auto Detect", "Failed to connect to port Auto Detect")]
         public void Connect_NoPortOrNoModemFound_ReportsOnceAndWaits(string port, string failure)
         {
             CommManager cm = ConnectWithPort(port);

@@ -849,11 +849,17 @@ namespace M1Fleet.Comms
                     }
                     else
                     {
-                        // Not wrapped in try, so a Connect failure here leaves DetectModem.
-                        // ConnectModem then reports it as not connected.
-                        oGsmModem.Connect();
-                        _PortName = portStr;
-                        return true;
+                        // A port that does not connect is reported and the next port is tried.
+                        try
+                        {
+                            oGsmModem.Connect();
+                            _PortName = portStr;
+                            return true;
+                        }
+                        catch (Exception ex)
+                        {
+                            CommunicationStatusUpdate.Invoke(this, new string[] { ex.Message });
+                        }
                     }
                 }
                 if (isModemFound == false)
