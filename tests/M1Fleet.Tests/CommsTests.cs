@@ -291,6 +291,23 @@ namespace M1Fleet.Tests
             Assert.Equal("356000000000001", dev.IMEI);
         }
 
+        // A message that the poll cannot handle in full does not keep the inbox: the report before
+        // it is stored once, and a version reply without IMEI is stored as a report.
+        [Theory]
+        [InlineData("Truck 1: firmware version: 0000.48.07C, LD: 1.02, LF: 2.01", 2)]
+        [InlineData("Truck 1: Status: ignition on, 07:22 Feb 13", 1)]
+        public void CheckMessage_AfterMessageThatFails_ClearsInboxAndStoresNothingTwice(string text, int stored)
+        {
+            Utility util = Start(true);
+            Inbox(StoppedReport, text);
+
+            util.CheckMessage();
+            util.CheckMessage();
+
+            Assert.Equal(stored, DataManager.GetReportFilteredEntries(Number, string.Empty).Rows.Count);
+            Assert.Equal(string.Empty, File.ReadAllText(Path.Combine(m_modemDir, "inbox.txt")));
+        }
+
         // Status replies update the device's report settings (MessageParser.ParseSetting).
         [Fact]
         public void CheckMessage_StatusReplyUpdatesDeviceSettings()
@@ -374,6 +391,7 @@ namespace M1Fleet.Tests
         [Theory]
         [InlineData("Truck 1: firmware version: 0000.48.07C, LD: 1.02, LF: 2.01, GSM: 10.00, IMEI: 356000000000001", MessageType.Version)]
         [InlineData("Truck 1: Version", MessageType.Report)]
+        [InlineData("Truck 1: firmware version: 0000.48.07C, LD: 1.02, LF: 2.01", MessageType.Report)]
         [InlineData(StoppedReport, MessageType.Report)]
         public void GetMessageTypeWithData_OnlyFullVersionReplyIsVersion(string text, MessageType expected)
         {

@@ -976,43 +976,52 @@ namespace M1Fleet.Comms
                 bool isMessageReceived = false;
                 foreach (Message Message in SmsInBox)
                 {
-                    Dictionary<string, string> verMsg;
-                    MessageType msgType = MessageParser.GetMessageType(Message.Text, out verMsg);
-
-                    // Status replies also update the device settings, in addition to the type
-                    // handling below.
-                    if (MessageParser.IsStatus(Message.Text))
+                    try
                     {
-                        Hashtable setting = MessageParser.ParseSetting(Message.Text);
-                        DataManager.UpdateRegisteredDevice(setting, Message.Phone);
-                    }
+                        Dictionary<string, string> verMsg;
+                        MessageType msgType = MessageParser.GetMessageType(Message.Text, out verMsg);
 
-                    if (msgType == MessageType.Version)
+                        // Status replies also update the device settings, in addition to the type
+                        // handling below.
+                        if (MessageParser.IsStatus(Message.Text))
+                        {
+                            Hashtable setting = MessageParser.ParseSetting(Message.Text);
+                            DataManager.UpdateRegisteredDevice(setting, Message.Phone);
+                        }
+
+                        if (msgType == MessageType.Version)
+                        {
+                            Hashtable verInfo = new Hashtable();
+
+                            verInfo["Number"] = Message.Phone;
+                            verInfo["Firmwareversion"] = verMsg["FirmwareVersion"];
+                            verInfo["Ldversion"] = verMsg["LocationDirectoryFileVersion"];
+                            verInfo["LfVersion"] = verMsg["LanguageFileVersion"];
+                            verInfo["IMEI"] = verMsg["IMEI"];
+                            DataManager.UpdateRegisteredDevice(verInfo);
+                        }
+                        else
+                        {
+                            MessageType mType = MessageParser.GetMessageType(Message.Text);
+                            Hashtable dType = new Hashtable();
+                            bool isAlert = MessageParser.IsAlert(mType);
+                            dType["Number"] = Message.Phone;
+                            if (mType == MessageType.SOS) dType["SOS"] = true;
+                            if (isAlert) dType["Alert"] = true;
+                            DataManager.UpdateRegisteredDevice(dType);
+                        }
+
+                        DataManager.AddReportEntry(Message.Phone, Message.Text, msgType.ToString());
+                        MessageReceived.Invoke(this, new string[] { Message.Phone, Message.Text, msgType.ToString() });
+
+                        isMessageReceived = true;
+                    }
+                    catch (Exception ex)
                     {
-                        Hashtable verInfo = new Hashtable();
-
-                        verInfo["Number"] = Message.Phone;
-                        verInfo["Firmwareversion"] = verMsg["FirmwareVersion"];
-                        verInfo["Ldversion"] = verMsg["LocationDirectoryFileVersion"];
-                        verInfo["LfVersion"] = verMsg["LanguageFileVersion"];
-                        verInfo["IMEI"] = verMsg["IMEI"];
-                        DataManager.UpdateRegisteredDevice(verInfo);
+                        // A message that cannot be handled is logged and skipped, so the inbox is still
+                        // cleared and the messages before it are not handled again at the next poll.
+                        Logger.Write("Error in CommManager.GetMessages2() message from " + Message.Phone + ": " + Message.Text + ". " + ex.Message + "\n Stack Trace: \n" + ex.StackTrace);
                     }
-                    else
-                    {
-                        MessageType mType = MessageParser.GetMessageType(Message.Text);
-                        Hashtable dType = new Hashtable();
-                        bool isAlert = MessageParser.IsAlert(mType);
-                        dType["Number"] = Message.Phone;
-                        if (mType == MessageType.SOS) dType["SOS"] = true;
-                        if (isAlert) dType["Alert"] = true;
-                        DataManager.UpdateRegisteredDevice(dType);
-                    }
-
-                    DataManager.AddReportEntry(Message.Phone, Message.Text, msgType.ToString());
-                    MessageReceived.Invoke(this, new string[] { Message.Phone, Message.Text, msgType.ToString() });
-
-                    isMessageReceived = true;
                 }
 
                 // Clears the whole inbox after processing. A message that arrives between Refresh
@@ -1078,41 +1087,50 @@ namespace M1Fleet.Comms
                 bool isMessageReceived = false;
                 foreach (Message Message in SmsInBox)
                 {
-                    Dictionary<string, string> verMsg;
-                    MessageType msgType = MessageParser.GetMessageType(Message.Text, out verMsg);
-
-                    if (MessageParser.IsStatus(Message.Text))
+                    try
                     {
-                        Hashtable setting = MessageParser.ParseSetting(Message.Text);
-                        DataManager.UpdateRegisteredDevice(setting, Message.Phone);
-                    }
+                        Dictionary<string, string> verMsg;
+                        MessageType msgType = MessageParser.GetMessageType(Message.Text, out verMsg);
 
-                    if (msgType == MessageType.Version)
+                        if (MessageParser.IsStatus(Message.Text))
+                        {
+                            Hashtable setting = MessageParser.ParseSetting(Message.Text);
+                            DataManager.UpdateRegisteredDevice(setting, Message.Phone);
+                        }
+
+                        if (msgType == MessageType.Version)
+                        {
+                            Hashtable verInfo = new Hashtable();
+
+                            verInfo["Number"] = Message.Phone;
+                            verInfo["Firmwareversion"] = verMsg["FirmwareVersion"];
+                            verInfo["Ldversion"] = verMsg["LocationDirectoryFileVersion"];
+                            verInfo["LfVersion"] = verMsg["LanguageFileVersion"];
+                            verInfo["IMEI"] = verMsg["IMEI"];
+                            DataManager.UpdateRegisteredDevice(verInfo);
+                        }
+                        else
+                        {
+                            MessageType mType = MessageParser.GetMessageType(Message.Text);
+                            Hashtable dType = new Hashtable();
+                            bool isAlert = MessageParser.IsAlert(mType);
+                            dType["Number"] = Message.Phone;
+                            if (mType == MessageType.SOS) dType["SOS"] = true;
+                            if (isAlert) dType["Alert"] = true;
+                            DataManager.UpdateRegisteredDevice(dType);
+                        }
+
+                        DataManager.AddReportEntry(Message.Phone, Message.Text, msgType.ToString());
+                        MessageReceived.Invoke(this, new string[] { Message.Phone, Message.Text, msgType.ToString() });
+
+                        isMessageReceived = true;
+                    }
+                    catch (Exception ex)
                     {
-                        Hashtable verInfo = new Hashtable();
-
-                        verInfo["Number"] = Message.Phone;
-                        verInfo["Firmwareversion"] = verMsg["FirmwareVersion"];
-                        verInfo["Ldversion"] = verMsg["LocationDirectoryFileVersion"];
-                        verInfo["LfVersion"] = verMsg["LanguageFileVersion"];
-                        verInfo["IMEI"] = verMsg["IMEI"];
-                        DataManager.UpdateRegisteredDevice(verInfo);
+                        // A message that cannot be handled is logged and skipped, so the inbox is still
+                        // cleared and the messages before it are not handled again at the next poll.
+                        Logger.Write("Error in CommManager.GetMessages() message from " + Message.Phone + ": " + Message.Text + ". " + ex.Message + "\n Stack Trace: \n" + ex.StackTrace);
                     }
-                    else
-                    {
-                        MessageType mType = MessageParser.GetMessageType(Message.Text);
-                        Hashtable dType = new Hashtable();
-                        bool isAlert = MessageParser.IsAlert(mType);
-                        dType["Number"] = Message.Phone;
-                        if (mType == MessageType.SOS) dType["SOS"] = true;
-                        if (isAlert) dType["Alert"] = true;
-                        DataManager.UpdateRegisteredDevice(dType);
-                    }
-
-                    DataManager.AddReportEntry(Message.Phone, Message.Text, msgType.ToString());
-                    MessageReceived.Invoke(this, new string[] { Message.Phone, Message.Text, msgType.ToString() });
-
-                    isMessageReceived = true;
                 }
 
                 if (!SmsInBox.IsEmpty)

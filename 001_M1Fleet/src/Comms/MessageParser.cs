@@ -262,13 +262,12 @@ namespace M1Fleet.Comms
             if (IsVersion(response))
             {
                 // Expects at least five ", " separated fields: name/firmware, location directory
-                // file, language file, an unused fourth, and IMEI. Fewer than five but more than
-                // one throws.
+                // file, language file, an unused fourth, and IMEI.
                 string[] full = response.Split(new string[] { ", " }, StringSplitOptions.None);
 
-                if (full.Length == 1)
+                if (full.Length < 5)
                 {
-                    //would have expected a full version string but only one string was returned
+                    //would have expected a full version string but fewer fields were returned
                     return null;
                 }
 
