@@ -308,6 +308,20 @@ namespace M1Fleet.Tests
             Assert.Equal(string.Empty, File.ReadAllText(Path.Combine(m_modemDir, "inbox.txt")));
         }
 
+        // A new-message notification of the modem is stored and raised like a polled message.
+        [Fact]
+        public void NewMessageNotification_VersionReplyWithoutImei_StoredAndRaised()
+        {
+            Utility util = Start(true);
+            mCore.SMS modem = Reflect.Field<mCore.SMS>(Reflect.Field<CommManager>(util, "commManager"), "oGsmModem");
+
+            Reflect.Field<mCore.SMS.NewMessageReceivedEventHandler>(modem, "NewMessageReceived")(modem,
+                new mCore.NewMessageReceivedEventArgs { Phone = Number, TextMessage = "Truck 1: firmware version: 0000.48.07C, LD: 1.02, LF: 2.01" });
+
+            Assert.Equal("ReportingIsTurned", OnlyMessage()["MessageType"]);
+            Assert.Equal(Number, m_received[0][0]);
+        }
+
         // Status replies update the device's report settings (MessageParser.ParseSetting).
         [Fact]
         public void CheckMessage_StatusReplyUpdatesDeviceSettings()

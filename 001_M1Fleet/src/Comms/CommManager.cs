@@ -871,9 +871,8 @@ namespace M1Fleet.Comms
         }
 
         /// <summary>
-        /// Handles a single new-message notification. If a Version reply lacks one of the expected
-        /// keys, the lookup throws into the empty catch, and no report entry or MessageReceived
-        /// event is produced.
+        /// Handles a single new-message notification. If handling it throws, no report entry or
+        /// MessageReceived event is produced; the failure and the message are logged.
         /// </summary>
         private void GetMessages(NewMessageReceivedEventArgs Msg)
         {
@@ -919,7 +918,10 @@ namespace M1Fleet.Comms
                 CommunicationStatusUpdate.Invoke(this, new string[] { GeneralEx.Message });
                 CommunicationStatusUpdate.Invoke(this, new string[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "SMS failed to retrieve") + " " + strStatus });
             }
-            catch (Exception ex) { }
+            catch (Exception ex)
+            {
+                Logger.Write("Error in CommManager.GetMessages() new message from " + Msg.Phone + ": " + Msg.TextMessage + ". " + ex.Message + "\n Stack Trace: \n" + ex.StackTrace);
+            }
         }
 
         /// <summary>
