@@ -688,7 +688,8 @@ namespace M1Fleet.Comms
                 catch (Exception initEx) { return false; }
                 try
                 {
-                    oGsmModem.Connect();
+                    // DetectModem connects before it calls this; that connection is kept, not opened again.
+                    if (!oGsmModem.IsConnected) oGsmModem.Connect();
                     return true;
                 }
                 catch (Exception connectEx)
@@ -818,7 +819,7 @@ namespace M1Fleet.Comms
                     errMsg = "";
                     InitializeModem(mdmData, ref errMsg);
                     // When the settings failed to apply, Connect is called and then ConnectToPort
-                    // reapplies them and connects again.
+                    // keeps that connection (its settings step is skipped while connected).
                     if (errMsg.Trim() != "")
                     {
                         CommunicationStatusUpdate.Invoke(this, new string[] { errMsg });
