@@ -388,6 +388,20 @@ namespace M1Fleet.Tests
         public void GetMarkerType_ReadsMovementPhrase(string text, FindMarkerType expected)
         {
             Assert.Equal(expected, MessageParser.GetMarkerType(text));
+
+            // A language file may write its phrases with capitals.
+            Hashtable phrases = MessageParser._lfData;
+            MessageParser._lfData = new Hashtable();
+            foreach (DictionaryEntry phrase in phrases)
+                MessageParser._lfData[phrase.Key] = phrase.Value.ToString().ToUpper();
+            try
+            {
+                Assert.Equal(expected, MessageParser.GetMarkerType(text));
+            }
+            finally
+            {
+                MessageParser._lfData = phrases;
+            }
         }
 
         [Fact]

@@ -69,19 +69,18 @@ namespace M1Fleet.Comms
 
         public static FindMarkerType GetMarkerType(string msg)
         {
-            // The reply is lower-cased but the phrases are not, so phrases 43 to 45 only match
-            // when written in lower case in the file.
+            // The reply and phrases 43 to 45 are both lower-cased, so the match ignores case.
             string cParser = msg.ToLower();
 
-            if (cParser.Contains(_lfData["43"].ToString()))
+            if (cParser.Contains(_lfData["43"].ToString().ToLower()))
             {
                 return FindMarkerType.Moving;
             }
-            else if (cParser.Contains(_lfData["44"].ToString()))
+            else if (cParser.Contains(_lfData["44"].ToString().ToLower()))
             {
                 return FindMarkerType.Parked;
             }
-            else if (cParser.Contains(_lfData["45"].ToString()))
+            else if (cParser.Contains(_lfData["45"].ToString().ToLower()))
             {
                 return FindMarkerType.Stopped;
             }
