@@ -257,6 +257,12 @@ namespace M1Fleet.Tests
             util.SendMessage(Number, "VERSION");
 
             Assert.Equal(new[] { Number + "\tVERSION" }, File.ReadAllLines(Path.Combine(m_modemDir, "outbox.txt")));
+
+            // A send that the modem refuses is reported as failed, not as sent.
+            Reflect.Field<mCore.SMS>(Reflect.Field<CommManager>(util, "commManager"), "oGsmModem").Disconnect();
+            lock (m_status) m_status.Clear();
+            util.SendMessage(Number, "VERSION");
+            lock (m_status) Assert.StartsWith("SMS failed to Truck 1", m_status[m_status.Count - 1]);
         }
 
         // Job 10: re-register sends the register command with the PIN, then RegisterCommand2.

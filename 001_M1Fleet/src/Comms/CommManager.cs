@@ -542,22 +542,25 @@ namespace M1Fleet.Comms
                     CommunicationStatusUpdate.Invoke(this, new string[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Sending SMS to queue") + " " + strDeviceName + " (" + number + ") " + strStatus });
                     try
                     {
-                        // The "SMS sent to queue" status below is raised even after one of these
-                        // catches has reported a failure.
+                        // After a failure reported by one of these catches, the "SMS sent to
+                        // queue" status below is not raised.
                         oGsmModem.SendSMS(number, message, false);
                     }
                     catch (SMSSendException SMSEx)
                     {
                         CommunicationStatusUpdate.Invoke(this, new string[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "SMS failed to") + " " + strDeviceName + " (" + number + ") " + strStatus });
+                        return;
                     }
                     catch (GeneralException gEx)
                     {
                         CommunicationStatusUpdate.Invoke(this, new string[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "SMS failed to") + " " + strDeviceName + " (" + number + ") " + strStatus });
+                        return;
                     }
                     catch (Exception e)
                     {
                         ex = e;
                         CommunicationStatusUpdate.Invoke(this, new string[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "SMS failed to") + " " + strDeviceName + " (" + number + ") " + strStatus });
+                        return;
                     }
                     CommunicationStatusUpdate.Invoke(this, new string[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "SMS sent to queue") + " " + strDeviceName + " (" + number + ") " + strStatus });
                 }
