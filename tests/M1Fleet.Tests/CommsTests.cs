@@ -64,7 +64,11 @@ namespace M1Fleet.Tests
         /// </summary>
         private static void WaitIdle(Utility util)
         {
-            object cm = Reflect.Field<object>(util, "commManager");
+            WaitIdle(Reflect.Field<CommManager>(util, "commManager"));
+        }
+
+        private static void WaitIdle(CommManager cm)
+        {
             foreach (string name in new[] { "mdmConnect", "messenger" })
             {
                 Thread thread = Reflect.Field<Thread>(cm, name);
@@ -126,11 +130,10 @@ namespace M1Fleet.Tests
             Assert.True(StatusArrives("Failed to connect to port " + m_modemDir));
         }
 
-        [Fact]
-        public void Connect_NoModemSetting_SkipsDetection()
+        private CommManager ConnectWithPort(string port)
         {
             TestDatabase.Fresh();
-            DataManager.SetApplicationConfig("Modem_Port", "No Modem");
+            DataManager.SetApplicationConfig("Modem_Port", port);
             CommManager cm = new CommManager();
             cm.ModemStatusUpdate += (s, a) => { lock (m_status) m_status.Add(a[0]); m_modemAnswered.Set(); };
             cm.CommunicationStatusUpdate += (s, a) => { lock (m_status) m_status.Add(a[0]); };
@@ -138,11 +141,32 @@ namespace M1Fleet.Tests
             cm.Connect();
 
             Assert.True(m_modemAnswered.WaitOne(5000));
+            return cm;
+        }
+
+        [Fact]
+        public void Connect_NoModemSetting_SkipsDetection()
+        {
+            CommManager cm = ConnectWithPort("No Modem");
+
             Assert.True(StatusArrives("COM Port is set to No Modem"), string.Join(" / ", m_status));
             Assert.Equal(new[] { "Modem Not Connected", "COM Port is set to No Modem" }, m_status.ToArray());
-            Thread thread = Reflect.Field<Thread>(cm, "mdmConnect");
-            for (int i = 0; i < 250 && (thread.ThreadState & ThreadState.WaitSleepJoin) == 0; i++)
-                Thread.Sleep(20);
+            WaitIdle(cm);
+        }
+
+        // A failed cycle answers once and waits for the next Connect instead of retrying at once;
+        // auto detect goes on past a port that does not connect to its own failure report.
+        [Theory]
+        [InlineData("", "Failed to connect to port Modem not configured")]
+        [InlineData("Auto Detect", "Failed to connect to port Auto Detect")]
+        public void Connect_NoPortOrNoModemFound_ReportsOnceAndWaits(string port, string failure)
+        {
+            CommManager cm = ConnectWithPort(port);
+
+            Assert.True(StatusArrives(failure), string.Join(" / ", m_status));
+            WaitIdle(cm);
+            Thread.Sleep(200);
+            lock (m_status) Assert.Single(m_status, s => s == failure);
         }
 
         // Job 6: the poll timer's Utility.CheckMessage turns an inbox SMS into a report; a trip
@@ -236,6 +260,12 @@ namespace M1Fleet.Tests
             util.SendMessage(Number, "VERSION");
 
             Assert.Equal(new[] { Number + "\tVERSION" }, File.ReadAllLines(Path.Combine(m_modemDir, "outbox.txt")));
+
+            // A send that the modem refuses is reported as failed, not as sent.
+            Reflect.Field<mCore.SMS>(Reflect.Field<CommManager>(util, "commManager"), "oGsmModem").Disconnect();
+            lock (m_status) m_status.Clear();
+            util.SendMessage(Number, "VERSION");
+            lock (m_status) Assert.StartsWith("SMS failed to Truck 1", m_status[m_status.Count - 1]);
         }
 
         // Job 10: re-register sends the register command with the PIN, then RegisterCommand2.
@@ -268,6 +298,37 @@ namespace M1Fleet.Tests
             Assert.Equal("1.02", dev.LocationDirectoryFileVersion);
             Assert.Equal("2.01", dev.LanguageFileVersion);
             Assert.Equal("356000000000001", dev.IMEI);
+        }
+
+        // A message that the poll cannot handle in full does not keep the inbox: the report before
+        // it is stored once, and a version reply without IMEI is stored as a report.
+        [Theory]
+        [InlineData("Truck 1: firmware version: 0000.48.07C, LD: 1.02, LF: 2.01", 2)]
+        [InlineData("Truck 1: Status: ignition on, 07:22 Feb 13", 1)]
+        public void CheckMessage_AfterMessageThatFails_ClearsInboxAndStoresNothingTwice(string text, int stored)
+        {
+            Utility util = Start(true);
+            Inbox(StoppedReport, text);
+
+            util.CheckMessage();
+            util.CheckMessage();
+
+            Assert.Equal(stored, DataManager.GetReportFilteredEntries(Number, string.Empty).Rows.Count);
+            Assert.Equal(string.Empty, File.ReadAllText(Path.Combine(m_modemDir, "inbox.txt")));
+        }
+
+        // A new-message notification of the modem is stored and raised like a polled message.
+        [Fact]
+        public void NewMessageNotification_VersionReplyWithoutImei_StoredAndRaised()
+        {
+            Utility util = Start(true);
+            mCore.SMS modem = Reflect.Field<mCore.SMS>(Reflect.Field<CommManager>(util, "commManager"), "oGsmModem");
+
+            Reflect.Field<mCore.SMS.NewMessageReceivedEventHandler>(modem, "NewMessageReceived")(modem,
+                new mCore.NewMessageReceivedEventArgs { Phone = Number, TextMessage = "Truck 1: firmware version: 0000.48.07C, LD: 1.02, LF: 2.01" });
+
+            Assert.Equal("ReportingIsTurned", OnlyMessage()["MessageType"]);
+            Assert.Equal(Number, m_received[0][0]);
         }
 
         // Status replies update the device's report settings (MessageParser.ParseSetting).
@@ -336,6 +397,20 @@ namespace M1Fleet.Tests
         public void GetMarkerType_ReadsMovementPhrase(string text, FindMarkerType expected)
         {
             Assert.Equal(expected, MessageParser.GetMarkerType(text));
+
+            // A language file may write its phrases with capitals.
+            Hashtable phrases = MessageParser._lfData;
+            MessageParser._lfData = new Hashtable();
+            foreach (DictionaryEntry phrase in phrases)
+                MessageParser._lfData[phrase.Key] = phrase.Value.ToString().ToUpper();
+            try
+            {
+                Assert.Equal(expected, MessageParser.GetMarkerType(text));
+            }
+            finally
+            {
+                MessageParser._lfData = phrases;
+            }
         }
 
         [Fact]
@@ -353,6 +428,7 @@ namespace M1Fleet.Tests
         [Theory]
         [InlineData("Truck 1: firmware version: 0000.48.07C, LD: 1.02, LF: 2.01, GSM: 10.00, IMEI: 356000000000001", MessageType.Version)]
         [InlineData("Truck 1: Version", MessageType.Report)]
+        [InlineData("Truck 1: firmware version: 0000.48.07C, LD: 1.02, LF: 2.01", MessageType.Report)]
         [InlineData(StoppedReport, MessageType.Report)]
         public void GetMessageTypeWithData_OnlyFullVersionReplyIsVersion(string text, MessageType expected)
         {

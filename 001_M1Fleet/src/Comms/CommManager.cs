@@ -220,7 +220,7 @@ namespace M1Fleet.Comms
                             {
                                 // DetectModem throws when no port is configured. That case lands
                                 // in the catch below, which reports "Modem Not Connected" and
-                                // skips the save and the wait.
+                                // skips the save, then waits like a finished cycle.
                                 if (DetectModem(ref portName))
                                 {
                                     // This manufacturer and model pair is shown with a fixed
@@ -261,8 +261,8 @@ namespace M1Fleet.Comms
                             // Saves the detected port, or the setting text when no port was
                             // chosen, for the next run.
                             DataManager.SaveNearestModemPort(portName);
-                            // Waits until Connect pulses. If an exception skips this line, the
-                            // loop retries straight away without waiting.
+                            // Waits until Connect pulses. A cycle that throws waits in the catch
+                            // below instead.
                             Monitor.Wait(mdmConnectFlag);
                         }
                     }
@@ -272,6 +272,8 @@ namespace M1Fleet.Comms
                     Logger.Write("Error in CommManager.Connect(). " + ex.Message + " \n Stack Trace: \n" + ex.StackTrace);
                     CommunicationStatusUpdate.Invoke(this, new string[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Failed to connect to port ") + ex.Message });
                     ModemStatusUpdate.Invoke(this, new string[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Modem Not Connected") + " ", "0" });
+                    // Not on an abort (the program ending), so that the thread can end.
+                    if (!(ex is ThreadAbortException)) Monitor.Wait(mdmConnectFlag);
                 }
             }
         }
@@ -540,22 +542,25 @@ namespace M1Fleet.Comms
                     CommunicationStatusUpdate.Invoke(this, new string[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Sending SMS to queue") + " " + strDeviceName + " (" + number + ") " + strStatus });
                     try
                     {
-                        // The "SMS sent to queue" status below is raised even after one of these
-                        // catches has reported a failure.
+                        // After a failure reported by one of these catches, the "SMS sent to
+                        // queue" status below is not raised.
                         oGsmModem.SendSMS(number, message, false);
                     }
                     catch (SMSSendException SMSEx)
                     {
                         CommunicationStatusUpdate.Invoke(this, new string[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "SMS failed to") + " " + strDeviceName + " (" + number + ") " + strStatus });
+                        return;
                     }
                     catch (GeneralException gEx)
                     {
                         CommunicationStatusUpdate.Invoke(this, new string[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "SMS failed to") + " " + strDeviceName + " (" + number + ") " + strStatus });
+                        return;
                     }
                     catch (Exception e)
                     {
                         ex = e;
                         CommunicationStatusUpdate.Invoke(this, new string[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "SMS failed to") + " " + strDeviceName + " (" + number + ") " + strStatus });
+                        return;
                     }
                     CommunicationStatusUpdate.Invoke(this, new string[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "SMS sent to queue") + " " + strDeviceName + " (" + number + ") " + strStatus });
                 }
@@ -686,7 +691,8 @@ namespace M1Fleet.Comms
                 catch (Exception initEx) { return false; }
                 try
                 {
-                    oGsmModem.Connect();
+                    // DetectModem connects before it calls this; that connection is kept, not opened again.
+                    if (!oGsmModem.IsConnected) oGsmModem.Connect();
                     return true;
                 }
                 catch (Exception connectEx)
@@ -816,7 +822,7 @@ namespace M1Fleet.Comms
                     errMsg = "";
                     InitializeModem(mdmData, ref errMsg);
                     // When the settings failed to apply, Connect is called and then ConnectToPort
-                    // reapplies them and connects again.
+                    // keeps that connection (its settings step is skipped while connected).
                     if (errMsg.Trim() != "")
                     {
                         CommunicationStatusUpdate.Invoke(this, new string[] { errMsg });
@@ -847,11 +853,17 @@ namespace M1Fleet.Comms
                     }
                     else
                     {
-                        // Not wrapped in try, so a Connect failure here leaves DetectModem.
-                        // ConnectModem then reports it as not connected.
-                        oGsmModem.Connect();
-                        _PortName = portStr;
-                        return true;
+                        // A port that does not connect is reported and the next port is tried.
+                        try
+                        {
+                            oGsmModem.Connect();
+                            _PortName = portStr;
+                            return true;
+                        }
+                        catch (Exception ex)
+                        {
+                            CommunicationStatusUpdate.Invoke(this, new string[] { ex.Message });
+                        }
                     }
                 }
                 if (isModemFound == false)
@@ -863,9 +875,8 @@ namespace M1Fleet.Comms
         }
 
         /// <summary>
-        /// Handles a single new-message notification. If a Version reply lacks one of the expected
-        /// keys, the lookup throws into the empty catch, and no report entry or MessageReceived
-        /// event is produced.
+        /// Handles a single new-message notification. If handling it throws, no report entry or
+        /// MessageReceived event is produced; the failure and the message are logged.
         /// </summary>
         private void GetMessages(NewMessageReceivedEventArgs Msg)
         {
@@ -911,7 +922,10 @@ namespace M1Fleet.Comms
                 CommunicationStatusUpdate.Invoke(this, new string[] { GeneralEx.Message });
                 CommunicationStatusUpdate.Invoke(this, new string[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "SMS failed to retrieve") + " " + strStatus });
             }
-            catch (Exception ex) { }
+            catch (Exception ex)
+            {
+                Logger.Write("Error in CommManager.GetMessages() new message from " + Msg.Phone + ": " + Msg.TextMessage + ". " + ex.Message + "\n Stack Trace: \n" + ex.StackTrace);
+            }
         }
 
         /// <summary>
@@ -968,43 +982,52 @@ namespace M1Fleet.Comms
                 bool isMessageReceived = false;
                 foreach (Message Message in SmsInBox)
                 {
-                    Dictionary<string, string> verMsg;
-                    MessageType msgType = MessageParser.GetMessageType(Message.Text, out verMsg);
-
-                    // Status replies also update the device settings, in addition to the type
-                    // handling below.
-                    if (MessageParser.IsStatus(Message.Text))
+                    try
                     {
-                        Hashtable setting = MessageParser.ParseSetting(Message.Text);
-                        DataManager.UpdateRegisteredDevice(setting, Message.Phone);
-                    }
+                        Dictionary<string, string> verMsg;
+                        MessageType msgType = MessageParser.GetMessageType(Message.Text, out verMsg);
 
-                    if (msgType == MessageType.Version)
+                        // Status replies also update the device settings, in addition to the type
+                        // handling below.
+                        if (MessageParser.IsStatus(Message.Text))
+                        {
+                            Hashtable setting = MessageParser.ParseSetting(Message.Text);
+                            DataManager.UpdateRegisteredDevice(setting, Message.Phone);
+                        }
+
+                        if (msgType == MessageType.Version)
+                        {
+                            Hashtable verInfo = new Hashtable();
+
+                            verInfo["Number"] = Message.Phone;
+                            verInfo["Firmwareversion"] = verMsg["FirmwareVersion"];
+                            verInfo["Ldversion"] = verMsg["LocationDirectoryFileVersion"];
+                            verInfo["LfVersion"] = verMsg["LanguageFileVersion"];
+                            verInfo["IMEI"] = verMsg["IMEI"];
+                            DataManager.UpdateRegisteredDevice(verInfo);
+                        }
+                        else
+                        {
+                            MessageType mType = MessageParser.GetMessageType(Message.Text);
+                            Hashtable dType = new Hashtable();
+                            bool isAlert = MessageParser.IsAlert(mType);
+                            dType["Number"] = Message.Phone;
+                            if (mType == MessageType.SOS) dType["SOS"] = true;
+                            if (isAlert) dType["Alert"] = true;
+                            DataManager.UpdateRegisteredDevice(dType);
+                        }
+
+                        DataManager.AddReportEntry(Message.Phone, Message.Text, msgType.ToString());
+                        MessageReceived.Invoke(this, new string[] { Message.Phone, Message.Text, msgType.ToString() });
+
+                        isMessageReceived = true;
+                    }
+                    catch (Exception ex)
                     {
-                        Hashtable verInfo = new Hashtable();
-
-                        verInfo["Number"] = Message.Phone;
-                        verInfo["Firmwareversion"] = verMsg["FirmwareVersion"];
-                        verInfo["Ldversion"] = verMsg["LocationDirectoryFileVersion"];
-                        verInfo["LfVersion"] = verMsg["LanguageFileVersion"];
-                        verInfo["IMEI"] = verMsg["IMEI"];
-                        DataManager.UpdateRegisteredDevice(verInfo);
+                        // A message that cannot be handled is logged and skipped, so the inbox is still
+                        // cleared and the messages before it are not handled again at the next poll.
+                        Logger.Write("Error in CommManager.GetMessages2() message from " + Message.Phone + ": " + Message.Text + ". " + ex.Message + "\n Stack Trace: \n" + ex.StackTrace);
                     }
-                    else
-                    {
-                        MessageType mType = MessageParser.GetMessageType(Message.Text);
-                        Hashtable dType = new Hashtable();
-                        bool isAlert = MessageParser.IsAlert(mType);
-                        dType["Number"] = Message.Phone;
-                        if (mType == MessageType.SOS) dType["SOS"] = true;
-                        if (isAlert) dType["Alert"] = true;
-                        DataManager.UpdateRegisteredDevice(dType);
-                    }
-
-                    DataManager.AddReportEntry(Message.Phone, Message.Text, msgType.ToString());
-                    MessageReceived.Invoke(this, new string[] { Message.Phone, Message.Text, msgType.ToString() });
-
-                    isMessageReceived = true;
                 }
 
                 // Clears the whole inbox after processing. A message that arrives between Refresh
@@ -1070,41 +1093,50 @@ namespace M1Fleet.Comms
                 bool isMessageReceived = false;
                 foreach (Message Message in SmsInBox)
                 {
-                    Dictionary<string, string> verMsg;
-                    MessageType msgType = MessageParser.GetMessageType(Message.Text, out verMsg);
-
-                    if (MessageParser.IsStatus(Message.Text))
+                    try
                     {
-                        Hashtable setting = MessageParser.ParseSetting(Message.Text);
-                        DataManager.UpdateRegisteredDevice(setting, Message.Phone);
-                    }
+                        Dictionary<string, string> verMsg;
+                        MessageType msgType = MessageParser.GetMessageType(Message.Text, out verMsg);
 
-                    if (msgType == MessageType.Version)
+                        if (MessageParser.IsStatus(Message.Text))
+                        {
+                            Hashtable setting = MessageParser.ParseSetting(Message.Text);
+                            DataManager.UpdateRegisteredDevice(setting, Message.Phone);
+                        }
+
+                        if (msgType == MessageType.Version)
+                        {
+                            Hashtable verInfo = new Hashtable();
+
+                            verInfo["Number"] = Message.Phone;
+                            verInfo["Firmwareversion"] = verMsg["FirmwareVersion"];
+                            verInfo["Ldversion"] = verMsg["LocationDirectoryFileVersion"];
+                            verInfo["LfVersion"] = verMsg["LanguageFileVersion"];
+                            verInfo["IMEI"] = verMsg["IMEI"];
+                            DataManager.UpdateRegisteredDevice(verInfo);
+                        }
+                        else
+                        {
+                            MessageType mType = MessageParser.GetMessageType(Message.Text);
+                            Hashtable dType = new Hashtable();
+                            bool isAlert = MessageParser.IsAlert(mType);
+                            dType["Number"] = Message.Phone;
+                            if (mType == MessageType.SOS) dType["SOS"] = true;
+                            if (isAlert) dType["Alert"] = true;
+                            DataManager.UpdateRegisteredDevice(dType);
+                        }
+
+                        DataManager.AddReportEntry(Message.Phone, Message.Text, msgType.ToString());
+                        MessageReceived.Invoke(this, new string[] { Message.Phone, Message.Text, msgType.ToString() });
+
+                        isMessageReceived = true;
+                    }
+                    catch (Exception ex)
                     {
-                        Hashtable verInfo = new Hashtable();
-
-                        verInfo["Number"] = Message.Phone;
-                        verInfo["Firmwareversion"] = verMsg["FirmwareVersion"];
-                        verInfo["Ldversion"] = verMsg["LocationDirectoryFileVersion"];
-                        verInfo["LfVersion"] = verMsg["LanguageFileVersion"];
-                        verInfo["IMEI"] = verMsg["IMEI"];
-                        DataManager.UpdateRegisteredDevice(verInfo);
+                        // A message that cannot be handled is logged and skipped, so the inbox is still
+                        // cleared and the messages before it are not handled again at the next poll.
+                        Logger.Write("Error in CommManager.GetMessages() message from " + Message.Phone + ": " + Message.Text + ". " + ex.Message + "\n Stack Trace: \n" + ex.StackTrace);
                     }
-                    else
-                    {
-                        MessageType mType = MessageParser.GetMessageType(Message.Text);
-                        Hashtable dType = new Hashtable();
-                        bool isAlert = MessageParser.IsAlert(mType);
-                        dType["Number"] = Message.Phone;
-                        if (mType == MessageType.SOS) dType["SOS"] = true;
-                        if (isAlert) dType["Alert"] = true;
-                        DataManager.UpdateRegisteredDevice(dType);
-                    }
-
-                    DataManager.AddReportEntry(Message.Phone, Message.Text, msgType.ToString());
-                    MessageReceived.Invoke(this, new string[] { Message.Phone, Message.Text, msgType.ToString() });
-
-                    isMessageReceived = true;
                 }
 
                 if (!SmsInBox.IsEmpty)
