@@ -121,7 +121,7 @@ namespace M1Fleet
 
                                             string[] coords = getCoordinates(oo.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None));
                                        
-                                            if (coords.Length > 0)
+                                            if (coords.Length > 1)
                                             {
                                                 strTemp1 = coords[0].ToString();
                                                 strTemp2 = coords[1].ToString();
@@ -134,6 +134,15 @@ namespace M1Fleet
                                                     coords = new string[] { strTemp1, strTemp2 };
                                                 }
                                                 #endregion
+
+                                                // A value containing a double quote is in degree
+                                                // notation and is converted as the Google Map
+                                                // branch converts it.
+                                                if (strTemp1.Contains("\""))
+                                                {
+                                                    strTemp1 = ConvertCoordinate(strTemp1).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                                    strTemp2 = ConvertCoordinate(strTemp2).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                                }
 
                                                 if (strXCenter == "") strXCenter = strTemp1;
                                                 if (strYCenter == "") strYCenter = strTemp2;
@@ -205,6 +214,14 @@ namespace M1Fleet
                                                 coords = new string[] { strCoord1, strCoord2 };
                                             }
                                             #endregion
+
+                                            // Degree notation is converted first, as in the Google
+                                            // Earth branch.
+                                            if (strCoord1.Contains("\""))
+                                            {
+                                                strCoord1 = ConvertCoordinate(strCoord1).ToString();
+                                                strCoord2 = ConvertCoordinate(strCoord2).ToString();
+                                            }
 
                                             double x1 = System.Convert.ToDouble(strCoord1);
                                             double y1 = System.Convert.ToDouble(strCoord2);

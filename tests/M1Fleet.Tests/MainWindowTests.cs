@@ -772,7 +772,8 @@ namespace M1Fleet.Tests
         }
 
         // A latest report with one value only is passed over for the one before it; one in
-        // degree notation is placed as the Google Map branch reads it.
+        // degree notation is placed as the Google Map branch reads it. The device's double-click
+        // places the same report.
         [Theory]
         [InlineData("Unit 1: Low power, 11.8, 07:40 Feb 13", "59.92345")]
         [InlineData("Unit 1: parked at Quay, 59 54'44.42\"N, 10 45'07.56\"E, 07:40 Feb 13", "59.91234")]
@@ -789,7 +790,18 @@ namespace M1Fleet.Tests
 
             Exception ex = Record.Exception(() => Reflect.Call(main, "btnMap_Click", null, EventArgs.Empty));
             Assert.True(ex == null || ex is System.ComponentModel.Win32Exception, ex?.ToString());
-            Assert.Contains("<latitude>" + latitude, File.ReadAllText(Path.Combine(Application.CommonAppDataPath, "M1FleetMarkers.kml")));
+            string markers = Path.Combine(Application.CommonAppDataPath, "M1FleetMarkers.kml");
+            Assert.Contains("<latitude>" + latitude, File.ReadAllText(markers));
+
+            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            TreeNodeMouseClickEventArgs doubleClick = new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 2, 0, 0);
+            File.Delete(markers);
+            ex = Record.Exception(() => Reflect.Call(main, "h_tvDeviceList_NodeMouseDoubleClick", tree, doubleClick));
+            Assert.True(ex == null || ex is System.ComponentModel.Win32Exception, ex?.ToString());
+            Assert.Contains("<latitude>" + latitude, File.ReadAllText(markers));
+            // In Google Map, without a map page, the position is read without a message.
+            DataManager.SetApplicationConfig("MapTool", "Google Map");
+            Assert.Empty(Ui.WhileModal(() => Reflect.Call(main, "h_tvDeviceList_NodeMouseDoubleClick", tree, doubleClick)));
         }
 
         [Fact]
