@@ -14,6 +14,7 @@ using System.Text.RegularExpressions;
 
 using Pelvotra.M1.Scheduler;
 using System.Xml.Xsl;
+using System.Globalization;
 
 
 namespace M1Fleet
@@ -67,7 +68,7 @@ namespace M1Fleet
                         // A numeric piece adds no ", " separator. Its whole form is added only
                         // when the integer parse also succeeds or the double text is longer than
                         // 10 characters. Example: "12.5" adds nothing, while "42" adds "42".
-                        if (double.TryParse(Lines[i], out x))
+                        if (double.TryParse(Lines[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x))
                         {
                             if (x.ToString().Length > 10)
                                 msgstring += x.ToString();
@@ -563,7 +564,7 @@ namespace M1Fleet
                             timestamp = Lines[i];
 
                         double x;
-                        if (i != 1 && double.TryParse(Lines[i], out x))
+                        if (i != 1 && double.TryParse(Lines[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out x))
                         {
                             int y;
                             if (int.TryParse(Lines[i], out y))

@@ -12,6 +12,7 @@ using System.IO.Ports;
 
 
 using System.Windows.Forms;
+using System.Globalization;
 
 namespace M1Fleet
 {
@@ -425,7 +426,7 @@ namespace M1Fleet
                 {
                     // A numeric items[3] is left out of the output. A non-numeric one is shown
                     // highlighted before the time. items must hold at least four entries here.
-                    if (double.TryParse(items[3], out double speedNumber))
+                    if (double.TryParse(items[3], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double speedNumber))
                         sb.AppendFormat("<font size='1' face='tahoma'  >{0}</br>{1}</br>{2}</br>{3}</font>", name, items[1], items[2], time);
                     else
                     {
@@ -454,7 +455,7 @@ namespace M1Fleet
         private decimal ConvertCoordinate(string val)
         {
             string[] parts = val.Split(new string[] { " ", "'", "\"" }, StringSplitOptions.None);
-            return util.Convert(decimal.Parse(parts[0]), decimal.Parse(parts[1]), decimal.Parse(parts[2]), parts[3]);
+            return util.Convert(decimal.Parse(parts[0], CultureInfo.InvariantCulture), decimal.Parse(parts[1], CultureInfo.InvariantCulture), decimal.Parse(parts[2], CultureInfo.InvariantCulture), parts[3]);
         }
 
         /// <summary>
@@ -472,7 +473,7 @@ namespace M1Fleet
 
             for (int i = vals.Length - 1; i >= 0; i--)
             {
-                if (vals[i].Contains("\"") || decimal.TryParse(vals[i].ToString(), out value))
+                if (vals[i].Contains("\"") || decimal.TryParse(vals[i].ToString(), NumberStyles.Number, CultureInfo.InvariantCulture, out value))
                 {
                     if (!int.TryParse(vals[i].ToString(), out iVal))
                     {

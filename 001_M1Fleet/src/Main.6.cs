@@ -129,19 +129,19 @@ namespace M1Fleet
             // position is never shifted a second time in the same pass.
             if ((c % 2) == 0)
             {
-              decimal value = decimal.Parse(arCoordinates[c], NumberStyles.Any);
+              decimal value = decimal.Parse(arCoordinates[c], NumberStyles.Any, CultureInfo.InvariantCulture);
               value = value + longitude;
               arCoordinates[c] = value.ToString();
               if (c != arCoordinates.Length - 1)
               {
-                decimal value2 = decimal.Parse(arCoordinates[c + 1], NumberStyles.Any);
+                decimal value2 = decimal.Parse(arCoordinates[c + 1], NumberStyles.Any, CultureInfo.InvariantCulture);
                 value2 = value2 + latitude;
                 arCoordinates[c + 1] = value2.ToString();
               }
             }
             if (c == arCoordinates.Length - 1 && (c % 2) == 0)
             {
-              decimal value = decimal.Parse(arCoordinates[c], NumberStyles.Any);
+              decimal value = decimal.Parse(arCoordinates[c], NumberStyles.Any, CultureInfo.InvariantCulture);
               value = value + latitude;
               arCoordinates[c] = value.ToString();
             }
@@ -210,10 +210,10 @@ namespace M1Fleet
                     string[] coordinates = getCoordinates(str1);
                     if (coordinates.Length == 2)
                     {
-                      decimal value = decimal.Parse(coordinates[0], NumberStyles.Any);
+                      decimal value = decimal.Parse(coordinates[0], NumberStyles.Any, CultureInfo.InvariantCulture);
                       value = value + longitude;
                       coordinates[0] = value.ToString();
-                      decimal value2 = decimal.Parse(coordinates[1], NumberStyles.Any);
+                      decimal value2 = decimal.Parse(coordinates[1], NumberStyles.Any, CultureInfo.InvariantCulture);
                       value2 = value2 + latitude;
                       coordinates[1] = value2.ToString();
 
@@ -316,7 +316,7 @@ namespace M1Fleet
                 sNameOfRecordedCoord = string.Empty;
                 for (int i = 0; i <= lstIntCoordinates.Count - 1; i++)
                 {
-                  sNameOfRecordedCoord = sNameOfRecordedCoord + lstIntCoordinates[i].Latitude + "," + lstIntCoordinates[i].Longitude + ",";
+                  sNameOfRecordedCoord = sNameOfRecordedCoord + lstIntCoordinates[i].Latitude.ToString(CultureInfo.InvariantCulture) + "," + lstIntCoordinates[i].Longitude.ToString(CultureInfo.InvariantCulture) + ",";
                 }
                 // Drops the trailing comma, e.g. "1,2,3,4," becomes "1,2,3,4".
                 if (sNameOfRecordedCoord.EndsWith(","))
@@ -378,8 +378,8 @@ namespace M1Fleet
               // the offsets.
               try
               {
-                lat = decimal.Parse(arCoordinates[i + 1], NumberStyles.Any);
-                lng = decimal.Parse(arCoordinates[i], NumberStyles.Any);
+                lat = decimal.Parse(arCoordinates[i + 1], NumberStyles.Any, CultureInfo.InvariantCulture);
+                lng = decimal.Parse(arCoordinates[i], NumberStyles.Any, CultureInfo.InvariantCulture);
               }
               catch(Exception ex)
               {
@@ -528,7 +528,7 @@ namespace M1Fleet
               // Google Maps.
               if (arCoordinates.Length < 3)
               {
-                KMLCoordinates markerCoord = new KMLCoordinates(System.Convert.ToDouble(arCoordinates[0]), System.Convert.ToDouble(arCoordinates[1]));
+                KMLCoordinates markerCoord = new KMLCoordinates(System.Convert.ToDouble(arCoordinates[0], CultureInfo.InvariantCulture), System.Convert.ToDouble(arCoordinates[1], CultureInfo.InvariantCulture));
                 Comms.KMLPoint point = new Comms.KMLPoint(markerCoord, "M1 Fleet", "sample desc");
                 point.Save(ref startPoint, m_sSelectedNode, createMessage2(m_sSelectedNode, str, 0, messageType), arCoordinates[0].ToString(),
                                                            arCoordinates[1].ToString(), "0", "1");
@@ -588,10 +588,10 @@ namespace M1Fleet
                         string[] coordinates = getCoordinates(str1);
                         if (coordinates.Length == 2)
                         {
-                          decimal value = decimal.Parse(coordinates[0], NumberStyles.Any);
+                          decimal value = decimal.Parse(coordinates[0], NumberStyles.Any, CultureInfo.InvariantCulture);
                           value = value + longitude;
                           coordinates[0] = value.ToString();
-                          decimal value2 = decimal.Parse(coordinates[1], NumberStyles.Any);
+                          decimal value2 = decimal.Parse(coordinates[1], NumberStyles.Any, CultureInfo.InvariantCulture);
                           value2 = value2 + latitude;
                           coordinates[1] = value2.ToString();
                           if (coordinates[0] == arCoordinates[2] && coordinates[1] == arCoordinates[3]) //same as the begin coordinates of the trip

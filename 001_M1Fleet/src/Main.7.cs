@@ -317,7 +317,7 @@ namespace M1Fleet
                                                 // script expects.
                                                 for (int j = (sCoordinates1.Length - 1); j >= 0; j--)
                                                 {
-                                                    alTripCoordinates.Add(float.Parse(sCoordinates1[j]));
+                                                    alTripCoordinates.Add(float.Parse(sCoordinates1[j], CultureInfo.InvariantCulture));
                                                     sCoordinatesoFAllRecords = sCoordinatesoFAllRecords + sCoordinates1[j] + ",";
                                                 }
                                             }
@@ -327,7 +327,7 @@ namespace M1Fleet
                                                 {
                                                     for (int j = (sCoordinates1.Length - 1); j >= 0; j--)
                                                     {
-                                                        alTripCoordinates.Add(float.Parse(sCoordinates1[j]));
+                                                        alTripCoordinates.Add(float.Parse(sCoordinates1[j], CultureInfo.InvariantCulture));
                                                         sCoordinatesoFAllRecords = sCoordinatesoFAllRecords + sCoordinates1[j] + ",";
                                                     }
                                                 }
@@ -358,8 +358,8 @@ namespace M1Fleet
                                 }
 
                                 //till now fill the coordinates
-                                alTripCoordinates.Add(float.Parse(sCoordinates[1]));
-                                alTripCoordinates.Add(float.Parse(sCoordinates[0]));
+                                alTripCoordinates.Add(float.Parse(sCoordinates[1], CultureInfo.InvariantCulture));
+                                alTripCoordinates.Add(float.Parse(sCoordinates[0], CultureInfo.InvariantCulture));
                                 sCoordinatesoFAllRecords = sCoordinatesoFAllRecords + sCoordinates[1] + ",";
                                 sCoordinatesoFAllRecords = sCoordinatesoFAllRecords + sCoordinates[0];
 
@@ -403,9 +403,9 @@ namespace M1Fleet
                     {
                         // KML points are built from index 0 then index 1, which is the reverse of
                         // the pair order in the web-map string.
-                        KMLCoordinates endPoint = new KMLCoordinates(Convert.ToDouble(sCoordinates[0]), Convert.ToDouble(sCoordinates[1]));
+                        KMLCoordinates endPoint = new KMLCoordinates(Convert.ToDouble(sCoordinates[0], CultureInfo.InvariantCulture), Convert.ToDouble(sCoordinates[1], CultureInfo.InvariantCulture));
 
-                        KMLCoordinates startpoint = new KMLCoordinates(Convert.ToDouble(sCoordinates[2]), Convert.ToDouble(sCoordinates[3]));
+                        KMLCoordinates startpoint = new KMLCoordinates(Convert.ToDouble(sCoordinates[2], CultureInfo.InvariantCulture), Convert.ToDouble(sCoordinates[3], CultureInfo.InvariantCulture));
 
                         // The list is start point, then the matching trip points, then the end
                         // point (added after the loop).
@@ -476,7 +476,7 @@ namespace M1Fleet
                                                 {
                                                     if (sCoordinates1.Length == 2)
                                                     {
-                                                        KMLCoordinates demo = new KMLCoordinates(Convert.ToDouble(sCoordinates1[0]), Convert.ToDouble(sCoordinates1[1]));
+                                                        KMLCoordinates demo = new KMLCoordinates(Convert.ToDouble(sCoordinates1[0], CultureInfo.InvariantCulture), Convert.ToDouble(sCoordinates1[1], CultureInfo.InvariantCulture));
                                                         temp.Add(demo);
                                                     }
                                                 }

@@ -219,17 +219,17 @@ namespace M1Fleet
                                             // Earth branch.
                                             if (strCoord1.Contains("\""))
                                             {
-                                                strCoord1 = ConvertCoordinate(strCoord1).ToString();
-                                                strCoord2 = ConvertCoordinate(strCoord2).ToString();
+                                                strCoord1 = ConvertCoordinate(strCoord1).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                                strCoord2 = ConvertCoordinate(strCoord2).ToString(System.Globalization.CultureInfo.InvariantCulture);
                                             }
 
-                                            double x1 = System.Convert.ToDouble(strCoord1);
-                                            double y1 = System.Convert.ToDouble(strCoord2);
+                                            double x1 = System.Convert.ToDouble(strCoord1, System.Globalization.CultureInfo.InvariantCulture);
+                                            double y1 = System.Convert.ToDouble(strCoord2, System.Globalization.CultureInfo.InvariantCulture);
 
                                             x1 = x1 + System.Convert.ToDouble(nAdjustLan);//Adjust Longtitude
                                             y1 = y1 + System.Convert.ToDouble(nAdjustLat);
 
-                                            coords = new string[]{ x1.ToString() , y1.ToString() };
+                                            coords = new string[]{ x1.ToString(System.Globalization.CultureInfo.InvariantCulture) , y1.ToString(System.Globalization.CultureInfo.InvariantCulture) };
 
                                             GoogleMapDevice( coords, oo.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None), xx[1], e.Node.Text);
 
@@ -497,8 +497,8 @@ namespace M1Fleet
                         {
                             try
                             {
-                                lat = decimal.Parse(coords[i + 1], System.Globalization.NumberStyles.Any);
-                                lng = decimal.Parse(coords[i], System.Globalization.NumberStyles.Any);
+                                lat = decimal.Parse(coords[i + 1], System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture);
+                                lng = decimal.Parse(coords[i], System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture);
                             }
                             catch (Exception ex)
                             {

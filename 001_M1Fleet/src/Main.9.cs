@@ -461,7 +461,7 @@ namespace M1Fleet
                     for (int j = 1; j < strReportStringBreakDown.Length - 1; j++) {
                         if (j == 1) {
                             strMsgHeader = strReportStringBreakDown[j]; 
-                        }else if(double.TryParse(strReportStringBreakDown[j], out _last)) { //parse 11-digits phone no, else will be truncated!
+                        }else if(double.TryParse(strReportStringBreakDown[j], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _last)) { //parse 11-digits phone no, else will be truncated!
                             if(_last.ToString().Length > 10)
                                 strMsgContent += _last.ToString();
                             if (int.TryParse(strReportStringBreakDown[j], out _int))  // assuming passing int32 | int64 digit

@@ -14,6 +14,7 @@ using System.Linq;
 using System.Data.SqlClient;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System.Resources;
+using System.Globalization;
 
 
 namespace M1Fleet
@@ -887,7 +888,7 @@ namespace M1Fleet
                 {
                     testString = datas[x];
                 }
-                else if (double.TryParse(datas[x], out testDouble))
+                else if (double.TryParse(datas[x], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out testDouble))
                 {
                     // Numeric fields are appended without separators. Doubles are added only when
                     // their text is longer than 10 characters, and integer fields are added as

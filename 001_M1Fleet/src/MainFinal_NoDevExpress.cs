@@ -164,8 +164,8 @@ namespace M1Fleet
                                                             // branch converts it.
                                                             if ( speedLimit.Contains( "\"" ) )
                                                             {
-                                                                speedLimit = this.ConvertCoordinate( speedLimit ).ToString( );
-                                                                direction = this.ConvertCoordinate( direction ).ToString( );
+                                                                speedLimit = this.ConvertCoordinate( speedLimit ).ToString( CultureInfo.InvariantCulture );
+                                                                direction = this.ConvertCoordinate( direction ).ToString( CultureInfo.InvariantCulture );
                                                             }
                                                             // Lat, lon and speed keep the values from the first
                                                             // placemark written; later devices do not overwrite
@@ -190,8 +190,8 @@ namespace M1Fleet
                                                                                                }, StringSplitOptions.None );
                                                             
                                                             markerCoords =
-                                                                new KMLCoordinates( System.Convert.ToDouble( speedLimit ),
-                                                                                    System.Convert.ToDouble( direction ) );
+                                                                new KMLCoordinates( System.Convert.ToDouble( speedLimit, CultureInfo.InvariantCulture ),
+                                                                                    System.Convert.ToDouble( direction, CultureInfo.InvariantCulture ) );
                                                             
                                                             // The running markerIndex gives each placemark a
                                                             // distinct id within the file, counting from 0.
@@ -350,8 +350,8 @@ namespace M1Fleet
                         // 0, 0.
                         try
                         {
-                            nextCoordinate = decimal.Parse(coordinates[index + 1], NumberStyles.Any);
-                            coordinate = decimal.Parse(coordinates[index], NumberStyles.Any);
+                            nextCoordinate = decimal.Parse(coordinates[index + 1], NumberStyles.Any, CultureInfo.InvariantCulture);
+                            coordinate = decimal.Parse(coordinates[index], NumberStyles.Any, CultureInfo.InvariantCulture);
                         }
                         catch (Exception exception)
                         {

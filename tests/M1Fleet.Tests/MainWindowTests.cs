@@ -60,6 +60,16 @@ namespace M1Fleet.Tests
             return new Main(new Mutex());
         }
 
+        /// <summary>
+        /// Reads and writes numbers as a machine set to the named culture does, for the rest of
+        /// the test (xunit gives each test the run's own culture again); null keeps the run's.
+        /// </summary>
+        private static void UseCulture(string name)
+        {
+            if (name != null)
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(name);
+        }
+
         private void Load(Main main)
         {
             m_loaded = main;
@@ -206,13 +216,16 @@ namespace M1Fleet.Tests
 
         // The row body: the text between header and send time, without a separator at its end
         // and with a number at its end; a moving report may write its speed phrase in other
-        // letters than the language file.
+        // letters than the language file. The position is left out also where the machine writes
+        // decimal commas.
         [Theory]
         [InlineData("Unit 1: moving, at Oscarsgate 5, NE With Speed 40 km/h, 07:22 Feb 13", "at Oscarsgate 5, NE With Speed 40 km/h")]
         [InlineData("Unit 1: Zone crossing, at Home, 07:22 Feb 13", "at Home")]
         [InlineData("Unit 1: Speed limit 90 km/h detected, at Oscarsgate 5, 95, 07:22 Feb 13", "at Oscarsgate 5, 95")]
-        public void ReportGrid_ShowsTheReportBody(string sms, string body)
+        [InlineData(FindReply, "NE with speed 40 km/h", "nb-NO")]
+        public void ReportGrid_ShowsTheReportBody(string sms, string body, string culture = null)
         {
+            UseCulture(culture);
             Main main = StartMain(10, "+15550001");
             DataManager.AddReportEntry("+15550001", sms, "Find");
             Load(main);
@@ -536,12 +549,15 @@ namespace M1Fleet.Tests
         }
             // Live tracking (job 30)
 
-        // The second report writes the speed phrase in other letters than the language file.
+        // The second report writes the speed phrase in other letters than the language file; the
+        // third arrives on a machine that writes decimal commas.
         [Theory]
         [InlineData(FindReply)]
         [InlineData("Unit 1: moving at Oscarsgate 5, 59.91234, 10.75210, NE With Speed 40 km/h, 07:22 Feb 13")]
-        public void LiveTracking_ToggleAndTrackedReportIsStoredOnce(string reply)
+        [InlineData(FindReply, "nb-NO")]
+        public void LiveTracking_ToggleAndTrackedReportIsStoredOnce(string reply, string culture = null)
         {
+            UseCulture(culture);
             Main main = StartMain(10, "+15550001");
             Load(main);
             string dir = ConnectModem(main);
@@ -550,11 +566,15 @@ namespace M1Fleet.Tests
             Reflect.Call(main, "h_pbLiveTracking_Click", null, EventArgs.Empty);
             Assert.True(Reflect.Field<bool>(main, "m_bLiveTracking"));
 
-            // The map page is not loaded here: the report is still stored once and the inbox emptied.
+            // The map page is not loaded here: the report is still stored once and the inbox
+            // emptied, and its position read without a message.
             File.WriteAllText(Path.Combine(dir, "inbox.txt"), "+15550001\t" + reply + "\n");
             object util = Reflect.Field<object>(main, "util");
-            Reflect.Call(util, "CheckMessage");
-            Reflect.Call(util, "CheckMessage");
+            Assert.Empty(Ui.WhileModal(() =>
+            {
+                Reflect.Call(util, "CheckMessage");
+                Reflect.Call(util, "CheckMessage");
+            }));
             Assert.Single(DataManager.GetReportEntries("+15550001"));
             Assert.Equal(string.Empty, File.ReadAllText(Path.Combine(dir, "inbox.txt")));
 
@@ -669,12 +689,14 @@ namespace M1Fleet.Tests
         // Map All Trips and App Settings without a map page (jobs 29, 36)
 
         // A trip that starts later in the day than it ends went past midnight: its points lie on
-        // the day before the report.
+        // the day before the report. A machine writing decimal commas reads the SMS's points too.
         [Theory]
         [InlineData("07:00", "07:30", "07:15 Feb 13", "07:31 Feb 13")]
         [InlineData("22:30", "00:30", "23:30 Feb 13", "00:31 Feb 14")]
-        public void MapAllTrips_InGoogleEarthWritesTheTripsKmlAndOpensIt(string start, string end, string point, string report)
+        [InlineData("07:00", "07:30", "07:15 Feb 13", "07:31 Feb 13", "nb-NO")]
+        public void MapAllTrips_InGoogleEarthWritesTheTripsKmlAndOpensIt(string start, string end, string point, string report, string culture = null)
         {
+            UseCulture(culture);
             Main main = StartMain(10, "+15550001");
             DataManager.SetApplicationConfig("MapTool", "Google Earth");
             DataManager.AddReportEntry("+15550001", "Unit 1: moving at Kirkegata 2, 59.91777, 10.75888, NE with speed 40 km/h, " + point, "Find");
@@ -690,6 +712,10 @@ namespace M1Fleet.Tests
             Assert.Contains("59.91234", kml);
             Assert.Contains("59.91777", kml);
             Assert.Contains("59.92345", kml);
+
+            // In Google Map, without a map page, the trips' positions are read all the same.
+            DataManager.SetApplicationConfig("MapTool", "Google Map");
+            Reflect.Call(main, "h_btnMapAllTrips_Click", null, EventArgs.Empty);
         }
 
         /// <summary>
@@ -703,9 +729,13 @@ namespace M1Fleet.Tests
             DataManager.SetApplicationConfig("MapTool_ExecFilename", "googleearth.exe");
         }
 
-        [Fact]
-        public void ReportDoubleClick_InGoogleEarthDrawsATripPastMidnightThroughItsPoints()
+        // The SMS's decimal points are read the same where the machine writes decimal commas.
+        [Theory]
+        [InlineData(null)]
+        [InlineData("nb-NO")]
+        public void ReportDoubleClick_InGoogleEarthDrawsATripPastMidnightThroughItsPoints(string culture)
         {
+            UseCulture(culture);
             Main main = StartMain(10, "+15550001");
             UseGoogleEarth();
             DataManager.AddReportEntry("+15550001", "Unit 1: moving at Kirkegata 2, 59.91777, 10.75888, NE with speed 40 km/h, 23:30 Feb 13", "Find");
@@ -719,6 +749,19 @@ namespace M1Fleet.Tests
             Record.Exception(() => Reflect.Call(main, "h_dgReports_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 0)));
 
             Assert.Contains("10.75888, 59.91777", File.ReadAllText(kml));
+
+            // A report is placed at its position, without a message; in Google Map, without a map
+            // page, the trip and the report are read the same way.
+            string markers = Path.Combine(Application.CommonAppDataPath, "M1FleetMarkers.kml");
+            File.Delete(markers);
+            Assert.Empty(Ui.WhileModal(() => Record.Exception(() => Reflect.Call(main, "h_dgReports_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 1)))));
+            Assert.Contains("<latitude>59.91777</latitude>", File.ReadAllText(markers));
+            DataManager.SetApplicationConfig("MapTool", "Google Map");
+            Assert.Empty(Ui.WhileModal(() =>
+            {
+                Reflect.Call(main, "h_dgReports_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 0));
+                Reflect.Call(main, "h_dgReports_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 1));
+            }));
         }
 
         // The device date of a report is of the year of its stored date, or of the year before
@@ -772,13 +815,16 @@ namespace M1Fleet.Tests
         }
 
         // A latest report with one value only is passed over for the one before it; one in
-        // degree notation is placed as the Google Map branch reads it. The device's double-click
-        // places the same report.
+        // degree notation is placed as the Google Map branch reads it, also where the machine
+        // writes decimal commas. The device's double-click places the same report.
         [Theory]
         [InlineData("Unit 1: Low power, 11.8, 07:40 Feb 13", "59.92345")]
         [InlineData("Unit 1: parked at Quay, 59 54'44.42\"N, 10 45'07.56\"E, 07:40 Feb 13", "59.91234")]
-        public void MapButton_InGoogleEarthPlacesTheLatestReportWithAPosition(string latest, string latitude)
+        [InlineData("Unit 1: parked at Quay, 59 54'44.42\"N, 10 45'07.56\"E, 07:40 Feb 13", "59.91234", "nb-NO")]
+        [InlineData("Unit 1: parked at Quay, 59.91234, 10.75210, 07:40 Feb 13", "59.91234", "nb-NO")]
+        public void MapButton_InGoogleEarthPlacesTheLatestReportWithAPosition(string latest, string latitude, string culture = null)
         {
+            UseCulture(culture);
             Main main = StartMain(10, "+15550001");
             Microsoft.Win32.Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Classes\AppID\googleearth.exe").Close();
             DataManager.SetApplicationConfig("MapTool", "Google Earth");
