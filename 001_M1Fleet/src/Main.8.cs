@@ -121,7 +121,7 @@ namespace M1Fleet
 
                                             string[] coords = getCoordinates(oo.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None));
                                        
-                                            if (coords.Length > 0)
+                                            if (coords.Length > 1)
                                             {
                                                 strTemp1 = coords[0].ToString();
                                                 strTemp2 = coords[1].ToString();
@@ -134,6 +134,15 @@ namespace M1Fleet
                                                     coords = new string[] { strTemp1, strTemp2 };
                                                 }
                                                 #endregion
+
+                                                // A value containing a double quote is in degree
+                                                // notation and is converted as the Google Map
+                                                // branch converts it.
+                                                if (strTemp1.Contains("\""))
+                                                {
+                                                    strTemp1 = ConvertCoordinate(strTemp1).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                                    strTemp2 = ConvertCoordinate(strTemp2).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                                }
 
                                                 if (strXCenter == "") strXCenter = strTemp1;
                                                 if (strYCenter == "") strYCenter = strTemp2;
@@ -206,13 +215,21 @@ namespace M1Fleet
                                             }
                                             #endregion
 
-                                            double x1 = System.Convert.ToDouble(strCoord1);
-                                            double y1 = System.Convert.ToDouble(strCoord2);
+                                            // Degree notation is converted first, as in the Google
+                                            // Earth branch.
+                                            if (strCoord1.Contains("\""))
+                                            {
+                                                strCoord1 = ConvertCoordinate(strCoord1).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                                strCoord2 = ConvertCoordinate(strCoord2).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                            }
+
+                                            double x1 = System.Convert.ToDouble(strCoord1, System.Globalization.CultureInfo.InvariantCulture);
+                                            double y1 = System.Convert.ToDouble(strCoord2, System.Globalization.CultureInfo.InvariantCulture);
 
                                             x1 = x1 + System.Convert.ToDouble(nAdjustLan);//Adjust Longtitude
                                             y1 = y1 + System.Convert.ToDouble(nAdjustLat);
 
-                                            coords = new string[]{ x1.ToString() , y1.ToString() };
+                                            coords = new string[]{ x1.ToString(System.Globalization.CultureInfo.InvariantCulture) , y1.ToString(System.Globalization.CultureInfo.InvariantCulture) };
 
                                             GoogleMapDevice( coords, oo.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None), xx[1], e.Node.Text);
 
@@ -480,8 +497,8 @@ namespace M1Fleet
                         {
                             try
                             {
-                                lat = decimal.Parse(coords[i + 1], System.Globalization.NumberStyles.Any);
-                                lng = decimal.Parse(coords[i], System.Globalization.NumberStyles.Any);
+                                lat = decimal.Parse(coords[i + 1], System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture);
+                                lng = decimal.Parse(coords[i], System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture);
                             }
                             catch (Exception ex)
                             {
