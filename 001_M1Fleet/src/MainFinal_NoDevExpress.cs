@@ -298,7 +298,8 @@ namespace M1Fleet
                                         found = true;
                                         // The map is refitted after every marker, so the final
                                         // view covers all devices shown so far.
-                                        this.webBrowser1.Document.InvokeScript("zoomBounds");
+                                        if (this.webBrowser1.Document != null)
+                                            this.webBrowser1.Document.InvokeScript("zoomBounds");
                                         break;
                                     }
                                     if (found)

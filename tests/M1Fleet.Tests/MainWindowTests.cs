@@ -808,9 +808,12 @@ namespace M1Fleet.Tests
             Record.Exception(() => Reflect.Call(main, "h_tvDeviceList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 2, 0, 0)));
             Assert.Contains("10.76543, 59.92445", File.ReadAllText(kml));
 
-            // In Google Map, without a map page loaded, the double-click shows the Map tab.
+            // In Google Map, without a map page loaded, the double-click and the button show the Map tab.
             DataManager.SetApplicationConfig("MapTool", "Google Map");
             Reflect.Call(main, "h_tvDeviceList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 2, 0, 0));
+            Assert.Equal("tabMap", Reflect.Field<TabControl>(main, "tabControl1").SelectedTab.Name);
+            Reflect.Field<TabControl>(main, "tabControl1").SelectedIndex = 0;
+            Reflect.Call(main, "btnMap_Click", null, EventArgs.Empty);
             Assert.Equal("tabMap", Reflect.Field<TabControl>(main, "tabControl1").SelectedTab.Name);
         }
 
