@@ -247,7 +247,7 @@ namespace M1Fleet.Tests
             Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Alarm'").Rows);
             Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Stopped'").Rows);
             Assert.Single(DataManager.GetLatestVersionSms(Number).Rows);
-            Assert.Contains("Oscarsgate 5,", (string)((DataRow)Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Trip'").Rows))["Highlights"]);
+            Assert.Equal("Oscarsgate 5,Oscarsgate 5,", ((DataRow)Assert.Single(DataManager.GetReportFilteredEntries(Number, "MessageType like 'Trip'").Rows))["Highlights"]);
 
             // With no message left, the dialog closes as well.
             Exec(path, "DELETE FROM Messages");
