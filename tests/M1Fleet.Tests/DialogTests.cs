@@ -293,6 +293,8 @@ namespace M1Fleet.Tests
             // Browse refuses, with a warning, a file that does not open as an image; the icon stays.
             string text = Path.Combine(Path.GetTempPath(), "m1fleet-text-" + Guid.NewGuid().ToString("N") + ".png");
             File.WriteAllText(text, "not an image");
+            // Mono's file dialog opens in the folder it saved last and stalls when that is gone.
+            typeof(FileDialog).Assembly.GetType("System.Windows.Forms.MWFConfig").GetMethod("SetValue").Invoke(null, new object[] { "FileDialog", "LastFolder", Application.StartupPath });
             List<string> seen = Ui.WhileModal(() => Reflect.Call(dlg, "btnBrowse_Cmd1_Click", null, EventArgs.Empty), f =>
             {
                 if (f.GetType().Name != "DialogForm") { f.Close(); return; }
