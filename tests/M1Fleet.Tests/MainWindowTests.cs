@@ -1144,18 +1144,11 @@ namespace M1Fleet.Tests
             Main main = StartMain(10, "+15550001");
             DataManager.UpdateRegisteredDevice(new System.Collections.Hashtable { { "Number", "+15550001" }, { "Firmwareversion", version } });
             Load(main);
-            System.Globalization.CultureInfo before = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
-            try
-            {
-                List<string> shown = Ui.WhileModal(() => Reflect.Field<CheckBox>(main, "SensorOn").Checked = true);
+            UseCulture(culture);
 
-                Assert.Equal(new[] { main.Text }, shown);
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = before;
-            }
+            List<string> shown = Ui.WhileModal(() => Reflect.Field<CheckBox>(main, "SensorOn").Checked = true);
+
+            Assert.Equal(new[] { main.Text }, shown);
         }
 
         // Smart-track toggles (job 16)
