@@ -276,13 +276,7 @@ namespace M1Fleet.Tests
             [Fact]
         public void SmartTrackConfig_OpensWithItsIconsAndSavesCommandsWithNoDeviceSelected()
         {
-            // The dialog reads its icons from Img/sys-icons under Application.StartupPath, the
-            // test host's folder in a test run; the program's Img folder is linked there once.
             string img = Path.Combine(Application.StartupPath, "Img");
-            if (!Directory.Exists(img))
-            {
-                System.Diagnostics.Process.Start("ln", "-sfn \"" + Path.Combine(Path.GetDirectoryName(typeof(Main).Assembly.Location), "Img") + "\" \"" + img + "\"").WaitForExit();
-            }
             SmartTrackConfig dlg = Open(new SmartTrackConfig("en"));
             Assert.Equal("Stolen", Reflect.Field<TextBox>(dlg, "txtName_Cmd1").Text);
             foreach (string n in new[] { "1", "2", "3" })
@@ -329,7 +323,6 @@ namespace M1Fleet.Tests
         [InlineData(typeof(SmartTrackConfig), "Smart Track Commands Setup")]
         public void SettingsDialog_OpensWithItsOwnTitleInALanguageWithoutIt(Type type, string title)
         {
-            MainWindowTests.LinkProgramFolders();
             // The language has a text for Cancel but none for the title.
             TestSql.Run("DELETE FROM ApplicationResources WHERE ResourceKey = '" + title + "'");
             TestSql.Run("INSERT INTO ApplicationResources (Language, ResourceKey, ResourceValue) VALUES ('en', 'Cancel', 'Avbryt')");

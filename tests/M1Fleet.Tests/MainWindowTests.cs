@@ -27,18 +27,6 @@ namespace M1Fleet.Tests
             Reflect.Field<System.Timers.Timer>(m_loaded, "tScheduleChecker").Stop();
             SchedulerTests.StopTimers(Reflect.Field<WelvadorScheduledTaskManager>(m_loaded, "tSchedules"));
         }
-        /// <summary>
-        /// The program reads its icons from Img under Application.StartupPath, which in a test run is
-        /// the test host's folder; the test output's Img folder is linked there once.
-        /// </summary>
-        internal static void LinkProgramFolders()
-        {
-            string img = Path.Combine(Application.StartupPath, "Img");
-            if (!Directory.Exists(img))
-            {
-                Process.Start("ln", "-sfn \"" + Path.Combine(Path.GetDirectoryName(typeof(Main).Assembly.Location), "Img") + "\" \"" + img + "\"").WaitForExit();
-            }
-        }
 
         /// <summary>
         /// Starts Main as Program does, on a fresh database holding the given devices; limit is
@@ -46,7 +34,6 @@ namespace M1Fleet.Tests
         /// </summary>
         private static Main StartMain(int limit, params string[] numbers)
         {
-            LinkProgramFolders();
             TestDatabase.Fresh();
             DataManager.SetApplicationConfig("ReportDisplayLimit", limit.ToString());
             foreach (string number in numbers)
@@ -634,7 +621,6 @@ namespace M1Fleet.Tests
         [InlineData(false, null)]
         public void Startup_WithoutAnAlarmIntervalRingsEveryFiveSeconds(bool mutex, string interval)
         {
-            LinkProgramFolders();
             TestDatabase.Fresh();
             if (interval == null)
                 TestSql.Run("DELETE FROM ApplicationConfig WHERE ConfigKey = 'AlarmInterval'");

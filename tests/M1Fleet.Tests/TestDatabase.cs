@@ -17,6 +17,7 @@ namespace M1Fleet.Tests
     {
         public static string Fresh()
         {
+            LinkProgramFolders();
             // Mono's machine registry (where Google Earth is looked up) is the test run's own; it is
             // fixed at the first registry use, which comes after a fresh database.
             if (Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH") == null)
@@ -29,6 +30,19 @@ namespace M1Fleet.Tests
             }
             DataManager.connString = "Data Source=" + path + ";Version=3;Default Timeout=30";
             return path;
+        }
+
+        /// <summary>
+        /// The program reads its icons from Img under Application.StartupPath, which in a test run is
+        /// the test host's folder; the test output's Img folder is linked there once.
+        /// </summary>
+        private static void LinkProgramFolders()
+        {
+            string img = Path.Combine(Application.StartupPath, "Img");
+            if (!Directory.Exists(img))
+            {
+                System.Diagnostics.Process.Start("ln", "-sfn \"" + Path.Combine(Path.GetDirectoryName(typeof(Main).Assembly.Location), "Img") + "\" \"" + img + "\"").WaitForExit();
+            }
         }
     }
 
