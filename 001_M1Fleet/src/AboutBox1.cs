@@ -17,10 +17,10 @@ namespace M1Fleet
             Assembly assembly = Assembly.GetExecutingAssembly();
             // The title is not translated, because Main strips "About " from it to get the product.
             this.Text = "About " + AssemblyProduct(assembly);
-            q_lblProductName.Text = AssemblyProduct(assembly);
+            lblProductName.Text = AssemblyProduct(assembly);
             labelVersion.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Version") + " " + assembly.GetName().Version.ToString();
-            q_lblBuildDate.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Build Date") + " " + AssemblyBuildDate(assembly);
-            q_btnOk.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Ok");
+            lblBuildDate.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Build Date") + " " + AssemblyBuildDate(assembly);
+            btnOk.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Ok");
         }
 
         private static string AssemblyProduct(Assembly assembly)
@@ -43,7 +43,7 @@ namespace M1Fleet
             return ((AssemblyBuildDateAttribute)attributes[0]).DateTimeBuild;
         }
 
-        private void h_btnOk_Click(object sender, EventArgs e)
+        private void btnOk_Click(object sender, EventArgs e)
         {
             this.Close();
         }

@@ -20,38 +20,38 @@ namespace M1Fleet
         {
             this._appLanguage = applanguage;
             InitializeComponent();
-            this.Load += h_AlertReports_Load;
+            this.Load += AlertReports_Load;
         }
 
-        void h_AlertReports_Load(object sender, EventArgs e)
+        void AlertReports_Load(object sender, EventArgs e)
         {
             SetLanguage();
             m_dtReports = DataManager.GetReports();
             foreach (DataRow row in m_dtReports.Rows)
             {
-                q_clbReports.Items.Add(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, row["Report"].ToString()), bool.Parse(row["IsAlert"].ToString()));
+                clbReports.Items.Add(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, row["Report"].ToString()), bool.Parse(row["IsAlert"].ToString()));
             }
         }
 
         private void SetLanguage()
         {
             this.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Alert Reports");
-            q_lblReports.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Reports that raise an alert");
-            q_btnSave.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Save");
-            q_btnCancel.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Cancel");
+            lblReports.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Reports that raise an alert");
+            btnSave.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Save");
+            btnCancel.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Cancel");
         }
 
-        private void h_btnSave_Click(object sender, EventArgs e)
+        private void btnSave_Click(object sender, EventArgs e)
         {
             for (int i = 0; i < m_dtReports.Rows.Count; i++)
             {
-                DataManager.SetReportAlertConfig(m_dtReports.Rows[i]["Report"].ToString(), q_clbReports.GetItemChecked(i));
+                DataManager.SetReportAlertConfig(m_dtReports.Rows[i]["Report"].ToString(), clbReports.GetItemChecked(i));
             }
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
 
-        private void h_btnCancel_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             this.Close();
         }

@@ -280,7 +280,7 @@ namespace M1Fleet
 
 				devices = new Dictionary<string, Device>();
 				SetParsedStrings();
-				q_pnlLoading.Visible = false;
+				pnlLoading.Visible = false;
 				LoadDeviceData();
 				FillDeviceList();
 				Logger.Write("Line 370: Fill Device List");
@@ -293,7 +293,7 @@ namespace M1Fleet
 				setupToolTips();
 				CenterLoadingReports();
 
-				q_ckbShowAll.Checked = true;
+				ckbShowAll.Checked = true;
 
 				#region Delegate initiator
 				SetGridSource = new InvokeGridSource(AddDataSource);
@@ -309,8 +309,6 @@ namespace M1Fleet
 				#endregion
 	            Program.CloseSplash();
 
-				tabControl1.SelectedIndexChanged += new EventHandler(h_tabControl1_SelectedIndexChanged);
-
 				LoadIcons();
 				// The Smart Track icons chosen in its configuration replace the defaults LoadIcons sets.
 				setIcons();
@@ -318,7 +316,7 @@ namespace M1Fleet
 				// DeviceReadInterval comes from the app.config appSettings and is used directly in
 				// milliseconds. A missing key throws, and the catch below logs it and ends the start.
 				tmCheckMessage.Interval = int.Parse(System.Configuration.ConfigurationManager.AppSettings["DeviceReadInterval"].ToString());
-				tmCheckMessage.Tick += new EventHandler(h_tmCheckMessage_Tick);
+				tmCheckMessage.Tick += new EventHandler(tmCheckMessage_Tick);
 				tmCheckMessage.Start();
 				Logger.Write("Line 401: Polling Message Initialized.");
 			}
@@ -334,7 +332,7 @@ namespace M1Fleet
 		/// Stopping the timer first means no further tick is counted while CheckMessage runs. The
 		/// next poll waits one full interval after the previous poll finishes.
 		/// </summary>
-		void h_tmCheckMessage_Tick(object sender, EventArgs e)
+		void tmCheckMessage_Tick(object sender, EventArgs e)
 		{
 			tmCheckMessage.Stop();
 			util.CheckMessage();
@@ -347,11 +345,6 @@ namespace M1Fleet
             sender.Text = sText;
         }
 
-		void h_tabControl1_SelectedIndexChanged(object sender, EventArgs e)
-		{
-
-		}
-
 		/// <summary>
 		/// Tags are "GROUP:" or "DEVICE:" followed by the number, and the prefix is compared
 		/// without regard to case. The stored number is uppercased before comparison, so Number has
@@ -360,7 +353,7 @@ namespace M1Fleet
 		/// </summary>
 		private void SUpdateTreeNode(string Label, int ImageIndex, string Number)
 		{		
-            foreach (TreeNode tnNode in q_tvDeviceList.Nodes)
+            foreach (TreeNode tnNode in tvDeviceList.Nodes)
             {
                 if (tnNode.Tag.ToString().ToUpper().StartsWith("GROUP:"))
                 {                                      
@@ -399,14 +392,14 @@ namespace M1Fleet
 
 		private void SShowHideAlertButton(bool bVisible)
 		{
-			q_pbAlerts.Visible = bVisible;
+			pbAlerts.Visible = bVisible;
 		}
 
 		private void SetSmartTrackToolTip(Button btn, string text)
 		{
 			btnToolTip.SetToolTip(btn, text);
 		}
-		private void h_ckbFilterAlert_CheckedChanged(object sender, EventArgs e)
+		private void ckbFilterAlert_CheckedChanged(object sender, EventArgs e)
 		{
 		}
 
@@ -414,12 +407,12 @@ namespace M1Fleet
 		/// Reports load only when a device node is selected, never for a group, and paging restarts
 		/// at page 1. A missing selection throws.
 		/// </summary>
-		private void h_ckbShowAll_CheckedChanged(object sender, EventArgs e)
+		private void ckbShowAll_CheckedChanged(object sender, EventArgs e)
 		{
 			//for the reports, check all messages
-			if (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:")) //only display reports for an item and not a group.
+			if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:")) //only display reports for an item and not a group.
 			{
-				string sSerialNr = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+				string sSerialNr = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
 				Device dev = DataManager.GetRegisteredDevice(sSerialNr);
 				currentPage = 1;				
 				LoadData(sSerialNr, 33, dev);
@@ -427,15 +420,15 @@ namespace M1Fleet
 			}
 		}
 
-		private void h_ckbFilter_CheckedChanged(object sender, EventArgs e)
+		private void ckbFilter_CheckedChanged(object sender, EventArgs e)
 		{
 			// CheckedChanged fires on both the radio that turns off and the one that turns on.
 			// Only the checked one reloads, so the data is loaded once per switch.
 			if (((RadioButton)sender).Checked)
 			{
-				if (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:")) //only display reports for an item and not a group.
+				if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:")) //only display reports for an item and not a group.
 				{
-					string sSerialNr = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+					string sSerialNr = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
 					Device dev = DataManager.GetRegisteredDevice(sSerialNr);
 					currentPage = 1;					
 					LoadData(sSerialNr, 33, dev);
@@ -647,15 +640,15 @@ namespace M1Fleet
 
 				// The alert radio button gets its text here from its Tag. Line 835 sets it again
 				// from the "Show All Alerts" key when that key exists, and the later value wins.
-				if (ht.Contains(q_rdbShowAlerts.Tag.ToString())) q_rdbShowAlerts.Text = ht[q_rdbShowAlerts.Tag.ToString()].ToString();
+				if (ht.Contains(rdbShowAlerts.Tag.ToString())) rdbShowAlerts.Text = ht[rdbShowAlerts.Tag.ToString()].ToString();
 
 				//-------------------------- reports tab strings --------------------------
 				#region Report Filter Panel
 
 				//for filter panel
-				for (int i = 0; i < q_pnlFilterHolders.Controls.Count; i++)
+				for (int i = 0; i < pnlFilterHolders.Controls.Count; i++)
 				{
-					ctlBox = q_pnlFilterHolders.Controls[i];
+					ctlBox = pnlFilterHolders.Controls[i];
 
 					if (ctlBox.Tag != null && ctlBox.Tag.ToString().Trim() != "")
 					{
@@ -670,9 +663,9 @@ namespace M1Fleet
 
 
 				//for buttons panel
-				for (int i = 0; i < q_pnlButtons.Controls.Count; i++)
+				for (int i = 0; i < pnlButtons.Controls.Count; i++)
 				{
-					ctlBox = q_pnlButtons.Controls[i];
+					ctlBox = pnlButtons.Controls[i];
 
 					if (ctlBox.Tag != null && ctlBox.Tag.ToString().Trim() != "")
 					{
@@ -926,20 +919,20 @@ namespace M1Fleet
 				string sExceInfo = "Exclude Info Reports";
 				// These keys are the literal English strings, not control Tags. The text only
 				// changes when the table contains that exact phrase.
-				if (ht[sExceInfo] != null) q_ckbShowAll.Text = ht[sExceInfo].ToString();
+				if (ht[sExceInfo] != null) ckbShowAll.Text = ht[sExceInfo].ToString();
 
 				string sShowAll = "Show All";
-				if (ht[sShowAll] != null) q_rdbShowAll.Text = ht[sShowAll].ToString();
+				if (ht[sShowAll] != null) rdbShowAll.Text = ht[sShowAll].ToString();
 
 				string sShowAllAlerts = "Show All Alerts";
-				if (ht[sShowAllAlerts] != null) q_rdbShowAlerts.Text = ht[sShowAllAlerts].ToString();
+				if (ht[sShowAllAlerts] != null) rdbShowAlerts.Text = ht[sShowAllAlerts].ToString();
 
 				string sLoade = "Loading Reports";
-				if (ht[sLoade] != null) q_lblLoading.Text = ht[sLoade].ToString();
+				if (ht[sLoade] != null) lblLoading.Text = ht[sLoade].ToString();
 				
-				if (ht.Contains(q_ckbFilterDate.Tag.ToString()))
+				if (ht.Contains(ckbFilterDate.Tag.ToString()))
 				{
-					q_ckbFilterDate.Text = ht[q_ckbFilterDate.Tag.ToString()].ToString();
+					ckbFilterDate.Text = ht[ckbFilterDate.Tag.ToString()].ToString();
 				}
 
 				if (ht.Contains(SensorOn.Tag.ToString()))

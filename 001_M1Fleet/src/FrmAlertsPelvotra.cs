@@ -20,7 +20,7 @@ namespace M1Fleet
         public FrmAlertsPelvotra()
         {
             InitializeComponent();
-            this.Load += h_FrmAlertsPelvotra_Load;
+            this.Load += FrmAlertsPelvotra_Load;
         }
 
         public DataRow[] DataRowAlerts
@@ -34,7 +34,7 @@ namespace M1Fleet
             get { return m_dataRowSelected; }
         }
 
-        void h_FrmAlertsPelvotra_Load(object sender, EventArgs e)
+        void FrmAlertsPelvotra_Load(object sender, EventArgs e)
         {
             SetLanguage();
             foreach (DataRow row in m_aDataRowAlerts)
@@ -42,40 +42,40 @@ namespace M1Fleet
                 ListViewItem item = new ListViewItem(row["Name"].ToString());
                 item.SubItems.Add(row["Number"].ToString());
                 item.Tag = row;
-                q_lvAlerts.Items.Add(item);
+                lvAlerts.Items.Add(item);
             }
         }
 
         private void SetLanguage()
         {
             this.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Alerts");
-            q_chName.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Name");
-            q_chNumber.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Number");
-            q_btnOk.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Ok");
-            q_btnCancel.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Cancel");
+            chName.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Name");
+            chNumber.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Number");
+            btnOk.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Ok");
+            btnCancel.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Cancel");
         }
 
-        private void h_lvAlerts_SelectedIndexChanged(object sender, EventArgs e)
+        private void lvAlerts_SelectedIndexChanged(object sender, EventArgs e)
         {
-            q_btnOk.Enabled = q_lvAlerts.SelectedItems.Count > 0;
+            btnOk.Enabled = lvAlerts.SelectedItems.Count > 0;
         }
 
-        private void h_btnOk_Click(object sender, EventArgs e)
+        private void btnOk_Click(object sender, EventArgs e)
         {
-            m_dataRowSelected = (DataRow)q_lvAlerts.SelectedItems[0].Tag;
+            m_dataRowSelected = (DataRow)lvAlerts.SelectedItems[0].Tag;
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
 
-        private void h_lvAlerts_DoubleClick(object sender, EventArgs e)
+        private void lvAlerts_DoubleClick(object sender, EventArgs e)
         {
-            if (q_lvAlerts.SelectedItems.Count > 0)
+            if (lvAlerts.SelectedItems.Count > 0)
             {
-                h_btnOk_Click(sender, e);
+                btnOk_Click(sender, e);
             }
         }
 
-        private void h_btnCancel_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             this.Close();
         }

@@ -21,7 +21,7 @@ namespace M1Fleet
         public FrmAppSettings()
         {
             InitializeComponent();
-            this.Load += h_FrmAppSettings_Load;
+            this.Load += FrmAppSettings_Load;
         }
 
         public bool LanguageFileChanged
@@ -34,7 +34,7 @@ namespace M1Fleet
             get { return m_bBaloonSettingsChanged; }
         }
 
-        void h_FrmAppSettings_Load(object sender, EventArgs e)
+        void FrmAppSettings_Load(object sender, EventArgs e)
         {
             SetLanguage();
             // The language files are the *.LF files in the program folder, where
@@ -42,47 +42,47 @@ namespace M1Fleet
             DirectoryInfo dir = new DirectoryInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
             foreach (FileInfo file in dir.GetFiles("*.LF"))
             {
-                q_cmbLanguageFile.Items.Add(file.Name);
+                cmbLanguageFile.Items.Add(file.Name);
             }
-            q_cmbLanguageFile.SelectedItem = DataManager.GetApplicationConfig("LanguageFile");
-            q_cmbAlarmChime.Text = DataManager.GetApplicationConfig("AlarmChime");
-            q_tbAlarmInterval.Text = DataManager.GetApplicationConfig("AlarmInterval");
-            q_ckbOpenBallonInMap.Checked = DataManager.GetApplicationConfig("OpenBallonInMap").ToLower() == "true";
+            cmbLanguageFile.SelectedItem = DataManager.GetApplicationConfig("LanguageFile");
+            cmbAlarmChime.Text = DataManager.GetApplicationConfig("AlarmChime");
+            tbAlarmInterval.Text = DataManager.GetApplicationConfig("AlarmInterval");
+            ckbOpenBallonInMap.Checked = DataManager.GetApplicationConfig("OpenBallonInMap").ToLower() == "true";
         }
 
         private void SetLanguage()
         {
             this.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Application Settings");
-            q_lblLanguageFile.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Language File");
-            q_lblAlarmChime.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Alarm Chime");
-            q_lblAlarmInterval.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Alarm Interval");
-            q_ckbOpenBallonInMap.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Open balloon in map");
-            q_btnSave.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Save");
-            q_btnCancel.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Cancel");
+            lblLanguageFile.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Language File");
+            lblAlarmChime.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Alarm Chime");
+            lblAlarmInterval.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Alarm Interval");
+            ckbOpenBallonInMap.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Open balloon in map");
+            btnSave.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Save");
+            btnCancel.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Cancel");
         }
 
-        private void h_btnSave_Click(object sender, EventArgs e)
+        private void btnSave_Click(object sender, EventArgs e)
         {
             int num;
             // Main multiplies the interval by 1000 into a timer interval, which must be positive.
-            if (!Int32.TryParse(q_tbAlarmInterval.Text, out num) || num <= 0)
+            if (!Int32.TryParse(tbAlarmInterval.Text, out num) || num <= 0)
             {
                 MessageBox.Show(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Alarm Interval should be a number"), DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Alarm configuration error"), MessageBoxButtons.OK);
                 return;
             }
-            DataManager.SetApplicationConfig("AlarmChime", q_cmbAlarmChime.Text);
+            DataManager.SetApplicationConfig("AlarmChime", cmbAlarmChime.Text);
             DataManager.SetApplicationConfig("AlarmInterval", num.ToString());
 
-            if (q_cmbLanguageFile.SelectedItem != null && q_cmbLanguageFile.SelectedItem.ToString() != DataManager.GetApplicationConfig("LanguageFile"))
+            if (cmbLanguageFile.SelectedItem != null && cmbLanguageFile.SelectedItem.ToString() != DataManager.GetApplicationConfig("LanguageFile"))
             {
-                DataManager.SetApplicationConfig("LanguageFile", q_cmbLanguageFile.SelectedItem.ToString());
+                DataManager.SetApplicationConfig("LanguageFile", cmbLanguageFile.SelectedItem.ToString());
                 // Main re-parses the stored reports with the loaded phrases, so the new file is
                 // loaded before it does.
                 MessageParser.LoadLanguageFile();
                 m_bLanguageFileChanged = true;
             }
 
-            string sOpenBallon = q_ckbOpenBallonInMap.Checked ? "true" : "false";
+            string sOpenBallon = ckbOpenBallonInMap.Checked ? "true" : "false";
             if (sOpenBallon != DataManager.GetApplicationConfig("OpenBallonInMap").ToLower())
             {
                 DataManager.SetApplicationConfig("OpenBallonInMap", sOpenBallon);
@@ -93,7 +93,7 @@ namespace M1Fleet
             this.Close();
         }
 
-        private void h_btnCancel_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             this.Close();
         }

@@ -191,7 +191,7 @@ namespace M1Fleet
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void h_rdbType_CheckedChanged(object sender, EventArgs e)
+        private void rdbType_CheckedChanged(object sender, EventArgs e)
         {
             ShowIntervalTypePanel(sender);
         }
@@ -201,7 +201,7 @@ namespace M1Fleet
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void h_btnBrowse_Click(object sender, EventArgs e)
+        private void btnBrowse_Click(object sender, EventArgs e)
         {
             // The folder dialog opens on the current text when that text differs from the common
             // application data path. Otherwise it opens on that data path.
@@ -396,7 +396,7 @@ namespace M1Fleet
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void h_FrmBackupSchedule_Load(object sender, EventArgs e)
+        private void FrmBackupSchedule_Load(object sender, EventArgs e)
         {
             // The schedule is loaded before the texts are translated. Translation only replaces
             // Text values with keys in the table, so lblLastRun keeps its "Last Run Date:" text
@@ -569,7 +569,7 @@ namespace M1Fleet
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void h_btnSave_Click(object sender, EventArgs e)
+        private void btnSave_Click(object sender, EventArgs e)
         {
             // The schedule updates the backup task row that GetBackupSchedule found. With no row
             // the id stays 0 and a new backup task row is inserted.
@@ -600,7 +600,7 @@ namespace M1Fleet
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void h_txtBackupLocation_TextChanged(object sender, EventArgs e)
+        private void txtBackupLocation_TextChanged(object sender, EventArgs e)
         {
             // Save is available only while a backup location is entered and, for a weekly
             // schedule, at least one day is ticked: SaveSchedule needs a day for the next run.
@@ -620,7 +620,7 @@ namespace M1Fleet
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void h_btnCancel_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             this.Close();
         }
@@ -759,7 +759,7 @@ namespace M1Fleet
             this.rdbHourly.Tag = "Hourly";
             this.rdbHourly.Text = "Hourly";
             this.rdbHourly.UseVisualStyleBackColor = true;
-            this.rdbHourly.CheckedChanged += new System.EventHandler(this.h_rdbType_CheckedChanged);
+            this.rdbHourly.CheckedChanged += new System.EventHandler(this.rdbType_CheckedChanged);
             // 
             // rdbMonthly
             // 
@@ -772,7 +772,7 @@ namespace M1Fleet
             this.rdbMonthly.Tag = "Monthly";
             this.rdbMonthly.Text = "Monthly";
             this.rdbMonthly.UseVisualStyleBackColor = true;
-            this.rdbMonthly.CheckedChanged += new System.EventHandler(this.h_rdbType_CheckedChanged);
+            this.rdbMonthly.CheckedChanged += new System.EventHandler(this.rdbType_CheckedChanged);
             // 
             // rdbWeekly
             // 
@@ -785,8 +785,8 @@ namespace M1Fleet
             this.rdbWeekly.Tag = "Weekly";
             this.rdbWeekly.Text = "Weekly";
             this.rdbWeekly.UseVisualStyleBackColor = true;
-            this.rdbWeekly.CheckedChanged += new System.EventHandler(this.h_rdbType_CheckedChanged);
-            this.rdbWeekly.CheckedChanged += new System.EventHandler(this.h_txtBackupLocation_TextChanged);
+            this.rdbWeekly.CheckedChanged += new System.EventHandler(this.rdbType_CheckedChanged);
+            this.rdbWeekly.CheckedChanged += new System.EventHandler(this.txtBackupLocation_TextChanged);
             // 
             // rdbDaily
             // 
@@ -799,7 +799,7 @@ namespace M1Fleet
             this.rdbDaily.Tag = "Daily";
             this.rdbDaily.Text = "Daily";
             this.rdbDaily.UseVisualStyleBackColor = true;
-            this.rdbDaily.CheckedChanged += new System.EventHandler(this.h_rdbType_CheckedChanged);
+            this.rdbDaily.CheckedChanged += new System.EventHandler(this.rdbType_CheckedChanged);
             // 
             // gbHourly
             // 
@@ -945,7 +945,7 @@ namespace M1Fleet
             this.chkSun.Tag = "7";
             this.chkSun.Text = "Sun";
             this.chkSun.UseVisualStyleBackColor = true;
-            this.chkSun.CheckedChanged += new System.EventHandler(this.h_txtBackupLocation_TextChanged);
+            this.chkSun.CheckedChanged += new System.EventHandler(this.txtBackupLocation_TextChanged);
             // 
             // chkWed
             // 
@@ -957,7 +957,7 @@ namespace M1Fleet
             this.chkWed.Tag = "3";
             this.chkWed.Text = "Wed";
             this.chkWed.UseVisualStyleBackColor = true;
-            this.chkWed.CheckedChanged += new System.EventHandler(this.h_txtBackupLocation_TextChanged);
+            this.chkWed.CheckedChanged += new System.EventHandler(this.txtBackupLocation_TextChanged);
             // 
             // chkSat
             // 
@@ -969,7 +969,7 @@ namespace M1Fleet
             this.chkSat.Tag = "6";
             this.chkSat.Text = "Sat";
             this.chkSat.UseVisualStyleBackColor = true;
-            this.chkSat.CheckedChanged += new System.EventHandler(this.h_txtBackupLocation_TextChanged);
+            this.chkSat.CheckedChanged += new System.EventHandler(this.txtBackupLocation_TextChanged);
             // 
             // chkMon
             // 
@@ -981,7 +981,7 @@ namespace M1Fleet
             this.chkMon.Tag = "1";
             this.chkMon.Text = "Mon";
             this.chkMon.UseVisualStyleBackColor = true;
-            this.chkMon.CheckedChanged += new System.EventHandler(this.h_txtBackupLocation_TextChanged);
+            this.chkMon.CheckedChanged += new System.EventHandler(this.txtBackupLocation_TextChanged);
             // 
             // chkFri
             // 
@@ -993,7 +993,7 @@ namespace M1Fleet
             this.chkFri.Tag = "5";
             this.chkFri.Text = "Fri";
             this.chkFri.UseVisualStyleBackColor = true;
-            this.chkFri.CheckedChanged += new System.EventHandler(this.h_txtBackupLocation_TextChanged);
+            this.chkFri.CheckedChanged += new System.EventHandler(this.txtBackupLocation_TextChanged);
             // 
             // chkTues
             // 
@@ -1005,7 +1005,7 @@ namespace M1Fleet
             this.chkTues.Tag = "2";
             this.chkTues.Text = "Tues";
             this.chkTues.UseVisualStyleBackColor = true;
-            this.chkTues.CheckedChanged += new System.EventHandler(this.h_txtBackupLocation_TextChanged);
+            this.chkTues.CheckedChanged += new System.EventHandler(this.txtBackupLocation_TextChanged);
             // 
             // chkThurs
             // 
@@ -1017,7 +1017,7 @@ namespace M1Fleet
             this.chkThurs.Tag = "4";
             this.chkThurs.Text = "Thurs";
             this.chkThurs.UseVisualStyleBackColor = true;
-            this.chkThurs.CheckedChanged += new System.EventHandler(this.h_txtBackupLocation_TextChanged);
+            this.chkThurs.CheckedChanged += new System.EventHandler(this.txtBackupLocation_TextChanged);
             // 
             // gbDaily
             // 
@@ -1079,7 +1079,7 @@ namespace M1Fleet
             this.btnBrowseLocation.Tag = "...";
             this.btnBrowseLocation.Text = "...";
             this.btnBrowseLocation.UseVisualStyleBackColor = true;
-            this.btnBrowseLocation.Click += new System.EventHandler(this.h_btnBrowse_Click);
+            this.btnBrowseLocation.Click += new System.EventHandler(this.btnBrowse_Click);
             // 
             // label8
             // 
@@ -1097,7 +1097,7 @@ namespace M1Fleet
             this.tbBackup.Name = "tbBackup";
             this.tbBackup.Size = new System.Drawing.Size(347, 20);
             this.tbBackup.TabIndex = 0;
-            this.tbBackup.TextChanged += new System.EventHandler(this.h_txtBackupLocation_TextChanged);
+            this.tbBackup.TextChanged += new System.EventHandler(this.txtBackupLocation_TextChanged);
             // 
             // btnClick
             // 
@@ -1108,7 +1108,7 @@ namespace M1Fleet
             this.btnClick.Tag = "Cancel";
             this.btnClick.Text = "Cancel";
             this.btnClick.UseVisualStyleBackColor = true;
-            this.btnClick.Click += new System.EventHandler(this.h_btnCancel_Click);
+            this.btnClick.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // btnSave
             // 
@@ -1119,7 +1119,7 @@ namespace M1Fleet
             this.btnSave.Tag = "Save";
             this.btnSave.Text = "Save";
             this.btnSave.UseVisualStyleBackColor = true;
-            this.btnSave.Click += new System.EventHandler(this.h_btnSave_Click);
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
             // FrmBackupSchedule
             // 
@@ -1137,7 +1137,7 @@ namespace M1Fleet
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Tag = "Database Backup";
             this.Text = "Database Backup";
-            this.Load += new System.EventHandler(this.h_FrmBackupSchedule_Load);
+            this.Load += new System.EventHandler(this.FrmBackupSchedule_Load);
             this.grpSched.ResumeLayout(false);
             this.grpSched.PerformLayout();
             this.gbHourly.ResumeLayout(false);

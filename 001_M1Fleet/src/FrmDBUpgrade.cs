@@ -25,11 +25,11 @@ namespace M1Fleet
         public FrmDBUpgrade()
         {
             InitializeComponent();
-            this.Load += new EventHandler(h_FrmDBUpgrade_Load);
+            this.Load += new EventHandler(FrmDBUpgrade_Load);
         }
 
         #region --[ EVENT HANDLERS ]--
-        private void h_FrmDBUpgrade_Load(object sender, EventArgs e)
+        private void FrmDBUpgrade_Load(object sender, EventArgs e)
         {
             SetLanguage();
             Program.CloseSplash();
@@ -713,18 +713,18 @@ namespace M1Fleet
         /// file is loaded, then groups, devices and messages. The version is written last, so a
         /// failure leaves DBVersion unchanged.
         /// </summary>
-        private void q_btnUpgrade_Click(object sender, EventArgs e)
+        private void btnUpgrade_Click(object sender, EventArgs e)
         {
             try
             {
                 // The controls are locked because the migration runs on the UI thread. A second
                 // click would run the whole copy again.
-                q_btnUpgrade.Enabled = false;
-                q_ckbApplicationSettings.Enabled = false;
-                q_cbkDevicesReports.Enabled = false;
-                q_btnUpgrade.Enabled = false;
+                btnUpgrade.Enabled = false;
+                ckbApplicationSettings.Enabled = false;
+                cbkDevicesReports.Enabled = false;
+                btnUpgrade.Enabled = false;
 
-                if (q_ckbApplicationSettings.Checked)
+                if (ckbApplicationSettings.Checked)
                 {
                     MigrateSettings();
                     MigrateAlerts();
@@ -742,7 +742,7 @@ namespace M1Fleet
                 // message manager.
                 M1Fleet.Comms.MessageParser.LoadLanguageFile();
 
-                if (q_cbkDevicesReports.Checked)
+                if (cbkDevicesReports.Checked)
                 {
                     // Groups are optional: if they fail, devices are still migrated, but with
                     // Grp_ID set to -1.
@@ -768,7 +768,7 @@ namespace M1Fleet
                 // failed write does not stop the success path.
                 SetApplicationConfig("DBVersion", m_sNewVersion);
 
-                if ((q_cbkDevicesReports.Checked) || (q_ckbApplicationSettings.Checked))
+                if ((cbkDevicesReports.Checked) || (ckbApplicationSettings.Checked))
                 {
                     MessageBox.Show("Data migration complete. M1 Fleet needs to restart.", "M1 Fleet", MessageBoxButtons.OK,
                             MessageBoxIcon.Information);

@@ -16,7 +16,7 @@ namespace M1Fleet
         private void InitializeComponent()
         {
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
-            this.q_lblPercent = new System.Windows.Forms.Label();
+            this.lblPercent = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // progressBar1
@@ -26,21 +26,21 @@ namespace M1Fleet
             this.progressBar1.Size = new System.Drawing.Size(409, 23);
             this.progressBar1.TabIndex = 0;
             // 
-            // q_lblPercent
+            // lblPercent
             // 
-            this.q_lblPercent.AutoSize = true;
-            this.q_lblPercent.Location = new System.Drawing.Point(203, 20);
-            this.q_lblPercent.Name = "q_lblPercent";
-            this.q_lblPercent.Size = new System.Drawing.Size(24, 13);
-            this.q_lblPercent.TabIndex = 1;
-            this.q_lblPercent.Text = "0 %";
+            this.lblPercent.AutoSize = true;
+            this.lblPercent.Location = new System.Drawing.Point(203, 20);
+            this.lblPercent.Name = "lblPercent";
+            this.lblPercent.Size = new System.Drawing.Size(24, 13);
+            this.lblPercent.TabIndex = 1;
+            this.lblPercent.Text = "0 %";
             // 
             // FrmDbCheckProgress
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(433, 79);
-            this.Controls.Add(this.q_lblPercent);
+            this.Controls.Add(this.lblPercent);
             this.Controls.Add(this.progressBar1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
             this.Name = "FrmDbCheckProgress";
@@ -50,6 +50,6 @@ namespace M1Fleet
         }
 
         private System.Windows.Forms.ProgressBar progressBar1;
-        private System.Windows.Forms.Label q_lblPercent;
+        private System.Windows.Forms.Label lblPercent;
     }
 }

@@ -32,7 +32,7 @@ namespace M1Fleet
         {
             // Worker threads must not touch controls, so the update is marshalled to the UI thread
             // and blocks until done.
-            if (q_lblPercent.InvokeRequired)
+            if (lblPercent.InvokeRequired)
             {
                 progressBar1.Invoke(SetValue);
             }
@@ -46,7 +46,7 @@ namespace M1Fleet
         {
             // Percentage must stay within the bar's 0 to 100 range, or this assignment throws.
             progressBar1.Value = m_nPercentage;
-            q_lblPercent.Text = m_nPercentage + "%";        
+            lblPercent.Text = m_nPercentage + "%";        
         }
     }
 }

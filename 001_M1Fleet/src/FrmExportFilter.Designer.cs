@@ -17,134 +17,134 @@ namespace M1Fleet
 
         private void InitializeComponent()
         {
-            this.q_dtEndDate = new System.Windows.Forms.DateTimePicker();
-            this.q_lblTo = new System.Windows.Forms.Label();
-            this.q_dtStartDate = new System.Windows.Forms.DateTimePicker();
-            this.q_ckbFilterDate = new System.Windows.Forms.CheckBox();
-            this.q_ckbShowAll = new System.Windows.Forms.CheckBox();
-            this.q_rdbShowAlerts = new System.Windows.Forms.RadioButton();
-            this.q_rdbShowAll = new System.Windows.Forms.RadioButton();
-            this.q_btnExport = new System.Windows.Forms.Button();
-            this.q_btnClose = new System.Windows.Forms.Button();
+            this.dtEndDate = new System.Windows.Forms.DateTimePicker();
+            this.lblTo = new System.Windows.Forms.Label();
+            this.dtStartDate = new System.Windows.Forms.DateTimePicker();
+            this.ckbFilterDate = new System.Windows.Forms.CheckBox();
+            this.ckbShowAll = new System.Windows.Forms.CheckBox();
+            this.rdbShowAlerts = new System.Windows.Forms.RadioButton();
+            this.rdbShowAll = new System.Windows.Forms.RadioButton();
+            this.btnExport = new System.Windows.Forms.Button();
+            this.btnClose = new System.Windows.Forms.Button();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.q_pnlFilter = new System.Windows.Forms.Panel();
-            this.q_pnlExporting = new System.Windows.Forms.Panel();
+            this.pnlFilter = new System.Windows.Forms.Panel();
+            this.pnlExporting = new System.Windows.Forms.Panel();
             this.progressBar1 = new System.Windows.Forms.ProgressBar();
-            this.q_pbProgress = new System.Windows.Forms.ProgressBar();
-            this.q_lblStatus = new System.Windows.Forms.Label();
-            this.q_pnlFilter.SuspendLayout();
-            this.q_pnlExporting.SuspendLayout();
+            this.pbProgress = new System.Windows.Forms.ProgressBar();
+            this.lblStatus = new System.Windows.Forms.Label();
+            this.pnlFilter.SuspendLayout();
+            this.pnlExporting.SuspendLayout();
             this.SuspendLayout();
             // 
-            // q_dtEndDate
+            // dtEndDate
             // 
-            this.q_dtEndDate.Enabled = false;
-            this.q_dtEndDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-            this.q_dtEndDate.Location = new System.Drawing.Point(333, 49);
-            this.q_dtEndDate.Name = "q_dtEndDate";
-            this.q_dtEndDate.Size = new System.Drawing.Size(95, 20);
-            this.q_dtEndDate.TabIndex = 41;
-            this.q_dtEndDate.ValueChanged += new System.EventHandler(this.h_dtEndDate_ValueChanged);
+            this.dtEndDate.Enabled = false;
+            this.dtEndDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.dtEndDate.Location = new System.Drawing.Point(333, 49);
+            this.dtEndDate.Name = "dtEndDate";
+            this.dtEndDate.Size = new System.Drawing.Size(95, 20);
+            this.dtEndDate.TabIndex = 41;
+            this.dtEndDate.ValueChanged += new System.EventHandler(this.dtEndDate_ValueChanged);
             // 
-            // q_lblTo
+            // lblTo
             // 
-            this.q_lblTo.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.q_lblTo.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.q_lblTo.Location = new System.Drawing.Point(309, 52);
-            this.q_lblTo.Name = "q_lblTo";
-            this.q_lblTo.Size = new System.Drawing.Size(18, 14);
-            this.q_lblTo.TabIndex = 40;
-            this.q_lblTo.Tag = "to";
-            this.q_lblTo.Text = "to";
+            this.lblTo.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblTo.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.lblTo.Location = new System.Drawing.Point(309, 52);
+            this.lblTo.Name = "lblTo";
+            this.lblTo.Size = new System.Drawing.Size(18, 14);
+            this.lblTo.TabIndex = 40;
+            this.lblTo.Tag = "to";
+            this.lblTo.Text = "to";
             // 
-            // q_dtStartDate
+            // dtStartDate
             // 
-            this.q_dtStartDate.Enabled = false;
-            this.q_dtStartDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-            this.q_dtStartDate.Location = new System.Drawing.Point(208, 49);
-            this.q_dtStartDate.Name = "q_dtStartDate";
-            this.q_dtStartDate.Size = new System.Drawing.Size(95, 20);
-            this.q_dtStartDate.TabIndex = 39;
-            this.q_dtStartDate.ValueChanged += new System.EventHandler(this.h_dtStartDate_ValueChanged);
+            this.dtStartDate.Enabled = false;
+            this.dtStartDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.dtStartDate.Location = new System.Drawing.Point(208, 49);
+            this.dtStartDate.Name = "dtStartDate";
+            this.dtStartDate.Size = new System.Drawing.Size(95, 20);
+            this.dtStartDate.TabIndex = 39;
+            this.dtStartDate.ValueChanged += new System.EventHandler(this.dtStartDate_ValueChanged);
             // 
-            // q_ckbFilterDate
+            // ckbFilterDate
             // 
-            this.q_ckbFilterDate.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.q_ckbFilterDate.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.q_ckbFilterDate.Location = new System.Drawing.Point(22, 52);
-            this.q_ckbFilterDate.Name = "q_ckbFilterDate";
-            this.q_ckbFilterDate.Size = new System.Drawing.Size(186, 18);
-            this.q_ckbFilterDate.TabIndex = 38;
-            this.q_ckbFilterDate.Tag = "Show Reports Between Date";
-            this.q_ckbFilterDate.Text = "Show Reports Between Date";
-            this.q_ckbFilterDate.UseVisualStyleBackColor = true;
-            this.q_ckbFilterDate.CheckedChanged += new System.EventHandler(this.h_ckbFilterDate_CheckedChanged);
+            this.ckbFilterDate.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.ckbFilterDate.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ckbFilterDate.Location = new System.Drawing.Point(22, 52);
+            this.ckbFilterDate.Name = "ckbFilterDate";
+            this.ckbFilterDate.Size = new System.Drawing.Size(186, 18);
+            this.ckbFilterDate.TabIndex = 38;
+            this.ckbFilterDate.Tag = "Show Reports Between Date";
+            this.ckbFilterDate.Text = "Show Reports Between Date";
+            this.ckbFilterDate.UseVisualStyleBackColor = true;
+            this.ckbFilterDate.CheckedChanged += new System.EventHandler(this.ckbFilterDate_CheckedChanged);
             // 
-            // q_ckbShowAll
+            // ckbShowAll
             // 
-            this.q_ckbShowAll.Checked = true;
-            this.q_ckbShowAll.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.q_ckbShowAll.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.q_ckbShowAll.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.q_ckbShowAll.Location = new System.Drawing.Point(21, 20);
-            this.q_ckbShowAll.Name = "q_ckbShowAll";
-            this.q_ckbShowAll.Size = new System.Drawing.Size(139, 18);
-            this.q_ckbShowAll.TabIndex = 36;
-            this.q_ckbShowAll.Tag = "Exclude Info Reports";
-            this.q_ckbShowAll.Text = "Exclude Info Reports";
-            this.q_ckbShowAll.UseVisualStyleBackColor = true;
+            this.ckbShowAll.Checked = true;
+            this.ckbShowAll.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.ckbShowAll.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.ckbShowAll.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ckbShowAll.Location = new System.Drawing.Point(21, 20);
+            this.ckbShowAll.Name = "ckbShowAll";
+            this.ckbShowAll.Size = new System.Drawing.Size(139, 18);
+            this.ckbShowAll.TabIndex = 36;
+            this.ckbShowAll.Tag = "Exclude Info Reports";
+            this.ckbShowAll.Text = "Exclude Info Reports";
+            this.ckbShowAll.UseVisualStyleBackColor = true;
             // 
-            // q_rdbShowAlerts
+            // rdbShowAlerts
             // 
-            this.q_rdbShowAlerts.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.q_rdbShowAlerts.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.q_rdbShowAlerts.Location = new System.Drawing.Point(251, 19);
-            this.q_rdbShowAlerts.Name = "q_rdbShowAlerts";
-            this.q_rdbShowAlerts.Size = new System.Drawing.Size(120, 18);
-            this.q_rdbShowAlerts.TabIndex = 1;
-            this.q_rdbShowAlerts.Tag = "Show Alerts Only";
-            this.q_rdbShowAlerts.Text = "Show Alerts Only";
-            this.q_rdbShowAlerts.UseVisualStyleBackColor = true;
+            this.rdbShowAlerts.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.rdbShowAlerts.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.rdbShowAlerts.Location = new System.Drawing.Point(251, 19);
+            this.rdbShowAlerts.Name = "rdbShowAlerts";
+            this.rdbShowAlerts.Size = new System.Drawing.Size(120, 18);
+            this.rdbShowAlerts.TabIndex = 1;
+            this.rdbShowAlerts.Tag = "Show Alerts Only";
+            this.rdbShowAlerts.Text = "Show Alerts Only";
+            this.rdbShowAlerts.UseVisualStyleBackColor = true;
             // 
-            // q_rdbShowAll
+            // rdbShowAll
             // 
-            this.q_rdbShowAll.Checked = true;
-            this.q_rdbShowAll.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.q_rdbShowAll.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.q_rdbShowAll.Location = new System.Drawing.Point(166, 19);
-            this.q_rdbShowAll.Name = "q_rdbShowAll";
-            this.q_rdbShowAll.Size = new System.Drawing.Size(73, 18);
-            this.q_rdbShowAll.TabIndex = 0;
-            this.q_rdbShowAll.TabStop = true;
-            this.q_rdbShowAll.Tag = "Show All";
-            this.q_rdbShowAll.Text = "Show All";
-            this.q_rdbShowAll.UseVisualStyleBackColor = true;
+            this.rdbShowAll.Checked = true;
+            this.rdbShowAll.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.rdbShowAll.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.rdbShowAll.Location = new System.Drawing.Point(166, 19);
+            this.rdbShowAll.Name = "rdbShowAll";
+            this.rdbShowAll.Size = new System.Drawing.Size(73, 18);
+            this.rdbShowAll.TabIndex = 0;
+            this.rdbShowAll.TabStop = true;
+            this.rdbShowAll.Tag = "Show All";
+            this.rdbShowAll.Text = "Show All";
+            this.rdbShowAll.UseVisualStyleBackColor = true;
             // 
-            // q_btnExport
+            // btnExport
             // 
-            this.q_btnExport.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.q_btnExport.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.q_btnExport.Location = new System.Drawing.Point(302, 100);
-            this.q_btnExport.Name = "q_btnExport";
-            this.q_btnExport.Size = new System.Drawing.Size(66, 23);
-            this.q_btnExport.TabIndex = 42;
-            this.q_btnExport.Tag = "Export";
-            this.q_btnExport.Text = "Export";
-            this.q_btnExport.UseVisualStyleBackColor = true;
-            this.q_btnExport.Click += new System.EventHandler(this.h_btnExport_Click);
+            this.btnExport.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnExport.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.btnExport.Location = new System.Drawing.Point(302, 100);
+            this.btnExport.Name = "btnExport";
+            this.btnExport.Size = new System.Drawing.Size(66, 23);
+            this.btnExport.TabIndex = 42;
+            this.btnExport.Tag = "Export";
+            this.btnExport.Text = "Export";
+            this.btnExport.UseVisualStyleBackColor = true;
+            this.btnExport.Click += new System.EventHandler(this.btnExport_Click);
             // 
-            // q_btnClose
+            // btnClose
             // 
-            this.q_btnClose.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.q_btnClose.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.q_btnClose.Location = new System.Drawing.Point(369, 100);
-            this.q_btnClose.Name = "q_btnClose";
-            this.q_btnClose.Size = new System.Drawing.Size(66, 23);
-            this.q_btnClose.TabIndex = 43;
-            this.q_btnClose.Tag = "Cancel";
-            this.q_btnClose.Text = "Cancel";
-            this.q_btnClose.UseVisualStyleBackColor = true;
-            this.q_btnClose.Click += new System.EventHandler(this.h_btnClose_Click);
+            this.btnClose.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnClose.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.btnClose.Location = new System.Drawing.Point(369, 100);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(66, 23);
+            this.btnClose.TabIndex = 43;
+            this.btnClose.Tag = "Cancel";
+            this.btnClose.Text = "Cancel";
+            this.btnClose.UseVisualStyleBackColor = true;
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // groupBox1
             // 
@@ -154,30 +154,30 @@ namespace M1Fleet
             this.groupBox1.TabIndex = 44;
             this.groupBox1.TabStop = false;
             // 
-            // q_pnlFilter
+            // pnlFilter
             // 
-            this.q_pnlFilter.Controls.Add(this.q_rdbShowAll);
-            this.q_pnlFilter.Controls.Add(this.q_rdbShowAlerts);
-            this.q_pnlFilter.Controls.Add(this.q_ckbShowAll);
-            this.q_pnlFilter.Controls.Add(this.q_ckbFilterDate);
-            this.q_pnlFilter.Controls.Add(this.q_dtEndDate);
-            this.q_pnlFilter.Controls.Add(this.q_dtStartDate);
-            this.q_pnlFilter.Controls.Add(this.q_lblTo);
-            this.q_pnlFilter.Location = new System.Drawing.Point(-3, -1);
-            this.q_pnlFilter.Name = "q_pnlFilter";
-            this.q_pnlFilter.Size = new System.Drawing.Size(446, 87);
-            this.q_pnlFilter.TabIndex = 45;
+            this.pnlFilter.Controls.Add(this.rdbShowAll);
+            this.pnlFilter.Controls.Add(this.rdbShowAlerts);
+            this.pnlFilter.Controls.Add(this.ckbShowAll);
+            this.pnlFilter.Controls.Add(this.ckbFilterDate);
+            this.pnlFilter.Controls.Add(this.dtEndDate);
+            this.pnlFilter.Controls.Add(this.dtStartDate);
+            this.pnlFilter.Controls.Add(this.lblTo);
+            this.pnlFilter.Location = new System.Drawing.Point(-3, -1);
+            this.pnlFilter.Name = "pnlFilter";
+            this.pnlFilter.Size = new System.Drawing.Size(446, 87);
+            this.pnlFilter.TabIndex = 45;
             // 
-            // q_pnlExporting
+            // pnlExporting
             // 
-            this.q_pnlExporting.Controls.Add(this.progressBar1);
-            this.q_pnlExporting.Controls.Add(this.q_pbProgress);
-            this.q_pnlExporting.Controls.Add(this.q_lblStatus);
-            this.q_pnlExporting.Location = new System.Drawing.Point(0, -1);
-            this.q_pnlExporting.Name = "q_pnlExporting";
-            this.q_pnlExporting.Size = new System.Drawing.Size(440, 90);
-            this.q_pnlExporting.TabIndex = 47;
-            this.q_pnlExporting.Visible = false;
+            this.pnlExporting.Controls.Add(this.progressBar1);
+            this.pnlExporting.Controls.Add(this.pbProgress);
+            this.pnlExporting.Controls.Add(this.lblStatus);
+            this.pnlExporting.Location = new System.Drawing.Point(0, -1);
+            this.pnlExporting.Name = "pnlExporting";
+            this.pnlExporting.Size = new System.Drawing.Size(440, 90);
+            this.pnlExporting.TabIndex = 47;
+            this.pnlExporting.Visible = false;
             // 
             // progressBar1
             // 
@@ -186,22 +186,22 @@ namespace M1Fleet
             this.progressBar1.Size = new System.Drawing.Size(363, 23);
             this.progressBar1.TabIndex = 5;
             // 
-            // q_pbProgress
+            // pbProgress
             // 
-            this.q_pbProgress.Location = new System.Drawing.Point(39, 26);
-            this.q_pbProgress.Name = "q_pbProgress";
-            this.q_pbProgress.Size = new System.Drawing.Size(363, 23);
-            this.q_pbProgress.TabIndex = 4;
+            this.pbProgress.Location = new System.Drawing.Point(39, 26);
+            this.pbProgress.Name = "pbProgress";
+            this.pbProgress.Size = new System.Drawing.Size(363, 23);
+            this.pbProgress.TabIndex = 4;
             // 
-            // q_lblStatus
+            // lblStatus
             // 
-            this.q_lblStatus.Font = new System.Drawing.Font("Arial Unicode MS", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.q_lblStatus.Location = new System.Drawing.Point(4, 0);
-            this.q_lblStatus.Name = "q_lblStatus";
-            this.q_lblStatus.Size = new System.Drawing.Size(432, 23);
-            this.q_lblStatus.TabIndex = 3;
-            this.q_lblStatus.Tag = "Export";
-            this.q_lblStatus.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.lblStatus.Font = new System.Drawing.Font("Arial Unicode MS", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblStatus.Location = new System.Drawing.Point(4, 0);
+            this.lblStatus.Name = "lblStatus";
+            this.lblStatus.Size = new System.Drawing.Size(432, 23);
+            this.lblStatus.TabIndex = 3;
+            this.lblStatus.Tag = "Export";
+            this.lblStatus.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
             // 
             // FrmExportFilter
             // 
@@ -209,38 +209,38 @@ namespace M1Fleet
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(440, 131);
             this.Controls.Add(this.groupBox1);
-            this.Controls.Add(this.q_btnClose);
-            this.Controls.Add(this.q_btnExport);
-            this.Controls.Add(this.q_pnlExporting);
-            this.Controls.Add(this.q_pnlFilter);
+            this.Controls.Add(this.btnClose);
+            this.Controls.Add(this.btnExport);
+            this.Controls.Add(this.pnlExporting);
+            this.Controls.Add(this.pnlFilter);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Name = "FrmExportFilter";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Tag = "Export";
             this.Text = "Export";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.h_FormClosing);
-            this.q_pnlFilter.ResumeLayout(false);
-            this.q_pnlExporting.ResumeLayout(false);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FrmExportFilter_FormClosing);
+            this.pnlFilter.ResumeLayout(false);
+            this.pnlExporting.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }
 
         #endregion
 
-        private System.Windows.Forms.DateTimePicker q_dtEndDate;
-        private System.Windows.Forms.Label q_lblTo;
-        private System.Windows.Forms.DateTimePicker q_dtStartDate;
-        private System.Windows.Forms.CheckBox q_ckbFilterDate;
-        private System.Windows.Forms.CheckBox q_ckbShowAll;
-        private System.Windows.Forms.RadioButton q_rdbShowAlerts;
-        private System.Windows.Forms.RadioButton q_rdbShowAll;
-        private System.Windows.Forms.Button q_btnExport;
-        private System.Windows.Forms.Button q_btnClose;
+        private System.Windows.Forms.DateTimePicker dtEndDate;
+        private System.Windows.Forms.Label lblTo;
+        private System.Windows.Forms.DateTimePicker dtStartDate;
+        private System.Windows.Forms.CheckBox ckbFilterDate;
+        private System.Windows.Forms.CheckBox ckbShowAll;
+        private System.Windows.Forms.RadioButton rdbShowAlerts;
+        private System.Windows.Forms.RadioButton rdbShowAll;
+        private System.Windows.Forms.Button btnExport;
+        private System.Windows.Forms.Button btnClose;
         private System.Windows.Forms.GroupBox groupBox1;
-        private System.Windows.Forms.Panel q_pnlFilter;
-        private System.Windows.Forms.Panel q_pnlExporting;
-        private System.Windows.Forms.Label q_lblStatus;
-        private System.Windows.Forms.ProgressBar q_pbProgress;
+        private System.Windows.Forms.Panel pnlFilter;
+        private System.Windows.Forms.Panel pnlExporting;
+        private System.Windows.Forms.Label lblStatus;
+        private System.Windows.Forms.ProgressBar pbProgress;
         private System.Windows.Forms.ProgressBar progressBar1;
     }
 }

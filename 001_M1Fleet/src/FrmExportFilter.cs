@@ -49,12 +49,12 @@ namespace M1Fleet
         dSetProgress dxSetProgress;
         dSetProgress dxSetProgressIndividual;
         /// <summary>
-        /// Base text of the status label. It is resolved once in Load from q_lblStatus.Tag through
+        /// Base text of the status label. It is resolved once in Load from lblStatus.Tag through
         /// the language table, and each device name is appended to it during the export.
         /// </summary>
         string sLblTag = string.Empty;
         /// <summary>
-        /// The running export thread. h_FormClosing aborts it if it is still running when the form
+        /// The running export thread. FrmExportFilter_FormClosing aborts it if it is still running when the form
         /// closes.
         /// </summary>
         Thread t;
@@ -68,7 +68,7 @@ namespace M1Fleet
         bool bIsCsvExport = true;
         Hashtable ht1 = null;
         /// <summary>
-        /// Mirrors q_ckbFilterDate. Only ExportExcelThread reads it; the other exports read the
+        /// Mirrors ckbFilterDate. Only ExportExcelThread reads it; the other exports read the
         /// checkbox directly.
         /// </summary>
         bool m_bFilterDate = false;
@@ -106,22 +106,22 @@ namespace M1Fleet
             dxCloseForm = new dCloseForm(CloseForm);
             dxSetProgress = new dSetProgress(SetProgress);
             dxSetProgressIndividual = new dSetProgress(SetIndividualProgress);
-            this.Load += new EventHandler(h_FrmExportFilter_Load);
+            this.Load += new EventHandler(FrmExportFilter_Load);
         }
 
         /// <summary>
         /// HashTableLanguage must be set before the form loads. ht1 is dereferenced here and in
         /// SetLanguage without a null check.
         /// </summary>
-        private void h_FrmExportFilter_Load(object sender, EventArgs e)
+        private void FrmExportFilter_Load(object sender, EventArgs e)
         {
-            if (ht1.Contains(q_lblStatus.Tag.ToString()))
+            if (ht1.Contains(lblStatus.Tag.ToString()))
             {
-                sLblTag = ht1[q_lblStatus.Tag.ToString()].ToString();
+                sLblTag = ht1[lblStatus.Tag.ToString()].ToString();
             }
             else
             {
-                sLblTag = q_lblStatus.Tag.ToString();
+                sLblTag = lblStatus.Tag.ToString();
             }
 
             SetLanguage();
@@ -132,10 +132,10 @@ namespace M1Fleet
             {
                 if (!bIsCsvExport)
                 {
-                    q_pnlFilter.Visible = false;
-                    q_pnlExporting.Visible = true;
-                    q_btnExport.Enabled = false;
-                    q_btnClose.Enabled = false;
+                    pnlFilter.Visible = false;
+                    pnlExporting.Visible = true;
+                    btnExport.Enabled = false;
+                    btnClose.Enabled = false;
                     // Excel export in automatic mode goes through ExportExcelThread1, the same
                     // worker the Export button uses.
                     t = new Thread(ExportExcelThread1);
@@ -143,10 +143,10 @@ namespace M1Fleet
                 }
                 else
                 {
-                    q_pnlFilter.Visible = false;
-                    q_pnlExporting.Visible = true;
-                    q_btnExport.Enabled = false;
-                    q_btnClose.Enabled = false;
+                    pnlFilter.Visible = false;
+                    pnlExporting.Visible = true;
+                    btnExport.Enabled = false;
+                    btnClose.Enabled = false;
                     t = new Thread(ExportCSVThread);
                     t.Start();
                 }
@@ -186,47 +186,47 @@ namespace M1Fleet
         }
 
         /// <summary>
-        /// Passes through to the picker. Setting it fires h_dtStartDate_ValueChanged, which also
+        /// Passes through to the picker. Setting it fires dtStartDate_ValueChanged, which also
         /// moves the end picker to the same day.
         /// </summary>
         public DateTime StartDate
         {
-            get { return q_dtStartDate.Value; }
-            set { q_dtStartDate.Value = value; }
+            get { return dtStartDate.Value; }
+            set { dtStartDate.Value = value; }
         }
 
         public DateTime EndDate
         {
-            get { return q_dtEndDate.Value; }
-            set { q_dtEndDate.Value = value; }
+            get { return dtEndDate.Value; }
+            set { dtEndDate.Value = value; }
         }
 
         public bool ShowAll
         {
-            get { return q_rdbShowAll.Checked; }
-            set { q_rdbShowAll.Checked = value; }
+            get { return rdbShowAll.Checked; }
+            set { rdbShowAll.Checked = value; }
         }
 
         public bool ShowAlerts
         {
-            get { return q_rdbShowAlerts.Checked; }
-            set { q_rdbShowAlerts.Checked = value; }
+            get { return rdbShowAlerts.Checked; }
+            set { rdbShowAlerts.Checked = value; }
         }
 
         public bool FilterDate
         {
-            get { return q_ckbFilterDate.Checked; }
-            set { q_ckbFilterDate.Checked = value; }
+            get { return ckbFilterDate.Checked; }
+            set { ckbFilterDate.Checked = value; }
         }
 
         /// <summary>
-        /// Backed by q_ckbShowAll, whose caption is "Exclude Info Reports". Checked means info-type
+        /// Backed by ckbShowAll, whose caption is "Exclude Info Reports". Checked means info-type
         /// reports are left out.
         /// </summary>
         public bool ExcludeInfo
         {
-            get { return q_ckbShowAll.Checked; }
-            set { q_ckbShowAll.Checked = value; }
+            get { return ckbShowAll.Checked; }
+            set { ckbShowAll.Checked = value; }
         }
 
         /// <summary>
@@ -316,9 +316,9 @@ namespace M1Fleet
                         // with 8 devices and 2 done, the bar shows 25.
                         int nProgress = (int)(((float)nCounter / (float)m_dtDevices.Rows.Count) * 100);
 
-                        if (q_pbProgress.InvokeRequired)
+                        if (pbProgress.InvokeRequired)
                         {
-                            q_pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLblateTemp });
+                            pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLblateTemp });
                         }
                         else
                         {
@@ -486,14 +486,14 @@ namespace M1Fleet
                                         // When "Exclude Info Reports" is checked, Report,
                                         // ReportingIsTurned, Settings, Status and Version messages
                                         // are skipped.
-                                        if (!q_ckbShowAll.Checked ||
+                                        if (!ckbShowAll.Checked ||
                                             (mType != MessageType.Report &&
                                             mType != MessageType.ReportingIsTurned &&
                                             mType != MessageType.Settings &&
                                             mType != MessageType.Status &&
                                             mType != MessageType.Version))
                                         {
-                                            if (q_rdbShowAll.Checked)
+                                            if (rdbShowAll.Checked)
                                             {
                                                 nRow++;
                                                 // Overwrites s[3] in place with the running number
@@ -502,7 +502,7 @@ namespace M1Fleet
                                                 s[3] = nRow.ToString();
                                                 str.Add(oTemp);
                                             }
-                                            else if (q_rdbShowAlerts.Checked)
+                                            else if (rdbShowAlerts.Checked)
                                             {
                                                 // GetReportsList maps each alert name to a "True" or
                                                 // "False" string. bool.Parse throws if a key is
@@ -769,9 +769,9 @@ namespace M1Fleet
                         nCounter++;
                         int nProgress1 = (int)(((float)nCounter / (float)m_dtDevices.Rows.Count) * 100);
                         string sLabelTemp1 = string.Format(sLblTag, drsDevices[nd]["Name"].ToString());
-                        if (q_pbProgress.InvokeRequired)
+                        if (pbProgress.InvokeRequired)
                         {
-                            q_pbProgress.Invoke(dxSetProgress, new object[] { nProgress1, sLabelTemp1 });
+                            pbProgress.Invoke(dxSetProgress, new object[] { nProgress1, sLabelTemp1 });
                         }
                         else
                         {
@@ -809,7 +809,7 @@ namespace M1Fleet
         /// Filter index 1 is the Excel choice and any other index is CSV. Both hide the filters and
         /// disable the buttons until the worker closes the form.
         /// </summary>
-        private void h_btnExport_Click(object sender, EventArgs e)
+        private void btnExport_Click(object sender, EventArgs e)
         {
             SaveFileDialog sfd = new SaveFileDialog();
             sfd.Filter = "Excel (*.xls)|*.xls|CSV (*.csv)|*.csv";
@@ -820,10 +820,10 @@ namespace M1Fleet
                 {
 
                     sFilePath = sfd.FileName;
-                    q_pnlFilter.Visible = false;
-                    q_pnlExporting.Visible = true;
-                    q_btnExport.Enabled = false;
-                    q_btnClose.Enabled = false;
+                    pnlFilter.Visible = false;
+                    pnlExporting.Visible = true;
+                    btnExport.Enabled = false;
+                    btnClose.Enabled = false;
                     // The Excel button path uses ExportExcelThread1, the version that filters in
                     // the query.
                     t = new Thread(ExportExcelThread1);
@@ -833,10 +833,10 @@ namespace M1Fleet
                 else
                 {
                     sFilePath = sfd.FileName;
-                    q_pnlFilter.Visible = false;
-                    q_pnlExporting.Visible = true;
-                    q_btnExport.Enabled = false;
-                    q_btnClose.Enabled = false;
+                    pnlFilter.Visible = false;
+                    pnlExporting.Visible = true;
+                    btnExport.Enabled = false;
+                    btnClose.Enabled = false;
                     t = new Thread(ExportCSVThread);
                     t.Start();
                 }
@@ -877,58 +877,58 @@ namespace M1Fleet
         /// Enables the pickers only while date filtering is on. The flag is copied for
         /// ExportExcelThread.
         /// </summary>
-        private void h_ckbFilterDate_CheckedChanged(object sender, EventArgs e)
+        private void ckbFilterDate_CheckedChanged(object sender, EventArgs e)
         {
-            m_bFilterDate = q_ckbFilterDate.Checked;
+            m_bFilterDate = ckbFilterDate.Checked;
 
-            if (q_ckbFilterDate.Checked)
+            if (ckbFilterDate.Checked)
             {
-                q_dtEndDate.Enabled = true;
-                q_dtStartDate.Enabled = true;
+                dtEndDate.Enabled = true;
+                dtStartDate.Enabled = true;
             }
             else
             {
-                q_dtStartDate.Enabled = false;
-                q_dtEndDate.Enabled = false;
+                dtStartDate.Enabled = false;
+                dtEndDate.Enabled = false;
             }
         }
 
         /// <summary>
         /// Changing the start day moves the end picker to 23:59 of that same day. That fires
-        /// h_dtEndDate_ValueChanged, so the range becomes one day.
+        /// dtEndDate_ValueChanged, so the range becomes one day.
         /// </summary>
-        private void h_dtStartDate_ValueChanged(object sender, EventArgs e)
+        private void dtStartDate_ValueChanged(object sender, EventArgs e)
         {
-            m_datetimeStartFilter = q_dtStartDate.Value;
+            m_datetimeStartFilter = dtStartDate.Value;
             m_datetimeStartFilter = new DateTime(
-                q_dtStartDate.Value.Year,
-                q_dtStartDate.Value.Month,
-                q_dtStartDate.Value.Day,
+                dtStartDate.Value.Year,
+                dtStartDate.Value.Month,
+                dtStartDate.Value.Day,
                 0, 0, 0);
 
             DateTime dTemp = new DateTime(
-                q_dtStartDate.Value.Year,
-                q_dtStartDate.Value.Month,
-                q_dtStartDate.Value.Day, 23, 59, 0);
-            q_dtEndDate.Value = dTemp;
+                dtStartDate.Value.Year,
+                dtStartDate.Value.Month,
+                dtStartDate.Value.Day, 23, 59, 0);
+            dtEndDate.Value = dTemp;
 
         }
 
-        private void h_dtEndDate_ValueChanged(object sender, EventArgs e)
+        private void dtEndDate_ValueChanged(object sender, EventArgs e)
         {
             // An end date before the start is reset to the start value. The stored end is always
             // 23:59:00 of the end day.
-            if (q_dtEndDate.Value < q_dtStartDate.Value)
+            if (dtEndDate.Value < dtStartDate.Value)
             {
-                q_dtEndDate.Value = q_dtStartDate.Value;
+                dtEndDate.Value = dtStartDate.Value;
             }
             m_datetimeEndFilter = new DateTime(
-                q_dtEndDate.Value.Year,
-                q_dtEndDate.Value.Month,
-                q_dtEndDate.Value.Day, 23, 59, 0);
+                dtEndDate.Value.Year,
+                dtEndDate.Value.Month,
+                dtEndDate.Value.Day, 23, 59, 0);
         }
 
-        private void h_btnClose_Click(object sender, EventArgs e)
+        private void btnClose_Click(object sender, EventArgs e)
         {
 
             Close();
@@ -953,13 +953,13 @@ namespace M1Fleet
                 nProgress = 100;
             }
 
-            q_pbProgress.Value = nProgress;
-            q_lblStatus.Text = sLabel;
+            pbProgress.Value = nProgress;
+            lblStatus.Text = sLabel;
         }
 
 
         /// <summary>
-        /// Translates only controls placed directly on the form and on q_pnlFilter. A tag that is
+        /// Translates only controls placed directly on the form and on pnlFilter. A tag that is
         /// missing from ht1 or maps to empty text becomes the control's text unchanged.
         /// </summary>
         private void SetLanguage()
@@ -993,7 +993,7 @@ namespace M1Fleet
                 }
             }
 
-            foreach (object o in q_pnlFilter.Controls)
+            foreach (object o in pnlFilter.Controls)
             {
                 Control c = (Control)o;
 
@@ -1100,9 +1100,9 @@ namespace M1Fleet
                             // example, with 8 devices and 2 done, the bar shows 25.
                             int nProgress = (int)(((float)nCounter / (float)m_dtDevices.Rows.Count) * 100);
 
-                            if (q_pbProgress.InvokeRequired)
+                            if (pbProgress.InvokeRequired)
                             {
-                                q_pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLblateTemp });
+                                pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLblateTemp });
                             }
                             else
                             {
@@ -1171,15 +1171,15 @@ namespace M1Fleet
                                         // not ReportingIsTurned and" followed by the alert names.
                                         // Excluding with show all gives only the two "not like"
                                         // terms. Not excluding with show all gives no type clause.
-                                        if (q_ckbShowAll.Checked == false && q_rdbShowAlerts.Checked == true)
+                                        if (ckbShowAll.Checked == false && rdbShowAlerts.Checked == true)
                                         {
                                             dtWhere += " MessageType like 'Report' or";
                                         }
-                                        else if (q_ckbShowAll.Checked == true && q_rdbShowAlerts.Checked == true)
+                                        else if (ckbShowAll.Checked == true && rdbShowAlerts.Checked == true)
                                         {
                                             dtWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned' and";
                                         }
-                                        else if (q_ckbShowAll.Checked == true && q_rdbShowAll.Checked == true)
+                                        else if (ckbShowAll.Checked == true && rdbShowAll.Checked == true)
                                         {
                                             dtWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned'";
                                         }
@@ -1190,7 +1190,7 @@ namespace M1Fleet
                                         // leading "or". With exactly one row, that row is added
                                         // whatever its IsAlert value. With no alert type, alerts
                                         // only keeps no report, as the report grid shows none.
-                                        if (q_rdbShowAlerts.Checked)
+                                        if (rdbShowAlerts.Checked)
                                         {
                                             for (int i = 0; i < dtReportsList.Rows.Count; i++)
                                             {
@@ -1238,12 +1238,12 @@ namespace M1Fleet
                                             // whole type condition.
                                             dtWhere = "(" + dtWhere + ")";
                                         }
-                                        if (q_ckbFilterDate.Checked)
+                                        if (ckbFilterDate.Checked)
                                         {
                                             DateTime datetimeTemp;
                                             DateTime datetimeTemp1;
-                                            datetimeTemp = q_dtStartDate.Value;
-                                            datetimeTemp1 = q_dtEndDate.Value;
+                                            datetimeTemp = dtStartDate.Value;
+                                            datetimeTemp1 = dtEndDate.Value;
 
                                             // The range covers whole days, from 00:00:00 of the
                                             // start day to 23:59:00 of the end day.
@@ -1440,9 +1440,9 @@ namespace M1Fleet
                         string sLblateTemp = string.Format(sLblTag + ": {0}", drDevice["Name"].ToString());
                         int nProgress = (int)(((float)nCounter / (float)m_dtDevices.Rows.Count) * 100);
 
-                        if (q_pbProgress.InvokeRequired)
+                        if (pbProgress.InvokeRequired)
                         {
-                            q_pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLblateTemp });
+                            pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLblateTemp });
                         }
                         else
                         {
@@ -1463,20 +1463,20 @@ namespace M1Fleet
 
                         // Same type clause as in ExportExcelThread1. The wrapping and the date clause
                         // below follow the same rules.
-                        if (q_ckbShowAll.Checked == false && q_rdbShowAlerts.Checked == true)
+                        if (ckbShowAll.Checked == false && rdbShowAlerts.Checked == true)
                         {
                             dtWhere += " MessageType like 'Report' or";
                         }
-                        else if (q_ckbShowAll.Checked == true && q_rdbShowAlerts.Checked == true)
+                        else if (ckbShowAll.Checked == true && rdbShowAlerts.Checked == true)
                         {
                             dtWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned' and";
                         }
-                        else if (q_ckbShowAll.Checked == true && q_rdbShowAll.Checked == true)
+                        else if (ckbShowAll.Checked == true && rdbShowAll.Checked == true)
                         {
                             dtWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned'";
                         }
 
-                        if (q_rdbShowAlerts.Checked)
+                        if (rdbShowAlerts.Checked)
                         {
                             for (int i = 0; i < dtReportsList.Rows.Count; i++)
                             {
@@ -1518,12 +1518,12 @@ namespace M1Fleet
                         {
                             dtWhere = "(" + dtWhere + ")";
                         }
-                        if (q_ckbFilterDate.Checked)
+                        if (ckbFilterDate.Checked)
                         {
                             DateTime datetimeTemp;
                             DateTime datetimeTemp1;
-                            datetimeTemp = q_dtStartDate.Value;
-                            datetimeTemp1 = q_dtEndDate.Value;
+                            datetimeTemp = dtStartDate.Value;
+                            datetimeTemp1 = dtEndDate.Value;
 
                             datetimeTemp = new DateTime(datetimeTemp.Year, datetimeTemp.Month, datetimeTemp.Day, 0, 0, 0);
                             datetimeTemp1 = new DateTime(datetimeTemp1.Year, datetimeTemp1.Month, datetimeTemp1.Day, 23, 59, 0);
@@ -1707,7 +1707,7 @@ namespace M1Fleet
         /// Aborts the export thread if it is still running, so closing the window stops the work
         /// partway.
         /// </summary>
-        private void h_FormClosing(object sender, FormClosingEventArgs e)
+        private void FrmExportFilter_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (t != null)
             {

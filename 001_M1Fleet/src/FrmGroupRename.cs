@@ -23,13 +23,13 @@ namespace M1Fleet
             InitializeComponent();
             // Load runs after the caller has set OldName, so the read-only box shows the name
             // passed in rather than the empty default.
-            this.Load += h_FrmGroupRename_Load;
+            this.Load += FrmGroupRename_Load;
         }
 
-        void h_FrmGroupRename_Load(object sender, EventArgs e)
+        void FrmGroupRename_Load(object sender, EventArgs e)
         {
             SetLanguage();
-            q_tbOldName.Text = m_sOldName;
+            tbOldName.Text = m_sOldName;
         }
 
         public string OldName
@@ -85,17 +85,17 @@ namespace M1Fleet
             }
         }
 
-        private void h_tbNewName_TextChanged(object sender, EventArgs e)
+        private void tbNewName_TextChanged(object sender, EventArgs e)
         {
             // Ok stays disabled until at least one character is typed; a name of only spaces still
             // enables it.
-            if (q_tbNewName.Text.Length > 0)
+            if (tbNewName.Text.Length > 0)
             {
-                q_btnOk.Enabled = true;
+                btnOk.Enabled = true;
             }
             else
             {
-                q_btnOk.Enabled = false;
+                btnOk.Enabled = false;
             }
         }
 
@@ -103,7 +103,7 @@ namespace M1Fleet
         {
             try
             {
-                DataManager.RenameGroup(m_nID, q_tbNewName.Text);
+                DataManager.RenameGroup(m_nID, tbNewName.Text);
             }
             catch (Exception)
             {
@@ -114,7 +114,7 @@ namespace M1Fleet
             }
         }
 
-        private void q_btnOk_Click(object sender, EventArgs e)
+        private void btnOk_Click(object sender, EventArgs e)
         {
             UpdateGroup();
             // Owner must be the Main form, or the cast fails; the device list and group box are
@@ -125,7 +125,7 @@ namespace M1Fleet
             this.Close();
         }
 
-        private void q_btnCancel_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             this.Close();
         }

@@ -34,7 +34,7 @@ namespace M1Fleet
             this.txtTaskName = new System.Windows.Forms.TextBox();
             this.lblJobName = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
-            this.q_tvDeviceList = new System.Windows.Forms.TreeView();
+            this.tvDeviceList = new System.Windows.Forms.TreeView();
             this.label2 = new System.Windows.Forms.Label();
             this.txtMessage = new System.Windows.Forms.TextBox();
             this.chkEnabled = new System.Windows.Forms.CheckBox();
@@ -102,7 +102,7 @@ namespace M1Fleet
             this.txtTaskName.Name = "txtTaskName";
             this.txtTaskName.Size = new System.Drawing.Size(217, 20);
             this.txtTaskName.TabIndex = 0;
-            this.txtTaskName.TextChanged += new System.EventHandler(this.h_txtBoxes_TextChanged);
+            this.txtTaskName.TextChanged += new System.EventHandler(this.txtBoxes_TextChanged);
             // 
             // lblJobName
             // 
@@ -124,20 +124,20 @@ namespace M1Fleet
             this.label1.Tag = "Apply to Pelvotra(s)";
             this.label1.Text = "Apply to Pelvotra(s)";
             // 
-            // q_tvDeviceList
+            // tvDeviceList
             // 
-            this.q_tvDeviceList.CheckBoxes = true;
-            this.q_tvDeviceList.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.q_tvDeviceList.FullRowSelect = true;
-            this.q_tvDeviceList.HideSelection = false;
-            this.q_tvDeviceList.Indent = 27;
-            this.q_tvDeviceList.ItemHeight = 32;
-            this.q_tvDeviceList.Location = new System.Drawing.Point(2, 27);
-            this.q_tvDeviceList.Name = "q_tvDeviceList";
-            this.q_tvDeviceList.ShowNodeToolTips = true;
-            this.q_tvDeviceList.Size = new System.Drawing.Size(217, 245);
-            this.q_tvDeviceList.TabIndex = 3;
-            this.q_tvDeviceList.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.h_tvDeviceList_AfterCheck);
+            this.tvDeviceList.CheckBoxes = true;
+            this.tvDeviceList.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tvDeviceList.FullRowSelect = true;
+            this.tvDeviceList.HideSelection = false;
+            this.tvDeviceList.Indent = 27;
+            this.tvDeviceList.ItemHeight = 32;
+            this.tvDeviceList.Location = new System.Drawing.Point(2, 27);
+            this.tvDeviceList.Name = "tvDeviceList";
+            this.tvDeviceList.ShowNodeToolTips = true;
+            this.tvDeviceList.Size = new System.Drawing.Size(217, 245);
+            this.tvDeviceList.TabIndex = 3;
+            this.tvDeviceList.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.tvDeviceList_AfterCheck);
             // 
             // label2
             // 
@@ -156,8 +156,8 @@ namespace M1Fleet
             this.txtMessage.Name = "txtMessage";
             this.txtMessage.Size = new System.Drawing.Size(382, 20);
             this.txtMessage.TabIndex = 5;
-            this.txtMessage.TextChanged += new System.EventHandler(this.h_txtBoxes_TextChanged);
-            this.txtMessage.KeyDown += new System.Windows.Forms.KeyEventHandler(this.h_txtMessage_KeyDown);
+            this.txtMessage.TextChanged += new System.EventHandler(this.txtBoxes_TextChanged);
+            this.txtMessage.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtMessage_KeyDown);
             // 
             // chkEnabled
             // 
@@ -235,7 +235,7 @@ namespace M1Fleet
             this.rdbHourly.Tag = "Hourly";
             this.rdbHourly.Text = "Hourly";
             this.rdbHourly.UseVisualStyleBackColor = true;
-            this.rdbHourly.CheckedChanged += new System.EventHandler(this.h_rdbType_CheckedChanged);
+            this.rdbHourly.CheckedChanged += new System.EventHandler(this.rdbType_CheckedChanged);
             // 
             // rdbMonthly
             // 
@@ -248,7 +248,7 @@ namespace M1Fleet
             this.rdbMonthly.Tag = "Monthly";
             this.rdbMonthly.Text = "Monthly";
             this.rdbMonthly.UseVisualStyleBackColor = true;
-            this.rdbMonthly.CheckedChanged += new System.EventHandler(this.h_rdbType_CheckedChanged);
+            this.rdbMonthly.CheckedChanged += new System.EventHandler(this.rdbType_CheckedChanged);
             // 
             // rdbWeekly
             // 
@@ -261,7 +261,7 @@ namespace M1Fleet
             this.rdbWeekly.Tag = "Weekly";
             this.rdbWeekly.Text = "Weekly";
             this.rdbWeekly.UseVisualStyleBackColor = true;
-            this.rdbWeekly.CheckedChanged += new System.EventHandler(this.h_rdbType_CheckedChanged);
+            this.rdbWeekly.CheckedChanged += new System.EventHandler(this.rdbType_CheckedChanged);
             // 
             // rdbDaily
             // 
@@ -274,7 +274,7 @@ namespace M1Fleet
             this.rdbDaily.Tag = "Daily";
             this.rdbDaily.Text = "Daily";
             this.rdbDaily.UseVisualStyleBackColor = true;
-            this.rdbDaily.CheckedChanged += new System.EventHandler(this.h_rdbType_CheckedChanged);
+            this.rdbDaily.CheckedChanged += new System.EventHandler(this.rdbType_CheckedChanged);
             // 
             // gbHourly
             // 
@@ -312,7 +312,7 @@ namespace M1Fleet
             0,
             0,
             0});
-            this.nudHourly.ValueChanged += new System.EventHandler(this.h_ParamTime_ValueChanged);
+            this.nudHourly.ValueChanged += new System.EventHandler(this.ParamTime_ValueChanged);
             // 
             // gbMonthly
             // 
@@ -344,7 +344,7 @@ namespace M1Fleet
             this.cboDay.Name = "cboDay";
             this.cboDay.Size = new System.Drawing.Size(85, 21);
             this.cboDay.TabIndex = 8;
-            this.cboDay.SelectedIndexChanged += new System.EventHandler(this.h_cboDay_SelectedIndexChanged);
+            this.cboDay.SelectedIndexChanged += new System.EventHandler(this.cboDay_SelectedIndexChanged);
             // 
             // dtMonthlyTime
             // 
@@ -355,7 +355,7 @@ namespace M1Fleet
             this.dtMonthlyTime.ShowUpDown = true;
             this.dtMonthlyTime.Size = new System.Drawing.Size(75, 20);
             this.dtMonthlyTime.TabIndex = 7;
-            this.dtMonthlyTime.ValueChanged += new System.EventHandler(this.h_ParamTime_ValueChanged);
+            this.dtMonthlyTime.ValueChanged += new System.EventHandler(this.ParamTime_ValueChanged);
             // 
             // label6
             // 
@@ -395,7 +395,7 @@ namespace M1Fleet
             this.chkTues.Tag = "2";
             this.chkTues.Text = "Tue";
             this.chkTues.UseVisualStyleBackColor = true;
-            this.chkTues.CheckedChanged += new System.EventHandler(this.h_chkWeekly_CheckedChanged);
+            this.chkTues.CheckedChanged += new System.EventHandler(this.chkWeekly_CheckedChanged);
             // 
             // chkFri
             // 
@@ -407,7 +407,7 @@ namespace M1Fleet
             this.chkFri.Tag = "5";
             this.chkFri.Text = "Fri";
             this.chkFri.UseVisualStyleBackColor = true;
-            this.chkFri.CheckedChanged += new System.EventHandler(this.h_chkWeekly_CheckedChanged);
+            this.chkFri.CheckedChanged += new System.EventHandler(this.chkWeekly_CheckedChanged);
             // 
             // chkSat
             // 
@@ -419,7 +419,7 @@ namespace M1Fleet
             this.chkSat.Tag = "6";
             this.chkSat.Text = "Sat";
             this.chkSat.UseVisualStyleBackColor = true;
-            this.chkSat.CheckedChanged += new System.EventHandler(this.h_chkWeekly_CheckedChanged);
+            this.chkSat.CheckedChanged += new System.EventHandler(this.chkWeekly_CheckedChanged);
             // 
             // chkSun
             // 
@@ -431,7 +431,7 @@ namespace M1Fleet
             this.chkSun.Tag = "7";
             this.chkSun.Text = "Sun";
             this.chkSun.UseVisualStyleBackColor = true;
-            this.chkSun.CheckedChanged += new System.EventHandler(this.h_chkWeekly_CheckedChanged);
+            this.chkSun.CheckedChanged += new System.EventHandler(this.chkWeekly_CheckedChanged);
             // 
             // dtWeeklyTime
             // 
@@ -442,7 +442,7 @@ namespace M1Fleet
             this.dtWeeklyTime.ShowUpDown = true;
             this.dtWeeklyTime.Size = new System.Drawing.Size(75, 20);
             this.dtWeeklyTime.TabIndex = 7;
-            this.dtWeeklyTime.ValueChanged += new System.EventHandler(this.h_ParamTime_ValueChanged);
+            this.dtWeeklyTime.ValueChanged += new System.EventHandler(this.ParamTime_ValueChanged);
             // 
             // chkWed
             // 
@@ -454,7 +454,7 @@ namespace M1Fleet
             this.chkWed.Tag = "3";
             this.chkWed.Text = "Wed";
             this.chkWed.UseVisualStyleBackColor = true;
-            this.chkWed.CheckedChanged += new System.EventHandler(this.h_chkWeekly_CheckedChanged);
+            this.chkWed.CheckedChanged += new System.EventHandler(this.chkWeekly_CheckedChanged);
             // 
             // label5
             // 
@@ -483,7 +483,7 @@ namespace M1Fleet
             this.chkThurs.Tag = "4";
             this.chkThurs.Text = "Thur";
             this.chkThurs.UseVisualStyleBackColor = true;
-            this.chkThurs.CheckedChanged += new System.EventHandler(this.h_chkWeekly_CheckedChanged);
+            this.chkThurs.CheckedChanged += new System.EventHandler(this.chkWeekly_CheckedChanged);
             // 
             // chkMon
             // 
@@ -495,7 +495,7 @@ namespace M1Fleet
             this.chkMon.Tag = "1";
             this.chkMon.Text = "Mon";
             this.chkMon.UseVisualStyleBackColor = true;
-            this.chkMon.CheckedChanged += new System.EventHandler(this.h_chkWeekly_CheckedChanged);
+            this.chkMon.CheckedChanged += new System.EventHandler(this.chkWeekly_CheckedChanged);
             // 
             // gbDaily
             // 
@@ -516,7 +516,7 @@ namespace M1Fleet
             this.dtDailyTime.ShowUpDown = true;
             this.dtDailyTime.Size = new System.Drawing.Size(75, 20);
             this.dtDailyTime.TabIndex = 7;
-            this.dtDailyTime.ValueChanged += new System.EventHandler(this.h_ParamTime_ValueChanged);
+            this.dtDailyTime.ValueChanged += new System.EventHandler(this.ParamTime_ValueChanged);
             // 
             // Time
             // 
@@ -589,8 +589,8 @@ namespace M1Fleet
             this.dgTaskView.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgTaskView.Size = new System.Drawing.Size(608, 188);
             this.dgTaskView.TabIndex = 0;
-            this.dgTaskView.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.h_dgTaskView_CellClick);
-            this.dgTaskView.SelectionChanged += new System.EventHandler(this.h_dgTaskView_SelectionChanged);
+            this.dgTaskView.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgTaskView_CellClick);
+            this.dgTaskView.SelectionChanged += new System.EventHandler(this.dgTaskView_SelectionChanged);
             // 
             // btnNew
             // 
@@ -601,7 +601,7 @@ namespace M1Fleet
             this.btnNew.Tag = "New";
             this.btnNew.Text = "New";
             this.btnNew.UseVisualStyleBackColor = true;
-            this.btnNew.Click += new System.EventHandler(this.h_btnNew_Click);
+            this.btnNew.Click += new System.EventHandler(this.btnNew_Click);
             // 
             // btnEdit
             // 
@@ -612,7 +612,7 @@ namespace M1Fleet
             this.btnEdit.Tag = "Edit";
             this.btnEdit.Text = "Edit";
             this.btnEdit.UseVisualStyleBackColor = true;
-            this.btnEdit.Click += new System.EventHandler(this.h_btnEdit_Click);
+            this.btnEdit.Click += new System.EventHandler(this.btnEdit_Click);
             // 
             // groupBox3
             // 
@@ -652,11 +652,11 @@ namespace M1Fleet
             this.btnDelete.Tag = "Delete";
             this.btnDelete.Text = "Delete";
             this.btnDelete.UseVisualStyleBackColor = true;
-            this.btnDelete.Click += new System.EventHandler(this.h_btnDelete_Click);
+            this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
             // 
             // gbDetails
             // 
-            this.gbDetails.Controls.Add(this.q_tvDeviceList);
+            this.gbDetails.Controls.Add(this.tvDeviceList);
             this.gbDetails.Controls.Add(this.gbSchedule);
             this.gbDetails.Controls.Add(this.pnlOrigTask);
             this.gbDetails.Controls.Add(this.label1);
@@ -696,7 +696,7 @@ namespace M1Fleet
             this.btnCancel.Tag = "Cancel";
             this.btnCancel.Text = "Cancel";
             this.btnCancel.UseVisualStyleBackColor = true;
-            this.btnCancel.Click += new System.EventHandler(this.h_btnCancel_Click);
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // btnSave
             // 
@@ -707,7 +707,7 @@ namespace M1Fleet
             this.btnSave.Tag = "Save";
             this.btnSave.Text = "Save";
             this.btnSave.UseVisualStyleBackColor = true;
-            this.btnSave.Click += new System.EventHandler(this.h_btnSave_Click);
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
             // FrmSchedule
             // 
@@ -727,7 +727,7 @@ namespace M1Fleet
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Tag = "Scheduled Commands";
             this.Text = "Scheduled Commands";
-            this.Load += new System.EventHandler(this.h_FrmSchedule_Load);
+            this.Load += new System.EventHandler(this.FrmSchedule_Load);
             this.gbSchedule.ResumeLayout(false);
             this.gbSchedule.PerformLayout();
             this.gbHourly.ResumeLayout(false);
@@ -756,7 +756,7 @@ namespace M1Fleet
         private System.Windows.Forms.TextBox txtTaskName;
         private System.Windows.Forms.Label lblJobName;
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.TreeView q_tvDeviceList;
+        private System.Windows.Forms.TreeView tvDeviceList;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TextBox txtMessage;
         private System.Windows.Forms.CheckBox chkEnabled;

@@ -61,7 +61,7 @@ namespace M1Fleet
 #endregion
 
         #region Event Handlers
-        private void h_rdbType_CheckedChanged(object sender, EventArgs e)
+        private void rdbType_CheckedChanged(object sender, EventArgs e)
         {
             ShowIntervalTypePanel(sender);
             EnableDisableSaveButton();
@@ -126,7 +126,7 @@ namespace M1Fleet
         /// </summary>
         public void FillDeviceList()
         {
-            q_tvDeviceList.Nodes.Clear();
+            tvDeviceList.Nodes.Clear();
             Int32 nImageIndex = 2;
             Int32 nDeviceImgIndex = 0;
             Utility util = new Utility();
@@ -166,7 +166,7 @@ namespace M1Fleet
                     }
                 }
 
-                q_tvDeviceList.Nodes.Add(newGroup);
+                tvDeviceList.Nodes.Add(newGroup);
             }
 
             // Devices with group -1 or no group become top-level nodes after all groups.
@@ -180,7 +180,7 @@ namespace M1Fleet
                 TreeNode newDeviceNode = new TreeNode(drDevice["Name"].ToString());
                 newDeviceNode.Tag = "Device:" + drDevice["Number"].ToString();
                 newDeviceNode.ToolTipText = drDevice["Name"].ToString() + " (" + drDevice["Number"].ToString() + ")";
-                q_tvDeviceList.Nodes.Add(newDeviceNode);
+                tvDeviceList.Nodes.Add(newDeviceNode);
                 if (m_sSelectedNode.Length > 0 && drDevice["Name"].ToString().ToUpper() == m_sSelectedNode.ToUpper())
                 {
                     preSelected = newDeviceNode;
@@ -189,7 +189,7 @@ namespace M1Fleet
 
             if (preSelected != null)
             {
-                q_tvDeviceList.SelectedNode = preSelected;
+                tvDeviceList.SelectedNode = preSelected;
             }
 
         }
@@ -199,7 +199,7 @@ namespace M1Fleet
         /// grid and its details text are built. In new-entry mode the grid fill runs before the
         /// reset, so the blank form replaces the details of the auto-selected task.
         /// </summary>
-        private void h_FrmSchedule_Load(object sender, EventArgs e)
+        private void FrmSchedule_Load(object sender, EventArgs e)
         {
             SetLanguage();
             FillDeviceList();
@@ -244,8 +244,8 @@ namespace M1Fleet
             dgTaskView.DataSource = null;
             // Removing the handler before adding it keeps exactly one subscription, however many
             // times the grid is refilled after Save, Delete or a run.
-            dgTaskView.CellPainting -= new DataGridViewCellPaintingEventHandler(h_dgTaskView_CellPainting);
-            dgTaskView.CellPainting += new DataGridViewCellPaintingEventHandler(h_dgTaskView_CellPainting);
+            dgTaskView.CellPainting -= new DataGridViewCellPaintingEventHandler(dgTaskView_CellPainting);
+            dgTaskView.CellPainting += new DataGridViewCellPaintingEventHandler(dgTaskView_CellPainting);
 
           
 
@@ -356,7 +356,7 @@ namespace M1Fleet
             }
         }
 
-        private void h_dgTaskView_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        private void dgTaskView_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
             if (e.ColumnIndex == dgTaskView.Columns["details"].Index)
             {
@@ -600,7 +600,7 @@ namespace M1Fleet
             btnCancel.Enabled = bIsCancel;           
         }
 
-        private void h_btnNew_Click(object sender, EventArgs e)
+        private void btnNew_Click(object sender, EventArgs e)
         {
             InitializeNewEditState(true);
             m_bIsInsertMode = true;
@@ -635,7 +635,7 @@ namespace M1Fleet
                 txtTaskName.Text = String.Empty;
                 txtMessage.Text = string.Empty;
                 chkMon.Checked = chkTues.Checked = chkWed.Checked = chkThurs.Checked = chkFri.Checked = chkSat.Checked = chkSun.Checked = false;
-                foreach (TreeNode node in q_tvDeviceList.Nodes)
+                foreach (TreeNode node in tvDeviceList.Nodes)
                 {
                     if (node.Nodes.Count > 0)
                     {
@@ -670,7 +670,7 @@ namespace M1Fleet
                 {
                     foreach (string sDevice in sDevices)
                     {                        
-                        foreach (TreeNode node in q_tvDeviceList.Nodes)
+                        foreach (TreeNode node in tvDeviceList.Nodes)
                         {
                             if (node.Tag.ToString().ToUpper().Contains("DEVICE"))
                             {
@@ -737,7 +737,7 @@ namespace M1Fleet
             // on 03/14.
             DateTime dtBegin = new DateTime(dtbeginDate.Year, dtbeginDate.Month, dtbeginDate.Day, dtBeginTime.Hour, dtBeginTime.Minute, 0);
             string sDevices = string.Empty;
-            foreach (TreeNode node in q_tvDeviceList.Nodes)
+            foreach (TreeNode node in tvDeviceList.Nodes)
             {
                 if (node.Nodes.Count > 0)
                 {
@@ -887,7 +887,7 @@ namespace M1Fleet
         /// only if the reload left a row selected. The owner's timer is restarted so a changed
         /// next-run time is picked up.
         /// </summary>
-        private void h_btnSave_Click(object sender, EventArgs e)
+        private void btnSave_Click(object sender, EventArgs e)
         {
             SaveSchedule(m_bIsInsertMode);
             FillScheduledTasks();
@@ -954,7 +954,7 @@ namespace M1Fleet
             bool bDevChecked = false;
             // For a group only its children are looked at, not the group node's own check state.
             // The break leaves only the inner child loop, so the outer loop keeps scanning.
-            foreach (TreeNode node in q_tvDeviceList.Nodes)
+            foreach (TreeNode node in tvDeviceList.Nodes)
             {
                 if (node.Nodes.Count > 0)
                 {
@@ -992,7 +992,7 @@ namespace M1Fleet
         /// Setting each child's Checked raises AfterCheck again for that child. Children carry a
         /// "Device:" tag, so the cascade stops after one level.
         /// </summary>
-        private void h_tvDeviceList_AfterCheck(object sender, TreeViewEventArgs e)
+        private void tvDeviceList_AfterCheck(object sender, TreeViewEventArgs e)
         {
             EnableDisableSaveButton();
             // checking a group node applies the same state to all of its devices
@@ -1006,17 +1006,17 @@ namespace M1Fleet
             
         }
 
-        private void h_txtBoxes_TextChanged(object sender, EventArgs e)
+        private void txtBoxes_TextChanged(object sender, EventArgs e)
         {
             EnableDisableSaveButton();
         }
 
-        private void h_chkWeekly_CheckedChanged(object sender, EventArgs e)
+        private void chkWeekly_CheckedChanged(object sender, EventArgs e)
         {
             EnableDisableSaveButton();
         }
 
-        private void h_cboDay_SelectedIndexChanged(object sender, EventArgs e)
+        private void cboDay_SelectedIndexChanged(object sender, EventArgs e)
         {
             EnableDisableSaveButton();
         }
@@ -1058,7 +1058,7 @@ namespace M1Fleet
         /// <summary>
         /// Clicks on the header row (index -1) are ignored.
         /// </summary>
-        private void h_dgTaskView_CellClick(object sender, DataGridViewCellEventArgs e)
+        private void dgTaskView_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0)
                 return;
@@ -1072,7 +1072,7 @@ namespace M1Fleet
 
             // The id is concatenated into the Select filter, so it must be numeric.
             DataRow[] drCurTask = dtTasks.Select("task_id = " + sTaskID);
-            foreach (TreeNode node in q_tvDeviceList.Nodes)
+            foreach (TreeNode node in tvDeviceList.Nodes)
             {
                 if (node.Nodes.Count > 0)
                 {
@@ -1088,7 +1088,7 @@ namespace M1Fleet
                 string[] sDevices = drCurTask[0]["devices"].ToString().Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string sDevice in sDevices)
                 {
-                    foreach (TreeNode node in q_tvDeviceList.Nodes)
+                    foreach (TreeNode node in tvDeviceList.Nodes)
                     {
                         if (node.Nodes.Count > 0)
                         {
@@ -1236,7 +1236,7 @@ namespace M1Fleet
         
         }
 
-        private void h_btnEdit_Click(object sender, EventArgs e)
+        private void btnEdit_Click(object sender, EventArgs e)
         {
             InitializeNewEditState(false);
             m_bIsInsertMode = false;
@@ -1247,7 +1247,7 @@ namespace M1Fleet
         /// Leaves edit mode without saving. The fields keep whatever was typed until another row is
         /// selected. As after Save, Edit and Delete are enabled only while a row is selected.
         /// </summary>
-        private void h_btnCancel_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             InitializeNavSate();
             EnableDisableButtons(true, dgTaskView.SelectedRows.Count > 0, dgTaskView.SelectedRows.Count > 0, false, false);
@@ -1312,7 +1312,7 @@ namespace M1Fleet
             return sResult;
         }
 
-        private void h_ParamTime_ValueChanged(object sender, EventArgs e)
+        private void ParamTime_ValueChanged(object sender, EventArgs e)
         {
             EnableDisableSaveButton();
         }
@@ -1331,7 +1331,7 @@ namespace M1Fleet
             }
         }
 
-        private void h_btnDelete_Click(object sender, EventArgs e)
+        private void btnDelete_Click(object sender, EventArgs e)
         {
             DeleteSched();
             this.FillScheduledTasks();
@@ -1342,7 +1342,7 @@ namespace M1Fleet
         /// When the selection becomes empty, the detail fields are reset to the same defaults a new
         /// entry uses.
         /// </summary>
-        private void h_dgTaskView_SelectionChanged(object sender, EventArgs e)
+        private void dgTaskView_SelectionChanged(object sender, EventArgs e)
         {
             if(dgTaskView.SelectedRows.Count <= 0)
             {
@@ -1350,7 +1350,7 @@ namespace M1Fleet
                 chkEnabled.Checked = true;
                 txtTaskName.Text = String.Empty;
                 txtMessage.Text = string.Empty;
-                foreach (TreeNode node in q_tvDeviceList.Nodes)
+                foreach (TreeNode node in tvDeviceList.Nodes)
                 {
                     if (node.Nodes.Count > 0)
                     {
@@ -1471,7 +1471,7 @@ namespace M1Fleet
         #region for Command
         //we want to have free hand for the message, therefore, we are adding this piece of code
 
-        private void h_txtMessage_KeyDown(object sender, KeyEventArgs e)
+        private void txtMessage_KeyDown(object sender, KeyEventArgs e)
         {
             // Splitting on '>' gives one more piece than there are '>' characters, so five pieces
             // means four '>' separators are already in the text.
@@ -1520,7 +1520,7 @@ namespace M1Fleet
             string sTaskID = dgrv.Cells["task_id"].Value.ToString();
             m_sSelectedID = sTaskID;
             DataRow[] drCurTask = dtTasks.Select("task_id = " + sTaskID);
-            foreach (TreeNode node in q_tvDeviceList.Nodes)
+            foreach (TreeNode node in tvDeviceList.Nodes)
             {
                 if (node.Nodes.Count > 0)
                 {
@@ -1536,7 +1536,7 @@ namespace M1Fleet
                 string[] sDevices = drCurTask[0]["devices"].ToString().Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (string sDevice in sDevices)
                 {
-                    foreach (TreeNode node in q_tvDeviceList.Nodes)
+                    foreach (TreeNode node in tvDeviceList.Nodes)
                     {
                         if (node.Nodes.Count > 0)
                         {

@@ -24,7 +24,7 @@ namespace M1Fleet
         public FrmTripSummary()
         {
             InitializeComponent();
-            this.Load += new EventHandler(h_FrmTripSummary_Load);
+            this.Load += new EventHandler(FrmTripSummary_Load);
         }
 
         #endregion
@@ -157,18 +157,18 @@ namespace M1Fleet
 
             // With no trips this is 0/0 on floats, which gives NaN rather than throwing.
             float distAvg = distance / count;
-            q_lblTripCount.Text = count.ToString();
+            lblTripCount.Text = count.ToString();
 
             if (distAvg.ToString("N2") != "NaN") //checks for dividing by 0
             {
-                q_lblAvgDistance.Text = distAvg.ToString("N2") + " " + tag;
+                lblAvgDistance.Text = distAvg.ToString("N2") + " " + tag;
             }
             else
             {
-                q_lblAvgDistance.Text = "0.00 " + tag;
+                lblAvgDistance.Text = "0.00 " + tag;
             }
 
-            q_lblTotalDistance.Text = distance.ToString("N2") + " " + tag;
+            lblTotalDistance.Text = distance.ToString("N2") + " " + tag;
 
             //calculate hh:mm formate.
             int totalMinutes = 0,
@@ -212,8 +212,8 @@ namespace M1Fleet
                 strMinutes = translation["minutes"].ToString();
             }
 
-            q_lblTotalTripTime.Text = totalHours.ToString() + " " + strHours + ", " + totalMinutes.ToString() + " " + strMinutes;
-            q_lblTotalIdleTime.Text = totalIdleHours.ToString() + " " + strHours + ", " + totalIdleMinutes.ToString() + " " + strMinutes;
+            lblTotalTripTime.Text = totalHours.ToString() + " " + strHours + ", " + totalMinutes.ToString() + " " + strMinutes;
+            lblTotalIdleTime.Text = totalIdleHours.ToString() + " " + strHours + ", " + totalIdleMinutes.ToString() + " " + strMinutes;
 
         }// End GetSummary
 
@@ -221,14 +221,14 @@ namespace M1Fleet
 
         #region Events
 
-        private void q_btnSearch_Click(object sender, EventArgs e)
+        private void btnSearch_Click(object sender, EventArgs e)
         {
             // The picker values replace the stored dates. GetSummary then trims them to whole
             // days.
-            m_dtStartDate = q_dtStartDate.Value;
-            m_dtEndDate = q_dtEndDate.Value;
+            m_dtStartDate = dtStartDate.Value;
+            m_dtEndDate = dtEndDate.Value;
             GetSummary();
-            q_pnlSummaryPanel.Visible = true;
+            pnlSummaryPanel.Visible = true;
             // The designer client height only fits the date row. Growing to nMaxHeight reveals the
             // summary panel.
             this.Height = nMaxHeight;
@@ -239,18 +239,18 @@ namespace M1Fleet
             this.Close();
         }
 
-        private void h_FrmTripSummary_Load(object sender, EventArgs e)
+        private void FrmTripSummary_Load(object sender, EventArgs e)
         {
             SetLanguage();
             // Load copies StartDate and EndDate into the pickers, so they must be set before the
             // form is shown. An unset DateTime is below the picker's MinDate and makes this
             // assignment throw.
-            q_dtStartDate.Value = m_dtStartDate;
-            q_dtEndDate.Value = m_dtEndDate;
+            dtStartDate.Value = m_dtStartDate;
+            dtEndDate.Value = m_dtEndDate;
             // The summary is computed on open, using the dates passed in, without waiting for
             // Search.
             GetSummary();
-            q_pnlSummaryPanel.Visible = true;
+            pnlSummaryPanel.Visible = true;
             this.Height = nMaxHeight;
         }
 
@@ -285,9 +285,9 @@ namespace M1Fleet
                 }
 
             }
-            for (int i = 0; i < q_pnlSummaryPanel.Controls.Count; i++)
+            for (int i = 0; i < pnlSummaryPanel.Controls.Count; i++)
             {
-                ctr = q_pnlSummaryPanel.Controls[i];
+                ctr = pnlSummaryPanel.Controls[i];
                 if (ctr.Tag != null)
                 {
                     if (ctr.Tag.ToString().Trim() != "")

@@ -15,28 +15,28 @@ namespace M1Fleet
 
         private void InitializeComponent()
         {
-            this.q_lblStatus = new System.Windows.Forms.Label();
-            this.q_btnClose = new System.Windows.Forms.Button();
+            this.lblStatus = new System.Windows.Forms.Label();
+            this.btnClose = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // q_lblStatus
+            // lblStatus
             // 
-            this.q_lblStatus.Location = new System.Drawing.Point(12, 15);
-            this.q_lblStatus.Name = "q_lblStatus";
-            this.q_lblStatus.Size = new System.Drawing.Size(316, 45);
-            this.q_lblStatus.TabIndex = 0;
-            this.q_lblStatus.Text = "Preparing files...";
+            this.lblStatus.Location = new System.Drawing.Point(12, 15);
+            this.lblStatus.Name = "lblStatus";
+            this.lblStatus.Size = new System.Drawing.Size(316, 45);
+            this.lblStatus.TabIndex = 0;
+            this.lblStatus.Text = "Preparing files...";
             // 
-            // q_btnClose
+            // btnClose
             // 
-            this.q_btnClose.Enabled = false;
-            this.q_btnClose.Location = new System.Drawing.Point(253, 68);
-            this.q_btnClose.Name = "q_btnClose";
-            this.q_btnClose.Size = new System.Drawing.Size(75, 23);
-            this.q_btnClose.TabIndex = 1;
-            this.q_btnClose.Text = "Close";
-            this.q_btnClose.UseVisualStyleBackColor = true;
-            this.q_btnClose.Click += new System.EventHandler(this.h_btnClose_Click);
+            this.btnClose.Enabled = false;
+            this.btnClose.Location = new System.Drawing.Point(253, 68);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(75, 23);
+            this.btnClose.TabIndex = 1;
+            this.btnClose.Text = "Close";
+            this.btnClose.UseVisualStyleBackColor = true;
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
             // FrmUploadFiles
             // 
@@ -44,8 +44,8 @@ namespace M1Fleet
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(340, 103);
             this.ControlBox = false;
-            this.Controls.Add(this.q_btnClose);
-            this.Controls.Add(this.q_lblStatus);
+            this.Controls.Add(this.btnClose);
+            this.Controls.Add(this.lblStatus);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -56,7 +56,7 @@ namespace M1Fleet
             this.ResumeLayout(false);
         }
 
-        private System.Windows.Forms.Label q_lblStatus;
-        private System.Windows.Forms.Button q_btnClose;
+        private System.Windows.Forms.Label lblStatus;
+        private System.Windows.Forms.Button btnClose;
     }
 }

@@ -23,9 +23,9 @@ namespace M1Fleet
         public FrmUploadFiles()
         {
             InitializeComponent();
-            this.Load += h_FrmUploadFiles_Load;
-            this.Shown += h_FrmUploadFiles_Shown;
-            this.FormClosing += h_FrmUploadFiles_FormClosing;
+            this.Load += FrmUploadFiles_Load;
+            this.Shown += FrmUploadFiles_Shown;
+            this.FormClosing += FrmUploadFiles_FormClosing;
         }
 
         public DBEventLogUploader DBEventLogUploader
@@ -34,17 +34,17 @@ namespace M1Fleet
             set { m_dbEventLogUploader = value; }
         }
 
-        void h_FrmUploadFiles_Load(object sender, EventArgs e)
+        void FrmUploadFiles_Load(object sender, EventArgs e)
         {
             this.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Send Logs to Support");
-            q_btnClose.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Close");
-            q_lblStatus.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Preparing files...");
+            btnClose.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Close");
+            lblStatus.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Preparing files...");
         }
 
-        void h_FrmUploadFiles_Shown(object sender, EventArgs e)
+        void FrmUploadFiles_Shown(object sender, EventArgs e)
         {
-            m_dbEventLogUploader.Uploading_File += h_Uploading_File;
-            m_dbEventLogUploader.Uploading_Completed += h_Uploading_Completed;
+            m_dbEventLogUploader.Uploading_File += dbEventLogUploader_Uploading_File;
+            m_dbEventLogUploader.Uploading_Completed += dbEventLogUploader_Uploading_Completed;
             m_bUploading = true;
             m_threadUpload = new Thread(new ThreadStart(Upload));
             m_threadUpload.Start();
@@ -56,19 +56,19 @@ namespace M1Fleet
             this.BeginInvoke(new MethodInvoker(UploadEnded));
         }
 
-        void h_Uploading_File(object sender, UploadingEventArgs e)
+        void dbEventLogUploader_Uploading_File(object sender, UploadingEventArgs e)
         {
             this.BeginInvoke(new SetStatusText(SetStatus), new object[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Uploading file") + " " + e.FileName });
         }
 
-        void h_Uploading_Completed(object sender, EventArgs e)
+        void dbEventLogUploader_Uploading_Completed(object sender, EventArgs e)
         {
             this.BeginInvoke(new SetStatusText(SetStatus), new object[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Uploading completed.") + " " + m_dbEventLogUploader.FileUploaded });
         }
 
         private void SetStatus(string text)
         {
-            q_lblStatus.Text = text;
+            lblStatus.Text = text;
         }
 
         private void UploadEnded()
@@ -78,17 +78,17 @@ namespace M1Fleet
             // raised only on success.
             if (m_dbEventLogUploader.FTPHasError)
             {
-                q_lblStatus.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Uploading failed.");
+                lblStatus.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Uploading failed.");
             }
-            q_btnClose.Enabled = true;
+            btnClose.Enabled = true;
         }
 
-        void h_FrmUploadFiles_FormClosing(object sender, FormClosingEventArgs e)
+        void FrmUploadFiles_FormClosing(object sender, FormClosingEventArgs e)
         {
             e.Cancel = m_bUploading;
         }
 
-        private void h_btnClose_Click(object sender, EventArgs e)
+        private void btnClose_Click(object sender, EventArgs e)
         {
             this.Close();
         }

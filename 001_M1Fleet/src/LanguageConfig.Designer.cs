@@ -15,61 +15,61 @@ namespace M1Fleet
 
         private void InitializeComponent()
         {
-            this.q_lblLanguage = new System.Windows.Forms.Label();
-            this.q_cmbLanguage = new System.Windows.Forms.ComboBox();
-            this.q_btnSave = new System.Windows.Forms.Button();
-            this.q_btnCancel = new System.Windows.Forms.Button();
+            this.lblLanguage = new System.Windows.Forms.Label();
+            this.cmbLanguage = new System.Windows.Forms.ComboBox();
+            this.btnSave = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // q_lblLanguage
+            // lblLanguage
             // 
-            this.q_lblLanguage.AutoSize = true;
-            this.q_lblLanguage.Location = new System.Drawing.Point(17, 18);
-            this.q_lblLanguage.Name = "q_lblLanguage";
-            this.q_lblLanguage.Size = new System.Drawing.Size(55, 13);
-            this.q_lblLanguage.TabIndex = 0;
-            this.q_lblLanguage.Text = "Language";
+            this.lblLanguage.AutoSize = true;
+            this.lblLanguage.Location = new System.Drawing.Point(17, 18);
+            this.lblLanguage.Name = "lblLanguage";
+            this.lblLanguage.Size = new System.Drawing.Size(55, 13);
+            this.lblLanguage.TabIndex = 0;
+            this.lblLanguage.Text = "Language";
             // 
-            // q_cmbLanguage
+            // cmbLanguage
             // 
-            this.q_cmbLanguage.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.q_cmbLanguage.FormattingEnabled = true;
-            this.q_cmbLanguage.Location = new System.Drawing.Point(90, 15);
-            this.q_cmbLanguage.Name = "q_cmbLanguage";
-            this.q_cmbLanguage.Size = new System.Drawing.Size(150, 21);
-            this.q_cmbLanguage.TabIndex = 1;
+            this.cmbLanguage.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbLanguage.FormattingEnabled = true;
+            this.cmbLanguage.Location = new System.Drawing.Point(90, 15);
+            this.cmbLanguage.Name = "cmbLanguage";
+            this.cmbLanguage.Size = new System.Drawing.Size(150, 21);
+            this.cmbLanguage.TabIndex = 1;
             // 
-            // q_btnSave
+            // btnSave
             // 
-            this.q_btnSave.Location = new System.Drawing.Point(84, 50);
-            this.q_btnSave.Name = "q_btnSave";
-            this.q_btnSave.Size = new System.Drawing.Size(75, 23);
-            this.q_btnSave.TabIndex = 2;
-            this.q_btnSave.Text = "Save";
-            this.q_btnSave.UseVisualStyleBackColor = true;
-            this.q_btnSave.Click += new System.EventHandler(this.h_btnSave_Click);
+            this.btnSave.Location = new System.Drawing.Point(84, 50);
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Size = new System.Drawing.Size(75, 23);
+            this.btnSave.TabIndex = 2;
+            this.btnSave.Text = "Save";
+            this.btnSave.UseVisualStyleBackColor = true;
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
-            // q_btnCancel
+            // btnCancel
             // 
-            this.q_btnCancel.Location = new System.Drawing.Point(165, 50);
-            this.q_btnCancel.Name = "q_btnCancel";
-            this.q_btnCancel.Size = new System.Drawing.Size(75, 23);
-            this.q_btnCancel.TabIndex = 3;
-            this.q_btnCancel.Text = "Cancel";
-            this.q_btnCancel.UseVisualStyleBackColor = true;
-            this.q_btnCancel.Click += new System.EventHandler(this.h_btnCancel_Click);
+            this.btnCancel.Location = new System.Drawing.Point(165, 50);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
+            this.btnCancel.TabIndex = 3;
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // LanguageConfig
             // 
-            this.AcceptButton = this.q_btnSave;
+            this.AcceptButton = this.btnSave;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.q_btnCancel;
+            this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(258, 85);
-            this.Controls.Add(this.q_btnCancel);
-            this.Controls.Add(this.q_btnSave);
-            this.Controls.Add(this.q_cmbLanguage);
-            this.Controls.Add(this.q_lblLanguage);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnSave);
+            this.Controls.Add(this.cmbLanguage);
+            this.Controls.Add(this.lblLanguage);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -81,9 +81,9 @@ namespace M1Fleet
             this.PerformLayout();
         }
 
-        private System.Windows.Forms.Label q_lblLanguage;
-        private System.Windows.Forms.ComboBox q_cmbLanguage;
-        private System.Windows.Forms.Button q_btnSave;
-        private System.Windows.Forms.Button q_btnCancel;
+        private System.Windows.Forms.Label lblLanguage;
+        private System.Windows.Forms.ComboBox cmbLanguage;
+        private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Button btnCancel;
     }
 }

@@ -17,10 +17,10 @@ namespace M1Fleet
         {
             this._appLanguage = applanguage;
             InitializeComponent();
-            this.Load += h_LanguageConfig_Load;
+            this.Load += LanguageConfig_Load;
         }
 
-        void h_LanguageConfig_Load(object sender, EventArgs e)
+        void LanguageConfig_Load(object sender, EventArgs e)
         {
             SetLanguage();
             // Language code in "Language", the name shown in "Name".
@@ -35,25 +35,25 @@ namespace M1Fleet
                     dtLanguages.Rows.Add(row["Language"].ToString(), DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, row["Language"].ToString()));
                 }
             }
-            q_cmbLanguage.DisplayMember = "Name";
-            q_cmbLanguage.ValueMember = "Language";
-            q_cmbLanguage.DataSource = dtLanguages;
-            q_cmbLanguage.SelectedValue = ConfigurationData.ApplicationLanguage;
+            cmbLanguage.DisplayMember = "Name";
+            cmbLanguage.ValueMember = "Language";
+            cmbLanguage.DataSource = dtLanguages;
+            cmbLanguage.SelectedValue = ConfigurationData.ApplicationLanguage;
         }
 
         private void SetLanguage()
         {
             this.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Application Language");
-            q_lblLanguage.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Language");
-            q_btnSave.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Save");
-            q_btnCancel.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Cancel");
+            lblLanguage.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Language");
+            btnSave.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Save");
+            btnCancel.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Cancel");
         }
 
-        private void h_btnSave_Click(object sender, EventArgs e)
+        private void btnSave_Click(object sender, EventArgs e)
         {
-            if (q_cmbLanguage.SelectedValue != null)
+            if (cmbLanguage.SelectedValue != null)
             {
-                DataManager.SetApplicationConfig("ApplicationLanguage", q_cmbLanguage.SelectedValue.ToString());
+                DataManager.SetApplicationConfig("ApplicationLanguage", cmbLanguage.SelectedValue.ToString());
                 // Main's constructor applies the language with the same two calls.
                 Main main = Owner as Main;
                 if (main != null)
@@ -66,7 +66,7 @@ namespace M1Fleet
             this.Close();
         }
 
-        private void h_btnCancel_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             this.Close();
         }

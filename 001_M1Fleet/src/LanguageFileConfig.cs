@@ -19,34 +19,34 @@ namespace M1Fleet
         {
             this._appLanguage = applanguage;
             InitializeComponent();
-            this.Load += h_LanguageFileConfig_Load;
+            this.Load += LanguageFileConfig_Load;
         }
 
-        void h_LanguageFileConfig_Load(object sender, EventArgs e)
+        void LanguageFileConfig_Load(object sender, EventArgs e)
         {
             SetLanguage();
             // MessageParser.LoadLanguageFile looks for the file in the program folder.
             DirectoryInfo dir = new DirectoryInfo(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
             foreach (FileInfo file in dir.GetFiles("*.LF"))
             {
-                q_cmbLanguageFile.Items.Add(file.Name);
+                cmbLanguageFile.Items.Add(file.Name);
             }
-            q_cmbLanguageFile.SelectedItem = DataManager.GetApplicationConfig("LanguageFile");
+            cmbLanguageFile.SelectedItem = DataManager.GetApplicationConfig("LanguageFile");
         }
 
         private void SetLanguage()
         {
             this.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Language File");
-            q_lblLanguageFile.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Language File");
-            q_btnSave.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Save");
-            q_btnCancel.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Cancel");
+            lblLanguageFile.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Language File");
+            btnSave.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Save");
+            btnCancel.Text = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Cancel");
         }
 
-        private void h_btnSave_Click(object sender, EventArgs e)
+        private void btnSave_Click(object sender, EventArgs e)
         {
-            if (q_cmbLanguageFile.SelectedItem != null)
+            if (cmbLanguageFile.SelectedItem != null)
             {
-                DataManager.SetApplicationConfig("LanguageFile", q_cmbLanguageFile.SelectedItem.ToString());
+                DataManager.SetApplicationConfig("LanguageFile", cmbLanguageFile.SelectedItem.ToString());
                 // Reports parsed from now on use the new file's phrases.
                 MessageParser.LoadLanguageFile();
             }
@@ -54,7 +54,7 @@ namespace M1Fleet
             this.Close();
         }
 
-        private void h_btnCancel_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             this.Close();
         }

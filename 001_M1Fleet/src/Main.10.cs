@@ -336,8 +336,8 @@ namespace M1Fleet
 		}
 		#endregion
 
-        #region private void h_mnuScheduledCommands_Click(object sender, EventArgs e)
-        private void h_mnuScheduledCommands_Click(object sender, EventArgs e)
+        #region private void mnuScheduledCommands_Click(object sender, EventArgs e)
+        private void mnuScheduledCommands_Click(object sender, EventArgs e)
         {
             try
             {
@@ -352,12 +352,12 @@ namespace M1Fleet
         }
         #endregion
 
-        #region private void h_mnuCreateScheduledCommand_Click(object sender, EventArgs e)
+        #region private void mnuCreateScheduledCommand_Click(object sender, EventArgs e)
         /// <summary>
         /// Devices for the new command come from the checked nodes. When none are checked, the
         /// selected node is used, but only if its tag marks it as a device.
         /// </summary>
-        private void h_mnuCreateScheduledCommand_Click(object sender, EventArgs e)
+        private void mnuCreateScheduledCommand_Click(object sender, EventArgs e)
         {
             ArrayList arDevices = new ArrayList();
 
@@ -365,7 +365,7 @@ namespace M1Fleet
             {
                 foreach (TreeNode tn in m_tnNodesChecked)
                 {
-                    if (q_tvDeviceList.SelectedNode.Tag.ToString() != tn.Tag.ToString())
+                    if (tvDeviceList.SelectedNode.Tag.ToString() != tn.Tag.ToString())
                     {
                         arDevices.Add(tn.Text);
                     }
@@ -374,11 +374,11 @@ namespace M1Fleet
             }
             else
             {
-                if (q_tvDeviceList.SelectedNode != null)
+                if (tvDeviceList.SelectedNode != null)
                 {
-                    if (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Contains("DEVICE:"))
+                    if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Contains("DEVICE:"))
                     {
-                        arDevices.Add(q_tvDeviceList.SelectedNode.Text);
+                        arDevices.Add(tvDeviceList.SelectedNode.Text);
                     }
                 }
             }
@@ -401,20 +401,20 @@ namespace M1Fleet
         }
         #endregion
 
-        #region private void h_btnGetInfo_Click(object sender, EventArgs e)
-        private void h_btnGetInfo_Click(object sender, EventArgs e)
+        #region private void btnGetStatus_Click(object sender, EventArgs e)
+        private void btnGetStatus_Click(object sender, EventArgs e)
 		{
             //Sending Admin message for contacting
             sendAdminMessage("ST");
 
             //Save Node Tag
-            if (q_tvDeviceList.SelectedNode.Tag != null)
+            if (tvDeviceList.SelectedNode.Tag != null)
             {
-                m_sSelectedNodeTag = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper();
+                m_sSelectedNodeTag = tvDeviceList.SelectedNode.Tag.ToString().ToUpper();
             }
 
             //Disable the Events/SavedEvents/GPRS tab if selected node is NOT a device
-            if (!q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+            if (!tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
             {
                 tabControl1.Enabled = false;
             }
@@ -425,16 +425,16 @@ namespace M1Fleet
 
             // Only leaf nodes load data. A node that has children is treated as a group even if
             // its tag says DEVICE:.
-            if (q_tvDeviceList.SelectedNode.Nodes.Count == 0)
+            if (tvDeviceList.SelectedNode.Nodes.Count == 0)
 			{
 				//Disable the Events/SavedEvents/GPRS tab if selected node is NOT a device
-                if (!q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+                if (!tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
 				{
 					tabControl1.Enabled = false;
 				}
 				else
 				{
-					String sDeviceID = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+					String sDeviceID = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
 					Device d = DataManager.GetRegisteredDevice(sDeviceID);
 
 					m_sSelectedDeviceID = sDeviceID;
@@ -449,7 +449,7 @@ namespace M1Fleet
 
                         LoadData(sDeviceID, 33, d);
                         setPageNumber();
-						m_sSelectedNode = q_tvDeviceList.SelectedNode.Text.ToString();
+						m_sSelectedNode = tvDeviceList.SelectedNode.Text.ToString();
 
                         // Messages are only marked as read when the report tab is showing.
                         // Afterwards the node label is rebuilt so any unread indicator updates.
@@ -464,7 +464,7 @@ namespace M1Fleet
                             // number. No match or a duplicate leaves the label as it was.
                             if (selectedRow.Length == 1)
                             {
-                                q_tvDeviceList.SelectedNode.Text = getLabelString(sDeviceID, selectedRow[0]["Name"].ToString(), ref count);
+                                tvDeviceList.SelectedNode.Text = getLabelString(sDeviceID, selectedRow[0]["Name"].ToString(), ref count);
                             }                            
                         }
 						this.Cursor = Cursors.Default;
@@ -496,21 +496,21 @@ namespace M1Fleet
         #region private void btnSaveFuelInfoSettings_Click(object sender, EventArgs e)
         private void btnSaveFuelInfoSettings_Click(object sender, EventArgs e)
         {
-            if (q_tvDeviceList.SelectedNode == null)
+            if (tvDeviceList.SelectedNode == null)
             {
             }
             else
             {
                 // Fuel data belongs only to device nodes. Folder and group nodes have tags without
                 // the DEVICE: prefix and are skipped.
-                if (!q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+                if (!tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                 {
                     return;
                 }
 
                 // The tag has the form DEVICE:<number>. Removing the prefix leaves the device
                 // number; the upper-casing also changes the number's letters.
-                string sDeviceNumber = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                string sDeviceNumber = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
                 
                 // The NumericUpDown values are truncated to whole numbers before they are stored.
                 DataManager.UpdateDeviceFuelInfo((int)nupMaxFuelCapacity.Value, (int)nupFCRate.Value, sDeviceNumber);
@@ -533,17 +533,17 @@ namespace M1Fleet
         #region private void btnSaveFuelRecord_Click(object sender, EventArgs e)
         private void btnSaveFuelRecord_Click(object sender, EventArgs e)
         {
-            if (q_tvDeviceList.SelectedNode == null)
+            if (tvDeviceList.SelectedNode == null)
             {
             }
             else
             {
-                if (!q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+                if (!tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                 {
                     return;
                 }
 
-                string sDeviceNumber = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                string sDeviceNumber = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
 
                 // bIsAddFuelRecord is set by the Add and Edit buttons and decides whether saving
                 // inserts a new record or updates the selected one.
@@ -740,8 +740,8 @@ namespace M1Fleet
         private void FillFuelChart(string sDeviceNumber)
         {
             Device dev = DataManager.GetRegisteredDevice(sDeviceNumber);
-            DateTime dtStart = q_dtStartDate.Value.Date;
-            DateTime dtEnd = q_dtEndDate.Value.Date.AddHours(23).AddMinutes(59);
+            DateTime dtStart = dtStartDate.Value.Date;
+            DateTime dtEnd = dtEndDate.Value.Date.AddHours(23).AddMinutes(59);
 
             DataTable dtValues = new DataTable();
             dtValues.Columns.Add("dcDateTime", typeof(DateTime));

@@ -841,7 +841,7 @@ namespace M1Fleet
             TreeNode tParent;
             if (d.GroupID > -1)
             {
-                foreach (object oParent in q_tvDeviceList.Nodes)
+                foreach (object oParent in tvDeviceList.Nodes)
                 {
                     tParent = (TreeNode)oParent;
                     if (tParent.Tag.ToString() == "Group:" + d.GroupID.ToString())
@@ -850,7 +850,7 @@ namespace M1Fleet
                         {
                             if (tChild.Tag.ToString() == "Device:" + deviceID)
                             {
-                                q_tvDeviceList.SelectedNode = tChild;
+                                tvDeviceList.SelectedNode = tChild;
                                 return;
                             }
                         }
@@ -859,12 +859,12 @@ namespace M1Fleet
             }
             else
             {
-                foreach (object oParent in q_tvDeviceList.Nodes)
+                foreach (object oParent in tvDeviceList.Nodes)
                 {
                     tParent = (TreeNode)oParent;
                     if (tParent.Tag.ToString().StartsWith("Device:") && tParent.Tag.ToString() == "Device:" + deviceID)
                     {
-                        q_tvDeviceList.SelectedNode = tParent;
+                        tvDeviceList.SelectedNode = tParent;
                         return;
                     }
                 }
@@ -908,7 +908,7 @@ namespace M1Fleet
         /// <summary>
         /// A System.Timers.Timer raises this on a pool thread, not the UI thread.
         /// </summary>
-        private void h_tScheduleChecker_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
+        private void tScheduleChecker_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             CheckSchedule();
         }
@@ -923,7 +923,7 @@ namespace M1Fleet
         {
             #region Schedule Reload Check
             tScheduleChecker = new System.Timers.Timer();
-            tScheduleChecker.Elapsed += new System.Timers.ElapsedEventHandler(h_tScheduleChecker_Elapsed);
+            tScheduleChecker.Elapsed += new System.Timers.ElapsedEventHandler(tScheduleChecker_Elapsed);
             // The schedule check runs every 10 seconds.
             tScheduleChecker.Interval = Convert.ToInt32("10000");
             tScheduleChecker.Start();
@@ -935,7 +935,7 @@ namespace M1Fleet
 
             tSchedules.InitializeTimer();
 
-            dCloseFormCheck = new DCloseCheckForm(x_CloseCheckForm);
+            dCloseFormCheck = new DCloseCheckForm(CloseCheckForm);
 
             // The parser's static path must be set before any message is parsed.
             MessageParser._AppPath = ConfigurationData.AppPath;
@@ -944,11 +944,11 @@ namespace M1Fleet
             ShowInTaskbar = true;
 
 
-            DHideToolTip = new InvokeHideToolTip(x_HideToolTip);
+            DHideToolTip = new InvokeHideToolTip(HideToolTip);
 
 
             #region Progress Check Form Control
-            SetProgressFrmCheck = new DSetProgressCheck(x_SetProgressFrmCheck);
+            SetProgressFrmCheck = new DSetProgressCheck(SetCheckFormProgress);
 
             #endregion Progress Check Form Control
 
@@ -968,32 +968,32 @@ namespace M1Fleet
 
             #region Tree View and Grid Events
 
-            q_dgReports.CellMouseEnter += new DataGridViewCellEventHandler(h_dgReports_CellMouseEnter);
-            q_dgReports.CellMouseLeave += new DataGridViewCellEventHandler(h_dgReports_CellMouseLeave);
-            q_dgReports.CellDoubleClick += new DataGridViewCellEventHandler(h_dgReports_CellDoubleClick);
-            q_dgReports.CellClick += new DataGridViewCellEventHandler(h_dgReports_CellClick);
-            q_dgReports.CellPainting += new DataGridViewCellPaintingEventHandler(h_dgReports_CellPainting);
+            dgReports.CellMouseEnter += new DataGridViewCellEventHandler(dgReports_CellMouseEnter);
+            dgReports.CellMouseLeave += new DataGridViewCellEventHandler(dgReports_CellMouseLeave);
+            dgReports.CellDoubleClick += new DataGridViewCellEventHandler(dgReports_CellDoubleClick);
+            dgReports.CellClick += new DataGridViewCellEventHandler(dgReports_CellClick);
+            dgReports.CellPainting += new DataGridViewCellPaintingEventHandler(dgReports_CellPainting);
 
-            q_dgReports.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
-            q_dgReports.DefaultCellStyle.Font = new Font(q_dgReports.Font, FontStyle.Bold);
+            dgReports.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells;
+            dgReports.DefaultCellStyle.Font = new Font(dgReports.Font, FontStyle.Bold);
             // Mono binds the grid again when its handle is made, showing the hidden data columns
             // again; the handle is made here, before the first fill.
-            IntPtr hGrid = q_dgReports.Handle;
+            IntPtr hGrid = dgReports.Handle;
 
             #endregion
             #region Nodes
-            q_tvDeviceList.AfterSelect += new TreeViewEventHandler(h_tvDeviceList_AfterSelect);
-            q_tvDeviceList.AfterCheck += new TreeViewEventHandler(h_tvDeviceList_AfterCheck);
-            q_tvDeviceList.DrawNode += new DrawTreeNodeEventHandler(h_tvDeviceList_DrawNode);
+            tvDeviceList.AfterSelect += new TreeViewEventHandler(tvDeviceList_AfterSelect);
+            tvDeviceList.AfterCheck += new TreeViewEventHandler(tvDeviceList_AfterCheck);
+            tvDeviceList.DrawNode += new DrawTreeNodeEventHandler(tvDeviceList_DrawNode);
             #endregion
 
             // Set default date filter.
-            q_dtStartDate.Value = DateTime.Now;
+            dtStartDate.Value = DateTime.Now;
 
-            // The start filter is midnight of the start day, as h_dtStartDate_ValueChanged sets it.
-            m_datetimeStartFilter = q_dtStartDate.Value.Date;
-            m_datetimeEndFilter = q_dtEndDate.Value;
-            q_ckbFilterDate.Checked = m_bFilterDate;
+            // The start filter is midnight of the start day, as dtStartDate_ValueChanged sets it.
+            m_datetimeStartFilter = dtStartDate.Value.Date;
+            m_datetimeEndFilter = dtEndDate.Value;
+            ckbFilterDate.Checked = m_bFilterDate;
 
 
             notifyIcon1.Visible = true;
@@ -1003,15 +1003,15 @@ namespace M1Fleet
 
             // The first child of the first node is selected if one exists; otherwise the first
             // node itself. An empty tree leaves nothing selected.
-            if (q_tvDeviceList.Nodes.Count > 0)
+            if (tvDeviceList.Nodes.Count > 0)
             {
-                if (q_tvDeviceList.Nodes[0].Nodes.Count > 0)
+                if (tvDeviceList.Nodes[0].Nodes.Count > 0)
                 {
-                    q_tvDeviceList.SelectedNode = q_tvDeviceList.Nodes[0].Nodes[0];
+                    tvDeviceList.SelectedNode = tvDeviceList.Nodes[0].Nodes[0];
                 }
                 else
                 {
-                    q_tvDeviceList.SelectedNode = q_tvDeviceList.Nodes[0];
+                    tvDeviceList.SelectedNode = tvDeviceList.Nodes[0];
                 }
             }
 

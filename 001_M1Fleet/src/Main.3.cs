@@ -25,7 +25,7 @@ namespace M1Fleet
             string onText = "";
             string offText = "";
 
-            text = M1Fleet.Data.DataManager.GetApplicationResources(M1Fleet.Data.ConfigurationData.ApplicationLanguage, q_pbLiveTracking.Tag.ToString());
+            text = M1Fleet.Data.DataManager.GetApplicationResources(M1Fleet.Data.ConfigurationData.ApplicationLanguage, pbLiveTracking.Tag.ToString());
             onText = M1Fleet.Data.DataManager.GetApplicationResources(M1Fleet.Data.ConfigurationData.ApplicationLanguage, "ON");
             offText = M1Fleet.Data.DataManager.GetApplicationResources(M1Fleet.Data.ConfigurationData.ApplicationLanguage, "OFF");
 
@@ -48,13 +48,13 @@ namespace M1Fleet
 
             if (this.m_bLiveTracking)
             {
-                q_pbLiveTracking.Image = this.m_imgSatelliteOn;
-                btnToolTip.SetToolTip(q_pbLiveTracking, text + " " + onText);
+                pbLiveTracking.Image = this.m_imgSatelliteOn;
+                btnToolTip.SetToolTip(pbLiveTracking, text + " " + onText);
             }
             else
             {
-                q_pbLiveTracking.Image = m_imgSatelliteOff;
-                btnToolTip.SetToolTip(q_pbLiveTracking, text + " " + offText);
+                pbLiveTracking.Image = m_imgSatelliteOff;
+                btnToolTip.SetToolTip(pbLiveTracking, text + " " + offText);
             }
         }
 
@@ -66,7 +66,7 @@ namespace M1Fleet
         /// has Alert set to true, this also shows the alert picture box and starts alarmTimer, so
         /// the alarm is triggered by every repaint.
         /// </summary>
-        private void h_tvDeviceList_DrawNode(object sender, DrawTreeNodeEventArgs e)
+        private void tvDeviceList_DrawNode(object sender, DrawTreeNodeEventArgs e)
         {
             Font nodeFont = (e.Node.NodeFont != null) ? e.Node.NodeFont : e.Node.TreeView.Font;
             Size Textsize = TextRenderer.MeasureText(e.Node.Text, nodeFont);
@@ -114,7 +114,7 @@ namespace M1Fleet
                         Rectangle rect3 = new Rectangle(e.Bounds.X - 17, e.Bounds.Y + 12, 20, 20);
                         if (this.m_imgAlert != null)
                         {
-                            this.q_pbAlerts.Visible = true;
+                            this.pbAlerts.Visible = true;
                             this.isAlarmActivated = true;
                             this.alarmTimer.Start();
                             e.Graphics.DrawImage(this.m_imgAlert, rect3);
@@ -133,11 +133,11 @@ namespace M1Fleet
         private string srcDeviceNumber;
         private ToolTip tpFull = null;
 
-        private void x_HideToolTip()
+        private void HideToolTip()
         {
             if (this.tpFull != null)
             {
-                tpFull.Hide(q_dgReports);
+                tpFull.Hide(dgReports);
             }
         }
         #endregion 
@@ -658,10 +658,10 @@ namespace M1Fleet
             }
 
             // The box's Grp_ID values are read from the database as long; an int would match none.
-            if (this.q_cboGroups.InvokeRequired)
-                this.q_cboGroups.Invoke(new MethodInvoker(delegate { this.q_cboGroups.SelectedValue = (long)dev.GroupID; }));
+            if (this.cboGroups.InvokeRequired)
+                this.cboGroups.Invoke(new MethodInvoker(delegate { this.cboGroups.SelectedValue = (long)dev.GroupID; }));
             else
-                this.q_cboGroups.SelectedValue = (long)dev.GroupID;
+                this.cboGroups.SelectedValue = (long)dev.GroupID;
 
 
         }
@@ -683,7 +683,7 @@ namespace M1Fleet
             // loop and handled once after it, so it never gets the commands twice.
             foreach (System.Windows.Forms.TreeNode tn in m_tnNodesChecked)
             {
-                if (this.q_tvDeviceList.SelectedNode.Tag.ToString() != tn.Tag.ToString())
+                if (this.tvDeviceList.SelectedNode.Tag.ToString() != tn.Tag.ToString())
                 {
                     if (tn.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                     {
@@ -705,9 +705,9 @@ namespace M1Fleet
             }
 
             // SelectedNode must not be null, both here and in the loop above.
-            if (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+            if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
             {
-                string deviceID = this.q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                string deviceID = this.tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
 
                 M1Fleet.Data.Device dev = M1Fleet.Data.DataManager.GetRegisteredDevice(deviceID);
                 string txt = M1Fleet.Data.ConfigurationData.RegisterCommand;
@@ -733,9 +733,9 @@ namespace M1Fleet
 
         private void deleteToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            if (this.q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+            if (this.tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
             {
-                string deviceID = this.q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                string deviceID = this.tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
                 // The device is unregistered from storage and removed from the in-memory
                 // collection before FillDeviceList runs, so the rebuilt tree no longer shows it.
                 M1Fleet.Data.DataManager.UnRegisterDevice(deviceID);
@@ -757,9 +757,9 @@ namespace M1Fleet
         {
             if (msg != null && msg.Length > 0)
             {
-                if (q_tvDeviceList.SelectedNode != null && q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+                if (tvDeviceList.SelectedNode != null && tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                 {
-                    string deviceID = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                    string deviceID = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
                     sendAdminMessage(deviceID, msg);
                 }
             }

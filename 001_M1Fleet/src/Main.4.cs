@@ -37,13 +37,13 @@ namespace M1Fleet
         /// </summary>
         private void btnApplyDevSettings_Click(object sender, EventArgs e)
         {
-            if (q_tvDeviceList.SelectedNode == null) { return; }
+            if (tvDeviceList.SelectedNode == null) { return; }
             // Only tree nodes tagged "DEVICE:" stand for a single tracker; any other node, such as
             // a group, makes the handler return without sending or saving.
-            if (!q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:")) { return; }
+            if (!tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:")) { return; }
             // The tag is upper-cased before the prefix is removed, so the device number is always
             // in upper case. For example, "device:+15550100" becomes "+15550100".
-            String _deviceNumber = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+            String _deviceNumber = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
 
             Device _dev = DataManager.GetRegisteredDevice(_deviceNumber);
             Dictionary<string, string> _cmdtoSend = new Dictionary<string, string>();
@@ -238,9 +238,9 @@ namespace M1Fleet
         /// </summary>
         private void btnStolen_Click(object sender, EventArgs e)
         {
-            if (q_tvDeviceList.SelectedNode == null) { return; }
-            if (!q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:")) { return; }
-            String _deviceNumber = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+            if (tvDeviceList.SelectedNode == null) { return; }
+            if (!tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:")) { return; }
+            String _deviceNumber = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
 
             bool turnON = false;
             if (picStolen.Tag.ToString() == "ON")
@@ -279,7 +279,7 @@ namespace M1Fleet
                 // without alerts never hide it here.
                 if (bool.Parse(r["Alert"].ToString()))
                 {
-                    q_pbAlerts.Visible = true;
+                    pbAlerts.Visible = true;
                 }
 
                 int i = util.GetIconIndex(r["Number"].ToString(), r["Status"].ToString(), r["Icon"].ToString().ToUpper(), index, ref count);
@@ -417,9 +417,9 @@ namespace M1Fleet
         /// </summary>
         private void btnImmobilize_Click(object sender, EventArgs e)
         {
-            if (q_tvDeviceList.SelectedNode == null) { return; }
-            if (!q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:")) { return; }
-            String _deviceNumber = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+            if (tvDeviceList.SelectedNode == null) { return; }
+            if (!tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:")) { return; }
+            String _deviceNumber = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
 
             bool turnON = false;
             if (picImmobilize.Tag.ToString() == "ON")
@@ -454,7 +454,7 @@ namespace M1Fleet
             {
                 if (bool.Parse(r["Alert"].ToString()))
                 {
-                    q_pbAlerts.Visible = true;
+                    pbAlerts.Visible = true;
                 }
 
                 int i = util.GetIconIndex(r["Number"].ToString(), r["Status"].ToString(), r["Icon"].ToString().ToUpper(), index, ref count);
@@ -511,12 +511,12 @@ namespace M1Fleet
         /// </summary>
         private void btnMonitor_Click(object sender, EventArgs e)
         {
-            if (q_tvDeviceList.SelectedNode == null) { return; }
-            if (!q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:")) { return; }
+            if (tvDeviceList.SelectedNode == null) { return; }
+            if (!tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:")) { return; }
 
             string _cmds = ConfigurationData.MonitorCommands;
 
-            String _deviceNumber = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+            String _deviceNumber = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
 
             bool turnON = false;
             if (picMonitor.Tag.ToString() == "ON")
@@ -547,7 +547,7 @@ namespace M1Fleet
             {
                 if (bool.Parse(r["Alert"].ToString()))
                 {
-                    q_pbAlerts.Visible = true;
+                    pbAlerts.Visible = true;
                 }
 
                 int i = util.GetIconIndex(r["Number"].ToString(), r["Status"].ToString(), r["Icon"].ToString().ToUpper(), index, ref count);
@@ -628,7 +628,7 @@ namespace M1Fleet
             if (txtVehicleName.Text.Length > 0) _data["Name"] = txtVehicleName.Text;
             if (txtPassword.Text.Length > 0) _data["Password"] = txtPassword.Text;
             _data["Icon"] = cmbIcon.SelectedValue.ToString();
-            _data["Group"] = q_cboGroups.SelectedValue;
+            _data["Group"] = cboGroups.SelectedValue;
 
             UpdateRegistration(_data);
             FillDeviceList();
@@ -641,8 +641,8 @@ namespace M1Fleet
         /// </summary>
         private void UpdateSmartTrack(System.Collections.Hashtable data, Device dev)
         {
-            if (q_tvDeviceList.SelectedNode == null) { return; }
-            if (!q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:")) { return; }
+            if (tvDeviceList.SelectedNode == null) { return; }
+            if (!tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:")) { return; }
 
             // The row is saved under srcDeviceNumber, the device's current key.
             DataManager.UpdateRegisteredDevice(data, srcDeviceNumber);
@@ -660,7 +660,7 @@ namespace M1Fleet
                 else
                     _var = 1;
 
-                q_tvDeviceList.SelectedNode.Text = getLabelString(dev.DeviceNumber, dev.Name, ref _tmp);
+                tvDeviceList.SelectedNode.Text = getLabelString(dev.DeviceNumber, dev.Name, ref _tmp);
                 DataManager.UpdateAppStatus(dev.DeviceNumber, _var);
             }
         }
@@ -677,7 +677,7 @@ namespace M1Fleet
             _dev.DeviceNumber = txtPhoneNumber.Text;
             _dev.PINCode = txtPassword.Text;
             _dev.Icon = cmbIcon.SelectedValue.ToString();
-            _dev.GroupID = int.Parse(q_cboGroups.SelectedValue.ToString());
+            _dev.GroupID = int.Parse(cboGroups.SelectedValue.ToString());
 
             string _cmd = ConfigurationData.RegisterCommand;
             // The configured register command carries a "_pincode_" placeholder, which is filled
@@ -726,7 +726,7 @@ namespace M1Fleet
         {
             foreach (TreeNode t in m_tnNodesChecked)
             {
-                if (q_tvDeviceList.SelectedNode.Tag.ToString() == t.Tag.ToString()) continue;
+                if (tvDeviceList.SelectedNode.Tag.ToString() == t.Tag.ToString()) continue;
 
                 if (t.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                 {
@@ -744,29 +744,29 @@ namespace M1Fleet
                         if (_rows.Length == 1)
                         {
                             _rows[0]["Alert"] = false;
-                            q_pbAlerts.Visible = m_dtDevices.Select("Alert = 'true'").Length > 0;
+                            pbAlerts.Visible = m_dtDevices.Select("Alert = 'true'").Length > 0;
                         }
 
                         isAlarmActivated = m_dtDevices.Select("Alert = 'true'").Length > 0;
-                        q_tvDeviceList.Invalidate(true);
+                        tvDeviceList.Invalidate(true);
                     }
                 }
             }
 
-            if (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+            if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
             {
-                string number = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                string number = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
                 DataManager.ClearAlerts(number);
 
                 DataRow[] _rows = m_dtDevices.Select("Number = '" + number.Replace("'", "''") + "'");
                 if (_rows.Length == 1)
                 {
                     _rows[0]["Alert"] = false;
-                    q_pbAlerts.Visible = m_dtDevices.Select("Alert = 'true'").Length > 0;
+                    pbAlerts.Visible = m_dtDevices.Select("Alert = 'true'").Length > 0;
                 }
 
                 isAlarmActivated = m_dtDevices.Select("Alert = 'true'").Length > 0;
-                q_tvDeviceList.Invalidate(true);
+                tvDeviceList.Invalidate(true);
             }
         }
 
@@ -775,19 +775,19 @@ namespace M1Fleet
 
             m_nTabSelectedIndex = e.TabPageIndex;
 
-            if (q_tvDeviceList.SelectedNode == null) { return; }
+            if (tvDeviceList.SelectedNode == null) { return; }
 
             if (e.TabPage.Name == "tabReport")
             {
-                if (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+                if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                 {
-                    string _deviceNumber = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                    string _deviceNumber = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
                     Device _dev = DataManager.GetRegisteredDevice(_deviceNumber);
                     if (_dev != null)
                     {
                         DataManager.MarkMessagesAsRead(_dev.DeviceNumber);
                         int _contexticonselected = 0;
-                        q_tvDeviceList.SelectedNode.Text = getLabelString(_dev.DeviceNumber, _dev.Name, ref _contexticonselected);
+                        tvDeviceList.SelectedNode.Text = getLabelString(_dev.DeviceNumber, _dev.Name, ref _contexticonselected);
                     }
                 }
             }
@@ -936,7 +936,7 @@ namespace M1Fleet
         {
             foreach (TreeNode t in m_tnNodesChecked)
             {
-                if (q_tvDeviceList.SelectedNode.Tag.ToString() == t.Tag.ToString()) continue;
+                if (tvDeviceList.SelectedNode.Tag.ToString() == t.Tag.ToString()) continue;
 
                 if (t.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                 {
@@ -946,9 +946,9 @@ namespace M1Fleet
                 }
             }
 
-            if (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+            if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
             {
-                string number = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                string number = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
                 if (number.Length > 0)
                     SendMessage(number, "FIND");
             }

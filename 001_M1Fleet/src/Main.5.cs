@@ -42,7 +42,7 @@ namespace M1Fleet
             foreach (TreeNode node in m_tnNodesChecked)
             {
                 // Nodes are matched by tag text, not by reference.
-                if (q_tvDeviceList.SelectedNode.Tag.ToString() != node.Tag.ToString())
+                if (tvDeviceList.SelectedNode.Tag.ToString() != node.Tag.ToString())
                 {
                     if (node.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                     {
@@ -53,9 +53,9 @@ namespace M1Fleet
                     }
                 }
             }
-            if (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+            if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
             {
-                key = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                key = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
                 if (key.Length > 0) SendMessage(key, "FIND,NEAR,5");
             }
         }
@@ -102,12 +102,12 @@ namespace M1Fleet
                 string tid, qid;
                 // The staleness check applies only when the selected node is a device; with a
                 // group selected, any device's data is shown.
-                if (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+                if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                 {
                     tid = dev.DeviceNumber;
                     // The key comes from the tag uppercased with the "DEVICE:" prefix removed, so
                     // it is compared in uppercase.
-                    qid = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                    qid = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
                     // Stale results are dropped here: the device's number and the selected node's
                     // key are compared on their last 9 characters only, so "0412345678" and
                     // "412345678" both reduce to "412345678" and count as the same unit.
@@ -215,17 +215,17 @@ namespace M1Fleet
                 nupFCRate.Value = decimal.Parse(dev.FuelConsumptionRate.ToString());
                 nupMaxFuelCapacity.Value = decimal.Parse(dev.MaxFuelCapacity.ToString());
                 // The sensor handlers are detached while the boxes are set from stored values, so
-                // loading a device does not run h_Sensor_CheckedChanged as if the user had
+                // loading a device does not run Sensor_CheckedChanged as if the user had
                 // clicked.
-                SensorOn.CheckedChanged -= new EventHandler(h_Sensor_CheckedChanged);
-                SensorOff.CheckedChanged -= new EventHandler(h_Sensor_CheckedChanged);
+                SensorOn.CheckedChanged -= new EventHandler(Sensor_CheckedChanged);
+                SensorOff.CheckedChanged -= new EventHandler(Sensor_CheckedChanged);
 
                 SensorOn.Checked = dev.SensorOn;
                 SensorOff.Checked = dev.SensorOff;
 
                 // Re-attach only after both boxes hold their final values.
-                SensorOn.CheckedChanged += new EventHandler(h_Sensor_CheckedChanged);
-                SensorOff.CheckedChanged += new EventHandler(h_Sensor_CheckedChanged);
+                SensorOn.CheckedChanged += new EventHandler(Sensor_CheckedChanged);
+                SensorOff.CheckedChanged += new EventHandler(Sensor_CheckedChanged);
                 
             }// end if device != null
 
@@ -235,8 +235,8 @@ namespace M1Fleet
         
             // Hiding the loading panel and pumping messages lets the grid repaint before control
             // returns.
-            q_pnlLoading.Visible = false;
-            q_pnlLoading.SendToBack();
+            pnlLoading.Visible = false;
+            pnlLoading.SendToBack();
             Application.DoEvents();
         }
 
@@ -249,8 +249,8 @@ namespace M1Fleet
         {
             // DoEvents lets the loading panel paint before the slow data fetch blocks the UI
             // thread.
-            q_pnlLoading.Visible = true;
-            q_pnlLoading.BringToFront();
+            pnlLoading.Visible = true;
+            pnlLoading.BringToFront();
             Application.DoEvents();
 
             object[] reports = DataManager.GetReportEntries(itemID);
@@ -268,7 +268,7 @@ namespace M1Fleet
                 MessageType type = MessageParser.GetMessageType(values[1]);
                 // With this box checked, routine traffic (reports, settings, status, version) is
                 // skipped before any other filter.
-                if (q_ckbShowAll.Checked)
+                if (ckbShowAll.Checked)
                 {
                     switch (type)
                     {
@@ -283,7 +283,7 @@ namespace M1Fleet
                     }
                 }
 
-                if (q_rdbShowAll.Checked)
+                if (rdbShowAll.Checked)
                 {
                     count++;
                     values[3] = count.ToString();
@@ -294,7 +294,7 @@ namespace M1Fleet
                 // Alert mode keeps an entry only if its type's flag in the reports list is "true".
                 // Each flag is parsed with bool.Parse, so a missing key or non-boolean text
                 // throws.
-                if (q_rdbShowAlerts.Checked)
+                if (rdbShowAlerts.Checked)
                 {
                     // The reports list is fetched again for every entry.
                     Hashtable reportHash = DataManager.GetReportsList();
@@ -449,8 +449,8 @@ namespace M1Fleet
 
             }// end if device != null
             
-            q_pnlLoading.Visible = false;
-            q_pnlLoading.SendToBack();
+            pnlLoading.Visible = false;
+            pnlLoading.SendToBack();
             Application.DoEvents();
         }
         #endregion
@@ -471,22 +471,22 @@ namespace M1Fleet
                 Image tempImage;
                 if (File.Exists(applicationLogo))
                 {
-                    q_pbMainLogo.Image = Image.FromFile(applicationLogo);
+                    pbMainLogo.Image = Image.FromFile(applicationLogo);
                 }
                 else
                 {
                     tempImage = Image.FromFile(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), @"Img\bar_center.png"));
-                    q_pbMainLogo.Image = tempImage;
+                    pbMainLogo.Image = tempImage;
                 }
 
                 if (File.Exists(applicationBgLogo))
                 {
-                    q_pnlTop.BackgroundImage = Image.FromFile(applicationBgLogo);
+                    pnlTop.BackgroundImage = Image.FromFile(applicationBgLogo);
                 }
                 else
                 {
                     tempImage = Image.FromFile(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), @"Img\bar_extension.png"));
-                    q_pnlTop.BackgroundImage = tempImage;
+                    pnlTop.BackgroundImage = tempImage;
                 }
             }
             catch { }
@@ -504,14 +504,14 @@ namespace M1Fleet
         public void setSmartTrackButtons(Device dev)
         {
             // Does nothing unless a device node is selected.
-            if (q_tvDeviceList.SelectedNode == null || !q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+            if (tvDeviceList.SelectedNode == null || !tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
             {
                 return;
             }
             // Without a device passed in, it is looked up from the selected node's key.
             if (dev == null)
             {
-                string key = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                string key = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
                 dev = DataManager.GetRegisteredDevice(key);
             }
 
@@ -801,7 +801,7 @@ namespace M1Fleet
         private void tabReport_Click(object sender, EventArgs e)
         {
             if (tabControl1.SelectedTab == tabReport)
-                q_dgReports.Focus();
+                dgReports.Focus();
         }
 
         private void tabControl1_Click(object sender, EventArgs e)
@@ -813,7 +813,7 @@ namespace M1Fleet
                 webBrowser2.Focus();
 
             if (tabControl1.SelectedTab == tabReport)
-                q_dgReports.Focus();
+                dgReports.Focus();
         }
 
         /// <summary>
@@ -899,7 +899,7 @@ namespace M1Fleet
             else
                 btnToolTip.SetToolTip(btnUnSelect, DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "select all"));
 
-            foreach (TreeNode tn in q_tvDeviceList.Nodes)
+            foreach (TreeNode tn in tvDeviceList.Nodes)
             {
                 // The tree's AfterCheck handler keeps m_tnNodesChecked.
                 if (strTip == strSelectAll)
@@ -918,7 +918,7 @@ namespace M1Fleet
         /// </summary>
         private bool IsOneItemChecked()
         {
-            foreach (TreeNode tn in q_tvDeviceList.Nodes)
+            foreach (TreeNode tn in tvDeviceList.Nodes)
             {
                 if (tn.Tag.ToString().ToUpper().StartsWith("DEVICE:") && tn.Checked)
                 {

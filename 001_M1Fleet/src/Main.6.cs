@@ -32,32 +32,32 @@ namespace M1Fleet
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void h_dgReports_CellMouseLeave(object sender, DataGridViewCellEventArgs e)
+    private void dgReports_CellMouseLeave(object sender, DataGridViewCellEventArgs e)
     {
-      q_dgReports.Cursor = Cursors.Default;
+      dgReports.Cursor = Cursors.Default;
       // Each tooltip is hidden and dropped only when the mouse leaves its own column; column 0
       // counts as the globe column.
       if (e.ColumnIndex == 1) // this is the message column
       {
         if (tpFull != null)
         {
-          tpFull.Hide(q_dgReports);
+          tpFull.Hide(dgReports);
           tpFull = null;
         }
       }
-      else if ( e.ColumnIndex == q_dgReports.Columns[c_sColReportDisplayButtonCopy].Index) // this is the document icon column
+      else if ( e.ColumnIndex == dgReports.Columns[c_sColReportDisplayButtonCopy].Index) // this is the document icon column
       {
         if (tpCopy != null)
         {
-          tpCopy.Hide(q_dgReports);
+          tpCopy.Hide(dgReports);
           tpCopy = null;
         }
       }
-      else if ( e.ColumnIndex == q_dgReports.Columns[c_sColReportDisplayIconGlobe].Index || e.ColumnIndex == 0 ) // this is the globe icon column
+      else if ( e.ColumnIndex == dgReports.Columns[c_sColReportDisplayIconGlobe].Index || e.ColumnIndex == 0 ) // this is the globe icon column
       {
         if (tpDisplayOnMap != null)
         {
-          tpDisplayOnMap.Hide(q_dgReports);
+          tpDisplayOnMap.Hide(dgReports);
           tpDisplayOnMap = null;
         }
       }     
@@ -70,13 +70,13 @@ namespace M1Fleet
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void h_dgReports_CellMouseMove(object sender, DataGridViewCellMouseEventArgs e)
+    private void dgReports_CellMouseMove(object sender, DataGridViewCellMouseEventArgs e)
     {
       // Any mouse movement over the grid removes the "Message Copied" tooltip, so it only stays
       // while the mouse is still.
       if (tpCopy != null)
       {
-        tpCopy.Hide(q_dgReports);
+        tpCopy.Hide(dgReports);
         tpCopy = null;
       }
     }
@@ -86,14 +86,14 @@ namespace M1Fleet
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void h_dgReports_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+    private void dgReports_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
     {
       // Header row clicks have index -1 and are ignored.
       if (e.RowIndex < 0)
       {
         return;
       }
-      string sCoordinates = q_dgReports.Rows[e.RowIndex].Cells[c_sColCoordinates].Value.ToString();
+      string sCoordinates = dgReports.Rows[e.RowIndex].Cells[c_sColCoordinates].Value.ToString();
       string[] arCoordinates = sCoordinates.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
 
       if (arCoordinates.Length > 0)
@@ -101,7 +101,7 @@ namespace M1Fleet
         // For a point or a trip, a row without a globe icon value is not plotted.
         if ( arCoordinates.Length >= 2 )
         {
-          if (q_dgReports.Rows[e.RowIndex].Cells[c_sColReportDisplayIconGlobe].Value == null)
+          if (dgReports.Rows[e.RowIndex].Cells[c_sColReportDisplayIconGlobe].Value == null)
           {
             return;
           }
@@ -109,7 +109,7 @@ namespace M1Fleet
 
         decimal latitude = ConfigurationData.AdjustLatitude;
         decimal longitude = ConfigurationData.AdjustLongitude;
-        string strFullMessage = q_dgReports.Rows[e.RowIndex].Cells[c_sColReportFullMessage].Value.ToString();
+        string strFullMessage = dgReports.Rows[e.RowIndex].Cells[c_sColReportFullMessage].Value.ToString();
         string[] str = strFullMessage.Split(new string[] { ": ", ", " }, StringSplitOptions.None);
 
         MessageType messageType = MessageType.Report;
@@ -166,7 +166,7 @@ namespace M1Fleet
             DateTime endTime = DateTime.Now;
             DateTime datetimeFromList = DateTime.Now;
 
-            if (DateTime.TryParse(q_dgReports.Rows[e.RowIndex].Cells[c_sColReportDateTime].Value.ToString(), out datetimeFromList))
+            if (DateTime.TryParse(dgReports.Rows[e.RowIndex].Cells[c_sColReportDateTime].Value.ToString(), out datetimeFromList))
             {
               if ( DateTime.TryParse(strStartTime, out startTime) && DateTime.TryParse(strEndTime, out endTime) )
               {
@@ -279,7 +279,7 @@ namespace M1Fleet
                       bRun = true;
                       bFirstTimeRun = false;
                       entries = DataManager.GetTripEntriesWrongDate(m_sSelectedDeviceID,
-                                                                    q_dgReports.Rows[e.RowIndex].Cells[c_sColReportDBID].Value.ToString(),
+                                                                    dgReports.Rows[e.RowIndex].Cells[c_sColReportDBID].Value.ToString(),
                                                                     endTime);
                       if (entries.Length > 0)
                       {
@@ -551,7 +551,7 @@ namespace M1Fleet
                 DateTime startTime = DateTime.Now;
                 DateTime endTime = DateTime.Now;
                 DateTime datetimeFromList = DateTime.Now;
-                if (DateTime.TryParse(q_dgReports.Rows[e.RowIndex].Cells[c_sColReportDateTime].Value.ToString(), out datetimeFromList))
+                if (DateTime.TryParse(dgReports.Rows[e.RowIndex].Cells[c_sColReportDateTime].Value.ToString(), out datetimeFromList))
                 {
                   if (DateTime.TryParse(strStartTime, out startTime) && DateTime.TryParse(strEndTime, out endTime))
                   {
@@ -626,7 +626,7 @@ namespace M1Fleet
                           bRun = true;
                           bFirstTimeRun = false;
                           entries = DataManager.GetTripEntriesWrongDate(m_sSelectedDeviceID,
-                                                                        q_dgReports.Rows[e.RowIndex].Cells[c_sColReportDBID].Value.ToString(),
+                                                                        dgReports.Rows[e.RowIndex].Cells[c_sColReportDBID].Value.ToString(),
                                                                         endTime);
                           if (entries.Length > 0)
                           {
@@ -681,28 +681,28 @@ namespace M1Fleet
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void h_dgReports_CellClick(object sender, DataGridViewCellEventArgs e)
+    private void dgReports_CellClick(object sender, DataGridViewCellEventArgs e)
     {
-      if (e.RowIndex >= 0 && e.ColumnIndex == q_dgReports.Columns[c_sColReportDisplayButtonCopy].Index)
+      if (e.RowIndex >= 0 && e.ColumnIndex == dgReports.Columns[c_sColReportDisplayButtonCopy].Index)
       {
         if (tpCopy != null)
         {
-          tpCopy.Hide(q_dgReports);
+          tpCopy.Hide(dgReports);
           tpCopy = null;
         }
         // A hidden TextBox is used to put the full message on the clipboard through Copy.
         TextBox txt = new TextBox();
-        txt.Text = q_dgReports.Rows[e.RowIndex].Cells[c_sColReportFullMessage].Value.ToString();
+        txt.Text = dgReports.Rows[e.RowIndex].Cells[c_sColReportFullMessage].Value.ToString();
         txt.SelectAll();
         txt.Copy();
         tpCopy = new ToolTip();
-        Rectangle recPos = q_dgReports.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
+        Rectangle recPos = dgReports.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
         Debug.WriteLine(Control.MousePosition.X.ToString());
         // The tooltip is placed one cell height lower, just under the clicked cell.
         recPos.Y += recPos.Height;
 
         tpCopy.Show("Message Copied",
-                      q_dgReports,
+                      dgReports,
                       recPos.X,
                       recPos.Y);
 
@@ -714,16 +714,16 @@ namespace M1Fleet
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void h_dgReports_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+    private void dgReports_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
     {
       // Mono's grid cannot format an empty (DBNull) image cell; null shows no image as on Windows.
       if (e.Value == DBNull.Value) e.Value = null;
-      if (e.ColumnIndex == q_dgReports.Columns[c_sColReportDisplayButtonCopy].Index)
+      if (e.ColumnIndex == dgReports.Columns[c_sColReportDisplayButtonCopy].Index)
       {
-        q_dgReports.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = "Copy to ClipBoard";
+        dgReports.Rows[e.RowIndex].Cells[e.ColumnIndex].ToolTipText = "Copy to ClipBoard";
       }
     }
-    private void h_dgReports_Scroll(object sender, ScrollEventArgs e)
+    private void dgReports_Scroll(object sender, ScrollEventArgs e)
     {
       Debug.WriteLine(e.NewValue);
     }
@@ -733,7 +733,7 @@ namespace M1Fleet
     /// <param name="DataSource"></param>
     private void AddDataSource(object DataSource)
     {
-      q_dgReports.DataSource = DataSource;
+      dgReports.DataSource = DataSource;
     }
 
     /// <summary>
@@ -742,7 +742,7 @@ namespace M1Fleet
     /// <param name="dgc">An object that holds data for a specific column</param>
     private void AddDGColumn(DataGridViewColumn dgc)
     {
-      q_dgReports.Columns.Add(dgc);
+      dgReports.Columns.Add(dgc);
     }
 
     /// <summary>
@@ -755,20 +755,20 @@ namespace M1Fleet
       dgc.Visible = Visible;
     }
 
-    private void h_AppSettings_Click(object sender, System.EventArgs e)
+    private void AppSettings_Click(object sender, System.EventArgs e)
     {
       FrmAppSettings fApp = new FrmAppSettings();
       fApp.ShowDialog(this);
 
       if (fApp.LanguageFileChanged)
       {
-        h_databaseCheck_Click(this, e);
+        databaseCheck_Click(this, e);
 
-        if (q_tvDeviceList.SelectedNode != null)
+        if (tvDeviceList.SelectedNode != null)
         {
           // Tree node tags carry a "DEVICE:" prefix, stripped after upper-casing, so the id is
           // looked up in upper case.
-          string deviceId = (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty));
+          string deviceId = (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty));
           Device device = DataManager.GetRegisteredDevice(deviceId);
           m_sSelectedDeviceID = deviceId;
 
@@ -779,7 +779,7 @@ namespace M1Fleet
             currentTotalPage = 0;
             LoadData(deviceId, 33, device);
             setPageNumber();
-            m_sSelectedNode = q_tvDeviceList.SelectedNode.Text.ToString();
+            m_sSelectedNode = tvDeviceList.SelectedNode.Text.ToString();
             if (tabControl1.SelectedTab == tabReport)
             {
               DataManager.MarkMessagesAsRead(device.DeviceNumber);
@@ -791,7 +791,7 @@ namespace M1Fleet
               // matches.
               if (rows.Length == 1)
               {
-                q_tvDeviceList.SelectedNode.Text = getLabelString(deviceId, rows[0]["Name"].ToString(), ref nUnreadCount);
+                tvDeviceList.SelectedNode.Text = getLabelString(deviceId, rows[0]["Name"].ToString(), ref nUnreadCount);
               }
             }
 
@@ -829,25 +829,25 @@ namespace M1Fleet
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void h_ckbFilterDate_CheckedChanged(object sender, EventArgs e)
+    private void ckbFilterDate_CheckedChanged(object sender, EventArgs e)
     {
-      m_bFilterDate = q_ckbFilterDate.Checked;
+      m_bFilterDate = ckbFilterDate.Checked;
       // The page resets to the first page because the number of reports changes with the filter.
       currentPage = 0;
 
-      if (q_ckbFilterDate.Checked)
+      if (ckbFilterDate.Checked)
       {
-        q_btnMapAllTrips.Enabled = true;
-        q_dtEndDate.Enabled = true;
-        q_dtStartDate.Enabled = true;
-        q_btnSearch.Enabled = true;
+        btnMapAllTrips.Enabled = true;
+        dtEndDate.Enabled = true;
+        dtStartDate.Enabled = true;
+        btnSearchReports.Enabled = true;
       }
       else
       {
-        q_btnMapAllTrips.Enabled = false;
-        q_dtStartDate.Enabled = false;
-        q_dtEndDate.Enabled = false;
-        q_btnSearch.Enabled = false;
+        btnMapAllTrips.Enabled = false;
+        dtStartDate.Enabled = false;
+        dtEndDate.Enabled = false;
+        btnSearchReports.Enabled = false;
       }
 
       Device device = DataManager.GetRegisteredDevice(m_sSelectedDeviceID);
@@ -855,27 +855,27 @@ namespace M1Fleet
       setPageNumber();
     }
 
-    private void h_dtStartDate_ValueChanged(object sender, EventArgs e)
+    private void dtStartDate_ValueChanged(object sender, EventArgs e)
     {
-      m_datetimeStartFilter = q_dtStartDate.Value;
+      m_datetimeStartFilter = dtStartDate.Value;
       // The start filter is set to midnight of the chosen day.
-      m_datetimeStartFilter = new DateTime(q_dtStartDate.Value.Year, q_dtStartDate.Value.Month, q_dtStartDate.Value.Day, 0, 0, 0);
-      DateTime dtEnd = new DateTime(q_dtStartDate.Value.Year, q_dtStartDate.Value.Month, q_dtStartDate.Value.Day, 23, 59, 0);
+      m_datetimeStartFilter = new DateTime(dtStartDate.Value.Year, dtStartDate.Value.Month, dtStartDate.Value.Day, 0, 0, 0);
+      DateTime dtEnd = new DateTime(dtStartDate.Value.Year, dtStartDate.Value.Month, dtStartDate.Value.Day, 23, 59, 0);
       // Setting the end date here raises its ValueChanged handler, so the end filter also follows
       // the new start day, up to 23:59.
-      q_dtEndDate.Value = dtEnd;
+      dtEndDate.Value = dtEnd;
     }
-    private void h_dtEndDate_ValueChanged(object sender, EventArgs e)
+    private void dtEndDate_ValueChanged(object sender, EventArgs e)
     {
       // The end date is never allowed before the start date; it is moved up to the start value.
-      if (q_dtEndDate.Value < q_dtStartDate.Value)
+      if (dtEndDate.Value < dtStartDate.Value)
       {
-        q_dtEndDate.Value = q_dtStartDate.Value;
+        dtEndDate.Value = dtStartDate.Value;
       }
 
       // The end filter covers the chosen day up to 23:59:00, so reports in the last minute's
       // seconds fall outside it.
-      m_datetimeEndFilter = new DateTime(q_dtEndDate.Value.Year, q_dtEndDate.Value.Month, q_dtEndDate.Value.Day, 23, 59, 0);
+      m_datetimeEndFilter = new DateTime(dtEndDate.Value.Year, dtEndDate.Value.Month, dtEndDate.Value.Day, 23, 59, 0);
     }
 
     /// <summary>
@@ -883,7 +883,7 @@ namespace M1Fleet
     /// </summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void h_btnSearch_Click(object sender, EventArgs e)
+    private void btnSearchReports_Click(object sender, EventArgs e)
     {
       // The search reloads page data with the current filter values; the date filter fields are
       // set by the picker handlers above, from the first page.

@@ -144,10 +144,10 @@ namespace M1Fleet
                 // When the "show all" checkbox is ticked, Report, ReportingIsTurned, Settings,
                 // Status and Version messages are left out. Only the remaining types can reach the
                 // radio-button filters.
-                if (!(q_ckbShowAll.Checked && (mType == M1Fleet.Comms.MessageType.Report || mType == M1Fleet.Comms.MessageType.ReportingIsTurned || mType == M1Fleet.Comms.MessageType.Settings ||
+                if (!(ckbShowAll.Checked && (mType == M1Fleet.Comms.MessageType.Report || mType == M1Fleet.Comms.MessageType.ReportingIsTurned || mType == M1Fleet.Comms.MessageType.Settings ||
                     mType == M1Fleet.Comms.MessageType.Status || mType == M1Fleet.Comms.MessageType.Version)))
                 {
-                    if (q_rdbShowAll.Checked)
+                    if (rdbShowAll.Checked)
                     {
                         // sMessage[3] is overwritten with the 1-based position in the filtered
                         // list. Because the arrays are shared with oMessages, the change is
@@ -156,7 +156,7 @@ namespace M1Fleet
                         sMessage[3] = iResults.ToString();
                         alShowOnlySelectedType.Add(oMessage);
                     }
-                    if (q_rdbShowAlerts.Checked)
+                    if (rdbShowAlerts.Checked)
                     {
                         // The alert-type switches are read again for every message. Each key must
                         // be present and hold "True" or "False", otherwise bool.Parse throws.
@@ -531,7 +531,7 @@ namespace M1Fleet
             }
         }
 
-        private void h_btnMapAllTrips_Click(object sender, EventArgs e)
+        private void btnMapAllTrips_Click(object sender, EventArgs e)
         {
             MapAllTrips(m_sSelectedDeviceID);
         }
@@ -555,7 +555,7 @@ namespace M1Fleet
             if (e.CloseReason != CloseReason.ApplicationExitCall) Application.Exit();
         }
 
-        private void h_Sensor_CheckedChanged(object sender, EventArgs e)
+        private void Sensor_CheckedChanged(object sender, EventArgs e)
         {
             M1Fleet.Data.Device device = DataManager.GetRegisteredDevice(m_sSelectedDeviceID);
             if (device.FirmwareVersion != null)
@@ -599,8 +599,8 @@ namespace M1Fleet
         {
             // Without this, Mono selects each node in turn as Clear removes the selected one, and
             // on the Reports tab every device so selected has its reports marked read.
-            q_tvDeviceList.SelectedNode = null;
-            q_tvDeviceList.Nodes.Clear();
+            tvDeviceList.SelectedNode = null;
+            tvDeviceList.Nodes.Clear();
             m_tnNodesChecked.Clear();
             // iNoOfGreen is passed by ref and changed by GetIconIndex across all devices, so its
             // starting value and the order of rows affect the icons chosen.
@@ -620,7 +620,7 @@ namespace M1Fleet
             {
                 if (bool.Parse(dtDevicesRow["Alert"].ToString()))
                 {
-                    q_pbAlerts.Visible = true;
+                    pbAlerts.Visible = true;
                 }
                 if (dtDevicesRow["Number"].ToString() == "+15550100000")
                 {
@@ -677,7 +677,7 @@ namespace M1Fleet
                         }
                     }
                 }
-                q_tvDeviceList.Nodes.Add(tnGroup);
+                tvDeviceList.Nodes.Add(tnGroup);
             }
 
             // Devices without a group are added at the root. Their icon is computed again here
@@ -694,7 +694,7 @@ namespace M1Fleet
                 tnDevice.ToolTipText = dr["Name"].ToString() + " (" + dr["Number"].ToString() + ")";
                 tnDevice.SelectedImageIndex = tnDevice.ImageIndex;
 
-                q_tvDeviceList.Nodes.Add(tnDevice);
+                tvDeviceList.Nodes.Add(tnDevice);
 
                 if (m_sSelectedNode.Length > 0)
                 {
@@ -707,25 +707,25 @@ namespace M1Fleet
 
             if (tnSelect != null)
             {
-                q_tvDeviceList.SelectedNode = tnSelect;
+                tvDeviceList.SelectedNode = tnSelect;
             }
         }
-        private void h_tvDeviceList_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+        private void tvDeviceList_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
             if (e.Button == MouseButtons.Right)
             {
-                q_tvDeviceList.SelectedNode = e.Node;
+                tvDeviceList.SelectedNode = e.Node;
                 if (e.Node.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                 {
-                    contextMenuStrip1.Show(q_tvDeviceList, new Point(e.X, e.Y));
+                    contextMenuStrip1.Show(tvDeviceList, new Point(e.X, e.Y));
                 }
                 else
                 {
-                    contextMenuStrip2.Show(q_tvDeviceList, new Point(e.X, e.Y));
+                    contextMenuStrip2.Show(tvDeviceList, new Point(e.X, e.Y));
                 }
             }
         }
-        private void h_tvDeviceList_AfterSelect(object sender, TreeViewEventArgs e)
+        private void tvDeviceList_AfterSelect(object sender, TreeViewEventArgs e)
         {
             if (e.Node.Tag != null)
             {
@@ -814,7 +814,7 @@ namespace M1Fleet
             }
         }
 
-        private void h_tvDeviceList_AfterCheck(object sender, TreeViewEventArgs e)
+        private void tvDeviceList_AfterCheck(object sender, TreeViewEventArgs e)
         {
             if (e.Node.Nodes.Count > 0)
             {
@@ -893,26 +893,26 @@ namespace M1Fleet
             m_dtGroups.AcceptChanges();
 
             m_dtGroups.DefaultView.Sort = "Grp_ID";
-            q_cboGroups.DataSource = m_dtGroups.DefaultView;
-            q_cboGroups.ValueMember = "Grp_ID";
-            q_cboGroups.DisplayMember = "Grp_Description";
+            cboGroups.DataSource = m_dtGroups.DefaultView;
+            cboGroups.ValueMember = "Grp_ID";
+            cboGroups.DisplayMember = "Grp_Description";
             // The box keeps showing the group of the device shown in the panel.
             Device dev = DataManager.GetRegisteredDevice(srcDeviceNumber);
             if (dev != null)
-                q_cboGroups.SelectedValue = (long)dev.GroupID;
+                cboGroups.SelectedValue = (long)dev.GroupID;
         }
-        private void h_renameToolStripMenuItem_Click(object sender, EventArgs e)
+        private void renameToolStripMenuItem_Click(object sender, EventArgs e)
         {
             FrmGroupRename obj = new FrmGroupRename()
             {
-                OldName = q_tvDeviceList.SelectedNode.Text,
-                GroupID = int.Parse(q_tvDeviceList.SelectedNode.Tag.ToString().Replace("Group:", string.Empty))
+                OldName = tvDeviceList.SelectedNode.Text,
+                GroupID = int.Parse(tvDeviceList.SelectedNode.Tag.ToString().Replace("Group:", string.Empty))
             };
             obj.ShowDialog(this);
         }
-        private void h_deleteToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void deleteToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            TreeNode tnRemove = q_tvDeviceList.SelectedNode;
+            TreeNode tnRemove = tvDeviceList.SelectedNode;
             if (tnRemove.Tag.ToString().ToUpper().StartsWith("GROUP:"))
             {
                 M1Fleet.Data.DataManager.DeleteGroup(int.Parse(tnRemove.Tag.ToString().Replace("Group:", string.Empty)));
@@ -921,12 +921,12 @@ namespace M1Fleet
             }
         }
 
-        private void h_newGroupToolStripMenuItem_Click(object sender, EventArgs e)
+        private void newGroupToolStripMenuItem_Click(object sender, EventArgs e)
         {
             FrmAddGroup frmGroup = new FrmAddGroup();
             frmGroup.ShowDialog(this);
         }
-        private void h_addGroupToolStripMenuItem_Click(object sender, EventArgs e)
+        private void addGroupToolStripMenuItem_Click(object sender, EventArgs e)
         {
             FrmAddGroup frmGroup = new FrmAddGroup();
             frmGroup.ShowDialog(this);

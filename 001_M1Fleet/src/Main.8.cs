@@ -24,7 +24,7 @@ namespace M1Fleet
     public partial class Main : Form
     {
         #region Events
-        private void h_tvDeviceList_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
+        private void tvDeviceList_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
         { 
             int iCount = 0;
 
@@ -254,7 +254,7 @@ namespace M1Fleet
             }
         }
 
-        private void h_pbAlerts_Click(object sender, EventArgs e)
+        private void pbAlerts_Click(object sender, EventArgs e)
         {
             if (m_dtDevices != null)
             {
@@ -269,7 +269,7 @@ namespace M1Fleet
 
                     string strID = dRow["Grp_ID"].ToString();
 
-                    foreach (TreeNode xNode in q_tvDeviceList.Nodes)
+                    foreach (TreeNode xNode in tvDeviceList.Nodes)
                     {
                         if (xNode.Tag.ToString().ToUpper().StartsWith("GROUP:"))
                         {
@@ -281,7 +281,7 @@ namespace M1Fleet
                                     {
                                         if (dNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty) == dRow["Number"].ToString())
                                         {
-                                            q_tvDeviceList.SelectedNode = dNode;
+                                            tvDeviceList.SelectedNode = dNode;
                                         }
                                     }
                                 }
@@ -291,21 +291,21 @@ namespace M1Fleet
                         {
                             if (xNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty) == dRow["Number"].ToString())
                             {
-                                q_tvDeviceList.SelectedNode = xNode;
+                                tvDeviceList.SelectedNode = xNode;
                             }
                         }
                     }
                 }
             }
         }
-        private void h_groupFind_Click(object sender, EventArgs e)
+        private void groupFind_Click(object sender, EventArgs e)
         {
-            if (q_tvDeviceList.SelectedNode != null)
+            if (tvDeviceList.SelectedNode != null)
             {
-                if (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("GROUP:"))
+                if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("GROUP:"))
                 {
                     string strDevNo;
-                    foreach (TreeNode x in q_tvDeviceList.SelectedNode.Nodes)
+                    foreach (TreeNode x in tvDeviceList.SelectedNode.Nodes)
                     {
 
                         if (x.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
@@ -319,14 +319,14 @@ namespace M1Fleet
             }
         }
 
-        private void h_groupFindNear_Click(object sender, EventArgs e)
+        private void groupFindNear_Click(object sender, EventArgs e)
         {
-            if (q_tvDeviceList.SelectedNode != null)
+            if (tvDeviceList.SelectedNode != null)
             {
-                if (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("GROUP:"))
+                if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("GROUP:"))
                 {
                     string strDevNo;
-                    foreach (TreeNode x in q_tvDeviceList.SelectedNode.Nodes)
+                    foreach (TreeNode x in tvDeviceList.SelectedNode.Nodes)
                     {
 
                         if (x.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
@@ -340,14 +340,14 @@ namespace M1Fleet
             }
         }
 
-        private void h_groupSendMessage_Click(object sender, EventArgs e)
+        private void groupSendMessage_Click(object sender, EventArgs e)
         {
-            if (q_tvDeviceList.SelectedNode != null)
+            if (tvDeviceList.SelectedNode != null)
             {
-                if (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("GROUP:"))
+                if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("GROUP:"))
                 {
                     SendMessageDialog sendMsg = new SendMessageDialog(AppLanguage);
-                    foreach (TreeNode x in q_tvDeviceList.SelectedNode.Nodes)
+                    foreach (TreeNode x in tvDeviceList.SelectedNode.Nodes)
                     {
                         if (x.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                         {
@@ -363,7 +363,7 @@ namespace M1Fleet
             }
         }
 
-        private void h_btnExport_Click(object sender, EventArgs e)
+        private void btnExport_Click(object sender, EventArgs e)
         {
             SaveFileDialog dlg = new SaveFileDialog();
 
@@ -382,11 +382,11 @@ namespace M1Fleet
 
                 string strDeviceNo = string.Empty;
                 string strGroupId = string.Empty;
-                if (q_tvDeviceList.SelectedNode != null)
+                if (tvDeviceList.SelectedNode != null)
                 {
-                    if (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+                    if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                     {
-                        strDeviceNo = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper ().Replace("DEVICE:", string.Empty);
+                        strDeviceNo = tvDeviceList.SelectedNode.Tag.ToString().ToUpper ().Replace("DEVICE:", string.Empty);
 
                         DataRow[] aSelectedDevices = m_dtDevices.Select("Number = '" + strDeviceNo + "'");
                         DataTable dtNaDev = m_dtGroups.Clone();
@@ -412,12 +412,12 @@ namespace M1Fleet
                         frmExport.IsAutomaticExecute = true;
                         frmExport.IsCSVExport = dlg.FilterIndex == 2;
                         frmExport.FilePath = strFileName;
-                        frmExport.StartDate = q_dtStartDate.Value;
-                        frmExport.EndDate = q_dtEndDate.Value;
-                        frmExport.ShowAll = q_rdbShowAll.Checked;
-                        frmExport.ShowAlerts = q_rdbShowAlerts.Checked;
-                        frmExport.FilterDate = q_ckbFilterDate.Checked;
-                        frmExport.ExcludeInfo = q_ckbShowAll.Checked;
+                        frmExport.StartDate = dtStartDate.Value;
+                        frmExport.EndDate = dtEndDate.Value;
+                        frmExport.ShowAll = rdbShowAll.Checked;
+                        frmExport.ShowAlerts = rdbShowAlerts.Checked;
+                        frmExport.FilterDate = ckbFilterDate.Checked;
+                        frmExport.ExcludeInfo = ckbShowAll.Checked;
 
                         frmExport.ShowDialog(this);
 
@@ -427,7 +427,7 @@ namespace M1Fleet
 
         }
 
-        private void h_explorAllDevAndReport_Click(object sender, EventArgs e)
+        private void explorAllDevAndReport_Click(object sender, EventArgs e)
         {
             FrmExportFilter frmExport = new FrmExportFilter();
 
@@ -438,7 +438,7 @@ namespace M1Fleet
             frmExport.ShowDialog(this);
         }
 
-        private void h_pbLiveTracking_Click(object sender, EventArgs e)
+        private void pbLiveTracking_Click(object sender, EventArgs e)
         {
             if (!m_bLiveTracking)
             {
@@ -612,18 +612,18 @@ namespace M1Fleet
 
         private void tripSummaryToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (q_tvDeviceList.SelectedNode != null)
+            if (tvDeviceList.SelectedNode != null)
             {
-                if (q_tvDeviceList.SelectedNode.Tag != null)
+                if (tvDeviceList.SelectedNode.Tag != null)
                 {
-                    if (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+                    if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                     {
                        FrmTripSummary frmTrip = new FrmTripSummary();
 
-                        frmTrip.DeviceName = q_tvDeviceList.SelectedNode.Text;
-                        frmTrip.DeviceNumber = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
-                        frmTrip.StartDate = q_dtStartDate.Value;
-                        frmTrip.EndDate = q_dtEndDate.Value;
+                        frmTrip.DeviceName = tvDeviceList.SelectedNode.Text;
+                        frmTrip.DeviceNumber = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                        frmTrip.StartDate = dtStartDate.Value;
+                        frmTrip.EndDate = dtEndDate.Value;
 
                         frmTrip.ShowDialog();
                     }
@@ -759,7 +759,7 @@ namespace M1Fleet
             }
         }
 
-        private void h_databaseCheck_Click(object sender, EventArgs e)
+        private void databaseCheck_Click(object sender, EventArgs e)
         {
             Thread t1 = new Thread(new ThreadStart(CheckUpgradeRecords));
 
@@ -778,14 +778,14 @@ namespace M1Fleet
             frmCheck.ShowDialog();
         }
 
-        private void x_SetProgressFrmCheck(int nValue)
+        private void SetCheckFormProgress(int nValue)
         {
             if (frmCheck != null)
             {
                 frmCheck.Percentage = nValue;
             }
         }
-        private void x_CloseCheckForm()
+        private void CloseCheckForm()
         {
             if (frmCheck != null)
             {

@@ -72,12 +72,12 @@ namespace M1Fleet
             // Each branch leaves sFilter in a state the alert loop below relies on. It either ends
             // in a dangling "or" or "and", waiting for the alert terms, or it stands complete on
             // its own.
-            if (!q_ckbShowAll.Checked && q_rdbShowAlerts.Checked)
+            if (!ckbShowAll.Checked && rdbShowAlerts.Checked)
             {
                 // As below, the "or" is added only when alert rows exist to follow it.
                 sFilter += " MessageType like 'Report'" + (dtActiveReportWithAlert.Select("IsAlert = 'true'").Length > 0 ? " or" : string.Empty);
             }
-            else if (q_ckbShowAll.Checked && q_rdbShowAlerts.Checked)
+            else if (ckbShowAll.Checked && rdbShowAlerts.Checked)
             {
                 #region "Extra Alerts"
                 // extras | report, reporting is turned on
@@ -94,13 +94,13 @@ namespace M1Fleet
                 }
                 #endregion
             }
-            else if (q_ckbShowAll.Checked && q_rdbShowAll.Checked)
+            else if (ckbShowAll.Checked && rdbShowAll.Checked)
             {
                 sFilter += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned'";
             }
 
 
-            if (q_rdbShowAlerts.Checked)
+            if (rdbShowAlerts.Checked)
             {
                 // With more than one report row, only the rows flagged IsAlert are joined with
                 // "or". The first term has no leading "or", so the expression stays valid after
@@ -151,10 +151,10 @@ namespace M1Fleet
             // "and" without mixing with the "or" terms. For example, "(A or B) and (date)".
             if (sFilter.Length > 0) sFilter = "(" + sFilter + ")";
 
-            if (q_ckbFilterDate.Checked)
+            if (ckbFilterDate.Checked)
             {
-                DateTime dtStartFilter = q_dtStartDate.Value;
-                DateTime dtEndFilter = q_dtEndDate.Value;
+                DateTime dtStartFilter = dtStartDate.Value;
+                DateTime dtEndFilter = dtEndDate.Value;
 
                 // The range is widened to whole days: midnight on the start date through 23:59 on
                 // the end date. A row stamped in the final minute after 23:59:00 falls outside the
@@ -179,7 +179,7 @@ namespace M1Fleet
             //retrieve selected reports (with Filters) 
             DataTable dtMessageEntries = DataManager.GetReportFilteredEntries(sItemID, sFilter);
             //Filter All situation
-            if (q_rdbShowAlerts.Checked)
+            if (rdbShowAlerts.Checked)
             {
                 // With no IsAlert rows, "show alerts" yields an empty grid. The query result is
                 // discarded here rather than trusting the partial filter.
@@ -271,16 +271,16 @@ namespace M1Fleet
            
            // The grid may be touched from a worker thread, so every grid access goes through
            // Invoke when it is needed.
-           if (!q_dgReports.InvokeRequired)
+           if (!dgReports.InvokeRequired)
            {
-               q_dgReports.DataSource = null;
+               dgReports.DataSource = null;
            }
            else
            {
-               q_dgReports.Invoke(new InvokeGridSource(SetGridSource), new object[] { null });
+               dgReports.Invoke(new InvokeGridSource(SetGridSource), new object[] { null });
            }
            // The display columns are added anew below, so the ones of the previous fill go.
-           q_dgReports.Invoke(new MethodInvoker(q_dgReports.Columns.Clear));
+           dgReports.Invoke(new MethodInvoker(dgReports.Columns.Clear));
             
             // A fresh view table is built on every call. The hidden columns carry the data that
             // other handlers read from the selected row.
@@ -605,37 +605,37 @@ namespace M1Fleet
             
             // The text column takes the width left over from the icon columns. It is also set to
             // Fill, so the grid resizes it.
-            textCol.Width = q_dgReports.Width - (btnCopy.Width + colImgGlobe.Width + colImg.Width);
+            textCol.Width = dgReports.Width - (btnCopy.Width + colImgGlobe.Width + colImg.Width);
 
-            if (q_dgReports.InvokeRequired)
+            if (dgReports.InvokeRequired)
             {
-                q_dgReports.Invoke(new InvokeAddColumn(SetAddColumn), new object[] { imgCol });
-                q_dgReports.Invoke(new InvokeAddColumn(SetAddColumn), new object[] { textCol });
-                q_dgReports.Invoke(new InvokeAddColumn(SetAddColumn), new object[] { colImg });
-                q_dgReports.Invoke(new InvokeAddColumn(SetAddColumn), new object[] { colImgGlobe });
-                q_dgReports.Invoke(new InvokeAddColumn(SetAddColumn), new object[] { btnCopy });
+                dgReports.Invoke(new InvokeAddColumn(SetAddColumn), new object[] { imgCol });
+                dgReports.Invoke(new InvokeAddColumn(SetAddColumn), new object[] { textCol });
+                dgReports.Invoke(new InvokeAddColumn(SetAddColumn), new object[] { colImg });
+                dgReports.Invoke(new InvokeAddColumn(SetAddColumn), new object[] { colImgGlobe });
+                dgReports.Invoke(new InvokeAddColumn(SetAddColumn), new object[] { btnCopy });
             }
             else
             {
-                q_dgReports.Columns.Add(imgCol);
-                q_dgReports.Columns.Add(textCol);
-                q_dgReports.Columns.Add(colImg);
-                q_dgReports.Columns.Add(colImgGlobe);
-                q_dgReports.Columns.Add(btnCopy);
+                dgReports.Columns.Add(imgCol);
+                dgReports.Columns.Add(textCol);
+                dgReports.Columns.Add(colImg);
+                dgReports.Columns.Add(colImgGlobe);
+                dgReports.Columns.Add(btnCopy);
             }
 
-            if (q_dgReports.InvokeRequired)
+            if (dgReports.InvokeRequired)
             {
-                q_dgReports.Invoke(new InvokeGridSource(SetGridSource), new object[] { m_dtCurrentReportsView });
+                dgReports.Invoke(new InvokeGridSource(SetGridSource), new object[] { m_dtCurrentReportsView });
             }
             else
             {
-                q_dgReports.DataSource = m_dtCurrentReportsView.DefaultView;
+                dgReports.DataSource = m_dtCurrentReportsView.DefaultView;
             }
 
             // Binding generates a column for every field in the view table. Only the five display
             // columns stay visible, and the data columns are hidden.
-            foreach (DataGridViewColumn _col in q_dgReports.Columns)
+            foreach (DataGridViewColumn _col in dgReports.Columns)
             {
                 if (_col.Name.ToUpper() == c_sColReportTypeImage.ToUpper() || 
                     _col.Name.ToUpper() == c_sColReportDisplayText.ToUpper() || 
@@ -643,38 +643,38 @@ namespace M1Fleet
                     _col.Name.ToUpper() == c_sColReportDisplayIconGlobe.ToUpper() ||
                     _col.Name.ToUpper() == c_sColReportDisplayButtonCopy.ToUpper())
                 {
-                    if (!q_dgReports.InvokeRequired)
+                    if (!dgReports.InvokeRequired)
                         _col.Visible = true;
                     else
-                        q_dgReports.Invoke(new InvokeShowHideColumn(SetShowHideColumn), new object[] { _col, true });
+                        dgReports.Invoke(new InvokeShowHideColumn(SetShowHideColumn), new object[] { _col, true });
                 }
                 else
                 {
-                    if (!q_dgReports.InvokeRequired)
+                    if (!dgReports.InvokeRequired)
                         _col.Visible = false;
                     else
-                        q_dgReports.Invoke(new InvokeShowHideColumn(SetShowHideColumn), new object[] { _col, false });
+                        dgReports.Invoke(new InvokeShowHideColumn(SetShowHideColumn), new object[] { _col, false });
                 }
             }
 
             // Mono sizes the AllCells and Fill columns again only on layout, and the data columns
             // were still shown when the rows came in.
-            q_dgReports.Invoke(new MethodInvoker(q_dgReports.PerformLayout));
+            dgReports.Invoke(new MethodInvoker(dgReports.PerformLayout));
 
             // Enabling Export Button
             if (m_dtCurrentReportsView.Rows.Count > 0)
-                q_btnExport.Enabled = true;
+                btnExport.Enabled = true;
             else
-                q_btnExport.Enabled = false;
+                btnExport.Enabled = false;
         }
-        private void h_AfterNode_Expand(object sender, TreeViewEventArgs e)
+        private void AfterNode_Expand(object sender, TreeViewEventArgs e)
         {
             // The expanded-node image is the last image in imageList2. The collapsed-node image is
             // index 0.
             e.Node.ImageIndex = imageList2.Images.Count - 1;
         }
 
-        private void h_AfterNode_Collapse(object sender, TreeViewEventArgs e)
+        private void AfterNode_Collapse(object sender, TreeViewEventArgs e)
         {
             e.Node.ImageIndex = 0;
         }
@@ -683,19 +683,19 @@ namespace M1Fleet
         /// Opens a trip summary only for nodes tagged "DEVICE:&lt;number&gt;". The number is the
         /// tag with the prefix removed, and the filter dates are passed through.
         /// </summary>
-        private void h_btnTripSummary_Click(object sender, EventArgs e)
+        private void btnTripSummary_Click(object sender, EventArgs e)
         {
-            if (q_tvDeviceList.SelectedNode != null)
+            if (tvDeviceList.SelectedNode != null)
             {
-                if (q_tvDeviceList.SelectedNode.Tag != null)
+                if (tvDeviceList.SelectedNode.Tag != null)
                 {
-                    if (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+                    if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                     {
                         FrmTripSummary frmts = new FrmTripSummary();
-                        frmts.DeviceName = q_tvDeviceList.SelectedNode.Text;
-                        frmts.DeviceNumber = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", String.Empty);
-                        frmts.StartDate = q_dtStartDate.Value;
-                        frmts.EndDate = q_dtEndDate.Value;
+                        frmts.DeviceName = tvDeviceList.SelectedNode.Text;
+                        frmts.DeviceNumber = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", String.Empty);
+                        frmts.StartDate = dtStartDate.Value;
+                        frmts.EndDate = dtEndDate.Value;
                         frmts.ShowDialog();
                     }
                 }
@@ -707,7 +707,7 @@ namespace M1Fleet
 
         }
 
-        private void h_AfterNode_Checked(object sender, TreeViewEventArgs e)
+        private void AfterNode_Checked(object sender, TreeViewEventArgs e)
         {
             // Only device nodes are tracked. A node with a null Tag throws here, because
             // Tag.ToString() is called without a null check.
@@ -732,8 +732,8 @@ namespace M1Fleet
         private void LoadIcons()
         {
             // Highlight and row color update
-            q_dgReports.RowsDefaultCellStyle.SelectionBackColor = ConfigurationData.GetSystemColor("ReportAndDeviceHighlight");
-            q_dgReports.AlternatingRowsDefaultCellStyle.SelectionBackColor = ConfigurationData.GetSystemColor("ReportAndDeviceHighlight");
+            dgReports.RowsDefaultCellStyle.SelectionBackColor = ConfigurationData.GetSystemColor("ReportAndDeviceHighlight");
+            dgReports.AlternatingRowsDefaultCellStyle.SelectionBackColor = ConfigurationData.GetSystemColor("ReportAndDeviceHighlight");
 
             LoadDeviceIcons();
             customGradientHeaderPanel1.ForeColor = ConfigurationData.GetSystemColor("DeviceListHeaderForeColor");
@@ -743,8 +743,8 @@ namespace M1Fleet
             btnUnSelect.BackColor = ConfigurationData.GetSystemColor("DeviceListHeaderColor");
             btnMap.BackColor = ConfigurationData.GetSystemColor("DeviceListHeaderColor");
             btnSearch.BackColor = ConfigurationData.GetSystemColor("DeviceListHeaderColor");
-            q_pbLiveTracking.BackColor = ConfigurationData.GetSystemColor("DeviceListHeaderColor");
-            q_pbAlerts.BackColor = ConfigurationData.GetSystemColor("DeviceListHeaderColor");
+            pbLiveTracking.BackColor = ConfigurationData.GetSystemColor("DeviceListHeaderColor");
+            pbAlerts.BackColor = ConfigurationData.GetSystemColor("DeviceListHeaderColor");
 
             btnStolen.Image = ConfigurationData.GetSysImageIcon("smart_track1.png");
             btnImmobilize.Image = ConfigurationData.GetSysImageIcon("smart_track2.png");

@@ -31,8 +31,8 @@ namespace M1Fleet
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.contextMenuStrip2 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
-            this.q_pnlTop = new System.Windows.Forms.Panel();
-            this.q_pbMainLogo = new System.Windows.Forms.PictureBox();
+            this.pnlTop = new System.Windows.Forms.Panel();
+            this.pbMainLogo = new System.Windows.Forms.PictureBox();
             this.panel1 = new System.Windows.Forms.Panel();
             this.customGradientHeaderPanel1 = new M1Fleet.CustomControls.CustomGradientHeaderPanel();
             this.lblMyPelvotras = new System.Windows.Forms.Label();
@@ -40,9 +40,9 @@ namespace M1Fleet
             this.btnMap = new System.Windows.Forms.Button();
             this.btnSearch = new System.Windows.Forms.Button();
             this.btnUnSelect = new System.Windows.Forms.Button();
-            this.q_pbLiveTracking = new System.Windows.Forms.PictureBox();
-            this.q_pbAlerts = new System.Windows.Forms.PictureBox();
-            this.q_tvDeviceList = new System.Windows.Forms.TreeView();
+            this.pbLiveTracking = new System.Windows.Forms.PictureBox();
+            this.pbAlerts = new System.Windows.Forms.PictureBox();
+            this.tvDeviceList = new System.Windows.Forms.TreeView();
             this.tabControlPanel = new System.Windows.Forms.Panel();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tabMap = new System.Windows.Forms.TabPage();
@@ -53,24 +53,24 @@ namespace M1Fleet
             this.tabControlCenter = new System.Windows.Forms.Panel();
             this.webBrowser1 = new System.Windows.Forms.WebBrowser();
             this.btnClearMapMarker = new System.Windows.Forms.Button();
-            this.q_pnlFilterHolders = new System.Windows.Forms.Panel();
-            this.q_ckbShowAll = new System.Windows.Forms.CheckBox();
-            this.q_rdbShowAll = new System.Windows.Forms.RadioButton();
-            this.q_rdbShowAlerts = new System.Windows.Forms.RadioButton();
-            this.q_ckbFilterDate = new System.Windows.Forms.CheckBox();
-            this.q_dtStartDate = new System.Windows.Forms.DateTimePicker();
-            this.q_dtEndDate = new System.Windows.Forms.DateTimePicker();
-            this.q_btnSearch = new System.Windows.Forms.Button();
-            this.q_btnMapAllTrips = new System.Windows.Forms.Button();
-            this.q_btnTripSummary = new System.Windows.Forms.Button();
-            this.q_pnlButtons = new System.Windows.Forms.Panel();
+            this.pnlFilterHolders = new System.Windows.Forms.Panel();
+            this.ckbShowAll = new System.Windows.Forms.CheckBox();
+            this.rdbShowAll = new System.Windows.Forms.RadioButton();
+            this.rdbShowAlerts = new System.Windows.Forms.RadioButton();
+            this.ckbFilterDate = new System.Windows.Forms.CheckBox();
+            this.dtStartDate = new System.Windows.Forms.DateTimePicker();
+            this.dtEndDate = new System.Windows.Forms.DateTimePicker();
+            this.btnSearchReports = new System.Windows.Forms.Button();
+            this.btnMapAllTrips = new System.Windows.Forms.Button();
+            this.btnTripSummary = new System.Windows.Forms.Button();
+            this.pnlButtons = new System.Windows.Forms.Panel();
             this.btnFirst = new System.Windows.Forms.Button();
             this.btnPrevious = new System.Windows.Forms.Button();
             this.txtCurrPageNumber = new System.Windows.Forms.TextBox();
             this.btnNext = new System.Windows.Forms.Button();
             this.btnLast = new System.Windows.Forms.Button();
-            this.q_btnExport = new System.Windows.Forms.Button();
-            this.q_btnGetInfo = new System.Windows.Forms.Button();
+            this.btnExport = new System.Windows.Forms.Button();
+            this.btnGetStatus = new System.Windows.Forms.Button();
             this.reportGlobeIcon = new System.Windows.Forms.PictureBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.pictureBox2 = new System.Windows.Forms.PictureBox();
@@ -79,9 +79,9 @@ namespace M1Fleet
             this.pictureBox5 = new System.Windows.Forms.PictureBox();
             this.pictureBox6 = new System.Windows.Forms.PictureBox();
             this.pictureBox7 = new System.Windows.Forms.PictureBox();
-            this.q_pnlLoading = new System.Windows.Forms.Panel();
-            this.q_lblLoading = new System.Windows.Forms.Label();
-            this.q_dgReports = new System.Windows.Forms.DataGridView();
+            this.pnlLoading = new System.Windows.Forms.Panel();
+            this.lblLoading = new System.Windows.Forms.Label();
+            this.dgReports = new System.Windows.Forms.DataGridView();
             this.grpDeviceProps = new System.Windows.Forms.GroupBox();
             this.lblVehicleName = new System.Windows.Forms.Label();
             this.txtVehicleName = new System.Windows.Forms.TextBox();
@@ -92,7 +92,7 @@ namespace M1Fleet
             this.lblIcon = new System.Windows.Forms.Label();
             this.cmbIcon = new System.Windows.Forms.ComboBox();
             this.lblGroup = new System.Windows.Forms.Label();
-            this.q_cboGroups = new System.Windows.Forms.ComboBox();
+            this.cboGroups = new System.Windows.Forms.ComboBox();
             this.lblIMEI = new System.Windows.Forms.Label();
             this.txtIMEI = new System.Windows.Forms.TextBox();
             this.lblFirmwareVersion = new System.Windows.Forms.Label();
@@ -217,7 +217,7 @@ namespace M1Fleet
             this.contextMenuStrip1.SuspendLayout();
             this.contextMenuStrip2.SuspendLayout();
             this.statusStrip1.SuspendLayout();
-            this.q_pnlTop.SuspendLayout();
+            this.pnlTop.SuspendLayout();
             this.panel1.SuspendLayout();
             this.customGradientHeaderPanel1.SuspendLayout();
             this.flowLayoutPanel2.SuspendLayout();
@@ -229,9 +229,9 @@ namespace M1Fleet
             this.tabPage7.SuspendLayout();
             this.tabWhatsNew.SuspendLayout();
             this.tabControlCenter.SuspendLayout();
-            this.q_pnlFilterHolders.SuspendLayout();
-            this.q_pnlButtons.SuspendLayout();
-            this.q_pnlLoading.SuspendLayout();
+            this.pnlFilterHolders.SuspendLayout();
+            this.pnlButtons.SuspendLayout();
+            this.pnlLoading.SuspendLayout();
             this.grpDeviceProps.SuspendLayout();
             this.grpDeviceUpdate.SuspendLayout();
             this.grpMain.SuspendLayout();
@@ -243,9 +243,9 @@ namespace M1Fleet
             this.pnlAddEditDeleteFuelRec.SuspendLayout();
             this.pnlSaveCancelFuelRec.SuspendLayout();
             this.pnlSummaryFuelTrip.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.q_pbMainLogo)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.q_pbLiveTracking)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.q_pbAlerts)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbMainLogo)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbLiveTracking)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbAlerts)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.reportGlobeIcon)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
@@ -254,7 +254,7 @@ namespace M1Fleet
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox5)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox6)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox7)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.q_dgReports)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgReports)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picStolen)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picImmobilize)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.picMonitor)).BeginInit();
@@ -330,7 +330,7 @@ namespace M1Fleet
             this.exportAllDevicesAndReportsToolStripMenuItem1.Name = "exportAllDevicesAndReportsToolStripMenuItem1";
             this.exportAllDevicesAndReportsToolStripMenuItem1.Tag = "Export All Devices and Reports";
             this.exportAllDevicesAndReportsToolStripMenuItem1.Text = "Export All Devices and Reports";
-            this.exportAllDevicesAndReportsToolStripMenuItem1.Click += new System.EventHandler(this.h_explorAllDevAndReport_Click);
+            this.exportAllDevicesAndReportsToolStripMenuItem1.Click += new System.EventHandler(this.explorAllDevAndReport_Click);
             // 
             // databaseBackupToolStripMenuItem
             // 
@@ -344,7 +344,7 @@ namespace M1Fleet
             this.databaseCheckToolStripMenuItem.Name = "databaseCheckToolStripMenuItem";
             this.databaseCheckToolStripMenuItem.Tag = "Database Check";
             this.databaseCheckToolStripMenuItem.Text = "Database Check";
-            this.databaseCheckToolStripMenuItem.Click += new System.EventHandler(this.h_databaseCheck_Click);
+            this.databaseCheckToolStripMenuItem.Click += new System.EventHandler(this.databaseCheck_Click);
             // 
             // sampleToolStripMenuItem
             // 
@@ -406,7 +406,7 @@ namespace M1Fleet
             this.addGroupToolStripMenuItem.Name = "addGroupToolStripMenuItem";
             this.addGroupToolStripMenuItem.Tag = "Add Group";
             this.addGroupToolStripMenuItem.Text = "Add Group";
-            this.addGroupToolStripMenuItem.Click += new System.EventHandler(this.h_addGroupToolStripMenuItem_Click);
+            this.addGroupToolStripMenuItem.Click += new System.EventHandler(this.addGroupToolStripMenuItem_Click);
             // 
             // sortToolStripMenuItem
             // 
@@ -420,7 +420,7 @@ namespace M1Fleet
             this.mnuScheduledCommands.Name = "mnuScheduledCommands";
             this.mnuScheduledCommands.Tag = "Scheduled Commands";
             this.mnuScheduledCommands.Text = "Scheduled Commands";
-            this.mnuScheduledCommands.Click += new System.EventHandler(this.h_mnuScheduledCommands_Click);
+            this.mnuScheduledCommands.Click += new System.EventHandler(this.mnuScheduledCommands_Click);
             // 
             // alertReportsToolStripMenuItem
             // 
@@ -515,7 +515,7 @@ namespace M1Fleet
             this.appSettingsToolStripMenuItem.Name = "appSettingsToolStripMenuItem";
             this.appSettingsToolStripMenuItem.Tag = "Application Settings";
             this.appSettingsToolStripMenuItem.Text = "Application Settings";
-            this.appSettingsToolStripMenuItem.Click += new System.EventHandler(this.h_AppSettings_Click);
+            this.appSettingsToolStripMenuItem.Click += new System.EventHandler(this.AppSettings_Click);
             // 
             // applicationLanguageToolStripMenuItem
             // 
@@ -663,7 +663,7 @@ namespace M1Fleet
             this.mnuCreateScheduledCommand.Size = new System.Drawing.Size(199, 22);
             this.mnuCreateScheduledCommand.Tag = "Create Scheduled Command";
             this.mnuCreateScheduledCommand.Text = "Create Scheduled Command";
-            this.mnuCreateScheduledCommand.Click += new System.EventHandler(this.h_mnuCreateScheduledCommand_Click);
+            this.mnuCreateScheduledCommand.Click += new System.EventHandler(this.mnuCreateScheduledCommand_Click);
             // 
             // clearAlertsToolStripMenuItem
             // 
@@ -699,7 +699,7 @@ namespace M1Fleet
             this.newGroupToolStripMenuItem.Size = new System.Drawing.Size(199, 22);
             this.newGroupToolStripMenuItem.Tag = "New Group";
             this.newGroupToolStripMenuItem.Text = "New Group";
-            this.newGroupToolStripMenuItem.Click += new System.EventHandler(this.h_newGroupToolStripMenuItem_Click);
+            this.newGroupToolStripMenuItem.Click += new System.EventHandler(this.newGroupToolStripMenuItem_Click);
             // 
             // renameToolStripMenuItem
             // 
@@ -707,7 +707,7 @@ namespace M1Fleet
             this.renameToolStripMenuItem.Size = new System.Drawing.Size(199, 22);
             this.renameToolStripMenuItem.Tag = "Rename";
             this.renameToolStripMenuItem.Text = "Rename";
-            this.renameToolStripMenuItem.Click += new System.EventHandler(this.h_renameToolStripMenuItem_Click);
+            this.renameToolStripMenuItem.Click += new System.EventHandler(this.renameToolStripMenuItem_Click);
             // 
             // deleteToolStripMenuItem1
             // 
@@ -715,7 +715,7 @@ namespace M1Fleet
             this.deleteToolStripMenuItem1.Size = new System.Drawing.Size(199, 22);
             this.deleteToolStripMenuItem1.Tag = "Delete";
             this.deleteToolStripMenuItem1.Text = "Delete";
-            this.deleteToolStripMenuItem1.Click += new System.EventHandler(this.h_deleteToolStripMenuItem1_Click);
+            this.deleteToolStripMenuItem1.Click += new System.EventHandler(this.deleteToolStripMenuItem1_Click);
             // 
             // groupFindToolStripMenuItem
             // 
@@ -723,7 +723,7 @@ namespace M1Fleet
             this.groupFindToolStripMenuItem.Size = new System.Drawing.Size(199, 22);
             this.groupFindToolStripMenuItem.Tag = "Find";
             this.groupFindToolStripMenuItem.Text = "Find";
-            this.groupFindToolStripMenuItem.Click += new System.EventHandler(this.h_groupFind_Click);
+            this.groupFindToolStripMenuItem.Click += new System.EventHandler(this.groupFind_Click);
             // 
             // groupFindNearToolStripMenuItem
             // 
@@ -731,7 +731,7 @@ namespace M1Fleet
             this.groupFindNearToolStripMenuItem.Size = new System.Drawing.Size(199, 22);
             this.groupFindNearToolStripMenuItem.Tag = "Find Near";
             this.groupFindNearToolStripMenuItem.Text = "Find Near";
-            this.groupFindNearToolStripMenuItem.Click += new System.EventHandler(this.h_groupFindNear_Click);
+            this.groupFindNearToolStripMenuItem.Click += new System.EventHandler(this.groupFindNear_Click);
             // 
             // groupSendMessageToolStripMenuItem
             // 
@@ -739,7 +739,7 @@ namespace M1Fleet
             this.groupSendMessageToolStripMenuItem.Size = new System.Drawing.Size(199, 22);
             this.groupSendMessageToolStripMenuItem.Tag = "Send Message";
             this.groupSendMessageToolStripMenuItem.Text = "Send Message";
-            this.groupSendMessageToolStripMenuItem.Click += new System.EventHandler(this.h_groupSendMessage_Click);
+            this.groupSendMessageToolStripMenuItem.Click += new System.EventHandler(this.groupSendMessage_Click);
             // 
             // statusStrip1
             // 
@@ -767,27 +767,27 @@ namespace M1Fleet
             this.applicationStatusDropDown.ShowDropDownArrow = false;
             this.applicationStatusDropDown.Size = new System.Drawing.Size(60, 20);
             // 
-            // q_pnlTop
+            // pnlTop
             // 
-            this.q_pnlTop.Controls.Add(this.q_pbMainLogo);
-            this.q_pnlTop.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.q_pnlTop.Dock = System.Windows.Forms.DockStyle.Top;
-            this.q_pnlTop.Location = new System.Drawing.Point(0, 24);
-            this.q_pnlTop.Size = new System.Drawing.Size(1024, 60);
-            this.q_pnlTop.TabIndex = 1;
-            this.q_pnlTop.Name = "q_pnlTop";
+            this.pnlTop.Controls.Add(this.pbMainLogo);
+            this.pnlTop.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.pnlTop.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pnlTop.Location = new System.Drawing.Point(0, 24);
+            this.pnlTop.Size = new System.Drawing.Size(1024, 60);
+            this.pnlTop.TabIndex = 1;
+            this.pnlTop.Name = "pnlTop";
             // 
-            // q_pbMainLogo
+            // pbMainLogo
             // 
-            this.q_pbMainLogo.Location = new System.Drawing.Point(412, 2);
-            this.q_pbMainLogo.Size = new System.Drawing.Size(200, 56);
-            this.q_pbMainLogo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.q_pbMainLogo.TabStop = false;
-            this.q_pbMainLogo.Name = "q_pbMainLogo";
+            this.pbMainLogo.Location = new System.Drawing.Point(412, 2);
+            this.pbMainLogo.Size = new System.Drawing.Size(200, 56);
+            this.pbMainLogo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.pbMainLogo.TabStop = false;
+            this.pbMainLogo.Name = "pbMainLogo";
             // 
             // panel1
             // 
-            this.panel1.Controls.Add(this.q_tvDeviceList);
+            this.panel1.Controls.Add(this.tvDeviceList);
             this.panel1.Controls.Add(this.flowLayoutPanel2);
             this.panel1.Controls.Add(this.customGradientHeaderPanel1);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Left;
@@ -817,8 +817,8 @@ namespace M1Fleet
             // 
             // flowLayoutPanel2
             // 
-            this.flowLayoutPanel2.Controls.Add(this.q_pbAlerts);
-            this.flowLayoutPanel2.Controls.Add(this.q_pbLiveTracking);
+            this.flowLayoutPanel2.Controls.Add(this.pbAlerts);
+            this.flowLayoutPanel2.Controls.Add(this.pbLiveTracking);
             this.flowLayoutPanel2.Controls.Add(this.btnUnSelect);
             this.flowLayoutPanel2.Controls.Add(this.btnSearch);
             this.flowLayoutPanel2.Controls.Add(this.btnMap);
@@ -856,43 +856,43 @@ namespace M1Fleet
             this.btnUnSelect.Name = "btnUnSelect";
             this.btnUnSelect.Click += new System.EventHandler(this.btnUnSelect_Click);
             // 
-            // q_pbLiveTracking
+            // pbLiveTracking
             // 
-            this.q_pbLiveTracking.Size = new System.Drawing.Size(28, 28);
-            this.q_pbLiveTracking.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.q_pbLiveTracking.TabStop = false;
-            this.q_pbLiveTracking.Tag = "Live Tracking";
-            this.q_pbLiveTracking.Name = "q_pbLiveTracking";
-            this.q_pbLiveTracking.Click += new System.EventHandler(this.h_pbLiveTracking_Click);
+            this.pbLiveTracking.Size = new System.Drawing.Size(28, 28);
+            this.pbLiveTracking.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.pbLiveTracking.TabStop = false;
+            this.pbLiveTracking.Tag = "Live Tracking";
+            this.pbLiveTracking.Name = "pbLiveTracking";
+            this.pbLiveTracking.Click += new System.EventHandler(this.pbLiveTracking_Click);
             // 
-            // q_pbAlerts
+            // pbAlerts
             // 
-            this.q_pbAlerts.Size = new System.Drawing.Size(28, 28);
-            this.q_pbAlerts.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.q_pbAlerts.TabStop = false;
-            this.q_pbAlerts.Visible = false;
-            this.q_pbAlerts.Name = "q_pbAlerts";
-            this.q_pbAlerts.Click += new System.EventHandler(this.h_pbAlerts_Click);
+            this.pbAlerts.Size = new System.Drawing.Size(28, 28);
+            this.pbAlerts.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.pbAlerts.TabStop = false;
+            this.pbAlerts.Visible = false;
+            this.pbAlerts.Name = "pbAlerts";
+            this.pbAlerts.Click += new System.EventHandler(this.pbAlerts_Click);
             // 
-            // q_tvDeviceList
+            // tvDeviceList
             // 
-            this.q_tvDeviceList.CheckBoxes = true;
-            this.q_tvDeviceList.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.q_tvDeviceList.DrawMode = System.Windows.Forms.TreeViewDrawMode.OwnerDrawText;
-            this.q_tvDeviceList.HideSelection = false;
-            this.q_tvDeviceList.ImageIndex = 0;
-            this.q_tvDeviceList.ImageList = this.imageList2;
-            this.q_tvDeviceList.ItemHeight = 28;
-            this.q_tvDeviceList.Location = new System.Drawing.Point(0, 62);
-            this.q_tvDeviceList.SelectedImageIndex = 0;
-            this.q_tvDeviceList.Size = new System.Drawing.Size(260, 552);
-            this.q_tvDeviceList.TabIndex = 2;
-            this.q_tvDeviceList.Name = "q_tvDeviceList";
-            this.q_tvDeviceList.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.h_AfterNode_Checked);
-            this.q_tvDeviceList.AfterCollapse += new System.Windows.Forms.TreeViewEventHandler(this.h_AfterNode_Collapse);
-            this.q_tvDeviceList.AfterExpand += new System.Windows.Forms.TreeViewEventHandler(this.h_AfterNode_Expand);
-            this.q_tvDeviceList.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.h_tvDeviceList_NodeMouseClick);
-            this.q_tvDeviceList.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.h_tvDeviceList_NodeMouseDoubleClick);
+            this.tvDeviceList.CheckBoxes = true;
+            this.tvDeviceList.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tvDeviceList.DrawMode = System.Windows.Forms.TreeViewDrawMode.OwnerDrawText;
+            this.tvDeviceList.HideSelection = false;
+            this.tvDeviceList.ImageIndex = 0;
+            this.tvDeviceList.ImageList = this.imageList2;
+            this.tvDeviceList.ItemHeight = 28;
+            this.tvDeviceList.Location = new System.Drawing.Point(0, 62);
+            this.tvDeviceList.SelectedImageIndex = 0;
+            this.tvDeviceList.Size = new System.Drawing.Size(260, 552);
+            this.tvDeviceList.TabIndex = 2;
+            this.tvDeviceList.Name = "tvDeviceList";
+            this.tvDeviceList.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.AfterNode_Checked);
+            this.tvDeviceList.AfterCollapse += new System.Windows.Forms.TreeViewEventHandler(this.AfterNode_Collapse);
+            this.tvDeviceList.AfterExpand += new System.Windows.Forms.TreeViewEventHandler(this.AfterNode_Expand);
+            this.tvDeviceList.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.tvDeviceList_NodeMouseClick);
+            this.tvDeviceList.NodeMouseDoubleClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.tvDeviceList_NodeMouseDoubleClick);
             // 
             // tabControlPanel
             // 
@@ -936,10 +936,10 @@ namespace M1Fleet
             // 
             // tabReport
             // 
-            this.tabReport.Controls.Add(this.q_pnlLoading);
-            this.tabReport.Controls.Add(this.q_dgReports);
-            this.tabReport.Controls.Add(this.q_pnlButtons);
-            this.tabReport.Controls.Add(this.q_pnlFilterHolders);
+            this.tabReport.Controls.Add(this.pnlLoading);
+            this.tabReport.Controls.Add(this.dgReports);
+            this.tabReport.Controls.Add(this.pnlButtons);
+            this.tabReport.Controls.Add(this.pnlFilterHolders);
             this.tabReport.Location = new System.Drawing.Point(4, 22);
             this.tabReport.Padding = new System.Windows.Forms.Padding(3);
             this.tabReport.Size = new System.Drawing.Size(756, 588);
@@ -1035,146 +1035,146 @@ namespace M1Fleet
             this.btnClearMapMarker.Name = "btnClearMapMarker";
             this.btnClearMapMarker.Click += new System.EventHandler(this.btnClearMapMarker_Click_1);
             // 
-            // q_pnlFilterHolders
+            // pnlFilterHolders
             // 
-            this.q_pnlFilterHolders.Controls.Add(this.lblDateTime);
-            this.q_pnlFilterHolders.Controls.Add(this.q_btnTripSummary);
-            this.q_pnlFilterHolders.Controls.Add(this.q_btnMapAllTrips);
-            this.q_pnlFilterHolders.Controls.Add(this.q_btnSearch);
-            this.q_pnlFilterHolders.Controls.Add(this.q_dtEndDate);
-            this.q_pnlFilterHolders.Controls.Add(this.q_dtStartDate);
-            this.q_pnlFilterHolders.Controls.Add(this.q_ckbFilterDate);
-            this.q_pnlFilterHolders.Controls.Add(this.q_rdbShowAlerts);
-            this.q_pnlFilterHolders.Controls.Add(this.q_rdbShowAll);
-            this.q_pnlFilterHolders.Controls.Add(this.q_ckbShowAll);
-            this.q_pnlFilterHolders.Dock = System.Windows.Forms.DockStyle.Top;
-            this.q_pnlFilterHolders.Location = new System.Drawing.Point(3, 3);
-            this.q_pnlFilterHolders.Size = new System.Drawing.Size(750, 64);
-            this.q_pnlFilterHolders.TabIndex = 0;
-            this.q_pnlFilterHolders.Name = "q_pnlFilterHolders";
+            this.pnlFilterHolders.Controls.Add(this.lblDateTime);
+            this.pnlFilterHolders.Controls.Add(this.btnTripSummary);
+            this.pnlFilterHolders.Controls.Add(this.btnMapAllTrips);
+            this.pnlFilterHolders.Controls.Add(this.btnSearchReports);
+            this.pnlFilterHolders.Controls.Add(this.dtEndDate);
+            this.pnlFilterHolders.Controls.Add(this.dtStartDate);
+            this.pnlFilterHolders.Controls.Add(this.ckbFilterDate);
+            this.pnlFilterHolders.Controls.Add(this.rdbShowAlerts);
+            this.pnlFilterHolders.Controls.Add(this.rdbShowAll);
+            this.pnlFilterHolders.Controls.Add(this.ckbShowAll);
+            this.pnlFilterHolders.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pnlFilterHolders.Location = new System.Drawing.Point(3, 3);
+            this.pnlFilterHolders.Size = new System.Drawing.Size(750, 64);
+            this.pnlFilterHolders.TabIndex = 0;
+            this.pnlFilterHolders.Name = "pnlFilterHolders";
             // 
-            // q_ckbShowAll
+            // ckbShowAll
             // 
-            this.q_ckbShowAll.AutoSize = true;
-            this.q_ckbShowAll.Checked = true;
-            this.q_ckbShowAll.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.q_ckbShowAll.Location = new System.Drawing.Point(6, 8);
-            this.q_ckbShowAll.TabIndex = 0;
-            this.q_ckbShowAll.Text = "Exclude Info Reports";
-            this.q_ckbShowAll.Tag = "Exclude Info Reports";
-            this.q_ckbShowAll.Name = "q_ckbShowAll";
-            this.q_ckbShowAll.CheckedChanged += new System.EventHandler(this.h_ckbShowAll_CheckedChanged);
+            this.ckbShowAll.AutoSize = true;
+            this.ckbShowAll.Checked = true;
+            this.ckbShowAll.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.ckbShowAll.Location = new System.Drawing.Point(6, 8);
+            this.ckbShowAll.TabIndex = 0;
+            this.ckbShowAll.Text = "Exclude Info Reports";
+            this.ckbShowAll.Tag = "Exclude Info Reports";
+            this.ckbShowAll.Name = "ckbShowAll";
+            this.ckbShowAll.CheckedChanged += new System.EventHandler(this.ckbShowAll_CheckedChanged);
             // 
-            // q_rdbShowAll
+            // rdbShowAll
             // 
-            this.q_rdbShowAll.AutoSize = true;
-            this.q_rdbShowAll.Checked = true;
-            this.q_rdbShowAll.Location = new System.Drawing.Point(170, 8);
-            this.q_rdbShowAll.TabIndex = 1;
-            this.q_rdbShowAll.TabStop = true;
-            this.q_rdbShowAll.Text = "Show All";
-            this.q_rdbShowAll.Tag = "Show All";
-            this.q_rdbShowAll.Name = "q_rdbShowAll";
-            this.q_rdbShowAll.CheckedChanged += new System.EventHandler(this.h_ckbFilter_CheckedChanged);
+            this.rdbShowAll.AutoSize = true;
+            this.rdbShowAll.Checked = true;
+            this.rdbShowAll.Location = new System.Drawing.Point(170, 8);
+            this.rdbShowAll.TabIndex = 1;
+            this.rdbShowAll.TabStop = true;
+            this.rdbShowAll.Text = "Show All";
+            this.rdbShowAll.Tag = "Show All";
+            this.rdbShowAll.Name = "rdbShowAll";
+            this.rdbShowAll.CheckedChanged += new System.EventHandler(this.ckbFilter_CheckedChanged);
             // 
-            // q_rdbShowAlerts
+            // rdbShowAlerts
             // 
-            this.q_rdbShowAlerts.AutoSize = true;
-            this.q_rdbShowAlerts.Location = new System.Drawing.Point(270, 8);
-            this.q_rdbShowAlerts.TabIndex = 2;
-            this.q_rdbShowAlerts.Text = "Show All Alerts";
-            this.q_rdbShowAlerts.Tag = "Show All Alerts";
-            this.q_rdbShowAlerts.Name = "q_rdbShowAlerts";
-            this.q_rdbShowAlerts.CheckedChanged += new System.EventHandler(this.h_ckbFilter_CheckedChanged);
-            this.q_rdbShowAlerts.CheckedChanged += new System.EventHandler(this.h_ckbFilterAlert_CheckedChanged);
+            this.rdbShowAlerts.AutoSize = true;
+            this.rdbShowAlerts.Location = new System.Drawing.Point(270, 8);
+            this.rdbShowAlerts.TabIndex = 2;
+            this.rdbShowAlerts.Text = "Show All Alerts";
+            this.rdbShowAlerts.Tag = "Show All Alerts";
+            this.rdbShowAlerts.Name = "rdbShowAlerts";
+            this.rdbShowAlerts.CheckedChanged += new System.EventHandler(this.ckbFilter_CheckedChanged);
+            this.rdbShowAlerts.CheckedChanged += new System.EventHandler(this.ckbFilterAlert_CheckedChanged);
             // 
-            // q_ckbFilterDate
+            // ckbFilterDate
             // 
-            this.q_ckbFilterDate.AutoSize = true;
-            this.q_ckbFilterDate.Location = new System.Drawing.Point(6, 36);
-            this.q_ckbFilterDate.TabIndex = 3;
-            this.q_ckbFilterDate.Text = "Filter Date";
-            this.q_ckbFilterDate.Tag = "Filter Date";
-            this.q_ckbFilterDate.Name = "q_ckbFilterDate";
-            this.q_ckbFilterDate.CheckedChanged += new System.EventHandler(this.h_ckbFilterDate_CheckedChanged);
+            this.ckbFilterDate.AutoSize = true;
+            this.ckbFilterDate.Location = new System.Drawing.Point(6, 36);
+            this.ckbFilterDate.TabIndex = 3;
+            this.ckbFilterDate.Text = "Filter Date";
+            this.ckbFilterDate.Tag = "Filter Date";
+            this.ckbFilterDate.Name = "ckbFilterDate";
+            this.ckbFilterDate.CheckedChanged += new System.EventHandler(this.ckbFilterDate_CheckedChanged);
             // 
-            // q_dtStartDate
+            // dtStartDate
             // 
-            this.q_dtStartDate.Enabled = false;
-            this.q_dtStartDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-            this.q_dtStartDate.Location = new System.Drawing.Point(110, 34);
-            this.q_dtStartDate.Size = new System.Drawing.Size(100, 20);
-            this.q_dtStartDate.TabIndex = 4;
-            this.q_dtStartDate.Name = "q_dtStartDate";
-            this.q_dtStartDate.ValueChanged += new System.EventHandler(this.h_dtStartDate_ValueChanged);
+            this.dtStartDate.Enabled = false;
+            this.dtStartDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.dtStartDate.Location = new System.Drawing.Point(110, 34);
+            this.dtStartDate.Size = new System.Drawing.Size(100, 20);
+            this.dtStartDate.TabIndex = 4;
+            this.dtStartDate.Name = "dtStartDate";
+            this.dtStartDate.ValueChanged += new System.EventHandler(this.dtStartDate_ValueChanged);
             // 
-            // q_dtEndDate
+            // dtEndDate
             // 
-            this.q_dtEndDate.Enabled = false;
-            this.q_dtEndDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
-            this.q_dtEndDate.Location = new System.Drawing.Point(216, 34);
-            this.q_dtEndDate.Size = new System.Drawing.Size(100, 20);
-            this.q_dtEndDate.TabIndex = 5;
-            this.q_dtEndDate.Name = "q_dtEndDate";
-            this.q_dtEndDate.ValueChanged += new System.EventHandler(this.h_dtEndDate_ValueChanged);
+            this.dtEndDate.Enabled = false;
+            this.dtEndDate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.dtEndDate.Location = new System.Drawing.Point(216, 34);
+            this.dtEndDate.Size = new System.Drawing.Size(100, 20);
+            this.dtEndDate.TabIndex = 5;
+            this.dtEndDate.Name = "dtEndDate";
+            this.dtEndDate.ValueChanged += new System.EventHandler(this.dtEndDate_ValueChanged);
             // 
-            // q_btnSearch
+            // btnSearchReports
             // 
-            this.q_btnSearch.Enabled = false;
-            this.q_btnSearch.Location = new System.Drawing.Point(322, 32);
-            this.q_btnSearch.Size = new System.Drawing.Size(80, 24);
-            this.q_btnSearch.TabIndex = 6;
-            this.q_btnSearch.UseVisualStyleBackColor = true;
-            this.q_btnSearch.Text = "Search";
-            this.q_btnSearch.Tag = "Search";
-            this.q_btnSearch.Name = "q_btnSearch";
-            this.q_btnSearch.Click += new System.EventHandler(this.h_btnSearch_Click);
+            this.btnSearchReports.Enabled = false;
+            this.btnSearchReports.Location = new System.Drawing.Point(322, 32);
+            this.btnSearchReports.Size = new System.Drawing.Size(80, 24);
+            this.btnSearchReports.TabIndex = 6;
+            this.btnSearchReports.UseVisualStyleBackColor = true;
+            this.btnSearchReports.Text = "Search";
+            this.btnSearchReports.Tag = "Search";
+            this.btnSearchReports.Name = "btnSearchReports";
+            this.btnSearchReports.Click += new System.EventHandler(this.btnSearchReports_Click);
             // 
-            // q_btnMapAllTrips
+            // btnMapAllTrips
             // 
-            this.q_btnMapAllTrips.Enabled = false;
-            this.q_btnMapAllTrips.Location = new System.Drawing.Point(408, 32);
-            this.q_btnMapAllTrips.Size = new System.Drawing.Size(100, 24);
-            this.q_btnMapAllTrips.TabIndex = 7;
-            this.q_btnMapAllTrips.UseVisualStyleBackColor = true;
-            this.q_btnMapAllTrips.Text = "Map All Trips";
-            this.q_btnMapAllTrips.Tag = "Map All Trips";
-            this.q_btnMapAllTrips.Name = "q_btnMapAllTrips";
-            this.q_btnMapAllTrips.Click += new System.EventHandler(this.h_btnMapAllTrips_Click);
+            this.btnMapAllTrips.Enabled = false;
+            this.btnMapAllTrips.Location = new System.Drawing.Point(408, 32);
+            this.btnMapAllTrips.Size = new System.Drawing.Size(100, 24);
+            this.btnMapAllTrips.TabIndex = 7;
+            this.btnMapAllTrips.UseVisualStyleBackColor = true;
+            this.btnMapAllTrips.Text = "Map All Trips";
+            this.btnMapAllTrips.Tag = "Map All Trips";
+            this.btnMapAllTrips.Name = "btnMapAllTrips";
+            this.btnMapAllTrips.Click += new System.EventHandler(this.btnMapAllTrips_Click);
             // 
-            // q_btnTripSummary
+            // btnTripSummary
             // 
-            this.q_btnTripSummary.Location = new System.Drawing.Point(514, 32);
-            this.q_btnTripSummary.Size = new System.Drawing.Size(100, 24);
-            this.q_btnTripSummary.TabIndex = 8;
-            this.q_btnTripSummary.UseVisualStyleBackColor = true;
-            this.q_btnTripSummary.Text = "Trip Summary";
-            this.q_btnTripSummary.Tag = "Trip Summary";
-            this.q_btnTripSummary.Name = "q_btnTripSummary";
-            this.q_btnTripSummary.Click += new System.EventHandler(this.h_btnTripSummary_Click);
+            this.btnTripSummary.Location = new System.Drawing.Point(514, 32);
+            this.btnTripSummary.Size = new System.Drawing.Size(100, 24);
+            this.btnTripSummary.TabIndex = 8;
+            this.btnTripSummary.UseVisualStyleBackColor = true;
+            this.btnTripSummary.Text = "Trip Summary";
+            this.btnTripSummary.Tag = "Trip Summary";
+            this.btnTripSummary.Name = "btnTripSummary";
+            this.btnTripSummary.Click += new System.EventHandler(this.btnTripSummary_Click);
             // 
-            // q_pnlButtons
+            // pnlButtons
             // 
-            this.q_pnlButtons.Controls.Add(this.pictureBox7);
-            this.q_pnlButtons.Controls.Add(this.pictureBox6);
-            this.q_pnlButtons.Controls.Add(this.pictureBox5);
-            this.q_pnlButtons.Controls.Add(this.pictureBox4);
-            this.q_pnlButtons.Controls.Add(this.pictureBox3);
-            this.q_pnlButtons.Controls.Add(this.pictureBox2);
-            this.q_pnlButtons.Controls.Add(this.pictureBox1);
-            this.q_pnlButtons.Controls.Add(this.reportGlobeIcon);
-            this.q_pnlButtons.Controls.Add(this.q_btnGetInfo);
-            this.q_pnlButtons.Controls.Add(this.q_btnExport);
-            this.q_pnlButtons.Controls.Add(this.btnLast);
-            this.q_pnlButtons.Controls.Add(this.btnNext);
-            this.q_pnlButtons.Controls.Add(this.txtCurrPageNumber);
-            this.q_pnlButtons.Controls.Add(this.btnPrevious);
-            this.q_pnlButtons.Controls.Add(this.btnFirst);
-            this.q_pnlButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.q_pnlButtons.Location = new System.Drawing.Point(3, 551);
-            this.q_pnlButtons.Size = new System.Drawing.Size(750, 34);
-            this.q_pnlButtons.TabIndex = 2;
-            this.q_pnlButtons.Name = "q_pnlButtons";
+            this.pnlButtons.Controls.Add(this.pictureBox7);
+            this.pnlButtons.Controls.Add(this.pictureBox6);
+            this.pnlButtons.Controls.Add(this.pictureBox5);
+            this.pnlButtons.Controls.Add(this.pictureBox4);
+            this.pnlButtons.Controls.Add(this.pictureBox3);
+            this.pnlButtons.Controls.Add(this.pictureBox2);
+            this.pnlButtons.Controls.Add(this.pictureBox1);
+            this.pnlButtons.Controls.Add(this.reportGlobeIcon);
+            this.pnlButtons.Controls.Add(this.btnGetStatus);
+            this.pnlButtons.Controls.Add(this.btnExport);
+            this.pnlButtons.Controls.Add(this.btnLast);
+            this.pnlButtons.Controls.Add(this.btnNext);
+            this.pnlButtons.Controls.Add(this.txtCurrPageNumber);
+            this.pnlButtons.Controls.Add(this.btnPrevious);
+            this.pnlButtons.Controls.Add(this.btnFirst);
+            this.pnlButtons.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.pnlButtons.Location = new System.Drawing.Point(3, 551);
+            this.pnlButtons.Size = new System.Drawing.Size(750, 34);
+            this.pnlButtons.TabIndex = 2;
+            this.pnlButtons.Name = "pnlButtons";
             // 
             // btnFirst
             // 
@@ -1230,28 +1230,28 @@ namespace M1Fleet
             this.btnLast.Name = "btnLast";
             this.btnLast.Click += new System.EventHandler(this.btnLast_Click);
             // 
-            // q_btnExport
+            // btnExport
             // 
-            this.q_btnExport.Enabled = false;
-            this.q_btnExport.Location = new System.Drawing.Point(220, 5);
-            this.q_btnExport.Size = new System.Drawing.Size(80, 24);
-            this.q_btnExport.TabIndex = 5;
-            this.q_btnExport.UseVisualStyleBackColor = true;
-            this.q_btnExport.Text = "Export";
-            this.q_btnExport.Tag = "Export";
-            this.q_btnExport.Name = "q_btnExport";
-            this.q_btnExport.Click += new System.EventHandler(this.h_btnExport_Click);
+            this.btnExport.Enabled = false;
+            this.btnExport.Location = new System.Drawing.Point(220, 5);
+            this.btnExport.Size = new System.Drawing.Size(80, 24);
+            this.btnExport.TabIndex = 5;
+            this.btnExport.UseVisualStyleBackColor = true;
+            this.btnExport.Text = "Export";
+            this.btnExport.Tag = "Export";
+            this.btnExport.Name = "btnExport";
+            this.btnExport.Click += new System.EventHandler(this.btnExport_Click);
             // 
-            // q_btnGetInfo
+            // btnGetStatus
             // 
-            this.q_btnGetInfo.Location = new System.Drawing.Point(304, 5);
-            this.q_btnGetInfo.Size = new System.Drawing.Size(80, 24);
-            this.q_btnGetInfo.TabIndex = 6;
-            this.q_btnGetInfo.UseVisualStyleBackColor = true;
-            this.q_btnGetInfo.Text = "Get Info";
-            this.q_btnGetInfo.Tag = "Get Info";
-            this.q_btnGetInfo.Name = "q_btnGetInfo";
-            this.q_btnGetInfo.Click += new System.EventHandler(this.h_btnGetInfo_Click);
+            this.btnGetStatus.Location = new System.Drawing.Point(304, 5);
+            this.btnGetStatus.Size = new System.Drawing.Size(80, 24);
+            this.btnGetStatus.TabIndex = 6;
+            this.btnGetStatus.UseVisualStyleBackColor = true;
+            this.btnGetStatus.Text = "Get Info";
+            this.btnGetStatus.Tag = "Get Info";
+            this.btnGetStatus.Name = "btnGetStatus";
+            this.btnGetStatus.Click += new System.EventHandler(this.btnGetStatus_Click);
             // 
             // reportGlobeIcon
             // 
@@ -1317,45 +1317,45 @@ namespace M1Fleet
             this.pictureBox7.TabStop = false;
             this.pictureBox7.Name = "pictureBox7";
             // 
-            // q_pnlLoading
+            // pnlLoading
             // 
-            this.q_pnlLoading.Controls.Add(this.q_lblLoading);
-            this.q_pnlLoading.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.q_pnlLoading.Location = new System.Drawing.Point(3, 67);
-            this.q_pnlLoading.Size = new System.Drawing.Size(750, 484);
-            this.q_pnlLoading.TabIndex = 3;
-            this.q_pnlLoading.Visible = false;
-            this.q_pnlLoading.Name = "q_pnlLoading";
-            this.q_pnlLoading.VisibleChanged += new System.EventHandler(this.h_pnlLoading_VisibleChanged);
+            this.pnlLoading.Controls.Add(this.lblLoading);
+            this.pnlLoading.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.pnlLoading.Location = new System.Drawing.Point(3, 67);
+            this.pnlLoading.Size = new System.Drawing.Size(750, 484);
+            this.pnlLoading.TabIndex = 3;
+            this.pnlLoading.Visible = false;
+            this.pnlLoading.Name = "pnlLoading";
+            this.pnlLoading.VisibleChanged += new System.EventHandler(this.pnlLoading_VisibleChanged);
             // 
-            // q_lblLoading
+            // lblLoading
             // 
-            this.q_lblLoading.AutoSize = true;
-            this.q_lblLoading.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold);
-            this.q_lblLoading.Location = new System.Drawing.Point(300, 230);
-            this.q_lblLoading.Text = "Loading Reports";
-            this.q_lblLoading.Visible = false;
-            this.q_lblLoading.Name = "q_lblLoading";
+            this.lblLoading.AutoSize = true;
+            this.lblLoading.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold);
+            this.lblLoading.Location = new System.Drawing.Point(300, 230);
+            this.lblLoading.Text = "Loading Reports";
+            this.lblLoading.Visible = false;
+            this.lblLoading.Name = "lblLoading";
             // 
-            // q_dgReports
+            // dgReports
             // 
-            this.q_dgReports.AllowUserToAddRows = false;
-            this.q_dgReports.AllowUserToDeleteRows = false;
-            this.q_dgReports.BackgroundColor = System.Drawing.SystemColors.Window;
-            this.q_dgReports.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.q_dgReports.ColumnHeadersVisible = false;
-            this.q_dgReports.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.q_dgReports.Location = new System.Drawing.Point(3, 67);
-            this.q_dgReports.ReadOnly = true;
-            this.q_dgReports.RowHeadersVisible = false;
-            this.q_dgReports.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.q_dgReports.RowTemplate.MinimumHeight = 36;
-            this.q_dgReports.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            this.q_dgReports.Size = new System.Drawing.Size(750, 484);
-            this.q_dgReports.TabIndex = 1;
-            this.q_dgReports.Name = "q_dgReports";
-            this.q_dgReports.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.h_dgReports_CellFormatting);
-            this.q_dgReports.Scroll += new System.Windows.Forms.ScrollEventHandler(this.h_dgReports_Scroll);
+            this.dgReports.AllowUserToAddRows = false;
+            this.dgReports.AllowUserToDeleteRows = false;
+            this.dgReports.BackgroundColor = System.Drawing.SystemColors.Window;
+            this.dgReports.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgReports.ColumnHeadersVisible = false;
+            this.dgReports.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dgReports.Location = new System.Drawing.Point(3, 67);
+            this.dgReports.ReadOnly = true;
+            this.dgReports.RowHeadersVisible = false;
+            this.dgReports.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.dgReports.RowTemplate.MinimumHeight = 36;
+            this.dgReports.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dgReports.Size = new System.Drawing.Size(750, 484);
+            this.dgReports.TabIndex = 1;
+            this.dgReports.Name = "dgReports";
+            this.dgReports.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgReports_CellFormatting);
+            this.dgReports.Scroll += new System.Windows.Forms.ScrollEventHandler(this.dgReports_Scroll);
             // 
             // grpDeviceProps
             // 
@@ -1369,7 +1369,7 @@ namespace M1Fleet
             this.grpDeviceProps.Controls.Add(this.lblFirmwareVersion);
             this.grpDeviceProps.Controls.Add(this.txtIMEI);
             this.grpDeviceProps.Controls.Add(this.lblIMEI);
-            this.grpDeviceProps.Controls.Add(this.q_cboGroups);
+            this.grpDeviceProps.Controls.Add(this.cboGroups);
             this.grpDeviceProps.Controls.Add(this.lblGroup);
             this.grpDeviceProps.Controls.Add(this.cmbIcon);
             this.grpDeviceProps.Controls.Add(this.lblIcon);
@@ -1460,14 +1460,14 @@ namespace M1Fleet
             this.lblGroup.Tag = "Group";
             this.lblGroup.Name = "lblGroup";
             // 
-            // q_cboGroups
+            // cboGroups
             // 
-            this.q_cboGroups.Location = new System.Drawing.Point(126, 128);
-            this.q_cboGroups.Size = new System.Drawing.Size(190, 21);
-            this.q_cboGroups.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.q_cboGroups.FormattingEnabled = true;
-            this.q_cboGroups.TabIndex = 4;
-            this.q_cboGroups.Name = "q_cboGroups";
+            this.cboGroups.Location = new System.Drawing.Point(126, 128);
+            this.cboGroups.Size = new System.Drawing.Size(190, 21);
+            this.cboGroups.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboGroups.FormattingEnabled = true;
+            this.cboGroups.TabIndex = 4;
+            this.cboGroups.Name = "cboGroups";
             // 
             // lblIMEI
             // 
@@ -2113,7 +2113,7 @@ namespace M1Fleet
             this.ClientSize = new System.Drawing.Size(1024, 720);
             this.Controls.Add(this.tabControlPanel);
             this.Controls.Add(this.panel1);
-            this.Controls.Add(this.q_pnlTop);
+            this.Controls.Add(this.pnlTop);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
             this.KeyPreview = true;
@@ -2127,9 +2127,9 @@ namespace M1Fleet
             this.Load += new System.EventHandler(this.Form1_Load);
             this.KeyUp += new System.Windows.Forms.KeyEventHandler(this.Main_KeyUp);
             this.Resize += new System.EventHandler(this.Main_Resize);
-            ((System.ComponentModel.ISupportInitialize)(this.q_pbMainLogo)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.q_pbLiveTracking)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.q_pbAlerts)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbMainLogo)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbLiveTracking)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pbAlerts)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.reportGlobeIcon)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
@@ -2138,7 +2138,7 @@ namespace M1Fleet
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox5)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox6)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox7)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.q_dgReports)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dgReports)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picStolen)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picImmobilize)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.picMonitor)).EndInit();
@@ -2168,12 +2168,12 @@ namespace M1Fleet
             this.grpDeviceUpdate.PerformLayout();
             this.grpDeviceProps.ResumeLayout(false);
             this.grpDeviceProps.PerformLayout();
-            this.q_pnlLoading.ResumeLayout(false);
-            this.q_pnlLoading.PerformLayout();
-            this.q_pnlButtons.ResumeLayout(false);
-            this.q_pnlButtons.PerformLayout();
-            this.q_pnlFilterHolders.ResumeLayout(false);
-            this.q_pnlFilterHolders.PerformLayout();
+            this.pnlLoading.ResumeLayout(false);
+            this.pnlLoading.PerformLayout();
+            this.pnlButtons.ResumeLayout(false);
+            this.pnlButtons.PerformLayout();
+            this.pnlFilterHolders.ResumeLayout(false);
+            this.pnlFilterHolders.PerformLayout();
             this.tabControlCenter.ResumeLayout(false);
             this.tabControlCenter.PerformLayout();
             this.tabWhatsNew.ResumeLayout(false);
@@ -2196,8 +2196,8 @@ namespace M1Fleet
             this.customGradientHeaderPanel1.PerformLayout();
             this.panel1.ResumeLayout(false);
             this.panel1.PerformLayout();
-            this.q_pnlTop.ResumeLayout(false);
-            this.q_pnlTop.PerformLayout();
+            this.pnlTop.ResumeLayout(false);
+            this.pnlTop.PerformLayout();
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
             this.contextMenuStrip2.ResumeLayout(false);
@@ -2219,8 +2219,8 @@ namespace M1Fleet
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip2;
         private System.Windows.Forms.StatusStrip statusStrip1;
-        private System.Windows.Forms.Panel q_pnlTop;
-        private System.Windows.Forms.PictureBox q_pbMainLogo;
+        private System.Windows.Forms.Panel pnlTop;
+        private System.Windows.Forms.PictureBox pbMainLogo;
         private System.Windows.Forms.Panel panel1;
         private M1Fleet.CustomControls.CustomGradientHeaderPanel customGradientHeaderPanel1;
         private System.Windows.Forms.Label lblMyPelvotras;
@@ -2228,9 +2228,9 @@ namespace M1Fleet
         private System.Windows.Forms.Button btnMap;
         private System.Windows.Forms.Button btnSearch;
         private System.Windows.Forms.Button btnUnSelect;
-        private System.Windows.Forms.PictureBox q_pbLiveTracking;
-        private System.Windows.Forms.PictureBox q_pbAlerts;
-        private System.Windows.Forms.TreeView q_tvDeviceList;
+        private System.Windows.Forms.PictureBox pbLiveTracking;
+        private System.Windows.Forms.PictureBox pbAlerts;
+        private System.Windows.Forms.TreeView tvDeviceList;
         private System.Windows.Forms.Panel tabControlPanel;
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage tabMap;
@@ -2241,24 +2241,24 @@ namespace M1Fleet
         private System.Windows.Forms.Panel tabControlCenter;
         private System.Windows.Forms.WebBrowser webBrowser1;
         private System.Windows.Forms.Button btnClearMapMarker;
-        private System.Windows.Forms.Panel q_pnlFilterHolders;
-        private System.Windows.Forms.CheckBox q_ckbShowAll;
-        private System.Windows.Forms.RadioButton q_rdbShowAll;
-        private System.Windows.Forms.RadioButton q_rdbShowAlerts;
-        private System.Windows.Forms.CheckBox q_ckbFilterDate;
-        private System.Windows.Forms.DateTimePicker q_dtStartDate;
-        private System.Windows.Forms.DateTimePicker q_dtEndDate;
-        private System.Windows.Forms.Button q_btnSearch;
-        private System.Windows.Forms.Button q_btnMapAllTrips;
-        private System.Windows.Forms.Button q_btnTripSummary;
-        private System.Windows.Forms.Panel q_pnlButtons;
+        private System.Windows.Forms.Panel pnlFilterHolders;
+        private System.Windows.Forms.CheckBox ckbShowAll;
+        private System.Windows.Forms.RadioButton rdbShowAll;
+        private System.Windows.Forms.RadioButton rdbShowAlerts;
+        private System.Windows.Forms.CheckBox ckbFilterDate;
+        private System.Windows.Forms.DateTimePicker dtStartDate;
+        private System.Windows.Forms.DateTimePicker dtEndDate;
+        private System.Windows.Forms.Button btnSearchReports;
+        private System.Windows.Forms.Button btnMapAllTrips;
+        private System.Windows.Forms.Button btnTripSummary;
+        private System.Windows.Forms.Panel pnlButtons;
         private System.Windows.Forms.Button btnFirst;
         private System.Windows.Forms.Button btnPrevious;
         private System.Windows.Forms.TextBox txtCurrPageNumber;
         private System.Windows.Forms.Button btnNext;
         private System.Windows.Forms.Button btnLast;
-        private System.Windows.Forms.Button q_btnExport;
-        private System.Windows.Forms.Button q_btnGetInfo;
+        private System.Windows.Forms.Button btnExport;
+        private System.Windows.Forms.Button btnGetStatus;
         private System.Windows.Forms.PictureBox reportGlobeIcon;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.PictureBox pictureBox2;
@@ -2267,9 +2267,9 @@ namespace M1Fleet
         private System.Windows.Forms.PictureBox pictureBox5;
         private System.Windows.Forms.PictureBox pictureBox6;
         private System.Windows.Forms.PictureBox pictureBox7;
-        private System.Windows.Forms.Panel q_pnlLoading;
-        private System.Windows.Forms.Label q_lblLoading;
-        private System.Windows.Forms.DataGridView q_dgReports;
+        private System.Windows.Forms.Panel pnlLoading;
+        private System.Windows.Forms.Label lblLoading;
+        private System.Windows.Forms.DataGridView dgReports;
         private System.Windows.Forms.GroupBox grpDeviceProps;
         private System.Windows.Forms.Label lblVehicleName;
         private System.Windows.Forms.TextBox txtVehicleName;
@@ -2280,7 +2280,7 @@ namespace M1Fleet
         private System.Windows.Forms.Label lblIcon;
         private System.Windows.Forms.ComboBox cmbIcon;
         private System.Windows.Forms.Label lblGroup;
-        private System.Windows.Forms.ComboBox q_cboGroups;
+        private System.Windows.Forms.ComboBox cboGroups;
         private System.Windows.Forms.Label lblIMEI;
         private System.Windows.Forms.TextBox txtIMEI;
         private System.Windows.Forms.Label lblFirmwareVersion;

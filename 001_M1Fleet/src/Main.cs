@@ -432,7 +432,7 @@ namespace M1Fleet
                 {
                     // When the window is restored on the report tab, focus goes back to the report
                     // grid.
-                    this.q_dgReports.Focus();
+                    this.dgReports.Focus();
                 }
             }
 
@@ -504,9 +504,9 @@ namespace M1Fleet
             else //with single selection
             {
                 // SelectedNode must not be null here, or reading its Tag throws.
-                if (q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+                if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                 {
-                    string strData = q_tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                    string strData = tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
                     if (strData.Length > 0) sendMsg.Number = strData;
                     sendMsg.ShowDialog(this);
                 }
@@ -703,9 +703,9 @@ namespace M1Fleet
                             // Tree, page number and grid controls must be updated on the UI
                             // thread. The Invoke branches cover calls that arrive from the modem
                             // thread.
-                            if (q_tvDeviceList.InvokeRequired)
+                            if (tvDeviceList.InvokeRequired)
                             {
-                                q_tvDeviceList.Invoke(DTreeNodeUpdate, new object[] { strLabelText, iconIndex, _message });
+                                tvDeviceList.Invoke(DTreeNodeUpdate, new object[] { strLabelText, iconIndex, _message });
                             }
                             else
                             {
@@ -732,9 +732,9 @@ namespace M1Fleet
                             int iconIndex = util.GetIconIndex(_message, row[0]["Status"].ToString(), row[0]["Icon"].ToString().ToUpper(), lblIndex, ref intSensorType);
                             
 
-                            if (q_tvDeviceList.InvokeRequired)
+                            if (tvDeviceList.InvokeRequired)
                             {
-                                q_tvDeviceList.Invoke(DTreeNodeUpdate, new object[] { strLabelText, iconIndex, _message });
+                                tvDeviceList.Invoke(DTreeNodeUpdate, new object[] { strLabelText, iconIndex, _message });
                             }
                             else
                             {
@@ -834,7 +834,7 @@ namespace M1Fleet
             // MsgType alert is used to check if the types of messages received are alerts.
             if (MessageParser.IsAlert(msgType))
             {
-                q_tvDeviceList.Invalidate();
+                tvDeviceList.Invalidate();
 
                 isAlarmActivated = true;
 
@@ -849,15 +849,15 @@ namespace M1Fleet
 
                     sp.Play();
 
-                    if (q_pbAlerts.InvokeRequired)
+                    if (pbAlerts.InvokeRequired)
                     {
                         // On the invoke path the delegate is responsible for showing the button.
                         // The timer is started here only on the direct path.
-                        q_pbAlerts.Invoke(DShowHideAlertButton, new Object[] { true });
+                        pbAlerts.Invoke(DShowHideAlertButton, new Object[] { true });
                     }
                     else
                     {
-                        q_pbAlerts.Visible = true;
+                        pbAlerts.Visible = true;
                         alarmTimer.Start();
                     }
                 }

@@ -30,7 +30,7 @@ namespace M1Fleet
         {
             if (tpFull != null)
             {
-                tpFull.Hide(this.q_dgReports);
+                tpFull.Hide(this.dgReports);
                 tpFull = null;
             }
             // The page script gets the browser's visible height less 20 px, passed as a string.
@@ -83,7 +83,7 @@ namespace M1Fleet
                     else
                     {
                         ArrayList deviceSNs = new ArrayList();
-                        foreach (TreeNode node in this.q_tvDeviceList.Nodes)
+                        foreach (TreeNode node in this.tvDeviceList.Nodes)
                         {
                             // Only one level of grouping is walked: devices sit at the root or
                             // directly under a "GROUP:" node. Tags are compared upper-cased, so
@@ -230,7 +230,7 @@ namespace M1Fleet
                 else
                 {
                     ArrayList selectedSNs = new ArrayList();
-                    foreach (TreeNode node in this.q_tvDeviceList.Nodes)
+                    foreach (TreeNode node in this.tvDeviceList.Nodes)
                     {
                         if (node.Tag.ToString().ToUpper().StartsWith("GROUP:"))
                         {
@@ -536,25 +536,25 @@ namespace M1Fleet
         {
             // Keeps the logo horizontally centred; this has to run again after the panel is
             // resized.
-            this.q_pbMainLogo.Left = (this.q_pnlTop.Width / 2) - (this.q_pbMainLogo.Width / 2);
+            this.pbMainLogo.Left = (this.pnlTop.Width / 2) - (this.pbMainLogo.Width / 2);
         }
 
         private void CenterLoadingReports()
         {
-            this.q_lblLoading.Left = (this.q_pnlLoading.Width / 2) - (this.q_lblLoading.Width / 2);
-            this.q_lblLoading.Top = (this.q_pnlLoading.Height / 2) - (this.q_lblLoading.Height / 2);
+            this.lblLoading.Left = (this.pnlLoading.Width / 2) - (this.lblLoading.Width / 2);
+            this.lblLoading.Top = (this.pnlLoading.Height / 2) - (this.lblLoading.Height / 2);
         }
 
         private void DisableEnableFilter(bool bEnable)
         {
-            this.q_ckbShowAll.Enabled = bEnable;
-            this.q_rdbShowAlerts.Enabled = bEnable;
-            this.q_rdbShowAll.Enabled = bEnable;
+            this.ckbShowAll.Enabled = bEnable;
+            this.rdbShowAlerts.Enabled = bEnable;
+            this.rdbShowAll.Enabled = bEnable;
         }
 
-        private void h_pnlLoading_VisibleChanged(object sender, EventArgs e)
+        private void pnlLoading_VisibleChanged(object sender, EventArgs e)
         {
-            this.q_lblLoading.Visible = this.q_pnlLoading.Visible;
+            this.lblLoading.Visible = this.pnlLoading.Visible;
         }
 
         private void FillDataGridReports(string sItemID, int nKeyValue, M1Fleet.Data.Device dev)
@@ -567,9 +567,9 @@ namespace M1Fleet
         /// message goes 15 px below it, with each landmark word from the highlight column drawn in
         /// bold in the highlight colour.
         /// </summary>
-        private void h_dgReports_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        private void dgReports_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
-            if (e.ColumnIndex == this.q_dgReports.Columns[this.c_sColReportDisplayText].Index)
+            if (e.ColumnIndex == this.dgReports.Columns[this.c_sColReportDisplayText].Index)
             {
                 var arabicLang = false;
                 if ( ConfigurationData.ApplicationLanguage == "ar" )
@@ -577,10 +577,10 @@ namespace M1Fleet
                     arabicLang = true;
                 }
 
-                var cellStyle = this.q_dgReports.Rows[e.RowIndex].DefaultCellStyle;
+                var cellStyle = this.dgReports.Rows[e.RowIndex].DefaultCellStyle;
                 Font font = cellStyle.Font;
 
-                this.q_dgReports.Columns[this.c_sColReportDisplayText].ReadOnly = true;
+                this.dgReports.Columns[this.c_sColReportDisplayText].ReadOnly = true;
                 // Handled stops the grid's own text drawing. Everything except the content is
                 // painted here first, so the text below is drawn over the background and
                 // selection.
@@ -597,14 +597,14 @@ namespace M1Fleet
                 // For Arabic, the header is laid out right to left.
                 if(arabicLang)
                 {
-                    e.Graphics.DrawString(q_dgReports.Rows[e.RowIndex].Cells[c_sColReportHeader].Value.ToString(), font,
+                    e.Graphics.DrawString(dgReports.Rows[e.RowIndex].Cells[c_sColReportHeader].Value.ToString(), font,
                                           new SolidBrush(SystemColors.ControlText), rectangle, new StringFormat(StringFormatFlags.DirectionRightToLeft));
                 }
                 else
-                e.Graphics.DrawString(this.q_dgReports.Rows[e.RowIndex].Cells[ this.c_sColReportHeader ].Value.ToString(), font, new SolidBrush(SystemColors.ControlText), (RectangleF)rectangle );
+                e.Graphics.DrawString(this.dgReports.Rows[e.RowIndex].Cells[ this.c_sColReportHeader ].Value.ToString(), font, new SolidBrush(SystemColors.ControlText), (RectangleF)rectangle );
                 // The highlight words come comma-separated; empty items are dropped, but single
                 // spaces are kept and skipped later.
-                string[] words = this.q_dgReports.Rows[e.RowIndex].Cells[ this.c_sColReportWrdHighlight ].Value.ToString().Split( new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries );
+                string[] words = this.dgReports.Rows[e.RowIndex].Cells[ this.c_sColReportWrdHighlight ].Value.ToString().Split( new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries );
                 string strOrig = e.Value.ToString();
                 string strNOrig = strOrig;
                 int nOrigLen = 0;
@@ -659,7 +659,7 @@ namespace M1Fleet
                         var strFormat = new StringFormat() { Trimming = StringTrimming.EllipsisWord };
                         // A single segment, or a firmware-version row, is drawn with word ellipsis
                         // and no highlight layout.
-                        if ( sLeft.Length == 1 || q_dgReports.Rows[ e.RowIndex ].Cells[ c_sColReportHeader ].Value.ToString( ).Contains( "Firmware version" ) )
+                        if ( sLeft.Length == 1 || dgReports.Rows[ e.RowIndex ].Cells[ c_sColReportHeader ].Value.ToString( ).Contains( "Firmware version" ) )
                         {
                             if(arabicLang)
                                 strFormat.FormatFlags = StringFormatFlags.DirectionRightToLeft;
@@ -761,13 +761,13 @@ namespace M1Fleet
             }
         }
 
-        private void h_dgReports_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
+        private void dgReports_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
         {
             // Only one full-message tooltip exists at a time; the previous one is hidden before a
             // new cell is entered.
             if (this.tpFull != null)
             {
-                this.tpFull.Hide(this.q_dgReports);
+                this.tpFull.Hide(this.dgReports);
                 this.tpFull = null;
             }
             Rectangle cellDisplayRectangle;
@@ -776,39 +776,39 @@ namespace M1Fleet
             if ((e.ColumnIndex == 1) && (this.tabControl1.SelectedIndex == 0))
             {
                 this.tpFull = new ToolTip();
-                cellDisplayRectangle = this.q_dgReports.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
+                cellDisplayRectangle = this.dgReports.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
                 cellDisplayRectangle.X += 8;
                 cellDisplayRectangle.Y += cellDisplayRectangle.Height;
-                this.tpFull.Show(this.q_dgReports.Rows[e.RowIndex].Cells[this.c_sColReportFullMessage].Value.ToString(), this.q_dgReports, cellDisplayRectangle.X, cellDisplayRectangle.Y);
+                this.tpFull.Show(this.dgReports.Rows[e.RowIndex].Cells[this.c_sColReportFullMessage].Value.ToString(), this.dgReports, cellDisplayRectangle.X, cellDisplayRectangle.Y);
             }
-            if ((e.ColumnIndex == 0) || (e.ColumnIndex == this.q_dgReports.Columns[this.c_sColReportDisplayButtonCopy].Index))
+            if ((e.ColumnIndex == 0) || (e.ColumnIndex == this.dgReports.Columns[this.c_sColReportDisplayButtonCopy].Index))
             {
                 // The "display on map" hint and hand cursor appear only for rows whose globe cell
                 // is not empty.
-                if ((e.ColumnIndex == 0) && (this.q_dgReports.Rows[e.RowIndex].Cells[this.c_sColReportDisplayIconGlobe].Value.ToString().Length > 0))
+                if ((e.ColumnIndex == 0) && (this.dgReports.Rows[e.RowIndex].Cells[this.c_sColReportDisplayIconGlobe].Value.ToString().Length > 0))
                 {
                     this.tpDisplayOnMap = new ToolTip();
-                    cellDisplayRectangle = this.q_dgReports.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
+                    cellDisplayRectangle = this.dgReports.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
                     cellDisplayRectangle.Y += cellDisplayRectangle.Height;
-                    this.tpDisplayOnMap.Show(DataManager.GetApplicationResources_DistinctValue(ConfigurationData.ApplicationLanguage, "display on map"), this.q_dgReports, cellDisplayRectangle.X, cellDisplayRectangle.Y);
-                    this.q_dgReports.Cursor = Cursors.Hand;
+                    this.tpDisplayOnMap.Show(DataManager.GetApplicationResources_DistinctValue(ConfigurationData.ApplicationLanguage, "display on map"), this.dgReports, cellDisplayRectangle.X, cellDisplayRectangle.Y);
+                    this.dgReports.Cursor = Cursors.Hand;
                 }
-                if (e.ColumnIndex == this.q_dgReports.Columns[this.c_sColReportDisplayButtonCopy].Index)
+                if (e.ColumnIndex == this.dgReports.Columns[this.c_sColReportDisplayButtonCopy].Index)
                 {
                     this.tpCopy = new ToolTip();
-                    cellDisplayRectangle = this.q_dgReports.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
+                    cellDisplayRectangle = this.dgReports.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
                     cellDisplayRectangle.Y += cellDisplayRectangle.Height;
-                    this.tpCopy.Show(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "copy to clipboard"), this.q_dgReports, cellDisplayRectangle.X, cellDisplayRectangle.Y);
-                    this.q_dgReports.Cursor = Cursors.Hand;
+                    this.tpCopy.Show(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "copy to clipboard"), this.dgReports, cellDisplayRectangle.X, cellDisplayRectangle.Y);
+                    this.dgReports.Cursor = Cursors.Hand;
                 }
             }
-            else if (e.ColumnIndex == this.q_dgReports.Columns[this.c_sColReportDisplayIconGlobe].Index && this.q_dgReports.Rows[e.RowIndex].Cells[this.c_sColReportDisplayIconGlobe].Value.ToString().Length > 0)
+            else if (e.ColumnIndex == this.dgReports.Columns[this.c_sColReportDisplayIconGlobe].Index && this.dgReports.Rows[e.RowIndex].Cells[this.c_sColReportDisplayIconGlobe].Value.ToString().Length > 0)
             {
-                this.q_dgReports.Cursor = Cursors.Hand;
+                this.dgReports.Cursor = Cursors.Hand;
                 this.tpDisplayOnMap = new ToolTip();
-                cellDisplayRectangle = this.q_dgReports.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
+                cellDisplayRectangle = this.dgReports.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, true);
                 cellDisplayRectangle.Y += cellDisplayRectangle.Height;
-                this.tpDisplayOnMap.Show(DataManager.GetApplicationResources_DistinctValue(ConfigurationData.ApplicationLanguage, "display on map"), this.q_dgReports, cellDisplayRectangle.X, cellDisplayRectangle.Y);
+                this.tpDisplayOnMap.Show(DataManager.GetApplicationResources_DistinctValue(ConfigurationData.ApplicationLanguage, "display on map"), this.dgReports, cellDisplayRectangle.X, cellDisplayRectangle.Y);
             }
         }
     }

@@ -15,194 +15,194 @@ namespace M1Fleet
 
         private void InitializeComponent()
         {
-            this.q_lblPort = new System.Windows.Forms.Label();
-            this.q_cboPort = new System.Windows.Forms.ComboBox();
-            this.q_lblBaudRate = new System.Windows.Forms.Label();
-            this.q_cboBaudRate = new System.Windows.Forms.ComboBox();
-            this.q_lblParity = new System.Windows.Forms.Label();
-            this.q_cboParity = new System.Windows.Forms.ComboBox();
-            this.q_lblDataBits = new System.Windows.Forms.Label();
-            this.q_cboDataBits = new System.Windows.Forms.ComboBox();
-            this.q_lblStopBits = new System.Windows.Forms.Label();
-            this.q_cboStopBits = new System.Windows.Forms.ComboBox();
-            this.q_lblFlowControl = new System.Windows.Forms.Label();
-            this.q_cboFlowControl = new System.Windows.Forms.ComboBox();
-            this.q_lblMsgMemory = new System.Windows.Forms.Label();
-            this.q_cboMsgMemory = new System.Windows.Forms.ComboBox();
-            this.q_btnSave = new System.Windows.Forms.Button();
-            this.q_btnCancel = new System.Windows.Forms.Button();
+            this.lblPort = new System.Windows.Forms.Label();
+            this.cboPort = new System.Windows.Forms.ComboBox();
+            this.lblBaudRate = new System.Windows.Forms.Label();
+            this.cboBaudRate = new System.Windows.Forms.ComboBox();
+            this.lblParity = new System.Windows.Forms.Label();
+            this.cboParity = new System.Windows.Forms.ComboBox();
+            this.lblDataBits = new System.Windows.Forms.Label();
+            this.cboDataBits = new System.Windows.Forms.ComboBox();
+            this.lblStopBits = new System.Windows.Forms.Label();
+            this.cboStopBits = new System.Windows.Forms.ComboBox();
+            this.lblFlowControl = new System.Windows.Forms.Label();
+            this.cboFlowControl = new System.Windows.Forms.ComboBox();
+            this.lblMsgMemory = new System.Windows.Forms.Label();
+            this.cboMsgMemory = new System.Windows.Forms.ComboBox();
+            this.btnSave = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // q_lblPort
+            // lblPort
             // 
-            this.q_lblPort.AutoSize = true;
-            this.q_lblPort.Location = new System.Drawing.Point(17, 18);
-            this.q_lblPort.Name = "q_lblPort";
-            this.q_lblPort.Size = new System.Drawing.Size(80, 13);
-            this.q_lblPort.TabIndex = 0;
-            this.q_lblPort.Tag = "Port";
-            this.q_lblPort.Text = "Port";
+            this.lblPort.AutoSize = true;
+            this.lblPort.Location = new System.Drawing.Point(17, 18);
+            this.lblPort.Name = "lblPort";
+            this.lblPort.Size = new System.Drawing.Size(80, 13);
+            this.lblPort.TabIndex = 0;
+            this.lblPort.Tag = "Port";
+            this.lblPort.Text = "Port";
             // 
-            // q_cboPort
+            // cboPort
             // 
-            this.q_cboPort.Location = new System.Drawing.Point(120, 15);
-            this.q_cboPort.Name = "q_cboPort";
-            this.q_cboPort.Size = new System.Drawing.Size(150, 21);
-            this.q_cboPort.TabIndex = 1;
+            this.cboPort.Location = new System.Drawing.Point(120, 15);
+            this.cboPort.Name = "cboPort";
+            this.cboPort.Size = new System.Drawing.Size(150, 21);
+            this.cboPort.TabIndex = 1;
             // 
-            // q_lblBaudRate
+            // lblBaudRate
             // 
-            this.q_lblBaudRate.AutoSize = true;
-            this.q_lblBaudRate.Location = new System.Drawing.Point(17, 45);
-            this.q_lblBaudRate.Name = "q_lblBaudRate";
-            this.q_lblBaudRate.Size = new System.Drawing.Size(80, 13);
-            this.q_lblBaudRate.TabIndex = 2;
-            this.q_lblBaudRate.Tag = "Baud Rate";
-            this.q_lblBaudRate.Text = "Baud Rate";
+            this.lblBaudRate.AutoSize = true;
+            this.lblBaudRate.Location = new System.Drawing.Point(17, 45);
+            this.lblBaudRate.Name = "lblBaudRate";
+            this.lblBaudRate.Size = new System.Drawing.Size(80, 13);
+            this.lblBaudRate.TabIndex = 2;
+            this.lblBaudRate.Tag = "Baud Rate";
+            this.lblBaudRate.Text = "Baud Rate";
             // 
-            // q_cboBaudRate
+            // cboBaudRate
             // 
-            this.q_cboBaudRate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.q_cboBaudRate.Location = new System.Drawing.Point(120, 42);
-            this.q_cboBaudRate.Name = "q_cboBaudRate";
-            this.q_cboBaudRate.Size = new System.Drawing.Size(150, 21);
-            this.q_cboBaudRate.TabIndex = 3;
+            this.cboBaudRate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboBaudRate.Location = new System.Drawing.Point(120, 42);
+            this.cboBaudRate.Name = "cboBaudRate";
+            this.cboBaudRate.Size = new System.Drawing.Size(150, 21);
+            this.cboBaudRate.TabIndex = 3;
             // 
-            // q_lblParity
+            // lblParity
             // 
-            this.q_lblParity.AutoSize = true;
-            this.q_lblParity.Location = new System.Drawing.Point(17, 72);
-            this.q_lblParity.Name = "q_lblParity";
-            this.q_lblParity.Size = new System.Drawing.Size(80, 13);
-            this.q_lblParity.TabIndex = 4;
-            this.q_lblParity.Tag = "Parity";
-            this.q_lblParity.Text = "Parity";
+            this.lblParity.AutoSize = true;
+            this.lblParity.Location = new System.Drawing.Point(17, 72);
+            this.lblParity.Name = "lblParity";
+            this.lblParity.Size = new System.Drawing.Size(80, 13);
+            this.lblParity.TabIndex = 4;
+            this.lblParity.Tag = "Parity";
+            this.lblParity.Text = "Parity";
             // 
-            // q_cboParity
+            // cboParity
             // 
-            this.q_cboParity.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.q_cboParity.Location = new System.Drawing.Point(120, 69);
-            this.q_cboParity.Name = "q_cboParity";
-            this.q_cboParity.Size = new System.Drawing.Size(150, 21);
-            this.q_cboParity.TabIndex = 5;
+            this.cboParity.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboParity.Location = new System.Drawing.Point(120, 69);
+            this.cboParity.Name = "cboParity";
+            this.cboParity.Size = new System.Drawing.Size(150, 21);
+            this.cboParity.TabIndex = 5;
             // 
-            // q_lblDataBits
+            // lblDataBits
             // 
-            this.q_lblDataBits.AutoSize = true;
-            this.q_lblDataBits.Location = new System.Drawing.Point(17, 99);
-            this.q_lblDataBits.Name = "q_lblDataBits";
-            this.q_lblDataBits.Size = new System.Drawing.Size(80, 13);
-            this.q_lblDataBits.TabIndex = 6;
-            this.q_lblDataBits.Tag = "Data Bits";
-            this.q_lblDataBits.Text = "Data Bits";
+            this.lblDataBits.AutoSize = true;
+            this.lblDataBits.Location = new System.Drawing.Point(17, 99);
+            this.lblDataBits.Name = "lblDataBits";
+            this.lblDataBits.Size = new System.Drawing.Size(80, 13);
+            this.lblDataBits.TabIndex = 6;
+            this.lblDataBits.Tag = "Data Bits";
+            this.lblDataBits.Text = "Data Bits";
             // 
-            // q_cboDataBits
+            // cboDataBits
             // 
-            this.q_cboDataBits.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.q_cboDataBits.Location = new System.Drawing.Point(120, 96);
-            this.q_cboDataBits.Name = "q_cboDataBits";
-            this.q_cboDataBits.Size = new System.Drawing.Size(150, 21);
-            this.q_cboDataBits.TabIndex = 7;
+            this.cboDataBits.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboDataBits.Location = new System.Drawing.Point(120, 96);
+            this.cboDataBits.Name = "cboDataBits";
+            this.cboDataBits.Size = new System.Drawing.Size(150, 21);
+            this.cboDataBits.TabIndex = 7;
             // 
-            // q_lblStopBits
+            // lblStopBits
             // 
-            this.q_lblStopBits.AutoSize = true;
-            this.q_lblStopBits.Location = new System.Drawing.Point(17, 126);
-            this.q_lblStopBits.Name = "q_lblStopBits";
-            this.q_lblStopBits.Size = new System.Drawing.Size(80, 13);
-            this.q_lblStopBits.TabIndex = 8;
-            this.q_lblStopBits.Tag = "Stop Bits";
-            this.q_lblStopBits.Text = "Stop Bits";
+            this.lblStopBits.AutoSize = true;
+            this.lblStopBits.Location = new System.Drawing.Point(17, 126);
+            this.lblStopBits.Name = "lblStopBits";
+            this.lblStopBits.Size = new System.Drawing.Size(80, 13);
+            this.lblStopBits.TabIndex = 8;
+            this.lblStopBits.Tag = "Stop Bits";
+            this.lblStopBits.Text = "Stop Bits";
             // 
-            // q_cboStopBits
+            // cboStopBits
             // 
-            this.q_cboStopBits.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.q_cboStopBits.Location = new System.Drawing.Point(120, 123);
-            this.q_cboStopBits.Name = "q_cboStopBits";
-            this.q_cboStopBits.Size = new System.Drawing.Size(150, 21);
-            this.q_cboStopBits.TabIndex = 9;
+            this.cboStopBits.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboStopBits.Location = new System.Drawing.Point(120, 123);
+            this.cboStopBits.Name = "cboStopBits";
+            this.cboStopBits.Size = new System.Drawing.Size(150, 21);
+            this.cboStopBits.TabIndex = 9;
             // 
-            // q_lblFlowControl
+            // lblFlowControl
             // 
-            this.q_lblFlowControl.AutoSize = true;
-            this.q_lblFlowControl.Location = new System.Drawing.Point(17, 153);
-            this.q_lblFlowControl.Name = "q_lblFlowControl";
-            this.q_lblFlowControl.Size = new System.Drawing.Size(80, 13);
-            this.q_lblFlowControl.TabIndex = 10;
-            this.q_lblFlowControl.Tag = "Flow Control";
-            this.q_lblFlowControl.Text = "Flow Control";
+            this.lblFlowControl.AutoSize = true;
+            this.lblFlowControl.Location = new System.Drawing.Point(17, 153);
+            this.lblFlowControl.Name = "lblFlowControl";
+            this.lblFlowControl.Size = new System.Drawing.Size(80, 13);
+            this.lblFlowControl.TabIndex = 10;
+            this.lblFlowControl.Tag = "Flow Control";
+            this.lblFlowControl.Text = "Flow Control";
             // 
-            // q_cboFlowControl
+            // cboFlowControl
             // 
-            this.q_cboFlowControl.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.q_cboFlowControl.Location = new System.Drawing.Point(120, 150);
-            this.q_cboFlowControl.Name = "q_cboFlowControl";
-            this.q_cboFlowControl.Size = new System.Drawing.Size(150, 21);
-            this.q_cboFlowControl.TabIndex = 11;
+            this.cboFlowControl.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboFlowControl.Location = new System.Drawing.Point(120, 150);
+            this.cboFlowControl.Name = "cboFlowControl";
+            this.cboFlowControl.Size = new System.Drawing.Size(150, 21);
+            this.cboFlowControl.TabIndex = 11;
             // 
-            // q_lblMsgMemory
+            // lblMsgMemory
             // 
-            this.q_lblMsgMemory.AutoSize = true;
-            this.q_lblMsgMemory.Location = new System.Drawing.Point(17, 180);
-            this.q_lblMsgMemory.Name = "q_lblMsgMemory";
-            this.q_lblMsgMemory.Size = new System.Drawing.Size(80, 13);
-            this.q_lblMsgMemory.TabIndex = 12;
-            this.q_lblMsgMemory.Tag = "Message Memory";
-            this.q_lblMsgMemory.Text = "Message Memory";
+            this.lblMsgMemory.AutoSize = true;
+            this.lblMsgMemory.Location = new System.Drawing.Point(17, 180);
+            this.lblMsgMemory.Name = "lblMsgMemory";
+            this.lblMsgMemory.Size = new System.Drawing.Size(80, 13);
+            this.lblMsgMemory.TabIndex = 12;
+            this.lblMsgMemory.Tag = "Message Memory";
+            this.lblMsgMemory.Text = "Message Memory";
             // 
-            // q_cboMsgMemory
+            // cboMsgMemory
             // 
-            this.q_cboMsgMemory.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.q_cboMsgMemory.Location = new System.Drawing.Point(120, 177);
-            this.q_cboMsgMemory.Name = "q_cboMsgMemory";
-            this.q_cboMsgMemory.Size = new System.Drawing.Size(150, 21);
-            this.q_cboMsgMemory.TabIndex = 13;
+            this.cboMsgMemory.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboMsgMemory.Location = new System.Drawing.Point(120, 177);
+            this.cboMsgMemory.Name = "cboMsgMemory";
+            this.cboMsgMemory.Size = new System.Drawing.Size(150, 21);
+            this.cboMsgMemory.TabIndex = 13;
             // 
-            // q_btnSave
+            // btnSave
             // 
-            this.q_btnSave.Location = new System.Drawing.Point(114, 212);
-            this.q_btnSave.Name = "q_btnSave";
-            this.q_btnSave.Size = new System.Drawing.Size(75, 23);
-            this.q_btnSave.TabIndex = 14;
-            this.q_btnSave.Tag = "Save";
-            this.q_btnSave.Text = "Save";
-            this.q_btnSave.UseVisualStyleBackColor = true;
-            this.q_btnSave.Click += new System.EventHandler(this.h_btnSave_Click);
+            this.btnSave.Location = new System.Drawing.Point(114, 212);
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Size = new System.Drawing.Size(75, 23);
+            this.btnSave.TabIndex = 14;
+            this.btnSave.Tag = "Save";
+            this.btnSave.Text = "Save";
+            this.btnSave.UseVisualStyleBackColor = true;
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
-            // q_btnCancel
+            // btnCancel
             // 
-            this.q_btnCancel.Location = new System.Drawing.Point(195, 212);
-            this.q_btnCancel.Name = "q_btnCancel";
-            this.q_btnCancel.Size = new System.Drawing.Size(75, 23);
-            this.q_btnCancel.TabIndex = 15;
-            this.q_btnCancel.Tag = "Cancel";
-            this.q_btnCancel.Text = "Cancel";
-            this.q_btnCancel.UseVisualStyleBackColor = true;
-            this.q_btnCancel.Click += new System.EventHandler(this.h_btnCancel_Click);
+            this.btnCancel.Location = new System.Drawing.Point(195, 212);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
+            this.btnCancel.TabIndex = 15;
+            this.btnCancel.Tag = "Cancel";
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // ManageModem
             // 
-            this.AcceptButton = this.q_btnSave;
+            this.AcceptButton = this.btnSave;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.q_btnCancel;
+            this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(290, 249);
-            this.Controls.Add(this.q_btnCancel);
-            this.Controls.Add(this.q_btnSave);
-            this.Controls.Add(this.q_lblMsgMemory);
-            this.Controls.Add(this.q_cboMsgMemory);
-            this.Controls.Add(this.q_lblFlowControl);
-            this.Controls.Add(this.q_cboFlowControl);
-            this.Controls.Add(this.q_lblStopBits);
-            this.Controls.Add(this.q_cboStopBits);
-            this.Controls.Add(this.q_lblDataBits);
-            this.Controls.Add(this.q_cboDataBits);
-            this.Controls.Add(this.q_lblParity);
-            this.Controls.Add(this.q_cboParity);
-            this.Controls.Add(this.q_lblBaudRate);
-            this.Controls.Add(this.q_cboBaudRate);
-            this.Controls.Add(this.q_lblPort);
-            this.Controls.Add(this.q_cboPort);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnSave);
+            this.Controls.Add(this.lblMsgMemory);
+            this.Controls.Add(this.cboMsgMemory);
+            this.Controls.Add(this.lblFlowControl);
+            this.Controls.Add(this.cboFlowControl);
+            this.Controls.Add(this.lblStopBits);
+            this.Controls.Add(this.cboStopBits);
+            this.Controls.Add(this.lblDataBits);
+            this.Controls.Add(this.cboDataBits);
+            this.Controls.Add(this.lblParity);
+            this.Controls.Add(this.cboParity);
+            this.Controls.Add(this.lblBaudRate);
+            this.Controls.Add(this.cboBaudRate);
+            this.Controls.Add(this.lblPort);
+            this.Controls.Add(this.cboPort);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -210,26 +210,26 @@ namespace M1Fleet
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Modem Settings";
-            this.Load += new System.EventHandler(this.h_ManageModem_Load);
+            this.Load += new System.EventHandler(this.ManageModem_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
-        private System.Windows.Forms.Label q_lblPort;
-        private System.Windows.Forms.ComboBox q_cboPort;
-        private System.Windows.Forms.Label q_lblBaudRate;
-        private System.Windows.Forms.ComboBox q_cboBaudRate;
-        private System.Windows.Forms.Label q_lblParity;
-        private System.Windows.Forms.ComboBox q_cboParity;
-        private System.Windows.Forms.Label q_lblDataBits;
-        private System.Windows.Forms.ComboBox q_cboDataBits;
-        private System.Windows.Forms.Label q_lblStopBits;
-        private System.Windows.Forms.ComboBox q_cboStopBits;
-        private System.Windows.Forms.Label q_lblFlowControl;
-        private System.Windows.Forms.ComboBox q_cboFlowControl;
-        private System.Windows.Forms.Label q_lblMsgMemory;
-        private System.Windows.Forms.ComboBox q_cboMsgMemory;
-        private System.Windows.Forms.Button q_btnSave;
-        private System.Windows.Forms.Button q_btnCancel;
+        private System.Windows.Forms.Label lblPort;
+        private System.Windows.Forms.ComboBox cboPort;
+        private System.Windows.Forms.Label lblBaudRate;
+        private System.Windows.Forms.ComboBox cboBaudRate;
+        private System.Windows.Forms.Label lblParity;
+        private System.Windows.Forms.ComboBox cboParity;
+        private System.Windows.Forms.Label lblDataBits;
+        private System.Windows.Forms.ComboBox cboDataBits;
+        private System.Windows.Forms.Label lblStopBits;
+        private System.Windows.Forms.ComboBox cboStopBits;
+        private System.Windows.Forms.Label lblFlowControl;
+        private System.Windows.Forms.ComboBox cboFlowControl;
+        private System.Windows.Forms.Label lblMsgMemory;
+        private System.Windows.Forms.ComboBox cboMsgMemory;
+        private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Button btnCancel;
     }
 }

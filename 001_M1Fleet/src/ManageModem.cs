@@ -22,23 +22,23 @@ namespace M1Fleet
             InitializeComponent();
         }
 
-        private void h_ManageModem_Load(object sender, EventArgs e)
+        private void ManageModem_Load(object sender, EventArgs e)
         {
             SetLanguage();
             m_oModemData = DataManager.GetModemData();
 
             // CommManager compares the port with these texts in the current language.
-            q_cboPort.Items.Add(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Auto Detect"));
-            q_cboPort.Items.Add(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "No Modem"));
-            q_cboPort.Items.AddRange(System.IO.Ports.SerialPort.GetPortNames());
-            q_cboPort.Text = m_oModemData.Port;
+            cboPort.Items.Add(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Auto Detect"));
+            cboPort.Items.Add(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "No Modem"));
+            cboPort.Items.AddRange(System.IO.Ports.SerialPort.GetPortNames());
+            cboPort.Text = m_oModemData.Port;
 
-            FillEnumCombo(q_cboBaudRate, m_oModemData.BaudRate);
-            FillEnumCombo(q_cboParity, m_oModemData.Parity);
-            FillEnumCombo(q_cboDataBits, m_oModemData.DataBits);
-            FillEnumCombo(q_cboStopBits, m_oModemData.StopBits);
-            FillEnumCombo(q_cboFlowControl, m_oModemData.FlowControl);
-            FillEnumCombo(q_cboMsgMemory, m_oModemData.MsgMemory);
+            FillEnumCombo(cboBaudRate, m_oModemData.BaudRate);
+            FillEnumCombo(cboParity, m_oModemData.Parity);
+            FillEnumCombo(cboDataBits, m_oModemData.DataBits);
+            FillEnumCombo(cboStopBits, m_oModemData.StopBits);
+            FillEnumCombo(cboFlowControl, m_oModemData.FlowControl);
+            FillEnumCombo(cboMsgMemory, m_oModemData.MsgMemory);
         }
 
         /// <summary>
@@ -80,15 +80,15 @@ namespace M1Fleet
             return (T)box.SelectedItem;
         }
 
-        private void h_btnSave_Click(object sender, EventArgs e)
+        private void btnSave_Click(object sender, EventArgs e)
         {
-            m_oModemData.Port = q_cboPort.Text;
-            m_oModemData.BaudRate = GetSelected(q_cboBaudRate, m_oModemData.BaudRate);
-            m_oModemData.Parity = GetSelected(q_cboParity, m_oModemData.Parity);
-            m_oModemData.DataBits = GetSelected(q_cboDataBits, m_oModemData.DataBits);
-            m_oModemData.StopBits = GetSelected(q_cboStopBits, m_oModemData.StopBits);
-            m_oModemData.FlowControl = GetSelected(q_cboFlowControl, m_oModemData.FlowControl);
-            m_oModemData.MsgMemory = GetSelected(q_cboMsgMemory, m_oModemData.MsgMemory);
+            m_oModemData.Port = cboPort.Text;
+            m_oModemData.BaudRate = GetSelected(cboBaudRate, m_oModemData.BaudRate);
+            m_oModemData.Parity = GetSelected(cboParity, m_oModemData.Parity);
+            m_oModemData.DataBits = GetSelected(cboDataBits, m_oModemData.DataBits);
+            m_oModemData.StopBits = GetSelected(cboStopBits, m_oModemData.StopBits);
+            m_oModemData.FlowControl = GetSelected(cboFlowControl, m_oModemData.FlowControl);
+            m_oModemData.MsgMemory = GetSelected(cboMsgMemory, m_oModemData.MsgMemory);
             DataManager.SaveModemData(m_oModemData);
 
             // The connect cycle drops any open connection and detects the modem again from the
@@ -100,7 +100,7 @@ namespace M1Fleet
             this.Close();
         }
 
-        private void h_btnCancel_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
             this.Close();

@@ -15,97 +15,97 @@ namespace M1Fleet
 
         private void InitializeComponent()
         {
-            this.q_lblMapTool = new System.Windows.Forms.Label();
-            this.q_cboMapTool = new System.Windows.Forms.ComboBox();
-            this.q_lblExecFilename = new System.Windows.Forms.Label();
-            this.q_tbExecFilename = new System.Windows.Forms.TextBox();
-            this.q_btnBrowse = new System.Windows.Forms.Button();
-            this.q_btnSave = new System.Windows.Forms.Button();
-            this.q_btnCancel = new System.Windows.Forms.Button();
+            this.lblMapTool = new System.Windows.Forms.Label();
+            this.cboMapTool = new System.Windows.Forms.ComboBox();
+            this.lblExecFilename = new System.Windows.Forms.Label();
+            this.tbExecFilename = new System.Windows.Forms.TextBox();
+            this.btnBrowse = new System.Windows.Forms.Button();
+            this.btnSave = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // q_lblMapTool
+            // lblMapTool
             // 
-            this.q_lblMapTool.AutoSize = true;
-            this.q_lblMapTool.Location = new System.Drawing.Point(17, 18);
-            this.q_lblMapTool.Name = "q_lblMapTool";
-            this.q_lblMapTool.Size = new System.Drawing.Size(52, 13);
-            this.q_lblMapTool.TabIndex = 0;
-            this.q_lblMapTool.Tag = "Map Tool";
-            this.q_lblMapTool.Text = "Map Tool";
+            this.lblMapTool.AutoSize = true;
+            this.lblMapTool.Location = new System.Drawing.Point(17, 18);
+            this.lblMapTool.Name = "lblMapTool";
+            this.lblMapTool.Size = new System.Drawing.Size(52, 13);
+            this.lblMapTool.TabIndex = 0;
+            this.lblMapTool.Tag = "Map Tool";
+            this.lblMapTool.Text = "Map Tool";
             // 
-            // q_cboMapTool
+            // cboMapTool
             // 
-            this.q_cboMapTool.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.q_cboMapTool.Location = new System.Drawing.Point(130, 15);
-            this.q_cboMapTool.Name = "q_cboMapTool";
-            this.q_cboMapTool.Size = new System.Drawing.Size(160, 21);
-            this.q_cboMapTool.TabIndex = 1;
+            this.cboMapTool.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboMapTool.Location = new System.Drawing.Point(130, 15);
+            this.cboMapTool.Name = "cboMapTool";
+            this.cboMapTool.Size = new System.Drawing.Size(160, 21);
+            this.cboMapTool.TabIndex = 1;
             // 
-            // q_lblExecFilename
+            // lblExecFilename
             // 
-            this.q_lblExecFilename.AutoSize = true;
-            this.q_lblExecFilename.Location = new System.Drawing.Point(17, 48);
-            this.q_lblExecFilename.Name = "q_lblExecFilename";
-            this.q_lblExecFilename.Size = new System.Drawing.Size(105, 13);
-            this.q_lblExecFilename.TabIndex = 2;
-            this.q_lblExecFilename.Tag = "Google Earth program";
-            this.q_lblExecFilename.Text = "Google Earth program";
+            this.lblExecFilename.AutoSize = true;
+            this.lblExecFilename.Location = new System.Drawing.Point(17, 48);
+            this.lblExecFilename.Name = "lblExecFilename";
+            this.lblExecFilename.Size = new System.Drawing.Size(105, 13);
+            this.lblExecFilename.TabIndex = 2;
+            this.lblExecFilename.Tag = "Google Earth program";
+            this.lblExecFilename.Text = "Google Earth program";
             // 
-            // q_tbExecFilename
+            // tbExecFilename
             // 
-            this.q_tbExecFilename.Location = new System.Drawing.Point(130, 45);
-            this.q_tbExecFilename.Name = "q_tbExecFilename";
-            this.q_tbExecFilename.Size = new System.Drawing.Size(160, 20);
-            this.q_tbExecFilename.TabIndex = 3;
+            this.tbExecFilename.Location = new System.Drawing.Point(130, 45);
+            this.tbExecFilename.Name = "tbExecFilename";
+            this.tbExecFilename.Size = new System.Drawing.Size(160, 20);
+            this.tbExecFilename.TabIndex = 3;
             // 
-            // q_btnBrowse
+            // btnBrowse
             // 
-            this.q_btnBrowse.Location = new System.Drawing.Point(296, 43);
-            this.q_btnBrowse.Name = "q_btnBrowse";
-            this.q_btnBrowse.Size = new System.Drawing.Size(75, 23);
-            this.q_btnBrowse.TabIndex = 4;
-            this.q_btnBrowse.Tag = "Browse";
-            this.q_btnBrowse.Text = "Browse";
-            this.q_btnBrowse.UseVisualStyleBackColor = true;
-            this.q_btnBrowse.Click += new System.EventHandler(this.h_btnBrowse_Click);
+            this.btnBrowse.Location = new System.Drawing.Point(296, 43);
+            this.btnBrowse.Name = "btnBrowse";
+            this.btnBrowse.Size = new System.Drawing.Size(75, 23);
+            this.btnBrowse.TabIndex = 4;
+            this.btnBrowse.Tag = "Browse";
+            this.btnBrowse.Text = "Browse";
+            this.btnBrowse.UseVisualStyleBackColor = true;
+            this.btnBrowse.Click += new System.EventHandler(this.btnBrowse_Click);
             // 
-            // q_btnSave
+            // btnSave
             // 
-            this.q_btnSave.Location = new System.Drawing.Point(215, 82);
-            this.q_btnSave.Name = "q_btnSave";
-            this.q_btnSave.Size = new System.Drawing.Size(75, 23);
-            this.q_btnSave.TabIndex = 5;
-            this.q_btnSave.Tag = "Save";
-            this.q_btnSave.Text = "Save";
-            this.q_btnSave.UseVisualStyleBackColor = true;
-            this.q_btnSave.Click += new System.EventHandler(this.h_btnSave_Click);
+            this.btnSave.Location = new System.Drawing.Point(215, 82);
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Size = new System.Drawing.Size(75, 23);
+            this.btnSave.TabIndex = 5;
+            this.btnSave.Tag = "Save";
+            this.btnSave.Text = "Save";
+            this.btnSave.UseVisualStyleBackColor = true;
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
-            // q_btnCancel
+            // btnCancel
             // 
-            this.q_btnCancel.Location = new System.Drawing.Point(296, 82);
-            this.q_btnCancel.Name = "q_btnCancel";
-            this.q_btnCancel.Size = new System.Drawing.Size(75, 23);
-            this.q_btnCancel.TabIndex = 6;
-            this.q_btnCancel.Tag = "Cancel";
-            this.q_btnCancel.Text = "Cancel";
-            this.q_btnCancel.UseVisualStyleBackColor = true;
-            this.q_btnCancel.Click += new System.EventHandler(this.h_btnCancel_Click);
+            this.btnCancel.Location = new System.Drawing.Point(296, 82);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
+            this.btnCancel.TabIndex = 6;
+            this.btnCancel.Tag = "Cancel";
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // MapTool
             // 
-            this.AcceptButton = this.q_btnSave;
+            this.AcceptButton = this.btnSave;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.q_btnCancel;
+            this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(390, 120);
-            this.Controls.Add(this.q_btnCancel);
-            this.Controls.Add(this.q_btnSave);
-            this.Controls.Add(this.q_btnBrowse);
-            this.Controls.Add(this.q_tbExecFilename);
-            this.Controls.Add(this.q_lblExecFilename);
-            this.Controls.Add(this.q_cboMapTool);
-            this.Controls.Add(this.q_lblMapTool);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnSave);
+            this.Controls.Add(this.btnBrowse);
+            this.Controls.Add(this.tbExecFilename);
+            this.Controls.Add(this.lblExecFilename);
+            this.Controls.Add(this.cboMapTool);
+            this.Controls.Add(this.lblMapTool);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -113,17 +113,17 @@ namespace M1Fleet
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Map Tool";
-            this.Load += new System.EventHandler(this.h_MapTool_Load);
+            this.Load += new System.EventHandler(this.MapTool_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
-        private System.Windows.Forms.Label q_lblMapTool;
-        private System.Windows.Forms.ComboBox q_cboMapTool;
-        private System.Windows.Forms.Label q_lblExecFilename;
-        private System.Windows.Forms.TextBox q_tbExecFilename;
-        private System.Windows.Forms.Button q_btnBrowse;
-        private System.Windows.Forms.Button q_btnSave;
-        private System.Windows.Forms.Button q_btnCancel;
+        private System.Windows.Forms.Label lblMapTool;
+        private System.Windows.Forms.ComboBox cboMapTool;
+        private System.Windows.Forms.Label lblExecFilename;
+        private System.Windows.Forms.TextBox tbExecFilename;
+        private System.Windows.Forms.Button btnBrowse;
+        private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Button btnCancel;
     }
 }

@@ -21,7 +21,7 @@ namespace M1Fleet
             InitializeComponent();
         }
 
-        private void h_MapTool_Load(object sender, EventArgs e)
+        private void MapTool_Load(object sender, EventArgs e)
         {
             SetLanguage();
 
@@ -33,16 +33,16 @@ namespace M1Fleet
             {
                 dt.Rows.Add(new object[] { sTool, DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, sTool) });
             }
-            q_cboMapTool.DataSource = dt;
-            q_cboMapTool.ValueMember = "dcValue";
-            q_cboMapTool.DisplayMember = "dcName";
+            cboMapTool.DataSource = dt;
+            cboMapTool.ValueMember = "dcValue";
+            cboMapTool.DisplayMember = "dcName";
 
             string sMapTool = DataManager.GetApplicationConfig("MapTool");
             if (sMapTool != null)
             {
-                q_cboMapTool.SelectedValue = sMapTool;
+                cboMapTool.SelectedValue = sMapTool;
             }
-            q_tbExecFilename.Text = DataManager.GetApplicationConfig("MapTool_ExecFilename");
+            tbExecFilename.Text = DataManager.GetApplicationConfig("MapTool_ExecFilename");
         }
 
         /// <summary>
@@ -60,26 +60,26 @@ namespace M1Fleet
             }
         }
 
-        private void h_btnBrowse_Click(object sender, EventArgs e)
+        private void btnBrowse_Click(object sender, EventArgs e)
         {
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.Filter = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Programs") + " (*.exe)|*.exe";
             if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 // Only the file name is kept: Main compares it with the application ID key names.
-                q_tbExecFilename.Text = Path.GetFileName(dlg.FileName);
+                tbExecFilename.Text = Path.GetFileName(dlg.FileName);
             }
         }
 
-        private void h_btnSave_Click(object sender, EventArgs e)
+        private void btnSave_Click(object sender, EventArgs e)
         {
-            DataManager.SetApplicationConfig("MapTool", q_cboMapTool.SelectedValue.ToString());
-            DataManager.SetApplicationConfig("MapTool_ExecFilename", q_tbExecFilename.Text);
+            DataManager.SetApplicationConfig("MapTool", cboMapTool.SelectedValue.ToString());
+            DataManager.SetApplicationConfig("MapTool_ExecFilename", tbExecFilename.Text);
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
 
-        private void h_btnCancel_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
             this.Close();

@@ -19,12 +19,12 @@ namespace M1Fleet
             InitializeComponent();
         }
 
-        private void h_RegisterDialog_Load(object sender, EventArgs e)
+        private void RegisterDialog_Load(object sender, EventArgs e)
         {
             SetLanguage();
             FillComboIcon();
             FillComboGroup();
-            q_btnOk.Enabled = false;
+            btnOk.Enabled = false;
         }
 
         /// <summary>
@@ -54,9 +54,9 @@ namespace M1Fleet
             {
                 dt.Rows.Add(new object[] { sIcon, DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, sIcon) });
             }
-            q_cboIcon.DataSource = dt;
-            q_cboIcon.ValueMember = "dcValue";
-            q_cboIcon.DisplayMember = "dcName";
+            cboIcon.DataSource = dt;
+            cboIcon.ValueMember = "dcValue";
+            cboIcon.DisplayMember = "dcName";
         }
 
         /// <summary>
@@ -72,20 +72,20 @@ namespace M1Fleet
             dtGroups.AcceptChanges();
 
             dtGroups.DefaultView.Sort = "Grp_ID";
-            q_cboGroup.DataSource = dtGroups.DefaultView;
-            q_cboGroup.ValueMember = "Grp_ID";
-            q_cboGroup.DisplayMember = "Grp_Description";
+            cboGroup.DataSource = dtGroups.DefaultView;
+            cboGroup.ValueMember = "Grp_ID";
+            cboGroup.DisplayMember = "Grp_Description";
         }
 
-        private void h_tbInput_TextChanged(object sender, EventArgs e)
+        private void tbInput_TextChanged(object sender, EventArgs e)
         {
             // Ok stays disabled until name, phone number and PIN are all typed.
-            q_btnOk.Enabled = q_tbName.Text.Length > 0 && q_tbNumber.Text.Length > 0 && q_tbPin.Text.Length > 0;
+            btnOk.Enabled = tbName.Text.Length > 0 && tbNumber.Text.Length > 0 && tbPin.Text.Length > 0;
         }
 
-        private void h_btnOk_Click(object sender, EventArgs e)
+        private void btnOk_Click(object sender, EventArgs e)
         {
-            if (DataManager.GetRegisteredDevice(q_tbNumber.Text) != null)
+            if (DataManager.GetRegisteredDevice(tbNumber.Text) != null)
             {
                 MessageBox.Show(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Phone Number is already registered"),
                     DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Register Device"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -94,14 +94,14 @@ namespace M1Fleet
             }
 
             Device dev = new Device();
-            dev.DeviceNumber = q_tbNumber.Text;
-            dev.Name = q_tbName.Text;
-            dev.PINCode = q_tbPin.Text;
-            dev.Icon = q_cboIcon.SelectedValue.ToString();
-            dev.GroupID = int.Parse(q_cboGroup.SelectedValue.ToString());
+            dev.DeviceNumber = tbNumber.Text;
+            dev.Name = tbName.Text;
+            dev.PINCode = tbPin.Text;
+            dev.Icon = cboIcon.SelectedValue.ToString();
+            dev.GroupID = int.Parse(cboGroup.SelectedValue.ToString());
             // A number that is not registered yet is added by the update.
             DataManager.UpdateRegisteredDevice(dev, dev.DeviceNumber);
-            dev = DataManager.GetRegisteredDevice(q_tbNumber.Text);
+            dev = DataManager.GetRegisteredDevice(tbNumber.Text);
 
             Main main = (Main)Owner;
             main.LoadDeviceData(dev.DeviceNumber, dev);
@@ -116,7 +116,7 @@ namespace M1Fleet
             this.Close();
         }
 
-        private void h_btnCancel_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
             this.Close();

@@ -15,62 +15,62 @@ namespace M1Fleet
 
         private void InitializeComponent()
         {
-            this.q_lblLimit = new System.Windows.Forms.Label();
-            this.q_tbLimit = new System.Windows.Forms.TextBox();
-            this.q_btnSave = new System.Windows.Forms.Button();
-            this.q_btnCancel = new System.Windows.Forms.Button();
+            this.lblLimit = new System.Windows.Forms.Label();
+            this.tbLimit = new System.Windows.Forms.TextBox();
+            this.btnSave = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // q_lblLimit
+            // lblLimit
             // 
-            this.q_lblLimit.AutoSize = true;
-            this.q_lblLimit.Location = new System.Drawing.Point(17, 20);
-            this.q_lblLimit.Name = "q_lblLimit";
-            this.q_lblLimit.Size = new System.Drawing.Size(110, 13);
-            this.q_lblLimit.TabIndex = 0;
-            this.q_lblLimit.Tag = "Reports per page";
-            this.q_lblLimit.Text = "Reports per page";
+            this.lblLimit.AutoSize = true;
+            this.lblLimit.Location = new System.Drawing.Point(17, 20);
+            this.lblLimit.Name = "lblLimit";
+            this.lblLimit.Size = new System.Drawing.Size(110, 13);
+            this.lblLimit.TabIndex = 0;
+            this.lblLimit.Tag = "Reports per page";
+            this.lblLimit.Text = "Reports per page";
             // 
-            // q_tbLimit
+            // tbLimit
             // 
-            this.q_tbLimit.Location = new System.Drawing.Point(150, 17);
-            this.q_tbLimit.Name = "q_tbLimit";
-            this.q_tbLimit.Size = new System.Drawing.Size(81, 20);
-            this.q_tbLimit.TabIndex = 1;
+            this.tbLimit.Location = new System.Drawing.Point(150, 17);
+            this.tbLimit.Name = "tbLimit";
+            this.tbLimit.Size = new System.Drawing.Size(81, 20);
+            this.tbLimit.TabIndex = 1;
             // 
-            // q_btnSave
+            // btnSave
             // 
-            this.q_btnSave.Location = new System.Drawing.Point(75, 55);
-            this.q_btnSave.Name = "q_btnSave";
-            this.q_btnSave.Size = new System.Drawing.Size(75, 23);
-            this.q_btnSave.TabIndex = 2;
-            this.q_btnSave.Tag = "Save";
-            this.q_btnSave.Text = "Save";
-            this.q_btnSave.UseVisualStyleBackColor = true;
-            this.q_btnSave.Click += new System.EventHandler(this.h_btnSave_Click);
+            this.btnSave.Location = new System.Drawing.Point(75, 55);
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Size = new System.Drawing.Size(75, 23);
+            this.btnSave.TabIndex = 2;
+            this.btnSave.Tag = "Save";
+            this.btnSave.Text = "Save";
+            this.btnSave.UseVisualStyleBackColor = true;
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
-            // q_btnCancel
+            // btnCancel
             // 
-            this.q_btnCancel.Location = new System.Drawing.Point(156, 55);
-            this.q_btnCancel.Name = "q_btnCancel";
-            this.q_btnCancel.Size = new System.Drawing.Size(75, 23);
-            this.q_btnCancel.TabIndex = 3;
-            this.q_btnCancel.Tag = "Cancel";
-            this.q_btnCancel.Text = "Cancel";
-            this.q_btnCancel.UseVisualStyleBackColor = true;
-            this.q_btnCancel.Click += new System.EventHandler(this.h_btnCancel_Click);
+            this.btnCancel.Location = new System.Drawing.Point(156, 55);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
+            this.btnCancel.TabIndex = 3;
+            this.btnCancel.Tag = "Cancel";
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // ReportLimitConfig
             // 
-            this.AcceptButton = this.q_btnSave;
+            this.AcceptButton = this.btnSave;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.q_btnCancel;
+            this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(250, 92);
-            this.Controls.Add(this.q_btnCancel);
-            this.Controls.Add(this.q_btnSave);
-            this.Controls.Add(this.q_tbLimit);
-            this.Controls.Add(this.q_lblLimit);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnSave);
+            this.Controls.Add(this.tbLimit);
+            this.Controls.Add(this.lblLimit);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -78,14 +78,14 @@ namespace M1Fleet
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Report Display Limit";
-            this.Load += new System.EventHandler(this.h_ReportLimitConfig_Load);
+            this.Load += new System.EventHandler(this.ReportLimitConfig_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
-        private System.Windows.Forms.Label q_lblLimit;
-        private System.Windows.Forms.TextBox q_tbLimit;
-        private System.Windows.Forms.Button q_btnSave;
-        private System.Windows.Forms.Button q_btnCancel;
+        private System.Windows.Forms.Label lblLimit;
+        private System.Windows.Forms.TextBox tbLimit;
+        private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Button btnCancel;
     }
 }

@@ -18,12 +18,12 @@ namespace M1Fleet
             InitializeComponent();
         }
 
-        private void h_ReportLimitConfig_Load(object sender, EventArgs e)
+        private void ReportLimitConfig_Load(object sender, EventArgs e)
         {
             SetLanguage();
             // A missing setting means 10, as Main reads it.
             string sLimit = DataManager.GetApplicationConfig("ReportDisplayLimit");
-            q_tbLimit.Text = sLimit == null ? "10" : sLimit.Trim();
+            tbLimit.Text = sLimit == null ? "10" : sLimit.Trim();
         }
 
         /// <summary>
@@ -41,11 +41,11 @@ namespace M1Fleet
             }
         }
 
-        private void h_btnSave_Click(object sender, EventArgs e)
+        private void btnSave_Click(object sender, EventArgs e)
         {
             int nLimit;
             // Main divides by the limit, so only a whole number above zero is saved.
-            if (Int32.TryParse(q_tbLimit.Text, out nLimit) && nLimit > 0)
+            if (Int32.TryParse(tbLimit.Text, out nLimit) && nLimit > 0)
             {
                 DataManager.SetApplicationConfig("ReportDisplayLimit", nLimit.ToString());
                 this.DialogResult = DialogResult.OK;
@@ -59,7 +59,7 @@ namespace M1Fleet
             }
         }
 
-        private void h_btnCancel_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
             this.Close();

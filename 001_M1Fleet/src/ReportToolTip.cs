@@ -6,8 +6,8 @@ namespace M1Fleet
 {
     public class ReportToolTip : System.Windows.Forms.UserControl
     {
-        private System.Windows.Forms.PictureBox q_pbIcon;
-        private System.Windows.Forms.Label q_lblFullMessage;
+        private System.Windows.Forms.PictureBox pbIcon;
+        private System.Windows.Forms.Label lblFullMessage;
         private System.ComponentModel.IContainer components = null;
 
         public ReportToolTip()
@@ -37,30 +37,30 @@ namespace M1Fleet
         /// </summary>
         private void InitializeComponent()
         {
-            this.q_lblFullMessage = new System.Windows.Forms.Label();
-            this.q_pbIcon = new System.Windows.Forms.PictureBox();
-            ((System.ComponentModel.ISupportInitialize)(this.q_pbIcon)).BeginInit();
+            this.lblFullMessage = new System.Windows.Forms.Label();
+            this.pbIcon = new System.Windows.Forms.PictureBox();
+            ((System.ComponentModel.ISupportInitialize)(this.pbIcon)).BeginInit();
             this.SuspendLayout();
             // 
-            // q_lblFullMessage
+            // lblFullMessage
             // 
-            this.q_lblFullMessage.Location = new System.Drawing.Point(3, 60);
-            this.q_lblFullMessage.Name = "q_lblFullMessage";
-            this.q_lblFullMessage.Size = new System.Drawing.Size(443, 79);
-            this.q_lblFullMessage.TabIndex = 1;
-            this.q_lblFullMessage.MouseEnter += new System.EventHandler(this.h_MouseEnter);
-            this.q_lblFullMessage.MouseLeave += new System.EventHandler(this.h_MouseLeave);
+            this.lblFullMessage.Location = new System.Drawing.Point(3, 60);
+            this.lblFullMessage.Name = "lblFullMessage";
+            this.lblFullMessage.Size = new System.Drawing.Size(443, 79);
+            this.lblFullMessage.TabIndex = 1;
+            this.lblFullMessage.MouseEnter += new System.EventHandler(this.ReportToolTip_MouseEnter);
+            this.lblFullMessage.MouseLeave += new System.EventHandler(this.ReportToolTip_MouseLeave);
             // 
-            // q_pbIcon
+            // pbIcon
             // 
-            this.q_pbIcon.Location = new System.Drawing.Point(3, 3);
-            this.q_pbIcon.Name = "q_pbIcon";
-            this.q_pbIcon.Size = new System.Drawing.Size(40, 50);
-            this.q_pbIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
-            this.q_pbIcon.TabIndex = 0;
-            this.q_pbIcon.TabStop = false;
-            this.q_pbIcon.MouseEnter += new System.EventHandler(this.h_MouseEnter);
-            this.q_pbIcon.MouseLeave += new System.EventHandler(this.h_MouseLeave);
+            this.pbIcon.Location = new System.Drawing.Point(3, 3);
+            this.pbIcon.Name = "pbIcon";
+            this.pbIcon.Size = new System.Drawing.Size(40, 50);
+            this.pbIcon.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pbIcon.TabIndex = 0;
+            this.pbIcon.TabStop = false;
+            this.pbIcon.MouseEnter += new System.EventHandler(this.ReportToolTip_MouseEnter);
+            this.pbIcon.MouseLeave += new System.EventHandler(this.ReportToolTip_MouseLeave);
             // 
             // ReportToolTip
             // 
@@ -68,14 +68,14 @@ namespace M1Fleet
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.Info;
             this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.Controls.Add(this.q_lblFullMessage);
-            this.Controls.Add(this.q_pbIcon);
+            this.Controls.Add(this.lblFullMessage);
+            this.Controls.Add(this.pbIcon);
             this.Name = "ReportToolTip";
             this.Size = new System.Drawing.Size(450, 142);
-            this.MouseLeave += new System.EventHandler(this.h_MouseLeave);
-            this.MouseHover += new System.EventHandler(this.h_MouseHover);
-            this.MouseEnter += new System.EventHandler(this.h_MouseEnter);
-            ((System.ComponentModel.ISupportInitialize)(this.q_pbIcon)).EndInit();
+            this.MouseLeave += new System.EventHandler(this.ReportToolTip_MouseLeave);
+            this.MouseHover += new System.EventHandler(this.ReportToolTip_MouseHover);
+            this.MouseEnter += new System.EventHandler(this.ReportToolTip_MouseEnter);
+            ((System.ComponentModel.ISupportInitialize)(this.pbIcon)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -86,11 +86,11 @@ namespace M1Fleet
         {
             get
             {
-                return q_lblFullMessage.Text;
+                return lblFullMessage.Text;
             }
             set
             {
-                q_lblFullMessage.Text = value;
+                lblFullMessage.Text = value;
             }
         }
 
@@ -98,11 +98,11 @@ namespace M1Fleet
         {
             get
             {
-                return q_pbIcon.Image;
+                return pbIcon.Image;
             }
             set
             {
-                q_pbIcon.Image = value;
+                pbIcon.Image = value;
             }
         }
 
@@ -122,37 +122,37 @@ namespace M1Fleet
         }
 
 
-        #region h_MouseEnter
+        #region ReportToolTip_MouseEnter
         /// <summary>
         /// H_s the mouse enter.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
-        private void h_MouseEnter(object sender, EventArgs e)
+        private void ReportToolTip_MouseEnter(object sender, EventArgs e)
         {
             m_bIsMouseEnter = true;
         }
         #endregion
 
-        #region h_MouseLeave
+        #region ReportToolTip_MouseLeave
         /// <summary>
         /// H_s the mouse leave.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
-        private void h_MouseLeave(object sender, EventArgs e)
+        private void ReportToolTip_MouseLeave(object sender, EventArgs e)
         {
             m_bIsMouseEnter = false;
         }
         #endregion
 
-        #region h_MouseHover
+        #region ReportToolTip_MouseHover
         /// <summary>
         /// H_s the mouse hover.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
-        private void h_MouseHover(object sender, EventArgs e)
+        private void ReportToolTip_MouseHover(object sender, EventArgs e)
         {
             m_bIsMouseEnter = true;
         }

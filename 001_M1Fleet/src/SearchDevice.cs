@@ -18,10 +18,10 @@ namespace M1Fleet
             InitializeComponent();
         }
 
-        private void h_SearchDevice_Load(object sender, EventArgs e)
+        private void SearchDevice_Load(object sender, EventArgs e)
         {
             SetLanguage();
-            q_btnSearch.Enabled = false;
+            btnSearch.Enabled = false;
         }
 
         /// <summary>
@@ -39,18 +39,18 @@ namespace M1Fleet
             }
         }
 
-        private void h_tbSearch_TextChanged(object sender, EventArgs e)
+        private void tbSearch_TextChanged(object sender, EventArgs e)
         {
-            q_btnSearch.Enabled = q_tbSearch.Text.Length > 0;
+            btnSearch.Enabled = tbSearch.Text.Length > 0;
         }
 
-        private void h_btnSearch_Click(object sender, EventArgs e)
+        private void btnSearch_Click(object sender, EventArgs e)
         {
             // The text is taken as a phone number first, then as a device name.
-            string sNumber = q_tbSearch.Text;
+            string sNumber = tbSearch.Text;
             if (DataManager.GetRegisteredDevice(sNumber) == null)
             {
-                sNumber = DataManager.GetDeviceNumber(q_tbSearch.Text);
+                sNumber = DataManager.GetDeviceNumber(tbSearch.Text);
             }
 
             if (sNumber == null || sNumber.Length == 0 || DataManager.GetRegisteredDevice(sNumber) == null)
@@ -67,7 +67,7 @@ namespace M1Fleet
             this.Close();
         }
 
-        private void h_btnCancel_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
             this.Close();

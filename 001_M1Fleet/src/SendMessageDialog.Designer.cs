@@ -15,85 +15,85 @@ namespace M1Fleet
 
         private void InitializeComponent()
         {
-            this.q_lblTo = new System.Windows.Forms.Label();
-            this.q_tbTo = new System.Windows.Forms.TextBox();
-            this.q_lblMessage = new System.Windows.Forms.Label();
-            this.q_tbMessage = new System.Windows.Forms.TextBox();
-            this.q_btnSend = new System.Windows.Forms.Button();
-            this.q_btnCancel = new System.Windows.Forms.Button();
+            this.lblTo = new System.Windows.Forms.Label();
+            this.tbTo = new System.Windows.Forms.TextBox();
+            this.lblMessage = new System.Windows.Forms.Label();
+            this.tbMessage = new System.Windows.Forms.TextBox();
+            this.btnSend = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // q_lblTo
+            // lblTo
             // 
-            this.q_lblTo.AutoSize = true;
-            this.q_lblTo.Location = new System.Drawing.Point(17, 15);
-            this.q_lblTo.Name = "q_lblTo";
-            this.q_lblTo.Size = new System.Drawing.Size(20, 13);
-            this.q_lblTo.TabIndex = 0;
-            this.q_lblTo.Tag = "To";
-            this.q_lblTo.Text = "To";
+            this.lblTo.AutoSize = true;
+            this.lblTo.Location = new System.Drawing.Point(17, 15);
+            this.lblTo.Name = "lblTo";
+            this.lblTo.Size = new System.Drawing.Size(20, 13);
+            this.lblTo.TabIndex = 0;
+            this.lblTo.Tag = "To";
+            this.lblTo.Text = "To";
             // 
-            // q_tbTo
+            // tbTo
             // 
-            this.q_tbTo.Location = new System.Drawing.Point(20, 31);
-            this.q_tbTo.Name = "q_tbTo";
-            this.q_tbTo.ReadOnly = true;
-            this.q_tbTo.Size = new System.Drawing.Size(280, 20);
-            this.q_tbTo.TabIndex = 1;
+            this.tbTo.Location = new System.Drawing.Point(20, 31);
+            this.tbTo.Name = "tbTo";
+            this.tbTo.ReadOnly = true;
+            this.tbTo.Size = new System.Drawing.Size(280, 20);
+            this.tbTo.TabIndex = 1;
             // 
-            // q_lblMessage
+            // lblMessage
             // 
-            this.q_lblMessage.AutoSize = true;
-            this.q_lblMessage.Location = new System.Drawing.Point(17, 58);
-            this.q_lblMessage.Name = "q_lblMessage";
-            this.q_lblMessage.Size = new System.Drawing.Size(50, 13);
-            this.q_lblMessage.TabIndex = 2;
-            this.q_lblMessage.Tag = "Message";
-            this.q_lblMessage.Text = "Message";
+            this.lblMessage.AutoSize = true;
+            this.lblMessage.Location = new System.Drawing.Point(17, 58);
+            this.lblMessage.Name = "lblMessage";
+            this.lblMessage.Size = new System.Drawing.Size(50, 13);
+            this.lblMessage.TabIndex = 2;
+            this.lblMessage.Tag = "Message";
+            this.lblMessage.Text = "Message";
             // 
-            // q_tbMessage
+            // tbMessage
             // 
-            this.q_tbMessage.Location = new System.Drawing.Point(20, 74);
-            this.q_tbMessage.Multiline = true;
-            this.q_tbMessage.Name = "q_tbMessage";
-            this.q_tbMessage.Size = new System.Drawing.Size(280, 80);
-            this.q_tbMessage.TabIndex = 3;
-            this.q_tbMessage.TextChanged += new System.EventHandler(this.h_tbMessage_TextChanged);
+            this.tbMessage.Location = new System.Drawing.Point(20, 74);
+            this.tbMessage.Multiline = true;
+            this.tbMessage.Name = "tbMessage";
+            this.tbMessage.Size = new System.Drawing.Size(280, 80);
+            this.tbMessage.TabIndex = 3;
+            this.tbMessage.TextChanged += new System.EventHandler(this.tbMessage_TextChanged);
             // 
-            // q_btnSend
+            // btnSend
             // 
-            this.q_btnSend.Location = new System.Drawing.Point(144, 163);
-            this.q_btnSend.Name = "q_btnSend";
-            this.q_btnSend.Size = new System.Drawing.Size(75, 23);
-            this.q_btnSend.TabIndex = 4;
-            this.q_btnSend.Tag = "Send";
-            this.q_btnSend.Text = "Send";
-            this.q_btnSend.UseVisualStyleBackColor = true;
-            this.q_btnSend.Click += new System.EventHandler(this.h_btnSend_Click);
+            this.btnSend.Location = new System.Drawing.Point(144, 163);
+            this.btnSend.Name = "btnSend";
+            this.btnSend.Size = new System.Drawing.Size(75, 23);
+            this.btnSend.TabIndex = 4;
+            this.btnSend.Tag = "Send";
+            this.btnSend.Text = "Send";
+            this.btnSend.UseVisualStyleBackColor = true;
+            this.btnSend.Click += new System.EventHandler(this.btnSend_Click);
             // 
-            // q_btnCancel
+            // btnCancel
             // 
-            this.q_btnCancel.Location = new System.Drawing.Point(225, 163);
-            this.q_btnCancel.Name = "q_btnCancel";
-            this.q_btnCancel.Size = new System.Drawing.Size(75, 23);
-            this.q_btnCancel.TabIndex = 5;
-            this.q_btnCancel.Tag = "Cancel";
-            this.q_btnCancel.Text = "Cancel";
-            this.q_btnCancel.UseVisualStyleBackColor = true;
-            this.q_btnCancel.Click += new System.EventHandler(this.h_btnCancel_Click);
+            this.btnCancel.Location = new System.Drawing.Point(225, 163);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
+            this.btnCancel.TabIndex = 5;
+            this.btnCancel.Tag = "Cancel";
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // SendMessageDialog
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.q_btnCancel;
+            this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(320, 200);
-            this.Controls.Add(this.q_btnCancel);
-            this.Controls.Add(this.q_btnSend);
-            this.Controls.Add(this.q_tbMessage);
-            this.Controls.Add(this.q_lblMessage);
-            this.Controls.Add(this.q_tbTo);
-            this.Controls.Add(this.q_lblTo);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnSend);
+            this.Controls.Add(this.tbMessage);
+            this.Controls.Add(this.lblMessage);
+            this.Controls.Add(this.tbTo);
+            this.Controls.Add(this.lblTo);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -101,16 +101,16 @@ namespace M1Fleet
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Send Message";
-            this.Load += new System.EventHandler(this.h_SendMessageDialog_Load);
+            this.Load += new System.EventHandler(this.SendMessageDialog_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
-        private System.Windows.Forms.Label q_lblTo;
-        private System.Windows.Forms.TextBox q_tbTo;
-        private System.Windows.Forms.Label q_lblMessage;
-        private System.Windows.Forms.TextBox q_tbMessage;
-        private System.Windows.Forms.Button q_btnSend;
-        private System.Windows.Forms.Button q_btnCancel;
+        private System.Windows.Forms.Label lblTo;
+        private System.Windows.Forms.TextBox tbTo;
+        private System.Windows.Forms.Label lblMessage;
+        private System.Windows.Forms.TextBox tbMessage;
+        private System.Windows.Forms.Button btnSend;
+        private System.Windows.Forms.Button btnCancel;
     }
 }

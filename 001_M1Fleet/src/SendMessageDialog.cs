@@ -36,19 +36,19 @@ namespace M1Fleet
             get { return m_lstMultipleNumber; }
         }
 
-        private void h_SendMessageDialog_Load(object sender, EventArgs e)
+        private void SendMessageDialog_Load(object sender, EventArgs e)
         {
             SetLanguage();
             // Load runs after the caller has set the recipients, so the box shows them.
             if (m_lstMultipleNumber.Count > 0)
             {
-                q_tbTo.Text = string.Join(", ", m_lstMultipleNumber.ToArray());
+                tbTo.Text = string.Join(", ", m_lstMultipleNumber.ToArray());
             }
             else
             {
-                q_tbTo.Text = m_sNumber;
+                tbTo.Text = m_sNumber;
             }
-            q_btnSend.Enabled = false;
+            btnSend.Enabled = false;
         }
 
         /// <summary>
@@ -66,30 +66,30 @@ namespace M1Fleet
             }
         }
 
-        private void h_tbMessage_TextChanged(object sender, EventArgs e)
+        private void tbMessage_TextChanged(object sender, EventArgs e)
         {
-            q_btnSend.Enabled = q_tbMessage.Text.Length > 0;
+            btnSend.Enabled = tbMessage.Text.Length > 0;
         }
 
-        private void h_btnSend_Click(object sender, EventArgs e)
+        private void btnSend_Click(object sender, EventArgs e)
         {
             Main main = (Main)Owner;
             if (m_lstMultipleNumber.Count > 0)
             {
                 foreach (string sNumber in m_lstMultipleNumber)
                 {
-                    main.SendMessage(sNumber, q_tbMessage.Text);
+                    main.SendMessage(sNumber, tbMessage.Text);
                 }
             }
             else
             {
-                main.SendMessage(m_sNumber, q_tbMessage.Text);
+                main.SendMessage(m_sNumber, tbMessage.Text);
             }
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
 
-        private void h_btnCancel_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
             this.Close();

@@ -12,7 +12,7 @@ namespace M1Fleet
         public SplashScreen()
         {
             InitializeComponent();
-            q_lblProductName.Text = Application.ProductName;
+            lblProductName.Text = Application.ProductName;
         }
     }
 }

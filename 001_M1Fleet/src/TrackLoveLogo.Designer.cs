@@ -15,75 +15,75 @@ namespace M1Fleet
 
         private void InitializeComponent()
         {
-            this.q_lblLogo = new System.Windows.Forms.Label();
-            this.q_tbLogo = new System.Windows.Forms.TextBox();
-            this.q_btnBrowse = new System.Windows.Forms.Button();
-            this.q_btnSave = new System.Windows.Forms.Button();
-            this.q_btnCancel = new System.Windows.Forms.Button();
+            this.lblLogo = new System.Windows.Forms.Label();
+            this.tbLogo = new System.Windows.Forms.TextBox();
+            this.btnBrowse = new System.Windows.Forms.Button();
+            this.btnSave = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // q_lblLogo
+            // lblLogo
             // 
-            this.q_lblLogo.AutoSize = true;
-            this.q_lblLogo.Location = new System.Drawing.Point(17, 15);
-            this.q_lblLogo.Name = "q_lblLogo";
-            this.q_lblLogo.Size = new System.Drawing.Size(88, 13);
-            this.q_lblLogo.TabIndex = 0;
-            this.q_lblLogo.Tag = "Application Logo";
-            this.q_lblLogo.Text = "Application Logo";
+            this.lblLogo.AutoSize = true;
+            this.lblLogo.Location = new System.Drawing.Point(17, 15);
+            this.lblLogo.Name = "lblLogo";
+            this.lblLogo.Size = new System.Drawing.Size(88, 13);
+            this.lblLogo.TabIndex = 0;
+            this.lblLogo.Tag = "Application Logo";
+            this.lblLogo.Text = "Application Logo";
             // 
-            // q_tbLogo
+            // tbLogo
             // 
-            this.q_tbLogo.Location = new System.Drawing.Point(20, 31);
-            this.q_tbLogo.Name = "q_tbLogo";
-            this.q_tbLogo.Size = new System.Drawing.Size(270, 20);
-            this.q_tbLogo.TabIndex = 1;
+            this.tbLogo.Location = new System.Drawing.Point(20, 31);
+            this.tbLogo.Name = "tbLogo";
+            this.tbLogo.Size = new System.Drawing.Size(270, 20);
+            this.tbLogo.TabIndex = 1;
             // 
-            // q_btnBrowse
+            // btnBrowse
             // 
-            this.q_btnBrowse.Location = new System.Drawing.Point(296, 29);
-            this.q_btnBrowse.Name = "q_btnBrowse";
-            this.q_btnBrowse.Size = new System.Drawing.Size(75, 23);
-            this.q_btnBrowse.TabIndex = 2;
-            this.q_btnBrowse.Tag = "Browse";
-            this.q_btnBrowse.Text = "Browse";
-            this.q_btnBrowse.UseVisualStyleBackColor = true;
-            this.q_btnBrowse.Click += new System.EventHandler(this.h_btnBrowse_Click);
+            this.btnBrowse.Location = new System.Drawing.Point(296, 29);
+            this.btnBrowse.Name = "btnBrowse";
+            this.btnBrowse.Size = new System.Drawing.Size(75, 23);
+            this.btnBrowse.TabIndex = 2;
+            this.btnBrowse.Tag = "Browse";
+            this.btnBrowse.Text = "Browse";
+            this.btnBrowse.UseVisualStyleBackColor = true;
+            this.btnBrowse.Click += new System.EventHandler(this.btnBrowse_Click);
             // 
-            // q_btnSave
+            // btnSave
             // 
-            this.q_btnSave.Location = new System.Drawing.Point(215, 66);
-            this.q_btnSave.Name = "q_btnSave";
-            this.q_btnSave.Size = new System.Drawing.Size(75, 23);
-            this.q_btnSave.TabIndex = 3;
-            this.q_btnSave.Tag = "Save";
-            this.q_btnSave.Text = "Save";
-            this.q_btnSave.UseVisualStyleBackColor = true;
-            this.q_btnSave.Click += new System.EventHandler(this.h_btnSave_Click);
+            this.btnSave.Location = new System.Drawing.Point(215, 66);
+            this.btnSave.Name = "btnSave";
+            this.btnSave.Size = new System.Drawing.Size(75, 23);
+            this.btnSave.TabIndex = 3;
+            this.btnSave.Tag = "Save";
+            this.btnSave.Text = "Save";
+            this.btnSave.UseVisualStyleBackColor = true;
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
-            // q_btnCancel
+            // btnCancel
             // 
-            this.q_btnCancel.Location = new System.Drawing.Point(296, 66);
-            this.q_btnCancel.Name = "q_btnCancel";
-            this.q_btnCancel.Size = new System.Drawing.Size(75, 23);
-            this.q_btnCancel.TabIndex = 4;
-            this.q_btnCancel.Tag = "Cancel";
-            this.q_btnCancel.Text = "Cancel";
-            this.q_btnCancel.UseVisualStyleBackColor = true;
-            this.q_btnCancel.Click += new System.EventHandler(this.h_btnCancel_Click);
+            this.btnCancel.Location = new System.Drawing.Point(296, 66);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
+            this.btnCancel.TabIndex = 4;
+            this.btnCancel.Tag = "Cancel";
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // TrackLoveLogo
             // 
-            this.AcceptButton = this.q_btnSave;
+            this.AcceptButton = this.btnSave;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.q_btnCancel;
+            this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(390, 104);
-            this.Controls.Add(this.q_btnCancel);
-            this.Controls.Add(this.q_btnSave);
-            this.Controls.Add(this.q_btnBrowse);
-            this.Controls.Add(this.q_tbLogo);
-            this.Controls.Add(this.q_lblLogo);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnSave);
+            this.Controls.Add(this.btnBrowse);
+            this.Controls.Add(this.tbLogo);
+            this.Controls.Add(this.lblLogo);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -91,15 +91,15 @@ namespace M1Fleet
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Application Logo";
-            this.Load += new System.EventHandler(this.h_TrackLoveLogo_Load);
+            this.Load += new System.EventHandler(this.TrackLoveLogo_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
 
-        private System.Windows.Forms.Label q_lblLogo;
-        private System.Windows.Forms.TextBox q_tbLogo;
-        private System.Windows.Forms.Button q_btnBrowse;
-        private System.Windows.Forms.Button q_btnSave;
-        private System.Windows.Forms.Button q_btnCancel;
+        private System.Windows.Forms.Label lblLogo;
+        private System.Windows.Forms.TextBox tbLogo;
+        private System.Windows.Forms.Button btnBrowse;
+        private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Button btnCancel;
     }
 }

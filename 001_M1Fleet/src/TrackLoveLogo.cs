@@ -18,10 +18,10 @@ namespace M1Fleet
             InitializeComponent();
         }
 
-        private void h_TrackLoveLogo_Load(object sender, EventArgs e)
+        private void TrackLoveLogo_Load(object sender, EventArgs e)
         {
             SetLanguage();
-            q_tbLogo.Text = DataManager.GetApplicationConfig("ApplicationLogo");
+            tbLogo.Text = DataManager.GetApplicationConfig("ApplicationLogo");
         }
 
         /// <summary>
@@ -39,19 +39,19 @@ namespace M1Fleet
             }
         }
 
-        private void h_btnBrowse_Click(object sender, EventArgs e)
+        private void btnBrowse_Click(object sender, EventArgs e)
         {
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.Filter = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Images") + " (*.png;*.jpg;*.gif;*.bmp)|*.png;*.jpg;*.gif;*.bmp";
             if (dlg.ShowDialog(this) == DialogResult.OK)
             {
-                q_tbLogo.Text = dlg.FileName;
+                tbLogo.Text = dlg.FileName;
             }
         }
 
-        private void h_btnSave_Click(object sender, EventArgs e)
+        private void btnSave_Click(object sender, EventArgs e)
         {
-            DataManager.SetApplicationConfig("ApplicationLogo", q_tbLogo.Text);
+            DataManager.SetApplicationConfig("ApplicationLogo", tbLogo.Text);
             // A path that does not exist makes Main show its bundled logo.
             Main main = (Main)Owner;
             main.SetApplicationLogo();
@@ -59,7 +59,7 @@ namespace M1Fleet
             this.Close();
         }
 
-        private void h_btnCancel_Click(object sender, EventArgs e)
+        private void btnCancel_Click(object sender, EventArgs e)
         {
             this.DialogResult = DialogResult.Cancel;
             this.Close();

@@ -96,7 +96,7 @@ namespace M1Fleet
                                 if (!IsJobAlreadyAdded(dr["task_id"].ToString()))
                                 {
                                     m_stMainTimer = new ScheduleTimer();
-                                    m_stMainTimer.Error += new ExceptionEventHandler(h_stMainTimer_Error);
+                                    m_stMainTimer.Error += new ExceptionEventHandler(stMainTimer_Error);
                                     m_stMainTimer.ID = dr["task_id"].ToString();
                                     // hourlyparam is a number of hours and may be fractional, so
                                     // "1.5" repeats every 90 minutes counted from the start time.
@@ -123,7 +123,7 @@ namespace M1Fleet
                                 if (!IsJobAlreadyAdded(dr["task_id"].ToString()))
                                 {
                                     m_stMainTimer = new ScheduleTimer();
-                                    m_stMainTimer.Error += new ExceptionEventHandler(h_stMainTimer_Error);
+                                    m_stMainTimer.Error += new ExceptionEventHandler(stMainTimer_Error);
                                     m_stMainTimer.ID = dr["task_id"].ToString();
                                     string sTime = dr["dailyparam"].ToString();
                                     // An empty daily time falls back to 11:59 PM so the schedule
@@ -151,7 +151,7 @@ namespace M1Fleet
                                 string[] sWeekAndTimes = dr["weeklyparam"].ToString().Split(new Char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                                 {
                                     m_stMainTimer = new ScheduleTimer();
-                                    m_stMainTimer.Error += new ExceptionEventHandler(h_stMainTimer_Error);
+                                    m_stMainTimer.Error += new ExceptionEventHandler(stMainTimer_Error);
                                     m_stMainTimer.ID = dr["task_id"].ToString();
                                     ArrayList alt = new ArrayList();
                                     // The last comma-separated entry of weeklyparam is the time
@@ -195,7 +195,7 @@ namespace M1Fleet
                                 if (!IsJobAlreadyAdded(dr["task_id"].ToString()))
                                 {
                                     m_stMainTimer = new ScheduleTimer();
-                                    m_stMainTimer.Error += new ExceptionEventHandler(h_stMainTimer_Error);
+                                    m_stMainTimer.Error += new ExceptionEventHandler(stMainTimer_Error);
                                     m_stMainTimer.ID = dr["task_id"].ToString();
                                     // monthlyparam is handed to ScheduledTime unchanged, so its
                                     // format is whatever the "Monthly" kind accepts.
@@ -254,7 +254,7 @@ namespace M1Fleet
                                 if (!IsJobAlreadyAdded(dr["task_id"].ToString()))
                                 {
                                     m_stMainTimer = new ScheduleTimer();
-                                    m_stMainTimer.Error += new ExceptionEventHandler(h_stMainTimer_Error);
+                                    m_stMainTimer.Error += new ExceptionEventHandler(stMainTimer_Error);
                                     m_stMainTimer.ID = dr["task_id"].ToString();
                                     // Same hourly rule as the first load: the interval in hours
                                     // counts from startdatetime.
@@ -279,7 +279,7 @@ namespace M1Fleet
                                 if (!IsJobAlreadyAdded(dr["task_id"].ToString()))
                                 {
                                     m_stMainTimer = new ScheduleTimer();
-                                    m_stMainTimer.Error += new ExceptionEventHandler(h_stMainTimer_Error);
+                                    m_stMainTimer.Error += new ExceptionEventHandler(stMainTimer_Error);
                                     m_stMainTimer.ID = dr["task_id"].ToString();
                                     // dailyparam is passed unchanged here, with no 11:59 PM
                                     // default for an empty value.
@@ -302,7 +302,7 @@ namespace M1Fleet
                                 string[] sWeekAndTimes = dr["weeklyparam"].ToString().Split(new Char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                                 {
                                     m_stMainTimer = new ScheduleTimer();
-                                    m_stMainTimer.Error += new ExceptionEventHandler(h_stMainTimer_Error);
+                                    m_stMainTimer.Error += new ExceptionEventHandler(stMainTimer_Error);
                                     m_stMainTimer.ID = dr["task_id"].ToString();
                                     ArrayList alt = new ArrayList();
                                     for (int i = 0; i < sWeekAndTimes.Length - 1; i++)
@@ -340,7 +340,7 @@ namespace M1Fleet
                                 if (!IsJobAlreadyAdded(dr["task_id"].ToString()))
                                 {
                                     m_stMainTimer = new ScheduleTimer();
-                                    m_stMainTimer.Error += new ExceptionEventHandler(h_stMainTimer_Error);
+                                    m_stMainTimer.Error += new ExceptionEventHandler(stMainTimer_Error);
                                     m_stMainTimer.ID = dr["task_id"].ToString();
                                     ScheduledTime sti = new ScheduledTime("Monthly", dr["monthlyparam"].ToString());
                                     m_stMainTimer.AddAsyncJob(dr["task_id"].ToString(), sti, Elapsed, dr["task_id"].ToString(), dr["task_name"].ToString(), dr["command"].ToString(), string.Empty, sti);
@@ -363,7 +363,7 @@ namespace M1Fleet
         /// Timer errors are forwarded to OnError listeners and are otherwise ignored when nobody is
         /// subscribed.
         /// </summary>
-        public void h_stMainTimer_Error(object sender, ExceptionEventArgs Args)
+        public void stMainTimer_Error(object sender, ExceptionEventArgs Args)
         {
             if (OnError!=null) OnError(sender, Args);
         }

@@ -44,12 +44,12 @@ namespace M1Fleet.Tests
         {
             TestDatabase.Fresh();
             Main main = new Main(new Mutex());
-            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "tvDeviceList");
 
             FrmAddGroup add = new FrmAddGroup();
             add.Owner = main;
-            Reflect.Field<TextBox>(add, "q_tbNewName").Text = "Trucks";
-            Reflect.Call(add, "h_btnOk_Click", null, EventArgs.Empty);
+            Reflect.Field<TextBox>(add, "tbNewName").Text = "Trucks";
+            Reflect.Call(add, "btnOk_Click", null, EventArgs.Empty);
             DataRow group = DataManager.GetGroups().Rows[0];
             int id = Convert.ToInt32(group["Grp_ID"]);
             Assert.Equal("Trucks", group["Grp_Description"]);
@@ -58,17 +58,17 @@ namespace M1Fleet.Tests
             Assert.NotNull(FindNode(tree.Nodes, "Device:" + Number).Parent);
 
             tree.SelectedNode = FindNode(tree.Nodes, "Group:" + id);
-            Ui.WhileModal(() => Reflect.Call(main, "h_renameToolStripMenuItem_Click", null, EventArgs.Empty), delegate(Form dlg)
+            Ui.WhileModal(() => Reflect.Call(main, "renameToolStripMenuItem_Click", null, EventArgs.Empty), delegate(Form dlg)
             {
-                Assert.Equal("Trucks", Reflect.Field<TextBox>(dlg, "q_tbOldName").Text);
-                Reflect.Field<TextBox>(dlg, "q_tbNewName").Text = "Lorries";
-                Reflect.Field<Button>(dlg, "q_btnOk").PerformClick();
+                Assert.Equal("Trucks", Reflect.Field<TextBox>(dlg, "tbOldName").Text);
+                Reflect.Field<TextBox>(dlg, "tbNewName").Text = "Lorries";
+                Reflect.Field<Button>(dlg, "btnOk").PerformClick();
             });
             Assert.Equal("Lorries", DataManager.GetGroups().Rows[0]["Grp_Description"]);
             Assert.Equal("Lorries", FindNode(tree.Nodes, "Group:" + id).Text);
 
             tree.SelectedNode = FindNode(tree.Nodes, "Group:" + id);
-            Reflect.Call(main, "h_deleteToolStripMenuItem1_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "deleteToolStripMenuItem1_Click", null, EventArgs.Empty);
             Assert.Equal(0, DataManager.GetGroups().Rows.Count);
             Assert.Null(FindNode(tree.Nodes, "Group:" + id));
             Assert.Null(FindNode(tree.Nodes, "Device:" + Number).Parent);
@@ -80,9 +80,9 @@ namespace M1Fleet.Tests
             TestDatabase.Fresh();
             DataManager.AddGroup("Trucks");
             FrmAddGroup add = new FrmAddGroup();
-            Reflect.Field<TextBox>(add, "q_tbNewName").Text = "Trucks";
+            Reflect.Field<TextBox>(add, "tbNewName").Text = "Trucks";
 
-            List<string> shown = Ui.WhileModal(() => Reflect.Call(add, "h_btnOk_Click", null, EventArgs.Empty));
+            List<string> shown = Ui.WhileModal(() => Reflect.Call(add, "btnOk_Click", null, EventArgs.Empty));
 
             Assert.Equal(new[] { "Information" }, shown);
             Assert.Equal(1, DataManager.GetGroups().Rows.Count);
@@ -209,7 +209,7 @@ namespace M1Fleet.Tests
             List<string> shown = Ui.WhileModal(() => result = upgrade.ShowDialog(), delegate(Form f)
             {
                 if (f == upgrade)
-                    Reflect.Field<Button>(upgrade, "q_btnUpgrade").PerformClick();
+                    Reflect.Field<Button>(upgrade, "btnUpgrade").PerformClick();
                 else if (f != splash)
                     f.Close();
             });
@@ -281,7 +281,7 @@ namespace M1Fleet.Tests
         private static string DatabaseCheck(Main main)
         {
             // Form1_Load (needs the program's own config) creates these two delegates this way.
-            foreach (string[] d in new[] { new[] { "SetProgressFrmCheck", "x_SetProgressFrmCheck" }, new[] { "dCloseFormCheck", "x_CloseCheckForm" } })
+            foreach (string[] d in new[] { new[] { "SetProgressFrmCheck", "SetCheckFormProgress" }, new[] { "dCloseFormCheck", "CloseCheckForm" } })
             {
                 FieldInfo fi = typeof(Main).GetField(d[0], BindingFlags.Instance | BindingFlags.NonPublic);
                 fi.SetValue(main, Delegate.CreateDelegate(fi.FieldType, main, d[1]));
@@ -289,7 +289,7 @@ namespace M1Fleet.Tests
 
             // The progress dialog closes itself at 100 % when the check reaches the last row.
             string shown = null;
-            Ui.WhileModal(() => Reflect.Call(main, "h_databaseCheck_Click", null, EventArgs.Empty), delegate(Form progress)
+            Ui.WhileModal(() => Reflect.Call(main, "databaseCheck_Click", null, EventArgs.Empty), delegate(Form progress)
             {
                 DateTime deadline = DateTime.Now.AddSeconds(10);
                 while (progress.Visible && DateTime.Now < deadline)
@@ -302,7 +302,7 @@ namespace M1Fleet.Tests
                 progress.Close();
             });
             // A quick check can close the dialog before the timer above sees it open.
-            return shown ?? Reflect.Field<Label>(Reflect.Field<Form>(main, "frmCheck"), "q_lblPercent").Text;
+            return shown ?? Reflect.Field<Label>(Reflect.Field<Form>(main, "frmCheck"), "lblPercent").Text;
         }
 
         /// <summary>
@@ -390,7 +390,7 @@ namespace M1Fleet.Tests
             TestDatabase.Fresh();
             AddDevice(Number, "Van 1", -1);
             Main main = new Main(new Mutex());
-            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "tvDeviceList");
             tree.SelectedNode = FindNode(tree.Nodes, "Device:" + Number);
             DataGridView grid = Reflect.Field<DataGridView>(main, "dgvDeviceFuelRecords");
 
@@ -463,9 +463,9 @@ namespace M1Fleet.Tests
             TestDatabase.Fresh();
             Main main = new Main(new Mutex());
 
-            Ui.WhileModal(() => Reflect.Call(main, "h_addGroupToolStripMenuItem_Click", null, EventArgs.Empty), delegate(Form dlg)
+            Ui.WhileModal(() => Reflect.Call(main, "addGroupToolStripMenuItem_Click", null, EventArgs.Empty), delegate(Form dlg)
             {
-                Reflect.Field<Button>(dlg, "q_btnOk").PerformClick();
+                Reflect.Field<Button>(dlg, "btnOk").PerformClick();
                 dlg.Close();
             });
 

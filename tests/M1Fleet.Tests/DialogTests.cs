@@ -74,8 +74,8 @@ namespace M1Fleet.Tests
         private void ConnectModem()
         {
             ManageModem dlg = Open(new ManageModem("en"));
-            Reflect.Field<ComboBox>(dlg, "q_cboPort").Text = m_sModemFolder;
-            Click(dlg, "q_btnSave");
+            Reflect.Field<ComboBox>(dlg, "cboPort").Text = m_sModemFolder;
+            Click(dlg, "btnSave");
             mCore.SMS modem = TestModem.Of(m_main);
             for (int i = 0; i < 100 && !modem.IsConnected; i++)
             {
@@ -97,10 +97,10 @@ namespace M1Fleet.Tests
         public void ManageModem_SavesSettingsAndConnects()
         {
             ManageModem dlg = Open(new ManageModem("en"));
-            Reflect.Field<ComboBox>(dlg, "q_cboPort").Text = m_sModemFolder;
-            Reflect.Field<ComboBox>(dlg, "q_cboBaudRate").SelectedItem = mCore.BaudRate.BaudRate_9600;
-            Reflect.Field<ComboBox>(dlg, "q_cboMsgMemory").SelectedItem = mCore.MessageMemory.Phone;
-            Click(dlg, "q_btnSave");
+            Reflect.Field<ComboBox>(dlg, "cboPort").Text = m_sModemFolder;
+            Reflect.Field<ComboBox>(dlg, "cboBaudRate").SelectedItem = mCore.BaudRate.BaudRate_9600;
+            Reflect.Field<ComboBox>(dlg, "cboMsgMemory").SelectedItem = mCore.MessageMemory.Phone;
+            Click(dlg, "btnSave");
 
             ModemData data = DataManager.GetModemData();
             Assert.Equal(m_sModemFolder, data.Port);
@@ -115,26 +115,26 @@ namespace M1Fleet.Tests
         {
             ConnectModem();
             RegisterDialog dlg = Open(new RegisterDialog("en"));
-            Reflect.Field<TextBox>(dlg, "q_tbName").Text = "Van 1";
-            Reflect.Field<TextBox>(dlg, "q_tbNumber").Text = "5551234";
-            Reflect.Field<TextBox>(dlg, "q_tbPin").Text = "4321";
-            Reflect.Field<ComboBox>(dlg, "q_cboIcon").SelectedValue = "Truck";
-            Assert.Equal(0, Click(dlg, "q_btnOk"));
+            Reflect.Field<TextBox>(dlg, "tbName").Text = "Van 1";
+            Reflect.Field<TextBox>(dlg, "tbNumber").Text = "5551234";
+            Reflect.Field<TextBox>(dlg, "tbPin").Text = "4321";
+            Reflect.Field<ComboBox>(dlg, "cboIcon").SelectedValue = "Truck";
+            Assert.Equal(0, Click(dlg, "btnOk"));
 
             Device dev = DataManager.GetRegisteredDevice("5551234");
             Assert.Equal("Van 1", dev.Name);
             Assert.Equal("4321", dev.PINCode);
             Assert.Equal("Truck", dev.Icon);
             Assert.Equal(-1, dev.GroupID);
-            Assert.Contains(Reflect.Field<TreeView>(m_main, "q_tvDeviceList").Nodes.Cast<TreeNode>(), n => n.Tag.ToString() == "Device:5551234");
+            Assert.Contains(Reflect.Field<TreeView>(m_main, "tvDeviceList").Nodes.Cast<TreeNode>(), n => n.Tag.ToString() == "Device:5551234");
             Assert.Equal(new[] { "5551234\tREGISTER,4321", "5551234\tVERSION" }, Outbox(2));
 
             // A number already registered is refused with a message and the dialog stays open.
             RegisterDialog again = Open(new RegisterDialog("en"));
-            Reflect.Field<TextBox>(again, "q_tbName").Text = "Other";
-            Reflect.Field<TextBox>(again, "q_tbNumber").Text = "5551234";
-            Reflect.Field<TextBox>(again, "q_tbPin").Text = "1";
-            Assert.Equal(1, Click(again, "q_btnOk"));
+            Reflect.Field<TextBox>(again, "tbName").Text = "Other";
+            Reflect.Field<TextBox>(again, "tbNumber").Text = "5551234";
+            Reflect.Field<TextBox>(again, "tbPin").Text = "1";
+            Assert.Equal(1, Click(again, "btnOk"));
             Assert.True(again.Visible);
             Assert.Equal("Van 1", DataManager.GetRegisteredDevice("5551234").Name);
         }
@@ -146,17 +146,17 @@ namespace M1Fleet.Tests
             SendMessageDialog single = new SendMessageDialog("en");
             single.Number = "5550001";
             Open(single);
-            Reflect.Field<TextBox>(single, "q_tbMessage").Text = "FIND";
-            Click(single, "q_btnSend");
+            Reflect.Field<TextBox>(single, "tbMessage").Text = "FIND";
+            Click(single, "btnSend");
             Assert.Equal(new[] { "5550001\tFIND" }, Outbox(1));
 
             SendMessageDialog multiple = new SendMessageDialog("en");
             multiple.MultipleNumber.Add("5550002");
             multiple.MultipleNumber.Add("5550003");
             Open(multiple);
-            Assert.Equal("5550002, 5550003", Reflect.Field<TextBox>(multiple, "q_tbTo").Text);
-            Reflect.Field<TextBox>(multiple, "q_tbMessage").Text = "TRIP,NOW";
-            Click(multiple, "q_btnSend");
+            Assert.Equal("5550002, 5550003", Reflect.Field<TextBox>(multiple, "tbTo").Text);
+            Reflect.Field<TextBox>(multiple, "tbMessage").Text = "TRIP,NOW";
+            Click(multiple, "btnSend");
             Assert.Equal(new[] { "5550001\tFIND", "5550002\tTRIP,NOW", "5550003\tTRIP,NOW" }, Outbox(3));
         }
 
@@ -164,11 +164,11 @@ namespace M1Fleet.Tests
         public void AlertReports_SavesCheckedReportsAsIsAlert()
         {
             AlertReports dlg = Open(new AlertReports("en"));
-            CheckedListBox list = Reflect.Field<CheckedListBox>(dlg, "q_clbReports");
+            CheckedListBox list = Reflect.Field<CheckedListBox>(dlg, "clbReports");
             Assert.True(list.GetItemChecked(list.Items.IndexOf("Alarm")));
             list.SetItemChecked(list.Items.IndexOf("Alarm"), false);
             list.SetItemChecked(list.Items.IndexOf("Trip"), true);
-            Click(dlg, "q_btnSave");
+            Click(dlg, "btnSave");
 
             DataTable reports = DataManager.GetReports();
             Func<string, bool> isAlert = name => (bool)reports.Select("Report = '" + name + "'")[0]["IsAlert"];
@@ -184,9 +184,9 @@ namespace M1Fleet.Tests
         public void ReportLimitConfig_SavesOnlyAWholeNumberAboveZero(string typed, string stored, int messages)
         {
             ReportLimitConfig dlg = Open(new ReportLimitConfig("en"));
-            Assert.Equal("10", Reflect.Field<TextBox>(dlg, "q_tbLimit").Text);
-            Reflect.Field<TextBox>(dlg, "q_tbLimit").Text = typed;
-            Assert.Equal(messages, Click(dlg, "q_btnSave"));
+            Assert.Equal("10", Reflect.Field<TextBox>(dlg, "tbLimit").Text);
+            Reflect.Field<TextBox>(dlg, "tbLimit").Text = typed;
+            Assert.Equal(messages, Click(dlg, "btnSave"));
             Assert.Equal(stored, DataManager.GetApplicationConfig("ReportDisplayLimit"));
             Assert.Equal(messages == 1, dlg.Visible);
         }
@@ -195,10 +195,10 @@ namespace M1Fleet.Tests
         public void MapTool_SavesToolAndExecutable()
         {
             MapTool dlg = Open(new MapTool("en"));
-            Assert.Equal("Google Map", Reflect.Field<ComboBox>(dlg, "q_cboMapTool").SelectedValue);
-            Reflect.Field<ComboBox>(dlg, "q_cboMapTool").SelectedValue = "Google Earth";
-            Reflect.Field<TextBox>(dlg, "q_tbExecFilename").Text = "googleearth.exe";
-            Click(dlg, "q_btnSave");
+            Assert.Equal("Google Map", Reflect.Field<ComboBox>(dlg, "cboMapTool").SelectedValue);
+            Reflect.Field<ComboBox>(dlg, "cboMapTool").SelectedValue = "Google Earth";
+            Reflect.Field<TextBox>(dlg, "tbExecFilename").Text = "googleearth.exe";
+            Click(dlg, "btnSave");
 
             Assert.Equal("Google Earth", DataManager.GetApplicationConfig("MapTool"));
             Assert.Equal("googleearth.exe", DataManager.GetApplicationConfig("MapTool_ExecFilename"));
@@ -213,34 +213,34 @@ namespace M1Fleet.Tests
                 bmp.Save(logo);
             }
             TrackLoveLogo dlg = Open(new TrackLoveLogo("en"));
-            Reflect.Field<TextBox>(dlg, "q_tbLogo").Text = logo;
-            Click(dlg, "q_btnSave");
+            Reflect.Field<TextBox>(dlg, "tbLogo").Text = logo;
+            Click(dlg, "btnSave");
 
             Assert.Equal(logo, DataManager.GetApplicationConfig("ApplicationLogo"));
-            Assert.Equal(new Size(7, 5), Reflect.Field<PictureBox>(m_main, "q_pbMainLogo").Image.Size);
+            Assert.Equal(new Size(7, 5), Reflect.Field<PictureBox>(m_main, "pbMainLogo").Image.Size);
         }
 
         [Fact]
         public void FrmAppSettings_SavesAlarmAndFlagsOnlyWhatChanged()
         {
             FrmAppSettings same = Open(new FrmAppSettings());
-            Assert.Equal("M1 English Language.LF", Reflect.Field<ComboBox>(same, "q_cmbLanguageFile").SelectedItem);
-            Reflect.Field<TextBox>(same, "q_tbAlarmInterval").Text = "45";
-            Click(same, "q_btnSave");
+            Assert.Equal("M1 English Language.LF", Reflect.Field<ComboBox>(same, "cmbLanguageFile").SelectedItem);
+            Reflect.Field<TextBox>(same, "tbAlarmInterval").Text = "45";
+            Click(same, "btnSave");
             Assert.Equal("45", DataManager.GetApplicationConfig("AlarmInterval"));
             Assert.False(same.LanguageFileChanged);
             Assert.False(same.BaloonSettingsChanged);
 
             FrmAppSettings changed = Open(new FrmAppSettings());
-            Reflect.Field<CheckBox>(changed, "q_ckbOpenBallonInMap").Checked = false;
-            Click(changed, "q_btnSave");
+            Reflect.Field<CheckBox>(changed, "ckbOpenBallonInMap").Checked = false;
+            Click(changed, "btnSave");
             Assert.Equal("false", DataManager.GetApplicationConfig("OpenBallonInMap"));
             Assert.True(changed.BaloonSettingsChanged);
 
             // An interval that is not a number above zero is refused with a message.
             FrmAppSettings bad = Open(new FrmAppSettings());
-            Reflect.Field<TextBox>(bad, "q_tbAlarmInterval").Text = "0";
-            Assert.Equal(1, Click(bad, "q_btnSave"));
+            Reflect.Field<TextBox>(bad, "tbAlarmInterval").Text = "0";
+            Assert.Equal(1, Click(bad, "btnSave"));
             Assert.Equal("45", DataManager.GetApplicationConfig("AlarmInterval"));
         }
 
@@ -254,10 +254,10 @@ namespace M1Fleet.Tests
             }
             DataManager.SetApplicationResources("de", "Tools", "Werkzeuge");
             LanguageConfig dlg = Open(new LanguageConfig("en"));
-            ComboBox languages = Reflect.Field<ComboBox>(dlg, "q_cmbLanguage");
+            ComboBox languages = Reflect.Field<ComboBox>(dlg, "cmbLanguage");
             Assert.Equal(new[] { "en", "de" }, ((DataTable)languages.DataSource).Rows.Cast<DataRow>().Select(r => r["Language"].ToString()));
             languages.SelectedValue = "de";
-            Click(dlg, "q_btnSave");
+            Click(dlg, "btnSave");
 
             Assert.Equal("de", DataManager.GetApplicationConfig("ApplicationLanguage"));
             Assert.Equal("Werkzeuge", Reflect.Field<ToolStripMenuItem>(m_main, "toolsToolStripMenuItem").Text);
@@ -268,8 +268,8 @@ namespace M1Fleet.Tests
         {
             DataManager.SetApplicationConfig("LanguageFile", "none.LF");
             LanguageFileConfig dlg = Open(new LanguageFileConfig("en"));
-            Reflect.Field<ComboBox>(dlg, "q_cmbLanguageFile").SelectedItem = "M1 English Language.LF";
-            Click(dlg, "q_btnSave");
+            Reflect.Field<ComboBox>(dlg, "cmbLanguageFile").SelectedItem = "M1 English Language.LF";
+            Click(dlg, "btnSave");
 
             Assert.Equal("M1 English Language.LF", DataManager.GetApplicationConfig("LanguageFile"));
         }
@@ -398,7 +398,7 @@ namespace M1Fleet.Tests
             dev.PINCode = "1";
             DataManager.UpdateRegisteredDevice(dev, "5557777");
             m_main.FillDeviceList();
-            TreeView tree = Reflect.Field<TreeView>(m_main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(m_main, "tvDeviceList");
             tree.SelectedNode = tree.Nodes.Cast<TreeNode>().First(n => n.Tag.ToString() == "Device:5557777");
 
             bool? summaryShown = null;
@@ -410,7 +410,7 @@ namespace M1Fleet.Tests
                 if (frm != null)
                 {
                     timer.Stop();
-                    summaryShown = Reflect.Field<Panel>(frm, "q_pnlSummaryPanel").Visible;
+                    summaryShown = Reflect.Field<Panel>(frm, "pnlSummaryPanel").Visible;
                     frm.Close();
                 }
             };

@@ -63,7 +63,7 @@ namespace M1Fleet.Tests
             // As when the window shows: the tree selects through its handle, and the status bar
             // takes the status lines through BeginInvoke.
             IntPtr handle = main.Handle;
-            handle = Reflect.Field<TreeView>(main, "q_tvDeviceList").Handle;
+            handle = Reflect.Field<TreeView>(main, "tvDeviceList").Handle;
             handle = Reflect.Field<Control>(main, "statusStrip1").Handle;
             Reflect.Call(main, "Form1_Load", null, EventArgs.Empty);
         }
@@ -109,7 +109,7 @@ namespace M1Fleet.Tests
         {
             Main main = StartMain(10, "+15550001", "+15550002");
 
-            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "tvDeviceList");
             Assert.Equal(2, tree.Nodes.Count);
             Assert.Equal("Device:+15550001", tree.Nodes[0].Tag);
             Assert.Equal("Device:+15550002", tree.Nodes[1].Tag);
@@ -125,7 +125,7 @@ namespace M1Fleet.Tests
             }
 
             Load(main);
-            DataGridView grid = Reflect.Field<DataGridView>(main, "q_dgReports");
+            DataGridView grid = Reflect.Field<DataGridView>(main, "dgReports");
             TextBox page = Reflect.Field<TextBox>(main, "txtCurrPageNumber");
             Assert.Equal(2, grid.Rows.Count);
             Assert.Equal("1/2", page.Text);
@@ -148,7 +148,7 @@ namespace M1Fleet.Tests
             DataManager.AddReportEntry("+15550001", FindReply, "Find");
             Reflect.Call(main, "btnNext_Click", null, EventArgs.Empty);
             Assert.Equal("3/3", page.Text);
-            Reflect.Call(main, "h_btnSearch_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "btnSearchReports_Click", null, EventArgs.Empty);
             Assert.Equal("1/3", page.Text);
 
             // A load started off the window's thread fills the window on the window's thread.
@@ -171,7 +171,7 @@ namespace M1Fleet.Tests
             Main main = StartMain(10, "+15550001");
             DataManager.AddReportEntry("+15550001", FindReply, "Find");
             Load(main);
-            DataGridView grid = Reflect.Field<DataGridView>(main, "q_dgReports");
+            DataGridView grid = Reflect.Field<DataGridView>(main, "dgReports");
 
             // The report text cell is painted by Main itself; the header row and the row font must suit it.
             using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(grid.Width, grid.Height))
@@ -186,7 +186,7 @@ namespace M1Fleet.Tests
             Main main = StartMain(10, "+15550001");
             DataManager.AddReportEntry("+15550001", FindReply, "Find");
             Load(main);
-            DataGridView grid = Reflect.Field<DataGridView>(main, "q_dgReports");
+            DataGridView grid = Reflect.Field<DataGridView>(main, "dgReports");
             Action check = delegate
             {
                 DataGridViewColumn[] shown = grid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).ToArray();
@@ -197,7 +197,7 @@ namespace M1Fleet.Tests
             // The grid's handle is made when the Reports tab is first shown, after the first fill.
             IntPtr handle = grid.Handle;
             check();
-            Reflect.Call(main, "h_btnSearch_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "btnSearchReports_Click", null, EventArgs.Empty);
             check();
         }
 
@@ -227,11 +227,11 @@ namespace M1Fleet.Tests
             DataManager.AddReportEntry("+15550001", FindReply, "Find");
             DataManager.AddReportEntry("+15550001", AlarmReply, "Alarm");
             Load(main);
-            DataGridView grid = Reflect.Field<DataGridView>(main, "q_dgReports");
+            DataGridView grid = Reflect.Field<DataGridView>(main, "dgReports");
             Assert.Equal(2, grid.Rows.Count);
 
-            Reflect.Field<RadioButton>(main, "q_rdbShowAlerts").Checked = true;
-            Reflect.Call(main, "h_btnSearch_Click", null, EventArgs.Empty);
+            Reflect.Field<RadioButton>(main, "rdbShowAlerts").Checked = true;
+            Reflect.Call(main, "btnSearchReports_Click", null, EventArgs.Empty);
 
             Assert.Equal(1, grid.Rows.Count);
             Assert.Contains("Motion alarm", grid.Rows[0].Cells["Welvador_DBC_ReportFullMessage"].Value.ToString());
@@ -254,7 +254,7 @@ namespace M1Fleet.Tests
         {
             Main main = StartMain(10, "+15550001", "+15550002");
             Load(main);
-            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "tvDeviceList");
             Assert.Equal("Device:+15550001", tree.SelectedNode.Tag);
 
             Reflect.Call(main, "deleteToolStripMenuItem_Click", null, EventArgs.Empty);
@@ -294,7 +294,7 @@ namespace M1Fleet.Tests
             Assert.Contains("+15550009\tREGISTER,1234", outbox);
             Assert.Contains("+15550009\tVERSION", outbox);
             Assert.Null(DataManager.GetRegisteredDevice("+15550001"));
-            Assert.Equal("Device:+15550009", Reflect.Field<TreeView>(main, "q_tvDeviceList").Nodes[0].Tag);
+            Assert.Equal("Device:+15550009", Reflect.Field<TreeView>(main, "tvDeviceList").Nodes[0].Tag);
         }
 
         [Theory]
@@ -363,7 +363,7 @@ namespace M1Fleet.Tests
 
             Reflect.Call(main, "sortToolStripMenuItem_Click", null, EventArgs.Empty);
 
-            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "tvDeviceList");
             Assert.Equal(new object[] { "Device:+15550002", "Device:+15550001" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Tag).ToArray());
             Assert.Equal("A unit", tree.Nodes[0].Text);
         }
@@ -376,7 +376,7 @@ namespace M1Fleet.Tests
             MoveToGroup("+15550003", "Fleet");
             Load(main);
             Reflect.Call(main, "FillDeviceList");
-            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "tvDeviceList");
             System.Collections.ArrayList list = Reflect.Field<System.Collections.ArrayList>(main, "m_tnNodesChecked");
             TreeNode group = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Fleet");
             Assert.Equal(2, group.Nodes.Count);
@@ -419,9 +419,9 @@ namespace M1Fleet.Tests
         }
 
         [Theory]
-        [InlineData("h_groupFind_Click", "FIND")]
-        [InlineData("h_groupFindNear_Click", "FIND,NEAR,5")]
-        [InlineData("h_groupSendMessage_Click", "TRIP,NOW")]
+        [InlineData("groupFind_Click", "FIND")]
+        [InlineData("groupFindNear_Click", "FIND,NEAR,5")]
+        [InlineData("groupSendMessage_Click", "TRIP,NOW")]
         public void GroupMenu_SendsToEachDeviceOfTheSelectedGroup(string handler, string command)
         {
             Main main = StartMain(10, "+15550001", "+15550002", "+15550003");
@@ -430,14 +430,14 @@ namespace M1Fleet.Tests
             Load(main);
             Reflect.Call(main, "FillDeviceList");
             string dir = ConnectModem(main);
-            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "tvDeviceList");
             tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Fleet");
 
             // Send Message asks for its text in a dialog.
             Ui.WhileModal(() => Reflect.Call(main, handler, null, EventArgs.Empty), f =>
             {
-                Reflect.Field<TextBox>(f, "q_tbMessage").Text = command;
-                Reflect.Field<Button>(f, "q_btnSend").PerformClick();
+                Reflect.Field<TextBox>(f, "tbMessage").Text = command;
+                Reflect.Field<Button>(f, "btnSend").PerformClick();
             });
 
             Assert.Equal(new[] { "+15550002\t" + command, "+15550003\t" + command }, WaitForOutbox(dir, 2).Trim().Split('\n'));
@@ -478,7 +478,7 @@ namespace M1Fleet.Tests
         [InlineData("btnAlarmOn_Click", "ALARM,ON")]
         [InlineData("btnTripNow_Click", "TRIP,NOW")]
         [InlineData("btnGetInfo_Click", "VERSION")]
-        [InlineData("h_btnGetInfo_Click", "ST")]
+        [InlineData("btnGetStatus_Click", "ST")]
         public void QuickCommand_ReachesModemOutbox(string handler, string command)
         {
             Main main = StartMain(10, "+15550001");
@@ -498,11 +498,11 @@ namespace M1Fleet.Tests
             Main main = StartMain(10, "+15550001");
             DataManager.AddReportEntry("+15550001", FindReply, "Find");
             Load(main);
-            DataGridView grid = Reflect.Field<DataGridView>(main, "q_dgReports");
+            DataGridView grid = Reflect.Field<DataGridView>(main, "dgReports");
             Clipboard.Clear();
 
             grid.Rows[0].Cells["Welvador_DBC_ReportDisplayButtonCopy"].Selected = true;
-            Reflect.Call(main, "h_dgReports_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["Welvador_DBC_ReportDisplayButtonCopy"].Index, 0));
+            Reflect.Call(main, "dgReports_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["Welvador_DBC_ReportDisplayButtonCopy"].Index, 0));
 
             Assert.Equal(FindReply, Clipboard.GetText());
         }
@@ -521,7 +521,7 @@ namespace M1Fleet.Tests
             main.FillDeviceList();
             Load(main);
             main.Show();
-            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "tvDeviceList");
             tree.Nodes[1].Checked = true;
 
             Reflect.Call(main, "clearAlertsToolStripMenuItem_Click", null, EventArgs.Empty);
@@ -529,7 +529,7 @@ namespace M1Fleet.Tests
             System.Data.DataTable devices = DataManager.GetDevices();
             Assert.Equal(new[] { false, false, true }, devices.Rows.Cast<System.Data.DataRow>().OrderBy(r => r["Number"].ToString()).Select(r => (bool)r["Alert"]).ToArray());
             // The third device's alert is still pending: the indicator and the alarm stay on.
-            bool shown = Reflect.Field<PictureBox>(main, "q_pbAlerts").Visible;
+            bool shown = Reflect.Field<PictureBox>(main, "pbAlerts").Visible;
             main.Hide();
             Assert.True(shown);
             Assert.True(Reflect.Field<bool>(main, "isAlarmActivated"));
@@ -548,9 +548,9 @@ namespace M1Fleet.Tests
             Main main = StartMain(10, "+15550001");
             Load(main);
             string dir = ConnectModem(main);
-            Reflect.Field<TreeView>(main, "q_tvDeviceList").Nodes[0].Checked = true;
+            Reflect.Field<TreeView>(main, "tvDeviceList").Nodes[0].Checked = true;
 
-            Reflect.Call(main, "h_pbLiveTracking_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "pbLiveTracking_Click", null, EventArgs.Empty);
             Assert.True(Reflect.Field<bool>(main, "m_bLiveTracking"));
 
             // The map page is not loaded here: the report is still stored once and the inbox
@@ -565,7 +565,7 @@ namespace M1Fleet.Tests
             Assert.Single(DataManager.GetReportEntries("+15550001"));
             Assert.Equal(string.Empty, File.ReadAllText(Path.Combine(dir, "inbox.txt")));
 
-            Reflect.Call(main, "h_pbLiveTracking_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "pbLiveTracking_Click", null, EventArgs.Empty);
             Assert.False(Reflect.Field<bool>(main, "m_bLiveTracking"));
         }
 
@@ -577,10 +577,10 @@ namespace M1Fleet.Tests
             Main main = StartMain(10, "+15550001");
             Load(main);
 
-            Ui.WhileModal(() => Reflect.Call(main, "h_AppSettings_Click", null, EventArgs.Empty), f =>
+            Ui.WhileModal(() => Reflect.Call(main, "AppSettings_Click", null, EventArgs.Empty), f =>
             {
-                Reflect.Field<TextBox>(f, "q_tbAlarmInterval").Text = "45";
-                Reflect.Field<Button>(f, "q_btnSave").PerformClick();
+                Reflect.Field<TextBox>(f, "tbAlarmInterval").Text = "45";
+                Reflect.Field<Button>(f, "btnSave").PerformClick();
             });
 
             Assert.Equal("45", DataManager.GetApplicationConfig("AlarmInterval"));
@@ -651,7 +651,7 @@ namespace M1Fleet.Tests
             Main main = StartMain(10);
             Load(main);
 
-            Assert.Equal(Reflect.Field<DateTimePicker>(main, "q_dtStartDate").Value.Date, Reflect.Field<DateTime>(main, "m_datetimeStartFilter"));
+            Assert.Equal(Reflect.Field<DateTimePicker>(main, "dtStartDate").Value.Date, Reflect.Field<DateTime>(main, "m_datetimeStartFilter"));
         }
 
         // Map page (job 26)
@@ -691,7 +691,7 @@ namespace M1Fleet.Tests
             File.Delete(".kml");
 
             // Mono opens no .kml file here ("Access denied"), so only the file's opening may fail.
-            Exception ex = Record.Exception(() => Reflect.Call(main, "h_btnMapAllTrips_Click", null, EventArgs.Empty));
+            Exception ex = Record.Exception(() => Reflect.Call(main, "btnMapAllTrips_Click", null, EventArgs.Empty));
             Assert.True(ex == null || ex is System.ComponentModel.Win32Exception, ex?.ToString());
             // The line file is written to the working folder under the name ".kml".
             string kml = File.ReadAllText(".kml");
@@ -701,7 +701,7 @@ namespace M1Fleet.Tests
 
             // In Google Map, without a map page, the trips' positions are read all the same.
             DataManager.SetApplicationConfig("MapTool", "Google Map");
-            Reflect.Call(main, "h_btnMapAllTrips_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "btnMapAllTrips_Click", null, EventArgs.Empty);
         }
 
         /// <summary>
@@ -727,12 +727,12 @@ namespace M1Fleet.Tests
             DataManager.AddReportEntry("+15550001", "Unit 1: moving at Kirkegata 2, 59.91777, 10.75888, NE with speed 40 km/h, 23:30 Feb 13", "Find");
             DataManager.AddReportEntry("+15550001", "Unit 1: Trip report, start 22:30 at Oscarsgate 5, 59.91234, 10.75210, end 00:30 at Storgata 1, 59.92345, 10.76543, 00:31 Feb 14", "Trip");
             Load(main);
-            DataGridView grid = Reflect.Field<DataGridView>(main, "q_dgReports");
+            DataGridView grid = Reflect.Field<DataGridView>(main, "dgReports");
             string kml = Path.Combine(Application.CommonAppDataPath, ".kml");
             File.Delete(kml);
 
             // Mono opens no .kml file here ("Access denied"), so only the file's opening may fail.
-            Record.Exception(() => Reflect.Call(main, "h_dgReports_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 0)));
+            Record.Exception(() => Reflect.Call(main, "dgReports_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 0)));
 
             Assert.Contains("10.75888, 59.91777", File.ReadAllText(kml));
 
@@ -740,13 +740,13 @@ namespace M1Fleet.Tests
             // page, the trip and the report are read the same way.
             string markers = Path.Combine(Application.CommonAppDataPath, "M1FleetMarkers.kml");
             File.Delete(markers);
-            Assert.Empty(Ui.WhileModal(() => Record.Exception(() => Reflect.Call(main, "h_dgReports_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 1)))));
+            Assert.Empty(Ui.WhileModal(() => Record.Exception(() => Reflect.Call(main, "dgReports_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 1)))));
             Assert.Contains("<latitude>59.91777</latitude>", File.ReadAllText(markers));
             DataManager.SetApplicationConfig("MapTool", "Google Map");
             Assert.Empty(Ui.WhileModal(() =>
             {
-                Reflect.Call(main, "h_dgReports_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 0));
-                Reflect.Call(main, "h_dgReports_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 1));
+                Reflect.Call(main, "dgReports_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 0));
+                Reflect.Call(main, "dgReports_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 1));
             }));
         }
 
@@ -764,9 +764,9 @@ namespace M1Fleet.Tests
             File.Delete(".kml");
             Assert.Equal(date + " 2024 - Trip report", Reflect.Field<System.Data.DataTable>(main, "m_dtCurrentReportsView").Rows[0]["Welvador_DBC_Header"]);
 
-            Reflect.Field<DateTimePicker>(main, "q_dtStartDate").Value = new DateTime(2024, 12, int.Parse(date.Substring(10)));
-            Reflect.Field<CheckBox>(main, "q_ckbFilterDate").Checked = true;
-            Record.Exception(() => Reflect.Call(main, "h_btnMapAllTrips_Click", null, EventArgs.Empty));
+            Reflect.Field<DateTimePicker>(main, "dtStartDate").Value = new DateTime(2024, 12, int.Parse(date.Substring(10)));
+            Reflect.Field<CheckBox>(main, "ckbFilterDate").Checked = true;
+            Record.Exception(() => Reflect.Call(main, "btnMapAllTrips_Click", null, EventArgs.Empty));
             Assert.Contains("59.92345", File.ReadAllText(".kml"));
         }
 
@@ -777,26 +777,26 @@ namespace M1Fleet.Tests
             UseGoogleEarth();
             DataManager.AddReportEntry("+15550001", "Unit 1: Trip report, start 07:00 at Quay, 59.91234, 10.75210, end 07:30 at Harbour 3, 59.92345, 10.76543, 07:31 Feb 13", "Trip");
             Load(main);
-            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "tvDeviceList");
             string kml = Path.Combine(Application.CommonAppDataPath, "M1FleetMarkers.kml");
             tree.Nodes[0].Checked = true;
 
             // Mono opens no .kml file here ("Access denied"), so only the file's opening may fail.
             Record.Exception(() => Reflect.Call(main, "btnMap_Click", null, EventArgs.Empty));
             string byButton = File.ReadAllText(kml);
-            Record.Exception(() => Reflect.Call(main, "h_tvDeviceList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 2, 0, 0)));
+            Record.Exception(() => Reflect.Call(main, "tvDeviceList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 2, 0, 0)));
 
             Assert.Contains("59.92345", byButton);
             Assert.Equal(File.ReadAllText(kml), byButton);
 
             // The double-click moves the marker by the configured adjustment.
             DataManager.SetApplicationConfig("AdjustLatitude", "0.001");
-            Record.Exception(() => Reflect.Call(main, "h_tvDeviceList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 2, 0, 0)));
+            Record.Exception(() => Reflect.Call(main, "tvDeviceList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 2, 0, 0)));
             Assert.Contains("10.76543, 59.92445", File.ReadAllText(kml));
 
             // In Google Map, without a map page loaded, the double-click and the button show the Map tab.
             DataManager.SetApplicationConfig("MapTool", "Google Map");
-            Reflect.Call(main, "h_tvDeviceList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 2, 0, 0));
+            Reflect.Call(main, "tvDeviceList_NodeMouseDoubleClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 2, 0, 0));
             Assert.Equal("tabMap", Reflect.Field<TabControl>(main, "tabControl1").SelectedTab.Name);
             Reflect.Field<TabControl>(main, "tabControl1").SelectedIndex = 0;
             Reflect.Call(main, "btnMap_Click", null, EventArgs.Empty);
@@ -821,22 +821,22 @@ namespace M1Fleet.Tests
             DataManager.AddReportEntry("+15550001", "Unit 1: parked at Harbour 3, 59.92345, 10.76543, 07:22 Feb 13", "Find");
             DataManager.AddReportEntry("+15550001", latest, "Find");
             Load(main);
-            Reflect.Field<TreeView>(main, "q_tvDeviceList").Nodes[0].Checked = true;
+            Reflect.Field<TreeView>(main, "tvDeviceList").Nodes[0].Checked = true;
 
             Exception ex = Record.Exception(() => Reflect.Call(main, "btnMap_Click", null, EventArgs.Empty));
             Assert.True(ex == null || ex is System.ComponentModel.Win32Exception, ex?.ToString());
             string markers = Path.Combine(Application.CommonAppDataPath, "M1FleetMarkers.kml");
             Assert.Contains("<latitude>" + latitude, File.ReadAllText(markers));
 
-            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "tvDeviceList");
             TreeNodeMouseClickEventArgs doubleClick = new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 2, 0, 0);
             File.Delete(markers);
-            ex = Record.Exception(() => Reflect.Call(main, "h_tvDeviceList_NodeMouseDoubleClick", tree, doubleClick));
+            ex = Record.Exception(() => Reflect.Call(main, "tvDeviceList_NodeMouseDoubleClick", tree, doubleClick));
             Assert.True(ex == null || ex is System.ComponentModel.Win32Exception, ex?.ToString());
             Assert.Contains("<latitude>" + latitude, File.ReadAllText(markers));
             // In Google Map, without a map page, the position is read without a message.
             DataManager.SetApplicationConfig("MapTool", "Google Map");
-            Assert.Empty(Ui.WhileModal(() => Reflect.Call(main, "h_tvDeviceList_NodeMouseDoubleClick", tree, doubleClick)));
+            Assert.Empty(Ui.WhileModal(() => Reflect.Call(main, "tvDeviceList_NodeMouseDoubleClick", tree, doubleClick)));
         }
 
         [Fact]
@@ -845,10 +845,10 @@ namespace M1Fleet.Tests
             Main main = StartMain(10, "+15550001");
             Load(main);
 
-            Ui.WhileModal(() => Reflect.Call(main, "h_AppSettings_Click", null, EventArgs.Empty), f =>
+            Ui.WhileModal(() => Reflect.Call(main, "AppSettings_Click", null, EventArgs.Empty), f =>
             {
-                Reflect.Field<CheckBox>(f, "q_ckbOpenBallonInMap").Checked = false;
-                Reflect.Field<Button>(f, "q_btnSave").PerformClick();
+                Reflect.Field<CheckBox>(f, "ckbOpenBallonInMap").Checked = false;
+                Reflect.Field<Button>(f, "btnSave").PerformClick();
             });
 
             Assert.Equal("false", DataManager.GetApplicationConfig("OpenBallonInMap"));
@@ -898,7 +898,7 @@ namespace M1Fleet.Tests
             Main main = StartMain(10, "+15550001");
             DataManager.AddReportEntry("+15550001", FindReply, "Find");
             Load(main);
-            DataGridView grid = Reflect.Field<DataGridView>(main, "q_dgReports");
+            DataGridView grid = Reflect.Field<DataGridView>(main, "dgReports");
             Reflect.Field<TabControl>(main, "tabControl1").SelectedTab = Reflect.Field<TabPage>(main, "tabReport");
             IntPtr handle = grid.Handle;
             Action<string> moveOnto = delegate(string column)
@@ -917,7 +917,7 @@ namespace M1Fleet.Tests
         public void ReportToolTip_KeepsTheMouseWhileItIsOverTheMessage()
         {
             ReportToolTip tip = new ReportToolTip();
-            Label message = Reflect.Field<Label>(tip, "q_lblFullMessage");
+            Label message = Reflect.Field<Label>(tip, "lblFullMessage");
 
             // The pointer enters the tooltip, moves onto the message that covers most of it, then out.
             Reflect.Call(tip, "OnMouseEnter", EventArgs.Empty);
@@ -959,11 +959,11 @@ namespace M1Fleet.Tests
             }
             DataManager.AddReportEntry("+15550003", "Trip report: start 07:10 at Home, end 07:40 at Home, trip time 00:30, distance 0.0 km, 07:41 Feb 13", "Trip");
             Load(main);
-            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "tvDeviceList");
             ZedGraph.GraphPane pane = Reflect.Field<ZedGraph.ZedGraphControl>(main, "zedGraphControl1").GraphPane;
             Func<string, double[]> values = curve => Enumerable.Range(0, pane.CurveList[curve].Points.Count).Select(i => pane.CurveList[curve].Points[i].Y).ToArray();
-            Reflect.Field<DateTimePicker>(main, "q_dtStartDate").Value = new DateTime(DateTime.Now.Year, 2, 13);
-            Reflect.Field<DateTimePicker>(main, "q_dtEndDate").Value = new DateTime(DateTime.Now.Year, 2, 14);
+            Reflect.Field<DateTimePicker>(main, "dtStartDate").Value = new DateTime(DateTime.Now.Year, 2, 13);
+            Reflect.Field<DateTimePicker>(main, "dtEndDate").Value = new DateTime(DateTime.Now.Year, 2, 14);
 
             tree.SelectedNode = tree.Nodes[1];
             Assert.Equal(new[] { 12.5, 30.0 }, values("Distance"));
@@ -1058,7 +1058,7 @@ namespace M1Fleet.Tests
             MoveToGroup("+15550002", "Fleet");
             Load(main);
             Reflect.Call(main, "FillDeviceList");
-            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "tvDeviceList");
             int group = DataManager.GetRegisteredDevice("+15550002").GroupID;
 
             tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Fleet").Nodes[0];
@@ -1079,7 +1079,7 @@ namespace M1Fleet.Tests
             DataManager.AddReportEntry("+15550001", FindReply, "Find");
             Reflect.Call(main, "FillDeviceList");
             Load(main);
-            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "tvDeviceList");
             Assert.Equal("Unit +15550001 (1)", tree.Nodes[0].Text);
 
             TabControl tabs = Reflect.Field<TabControl>(main, "tabControl1");
@@ -1168,13 +1168,13 @@ namespace M1Fleet.Tests
             IntPtr handle = tabs.Handle;
             tabs.SelectedTab = Reflect.Field<TabPage>(main, "tabReport");
 
-            Ui.WhileModal(() => Reflect.Call(main, "h_addGroupToolStripMenuItem_Click", null, EventArgs.Empty), delegate(Form dlg)
+            Ui.WhileModal(() => Reflect.Call(main, "addGroupToolStripMenuItem_Click", null, EventArgs.Empty), delegate(Form dlg)
             {
-                Reflect.Field<TextBox>(dlg, "q_tbNewName").Text = "Fleet";
-                Reflect.Field<Button>(dlg, "q_btnOk").PerformClick();
+                Reflect.Field<TextBox>(dlg, "tbNewName").Text = "Fleet";
+                Reflect.Field<Button>(dlg, "btnOk").PerformClick();
             });
 
-            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "tvDeviceList");
             Assert.Equal(new[] { "Fleet", "Unit +15550001", "Unit +15550002 (1)", "Unit +15550003 (1)" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
             Assert.Equal(1, DataManager.GetMessageCount("+15550003"));
         }
@@ -1189,23 +1189,23 @@ namespace M1Fleet.Tests
             int north = DataManager.GetRegisteredDevice("+15550001").GroupID;
             Load(main);
             Reflect.Call(main, "FillDeviceList");
-            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
-            ComboBox box = Reflect.Field<ComboBox>(main, "q_cboGroups");
+            TreeView tree = Reflect.Field<TreeView>(main, "tvDeviceList");
+            ComboBox box = Reflect.Field<ComboBox>(main, "cboGroups");
             Func<string, TreeNode> group = name => tree.Nodes.Cast<TreeNode>().Single(n => n.Text == name);
             Action<string, string> nameGroup = (handler, name) => Ui.WhileModal(() => Reflect.Call(main, handler, null, EventArgs.Empty), dlg =>
             {
-                Reflect.Field<TextBox>(dlg, "q_tbNewName").Text = name;
-                Reflect.Field<Button>(dlg, "q_btnOk").PerformClick();
+                Reflect.Field<TextBox>(dlg, "tbNewName").Text = name;
+                Reflect.Field<Button>(dlg, "btnOk").PerformClick();
             });
 
             tree.SelectedNode = group("South");
-            nameGroup("h_renameToolStripMenuItem_Click", "West");
+            nameGroup("renameToolStripMenuItem_Click", "West");
             tree.SelectedNode = group("East");
-            Reflect.Call(main, "h_deleteToolStripMenuItem1_Click", null, EventArgs.Empty);
+            Reflect.Call(main, "deleteToolStripMenuItem1_Click", null, EventArgs.Empty);
             Assert.Equal(new[] { "", "North", "West" }, box.Items.Cast<System.Data.DataRowView>().Select(r => r["Grp_Description"].ToString()).ToArray());
 
             tree.SelectedNode = group("North").Nodes[0];
-            nameGroup("h_addGroupToolStripMenuItem_Click", "Fleet");
+            nameGroup("addGroupToolStripMenuItem_Click", "Fleet");
             Assert.Equal("North", box.Text);
             Reflect.Call(main, "btnApply_Click", null, EventArgs.Empty);
             Assert.Equal(north, DataManager.GetRegisteredDevice("+15550001").GroupID);
@@ -1220,7 +1220,7 @@ namespace M1Fleet.Tests
             Load(main);
             main.Show();
             Reflect.Field<TabControl>(main, "tabControl1").SelectedIndex = 2;
-            TreeView tree = Reflect.Field<TreeView>(main, "q_tvDeviceList");
+            TreeView tree = Reflect.Field<TreeView>(main, "tvDeviceList");
             Control notice = Reflect.Field<Control>(main, "grpDeviceUpdate");
             // The version replies arrive after the start, so Vehicle Settings is built with the
             // notice hidden.

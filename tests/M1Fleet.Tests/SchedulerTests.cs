@@ -195,7 +195,7 @@ namespace M1Fleet.Tests
             Reflect.Field<DateTimePicker>(form, "dtStartDate").Value = new DateTime(2024, 3, 13);
             Reflect.Field<DateTimePicker>(form, "dtStartTime").Value = new DateTime(2024, 3, 13, 9, 0, 0);
 
-            Reflect.Call(form, "h_btnSave_Click", form, EventArgs.Empty);
+            Reflect.Call(form, "btnSave_Click", form, EventArgs.Empty);
 
             DataRow row = Task("Find weekly");
             Assert.Equal("Truck 7||", row["devices"]);
@@ -209,12 +209,12 @@ namespace M1Fleet.Tests
 
             DataGridView grid = Reflect.Field<DataGridView>(form, "dgTaskView");
             grid.Rows[1].Selected = true;
-            Reflect.Call(form, "h_dgTaskView_CellClick", grid, new DataGridViewCellEventArgs(1, 1));
+            Reflect.Call(form, "dgTaskView_CellClick", grid, new DataGridViewCellEventArgs(1, 1));
             Assert.Equal("Find weekly", Reflect.Field<TextBox>(form, "txtTaskName").Text);
             Assert.True(Reflect.Field<CheckBox>(form, "chkThurs").Checked);
             Assert.False(Reflect.Field<CheckBox>(form, "chkTues").Checked);
 
-            Reflect.Call(form, "h_btnDelete_Click", form, EventArgs.Empty);
+            Reflect.Call(form, "btnDelete_Click", form, EventArgs.Empty);
             form.Close();
 
             Assert.Null(Task("Find weekly"));
@@ -228,8 +228,8 @@ namespace M1Fleet.Tests
             FrmSchedule form = new FrmSchedule();
             form.Show();
 
-            Reflect.Call(form, "h_btnNew_Click", form, EventArgs.Empty);
-            Reflect.Call(form, "h_btnCancel_Click", form, EventArgs.Empty);
+            Reflect.Call(form, "btnNew_Click", form, EventArgs.Empty);
+            Reflect.Call(form, "btnCancel_Click", form, EventArgs.Empty);
             bool edit = Reflect.Field<Button>(form, "btnEdit").Enabled;
             bool delete = Reflect.Field<Button>(form, "btnDelete").Enabled;
             form.Close();
@@ -360,7 +360,7 @@ namespace M1Fleet.Tests
             Reflect.Field<DateTimePicker>(form, "dtStartDate").Value = new DateTime(2024, 2, 10);
             Reflect.Field<DateTimePicker>(form, "dtStartTime").Value = new DateTime(2024, 2, 10, 9, 0, 0);
 
-            Reflect.Call(form, "h_btnSave_Click", form, EventArgs.Empty);
+            Reflect.Call(form, "btnSave_Click", form, EventArgs.Empty);
 
             DataRow row = Task("BACKUPDB");
             Assert.Equal(3L, Convert.ToInt64(row["type"]));
@@ -449,10 +449,10 @@ namespace M1Fleet.Tests
             DataGridView grid = Reflect.Field<DataGridView>(form, "dgTaskView");
             Assert.Equal("FIND|Monthly : 15,08:00 AM", grid.Rows[0].Cells["details"].Value.ToString());
 
-            Reflect.Call(form, "h_dgTaskView_CellClick", grid, new DataGridViewCellEventArgs(1, 0));
+            Reflect.Call(form, "dgTaskView_CellClick", grid, new DataGridViewCellEventArgs(1, 0));
             string shown = Reflect.Field<ComboBox>(form, "cboDay").Text;
-            Reflect.Call(form, "h_btnEdit_Click", form, EventArgs.Empty);
-            Reflect.Call(form, "h_btnSave_Click", form, EventArgs.Empty);
+            Reflect.Call(form, "btnEdit_Click", form, EventArgs.Empty);
+            Reflect.Call(form, "btnSave_Click", form, EventArgs.Empty);
             form.Close();
 
             Assert.Equal("15", shown);

@@ -9,10 +9,10 @@ namespace M1Fleet.CustomControls
 	{
 
 		#region..........Controls..........
-		private CheckBox q_ckbChecked;
+		private CheckBox ckbChecked;
 		private ToolTip toolTip1;
 		private IContainer components;
-		private PictureBox q_pbMainButton;
+		private PictureBox pbMainButton;
 		#endregion
 
 		#region..........Global Variables..........
@@ -29,7 +29,7 @@ namespace M1Fleet.CustomControls
 		public CustomReportFilterOption()
 		{
 			InitializeComponent();
-			q_ckbChecked.CheckedChanged += new EventHandler(h_ckbChecked_CheckedChanged);
+			ckbChecked.CheckedChanged += new EventHandler(ckbChecked_CheckedChanged);
 		}
 		#endregion
 
@@ -42,11 +42,11 @@ namespace M1Fleet.CustomControls
 		{
 			get
 			{
-				return q_ckbChecked.Checked;
+				return ckbChecked.Checked;
 			}
 			set
 			{
-				q_ckbChecked.Checked = value;
+				ckbChecked.Checked = value;
 			}
 		}
 
@@ -63,7 +63,7 @@ namespace M1Fleet.CustomControls
 			set
 			{
 				m_imgMainButton = value;
-				q_pbMainButton.Image = m_imgMainButton;
+				pbMainButton.Image = m_imgMainButton;
 			}
 		}
 		#endregion
@@ -72,44 +72,44 @@ namespace M1Fleet.CustomControls
 		private void InitializeComponent()
 		{
 			components = new Container();
-			q_pbMainButton = new PictureBox();
-			q_ckbChecked = new CheckBox();
+			pbMainButton = new PictureBox();
+			ckbChecked = new CheckBox();
 			toolTip1 = new ToolTip(components);
-			((ISupportInitialize)q_pbMainButton).BeginInit();
+			((ISupportInitialize)pbMainButton).BeginInit();
 			this.SuspendLayout();
 			// 
-			// q_pbMainButton
+			// pbMainButton
 			// 
-			q_pbMainButton.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-			q_pbMainButton.Cursor = Cursors.Hand;
-			q_pbMainButton.Image = M1Fleet.Properties.Resources.report_find;
-			q_pbMainButton.Location = new Point(15, 0);
-			q_pbMainButton.Name = "q_pbMainButton";
-			q_pbMainButton.Size = new Size(27, 22);
-			q_pbMainButton.SizeMode = PictureBoxSizeMode.StretchImage;
-			q_pbMainButton.TabIndex = 5;
-			q_pbMainButton.TabStop = false;
-			q_pbMainButton.MouseMove += new MouseEventHandler(h_Control_MouseMove);
-			q_pbMainButton.Click += new EventHandler(h_MainButton_Click);
+			pbMainButton.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+			pbMainButton.Cursor = Cursors.Hand;
+			pbMainButton.Image = M1Fleet.Properties.Resources.report_find;
+			pbMainButton.Location = new Point(15, 0);
+			pbMainButton.Name = "pbMainButton";
+			pbMainButton.Size = new Size(27, 22);
+			pbMainButton.SizeMode = PictureBoxSizeMode.StretchImage;
+			pbMainButton.TabIndex = 5;
+			pbMainButton.TabStop = false;
+			pbMainButton.MouseMove += new MouseEventHandler(Control_MouseMove);
+			pbMainButton.Click += new EventHandler(MainButton_Click);
 			// 
-			// q_ckbChecked
+			// ckbChecked
 			// 
-			q_ckbChecked.AutoSize = true;
-			q_ckbChecked.Location = new Point(0, 4);
-			q_ckbChecked.Name = "q_ckbChecked";
-			q_ckbChecked.Size = new Size(15, 14);
-			q_ckbChecked.TabIndex = 6;
-			q_ckbChecked.UseVisualStyleBackColor = true;
-			q_ckbChecked.MouseMove += new MouseEventHandler(h_Control_MouseMove);
+			ckbChecked.AutoSize = true;
+			ckbChecked.Location = new Point(0, 4);
+			ckbChecked.Name = "ckbChecked";
+			ckbChecked.Size = new Size(15, 14);
+			ckbChecked.TabIndex = 6;
+			ckbChecked.UseVisualStyleBackColor = true;
+			ckbChecked.MouseMove += new MouseEventHandler(Control_MouseMove);
 			// 
 			// CustomReportFilterOption
 			// 
 			this.BackColor = Color.White;
-			this.Controls.Add(q_pbMainButton);
-			this.Controls.Add(q_ckbChecked);
+			this.Controls.Add(pbMainButton);
+			this.Controls.Add(ckbChecked);
 			this.Name = "CustomReportFilterOption";
 			this.Size = new Size(42, 22);
-			((ISupportInitialize)q_pbMainButton).EndInit();
+			((ISupportInitialize)pbMainButton).EndInit();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}
@@ -146,13 +146,13 @@ namespace M1Fleet.CustomControls
 		/// Clicking the icon flips the checkbox, and its CheckedChanged handler then raises this
 		/// control's event.
 		/// </summary>
-		private void h_MainButton_Click(object sender, EventArgs e)
+		private void MainButton_Click(object sender, EventArgs e)
 		{
-			m_bChecked = !q_ckbChecked.Checked;
-			q_ckbChecked.Checked = m_bChecked;
+			m_bChecked = !ckbChecked.Checked;
+			ckbChecked.Checked = m_bChecked;
 		}
 
-		private void h_Control_MouseMove(object sender, MouseEventArgs e)
+		private void Control_MouseMove(object sender, MouseEventArgs e)
 		{
 			// Set on every mouse move over the checkbox or icon, so a ToolTipText change shows on
 			// the next hover without any extra refresh call.
@@ -163,7 +163,7 @@ namespace M1Fleet.CustomControls
 		/// Raises CheckedChanged with this control as sender, so hosts see it for clicks, icon
 		/// toggles and Checked assignments alike.
 		/// </summary>
-		private void h_ckbChecked_CheckedChanged(object sender, EventArgs e)
+		private void ckbChecked_CheckedChanged(object sender, EventArgs e)
 		{
 			if(CheckedChanged != null)
 				CheckedChanged(this, e);

@@ -72,7 +72,7 @@ namespace Pelvotra.M1.Scheduler
                 {
                     job.NextRun = job.Schedule.NextRunTime(dtNow, true);
                 }
-                if (m_Timer == null) m_Timer = new Timer(new TimerCallback(h_Timer_Elapsed));
+                if (m_Timer == null) m_Timer = new Timer(new TimerCallback(Timer_Elapsed));
                 SetTimer();
             }
         }
@@ -105,7 +105,7 @@ namespace Pelvotra.M1.Scheduler
             m_Timer.Change((long)Math.Max(0, Math.Min(dWaitMs, c_nMaxWaitMs)), Timeout.Infinite);
         }
 
-        private void h_Timer_Elapsed(object state)
+        private void Timer_Elapsed(object state)
         {
             lock (m_Lock)
             {
