@@ -110,7 +110,7 @@ namespace M1Fleet.Tests
             return dt.Rows[0];
         }
 
-        // Job 4: connect modem.
+        // Connecting the modem.
         [Fact]
         public void Connect_ModemFolder_ReportsConnectedAndKeepsPort()
         {
@@ -169,7 +169,7 @@ namespace M1Fleet.Tests
             lock (m_status) Assert.Single(m_status, s => s == failure);
         }
 
-        // Job 6: the poll timer's Utility.CheckMessage turns an inbox SMS into a report; a trip
+        // The poll timer's Utility.CheckMessage turns an inbox SMS into a report; a trip
         // start gets its place from the piece that holds the at phrase.
         [Theory]
         [InlineData(StoppedReport, "Stopped", "Oscarsgate 5,")]
@@ -208,7 +208,7 @@ namespace M1Fleet.Tests
             Assert.NotEqual(string.Empty, File.ReadAllText(Path.Combine(m_modemDir, "inbox.txt")));
         }
 
-        // Job 7: an alert type (Reports.IsAlert) flags the device; SOS also sets its own flag.
+        // An alert type (Reports.IsAlert) flags the device; SOS also sets its own flag.
         [Theory]
         [InlineData("Truck 1: Motion alarm detected, at Oscarsgate 5, 59.91234, 10.75210, 07:22 Feb 13", "Alarm", true, false)]
         [InlineData("Truck 1: Alarm detected, panic button activated, at Oscarsgate 5, 59.91234, 10.75210, 07:22 Feb 13", "SOS", true, true)]
@@ -238,7 +238,7 @@ namespace M1Fleet.Tests
             Assert.False(DataManager.GetRegisteredDevice(Number).Alert);
         }
 
-        // Job 8: a queued send ends in the modem's outbox and in OutboundMessages.
+        // A queued send ends in the modem's outbox and in OutboundMessages.
         [Fact]
         public void SendMessageResult_QueuedSendReachesOutboxAndOutboundMessages()
         {
@@ -268,7 +268,7 @@ namespace M1Fleet.Tests
             lock (m_status) Assert.StartsWith("SMS failed to Truck 1", m_status[m_status.Count - 1]);
         }
 
-        // Job 10: re-register sends the register command with the PIN, then RegisterCommand2.
+        // Re-register sends the register command with the PIN, then RegisterCommand2.
         [Fact]
         public void RegisterDeviceBySMS_SendsRegisterCommandsInOrder()
         {
@@ -283,7 +283,7 @@ namespace M1Fleet.Tests
             WaitIdle(util);
         }
 
-        // Job 52 / version replies: the firmware data reach the device, the row stays Version.
+        // Version replies: the firmware data reach the device, the row stays Version.
         [Fact]
         public void CheckMessage_VersionReplyUpdatesDeviceVersions()
         {

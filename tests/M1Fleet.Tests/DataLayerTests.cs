@@ -417,7 +417,7 @@ namespace M1Fleet.Tests
             Assert.Equal(12, dev.FuelConsumptionRate);
         }
 
-        // Reports, export, database check and fuel (issue 12)
+        // Reports, export, database check and fuel
 
         [Fact]
         public void ExportExcel_WritesTheReportsOfGroupedAndUngroupedDevices()

@@ -364,7 +364,7 @@ namespace M1Fleet.Tests
         }
 
         /// <summary>
-        /// Send Logs (job 47): the log and the database copy are zipped beside the program; the FTP
+        /// Send Logs: the log and the database copy are zipped beside the program; the FTP
         /// server (localhost) is not there, so the upload reports its error.
         /// </summary>
         [Fact]

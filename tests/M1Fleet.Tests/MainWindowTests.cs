@@ -264,7 +264,7 @@ namespace M1Fleet.Tests
             Assert.Null(DataManager.GetRegisteredDevice("+15550001"));
         }
 
-        // Vehicle settings and smart-track toggles (jobs 11, 16)
+        // Vehicle settings and smart-track toggles
 
         [Fact]
         public void ApplyVehicleSettings_NewPinIsSentAndSaved()
@@ -350,7 +350,7 @@ namespace M1Fleet.Tests
             return outbox.Split('\n').Count(l => l.Trim() == line);
         }
 
-        // Device tree upkeep (job 15)
+        // Device tree upkeep
 
         [Fact]
         public void SortDevices_RebuildsTreeByName()
@@ -395,7 +395,7 @@ namespace M1Fleet.Tests
             Assert.DoesNotContain(list.Cast<TreeNode>(), n => n.Tag.ToString().StartsWith("Device:"));
         }
 
-        // Commands to checked devices and to groups (job 19)
+        // Commands to checked devices and to groups
 
         [Theory]
         [InlineData("findToolStripMenuItem_Click", "FIND")]
@@ -443,7 +443,7 @@ namespace M1Fleet.Tests
             Assert.Equal(new[] { "+15550002\t" + command, "+15550003\t" + command }, WaitForOutbox(dir, 2).Trim().Split('\n'));
         }
 
-        // Tracking and safety settings (job 17)
+        // Tracking and safety settings
 
         [Fact]
         public void ApplyDeviceSettings_SendsTrackingThenSafetyBatchAndSaves()
@@ -472,7 +472,7 @@ namespace M1Fleet.Tests
             Assert.Equal("80", dev.MaxSpeed.ToString());
         }
 
-        // Quick commands (job 18)
+        // Quick commands
 
         [Theory]
         [InlineData("btnAlarmOn_Click", "ALARM,ON")]
@@ -490,7 +490,7 @@ namespace M1Fleet.Tests
             Assert.Equal("+15550001\t" + command, WaitForOutbox(dir, 1).Trim());
         }
 
-        // Grid helpers (job 22)
+        // Grid helpers
 
         [Fact]
         public void CopyCell_PutsTheFullReportOnTheClipboard()
@@ -507,7 +507,7 @@ namespace M1Fleet.Tests
             Assert.Equal(FindReply, Clipboard.GetText());
         }
 
-        // Clear alerts (job 7)
+        // Clear alerts
 
         [Fact]
         public void ClearAlerts_ClearsCheckedAndSelectedDevices()
@@ -534,7 +534,7 @@ namespace M1Fleet.Tests
             Assert.True(shown);
             Assert.True(Reflect.Field<bool>(main, "isAlarmActivated"));
         }
-            // Live tracking (job 30)
+            // Live tracking
 
         // The second report writes the speed phrase in other letters than the language file; the
         // third arrives on a machine that writes decimal commas.
@@ -569,7 +569,7 @@ namespace M1Fleet.Tests
             Assert.False(Reflect.Field<bool>(main, "m_bLiveTracking"));
         }
 
-        // What Main does after its settings dialogs close (jobs 36, 37)
+        // What Main does after its settings dialogs close
 
         [Fact]
         public void AppSettings_MainTakesTheNewAlarmInterval()
@@ -654,7 +654,7 @@ namespace M1Fleet.Tests
             Assert.Equal(Reflect.Field<DateTimePicker>(main, "dtStartDate").Value.Date, Reflect.Field<DateTime>(main, "m_datetimeStartFilter"));
         }
 
-        // Map page (job 26)
+        // Map page
 
         [Fact]
         public void MapPage_DefinesEveryFunctionTheProgramCalls()
@@ -672,7 +672,7 @@ namespace M1Fleet.Tests
             }
         }
 
-        // Map All Trips and App Settings without a map page (jobs 29, 36)
+        // Map All Trips and App Settings without a map page
 
         // A trip that starts later in the day than it ends went past midnight: its points lie on
         // the day before the report. A machine writing decimal commas reads the SMS's points too.
@@ -854,7 +854,7 @@ namespace M1Fleet.Tests
             Assert.Equal("false", DataManager.GetApplicationConfig("OpenBallonInMap"));
         }
 
-        // Help contents (job 48)
+        // Help contents
 
         [Fact]
         public void HelpContents_FindsTheShippedHelpFile()
@@ -868,7 +868,7 @@ namespace M1Fleet.Tests
             Assert.False(ex is System.ComponentModel.Win32Exception && ((System.ComponentModel.Win32Exception)ex).NativeErrorCode == 2, ex?.ToString());
         }
 
-        // Modem diagnostics (job 45)
+        // Modem diagnostics
 
         [Fact]
         public void ModemDiagnostics_StartsTheModemTool()
@@ -890,7 +890,7 @@ namespace M1Fleet.Tests
             Process.GetProcessById(int.Parse(found)).Kill();
         }
 
-        // Reports, export, database check and fuel (issue 12)
+        // Reports, export, database check and fuel
 
         [Fact]
         public void ReportGrid_ShowsFullMessageAndCopyTooltipsUnderTheMouse()
@@ -978,7 +978,7 @@ namespace M1Fleet.Tests
             Assert.Equal(new[] { 0.0 }, values("Distance"));
         }
 
-        // Startup (job 1)
+        // Startup
 
         /// <summary>
         /// Shows the splash on its own thread as Program does, and waits until it is up.
@@ -1049,7 +1049,7 @@ namespace M1Fleet.Tests
             Assert.True(Directory.Exists(other));
         }
 
-        // Edit device (job 11)
+        // Edit device
 
         [Fact]
         public void ApplyVehicleSettings_KeepsEachDeviceInItsOwnGroup()
@@ -1070,7 +1070,7 @@ namespace M1Fleet.Tests
             Assert.Equal(-1, DataManager.GetRegisteredDevice("+15550001").GroupID);
         }
 
-        // Select device / details (job 13)
+        // Select device / details
 
         [Fact]
         public void ReportsTab_MarksTheSelectedDevicesReportsRead()
@@ -1090,7 +1090,7 @@ namespace M1Fleet.Tests
             Assert.Equal("Unit +15550001", tree.Nodes[0].Text);
         }
 
-        // Device tree upkeep (job 15)
+        // Device tree upkeep
 
         [Fact]
         public void SortDevices_LeavesNoDeviceCheckedThatTheTreeShowsUnchecked()
@@ -1104,7 +1104,7 @@ namespace M1Fleet.Tests
             Assert.Empty(Reflect.Field<System.Collections.ArrayList>(main, "m_tnNodesChecked"));
         }
 
-        // Tracking and safety settings (job 17)
+        // Tracking and safety settings
 
         [Fact]
         public void ApplyDeviceSettings_SensorOnSendsTheSensorCommandAndSaves()
@@ -1137,7 +1137,7 @@ namespace M1Fleet.Tests
             Assert.Equal(new[] { main.Text }, shown);
         }
 
-        // Smart-track toggles (job 16)
+        // Smart-track toggles
 
         [Fact]
         public void MonitorButton_TooltipTellsTheStateItTurnedTo()
@@ -1152,7 +1152,7 @@ namespace M1Fleet.Tests
             Assert.EndsWith(" ON", Reflect.Field<ToolTip>(main, "btnToolTip").GetToolTip(monitor));
         }
 
-        // Groups (job 50)
+        // Groups
 
         [Fact]
         public void AddGroup_OnTheReportsTabKeepsTheOtherDevicesUnreadCounts()
@@ -1211,7 +1211,7 @@ namespace M1Fleet.Tests
             Assert.Equal(north, DataManager.GetRegisteredDevice("+15550001").GroupID);
         }
 
-        // Device firmware-update checker (job 49)
+        // Device firmware-update checker
 
         [Fact]
         public void SelectDevice_ShowsAndHidesTheUpdateNoticeAsTheFirmwareServerAnswers()
