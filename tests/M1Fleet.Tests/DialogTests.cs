@@ -13,7 +13,7 @@ namespace M1Fleet.Tests
 {
     /// <summary>
     /// The settings dialogs and the device dialogs, driven like a user: the dialog is shown with Main
-    /// as its owner, its q_ controls are filled and its button is clicked.
+    /// as its owner, its controls are filled and its button is clicked.
     /// </summary>
     public class DialogTests : IDisposable
     {
