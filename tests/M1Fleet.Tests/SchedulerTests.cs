@@ -22,7 +22,7 @@ namespace M1Fleet.Tests
     {
         private static string NewFolder()
         {
-            string path = Path.Combine(Path.GetTempPath(), "m1fleet-t5-" + Guid.NewGuid().ToString("N"));
+            string path = Path.Combine(Path.GetTempPath(), "m1fleet-schedule-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(path);
             return path;
         }
