@@ -703,8 +703,7 @@ namespace Pelvotra.M1Web.System
 
 			// The loop reads pieces from last to first, so the coordinates come out in reverse
 			// order of their place in the SMS.
-			string[] sarrToReturn = (string[])alListCoordinates.ToArray(Type.GetType("System.String"));
-			return sarrToReturn;
+			return (string[])alListCoordinates.ToArray(Type.GetType("System.String"));
 		}
 		
 		#endregion
