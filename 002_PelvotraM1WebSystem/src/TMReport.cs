@@ -370,8 +370,7 @@ namespace Pelvotra.M1Web.System
 						int iOffset = htLanguage[SLanguageKeys.start].ToString().Length - 1 + 3;
 						// Takes exactly 5 characters, an "HH:mm" time. If fewer than 5 characters
 						// follow the word, Substring throws and nothing here catches it.
-						string sStartTime = sSplitList1[i].Substring(sSplitList1[i].IndexOf(" " + htLanguage[SLanguageKeys.start].ToString() + " ") + iOffset, 5);		//with is always 1 space after value (which has length of 5)
-						m_sStartTime = sStartTime;
+						m_sStartTime = sSplitList1[i].Substring(sSplitList1[i].IndexOf(" " + htLanguage[SLanguageKeys.start].ToString() + " ") + iOffset, 5);		//with is always 1 space after value (which has length of 5)
 
 						//Also extract landmark from START.
 						if (bAt)
@@ -399,8 +398,7 @@ namespace Pelvotra.M1Web.System
 					if (sSplitList1[i].ToString().Contains(" " + htLanguage[SLanguageKeys.end].ToString() + " "))
 					{
 						int iOffset = htLanguage[SLanguageKeys.end].ToString().Length - 1 + 3;
-						string sEndTime = sSplitList1[i].Substring(sSplitList1[i].IndexOf(" " + htLanguage[SLanguageKeys.end].ToString() + " ") + iOffset, 5);		//with is always 1 space after value (which has length of 5)
-						m_sEndTime = sEndTime;
+						m_sEndTime = sSplitList1[i].Substring(sSplitList1[i].IndexOf(" " + htLanguage[SLanguageKeys.end].ToString() + " ") + iOffset, 5);		//with is always 1 space after value (which has length of 5)
 
 						//Also extract landmark from END.
 						if (bAt)
