@@ -38,10 +38,10 @@ namespace Pelvotra.M1Web.System
 			// Private fields are included so that non-public mapped fields can be found. Only
 			// fields declared by this exact type are returned, because inherited private fields
 			// are not.
-			FieldInfo[] arrProperties = typ.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			FieldInfo[] arrFields = typ.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			try
 			{
-				int upperBound = arrProperties.Length;
+				int upperBound = arrFields.Length;
 				// Column 0 holds each FieldInfo and column 1 holds its TMAttDBColumnAttribute
 				// array, which is empty when the field is not mapped.
 				object[,] StructureInformation = new Object[upperBound, 2];
@@ -49,7 +49,7 @@ namespace Pelvotra.M1Web.System
 				Attribute[] attributeArray;				
 				for (int i = 0; i < upperBound; ++i)
 				{
-					fi = arrProperties[i];
+					fi = arrFields[i];
 					attributeArray = Attribute.GetCustomAttributes(fi, typeof(TMAttDBColumnAttribute),false);
 					StructureInformation[i, 0] = fi;
 					StructureInformation[i, 1] = attributeArray;
