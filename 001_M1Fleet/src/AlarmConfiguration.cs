@@ -22,15 +22,15 @@ namespace M1Fleet
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            int num;
+            int interval;
             // Main multiplies the interval by 1000 into a timer interval, which must be positive.
             // Nothing is saved unless the interval is a positive whole number.
-            if (Int32.TryParse(txtAlarmInterval.Text, out num) && num > 0)
+            if (Int32.TryParse(txtAlarmInterval.Text, out interval) && interval > 0)
             {
                 // The chime is saved as the combo text, which can be typed freely as well as
                 // picked from the list.
                 DataManager.SetApplicationConfig("AlarmChime", cmbAlarmChime.Text);
-                DataManager.SetApplicationConfig("AlarmInterval", num.ToString());
+                DataManager.SetApplicationConfig("AlarmInterval", interval.ToString());
                 this.Close();
             }
             else

@@ -63,15 +63,15 @@ namespace M1Fleet
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            int num;
+            int interval;
             // Main multiplies the interval by 1000 into a timer interval, which must be positive.
-            if (!Int32.TryParse(tbAlarmInterval.Text, out num) || num <= 0)
+            if (!Int32.TryParse(tbAlarmInterval.Text, out interval) || interval <= 0)
             {
                 MessageBox.Show(DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Alarm Interval should be a number"), DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Alarm configuration error"), MessageBoxButtons.OK);
                 return;
             }
             DataManager.SetApplicationConfig("AlarmChime", cmbAlarmChime.Text);
-            DataManager.SetApplicationConfig("AlarmInterval", num.ToString());
+            DataManager.SetApplicationConfig("AlarmInterval", interval.ToString());
 
             if (cmbLanguageFile.SelectedItem != null && cmbLanguageFile.SelectedItem.ToString() != DataManager.GetApplicationConfig("LanguageFile"))
             {
