@@ -113,10 +113,10 @@ namespace M1Fleet
                                 strDistance = strDistance.Replace(Main.strMiles, string.Empty);
                                 strDistance = strDistance.Replace(" ", string.Empty);
                                 tag = Main.strMiles;
-                                float disKM = 0;
-                                if (float.TryParse(strDistance, out disKM))
+                                float disMiles = 0;
+                                if (float.TryParse(strDistance, out disMiles))
                                 {
-                                    distance += disKM;
+                                    distance += disMiles;
                                 }
                             }
                         }
@@ -139,10 +139,10 @@ namespace M1Fleet
                         {
                             System.TimeSpan thisIdle = new TimeSpan(0, 0, 0);
 
-                            string strTripTime = info.Replace(Main.sIdleTime, string.Empty);
-                            strTripTime = strTripTime.Replace(" ", string.Empty);
+                            string strIdleTime = info.Replace(Main.sIdleTime, string.Empty);
+                            strIdleTime = strIdleTime.Replace(" ", string.Empty);
 
-                            string[] TimeHourMin = strTripTime.Split(new char[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
+                            string[] TimeHourMin = strIdleTime.Split(new char[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
 
                             // As with trip time, an hh:mm:ss idle value keeps only hours and
                             // minutes. For example, "0:12:40" adds 12 minutes.
