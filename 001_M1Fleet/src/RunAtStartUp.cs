@@ -142,7 +142,7 @@ namespace M1Fleet
 
                     for (int i = 0; i < this.Controls.Count; i++)
                     {
-                        ctrl = (Control)this.Controls[i];
+                        ctrl = this.Controls[i];
 
                         if (ctrl.Text.Trim() != "")
                         {
