@@ -131,7 +131,7 @@ namespace M1Fleet
                 Hashtable htLanguageText = Data.DataManager.GetApplicationResources(Data.ConfigurationData.ApplicationLanguage);
 
                 Control ctrl = null;
-                String sString = "";
+                String sText = "";
 
                 if (htLanguageText.Count > 0)
                 {
@@ -146,9 +146,9 @@ namespace M1Fleet
 
                         if (ctrl.Text.Trim() != "")
                         {
-                            sString = ctrl.Text;
-                            if (htLanguageText.ContainsKey(sString))
-                                ctrl.Text = htLanguageText[sString].ToString();
+                            sText = ctrl.Text;
+                            if (htLanguageText.ContainsKey(sText))
+                                ctrl.Text = htLanguageText[sText].ToString();
                         }
                     }
                 }
