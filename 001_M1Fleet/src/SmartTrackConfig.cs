@@ -198,17 +198,17 @@ namespace M1Fleet
         /// </summary>
         private void btnBrowse_Cmd1_Click(object sender, EventArgs e)
         {
-            OpenFileDialog strMyDialog = new OpenFileDialog();
-            strMyDialog.Filter = "Image Files (*.bmp, *.jpg, *.gif, *.tiff, *.png)|*.bmp;*.jpg;*.gif;*.tiff;*.png|"
+            OpenFileDialog dlg = new OpenFileDialog();
+            dlg.Filter = "Image Files (*.bmp, *.jpg, *.gif, *.tiff, *.png)|*.bmp;*.jpg;*.gif;*.tiff;*.png|"
                 + "Bitmap (*.bmp)|*.bmp|" + "JPG Files (*.jpg)|*.jpg|" + "GIF Files (*.gif)|*.gif|" + "TIFF Files (*.tiff)|*.tiff|" + "PNG Files (*.png)|*.png";
-            strMyDialog.InitialDirectory = Application.StartupPath + "\\img";
-            strMyDialog.Title = "Browse Image";
-            if (strMyDialog.ShowDialog() == DialogResult.Cancel) return;
+            dlg.InitialDirectory = Application.StartupPath + "\\img";
+            dlg.Title = "Browse Image";
+            if (dlg.ShowDialog() == DialogResult.Cancel) return;
             try
             {
-                Bitmap ImageF = new Bitmap(strMyDialog.FileName);
-                txtFileName_Cmd1.Text = System.IO.Path.GetFileName(strMyDialog.FileName);
-                _filePic1 = strMyDialog.FileName;
+                Bitmap ImageF = new Bitmap(dlg.FileName);
+                txtFileName_Cmd1.Text = System.IO.Path.GetFileName(dlg.FileName);
+                _filePic1 = dlg.FileName;
                 picIcon_Cmd1.Image = new Bitmap(ImageF);
             }
             catch (Exception)
@@ -223,19 +223,19 @@ namespace M1Fleet
         /// </summary>
         private void btnBrowse_Cmd2_Click(object sender, EventArgs e)
         {
-            OpenFileDialog strMyDialog = new OpenFileDialog();
+            OpenFileDialog dlg = new OpenFileDialog();
 
-            strMyDialog.Filter = "Bitmap (*.bmp)|*.bmp|" + "JPG Files (*.jpg)|*.jpg|" + "GIF Files (*.gif)|*.gif|" + "TIFF Files (*.tiff)|*.tiff|" + "PNG Files (*.png)|*.png";
+            dlg.Filter = "Bitmap (*.bmp)|*.bmp|" + "JPG Files (*.jpg)|*.jpg|" + "GIF Files (*.gif)|*.gif|" + "TIFF Files (*.tiff)|*.tiff|" + "PNG Files (*.png)|*.png";
             
-            strMyDialog.InitialDirectory = Application.StartupPath + "\\img";
-            strMyDialog.Title = "Browse Image";
-            if (strMyDialog.ShowDialog() == DialogResult.Cancel) return;
+            dlg.InitialDirectory = Application.StartupPath + "\\img";
+            dlg.Title = "Browse Image";
+            if (dlg.ShowDialog() == DialogResult.Cancel) return;
 
             try
             {
-                Bitmap ImageF = new Bitmap(strMyDialog.FileName);
-                txtFileName_Cmd2.Text = System.IO.Path.GetFileName(strMyDialog.FileName);
-                _filePic2 = strMyDialog.FileName;
+                Bitmap ImageF = new Bitmap(dlg.FileName);
+                txtFileName_Cmd2.Text = System.IO.Path.GetFileName(dlg.FileName);
+                _filePic2 = dlg.FileName;
                 picIcon_Cmd2.Image = new Bitmap(ImageF);
             }
             catch (Exception)
@@ -249,19 +249,19 @@ namespace M1Fleet
         /// </summary>
         private void btnBrowse_Cmd3_Click(object sender, EventArgs e)
         {
-            OpenFileDialog strMyDialog = new OpenFileDialog();
+            OpenFileDialog dlg = new OpenFileDialog();
 
-            strMyDialog.Filter = "Bitmap (*.bmp)|*.bmp|" + "JPG Files (*.jpg)|*.jpg|" + "GIF Files (*.gif)|*.gif|" + "TIFF Files (*.tiff)|*.tiff|" + "PNG Files (*.png)|*.png";
+            dlg.Filter = "Bitmap (*.bmp)|*.bmp|" + "JPG Files (*.jpg)|*.jpg|" + "GIF Files (*.gif)|*.gif|" + "TIFF Files (*.tiff)|*.tiff|" + "PNG Files (*.png)|*.png";
             
-            strMyDialog.InitialDirectory = Application.StartupPath + "\\img";
-            strMyDialog.Title = "Browse Image";
-            if (strMyDialog.ShowDialog() == DialogResult.Cancel) return;
+            dlg.InitialDirectory = Application.StartupPath + "\\img";
+            dlg.Title = "Browse Image";
+            if (dlg.ShowDialog() == DialogResult.Cancel) return;
 
             try
             {
-                Bitmap ImageF = new Bitmap(strMyDialog.FileName);
-                txtFileName_Cmd3.Text = System.IO.Path.GetFileName(strMyDialog.FileName);
-                _filePic3 = strMyDialog.FileName;
+                Bitmap ImageF = new Bitmap(dlg.FileName);
+                txtFileName_Cmd3.Text = System.IO.Path.GetFileName(dlg.FileName);
+                _filePic3 = dlg.FileName;
                 picIcon_Cmd3.Image = new Bitmap(ImageF);
             }
             catch (Exception)
