@@ -124,7 +124,7 @@ namespace M1Fleet
 
         #region ReportToolTip_MouseEnter
         /// <summary>
-        /// H_s the mouse enter.
+        /// Handles the mouse enter.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
@@ -136,7 +136,7 @@ namespace M1Fleet
 
         #region ReportToolTip_MouseLeave
         /// <summary>
-        /// H_s the mouse leave.
+        /// Handles the mouse leave.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
@@ -148,7 +148,7 @@ namespace M1Fleet
 
         #region ReportToolTip_MouseHover
         /// <summary>
-        /// H_s the mouse hover.
+        /// Handles the mouse hover.
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
