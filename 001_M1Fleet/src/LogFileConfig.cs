@@ -147,7 +147,7 @@ namespace M1Fleet
             // serviceController1
             // 
             // No ServiceName: the controller is never used, and Mono's ServiceController throws
-            // NotImplementedException when it is set, which kept this dialog from opening.
+            // NotImplementedException when it is set, which would keep this dialog from opening.
             // 
             // chkDeleteLogFile
             // 
