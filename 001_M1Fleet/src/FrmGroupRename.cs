@@ -74,7 +74,7 @@ namespace M1Fleet
                         {
                             sResourceName = c.Tag.ToString();
                             if (ht.ContainsKey(sResourceName))
-                                (c).Text = ht[sResourceName].ToString();
+                                c.Text = ht[sResourceName].ToString();
                         }
                     }
                 }
