@@ -131,7 +131,7 @@ namespace M1Fleet
                 Hashtable htLanguageText = Data.DataManager.GetApplicationResources(Data.ConfigurationData.ApplicationLanguage);
 
                 Control ctrl = null;
-                String sString = "";
+                String sText = "";
 
                 if (htLanguageText.Count > 0)
                 {
@@ -142,13 +142,13 @@ namespace M1Fleet
 
                     for (int i = 0; i < this.Controls.Count; i++)
                     {
-                        ctrl = (Control)this.Controls[i];
+                        ctrl = this.Controls[i];
 
                         if (ctrl.Text.Trim() != "")
                         {
-                            sString = ctrl.Text;
-                            if (htLanguageText.ContainsKey(sString))
-                                ctrl.Text = htLanguageText[sString].ToString();
+                            sText = ctrl.Text;
+                            if (htLanguageText.ContainsKey(sText))
+                                ctrl.Text = htLanguageText[sText].ToString();
                         }
                     }
                 }
