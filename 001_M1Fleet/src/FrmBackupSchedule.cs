@@ -120,7 +120,7 @@ namespace M1Fleet
             }
 
             // Children of the backup panel are translated by their Tag key.
-            foreach (Control ctrlBackup in this.qpnlBackup.Controls)
+            foreach (Control ctrlBackup in this.pnlBackup.Controls)
             {
                 ApplyLanguage(ctrlBackup);
             }
@@ -679,7 +679,7 @@ namespace M1Fleet
             this.gbDaily = new System.Windows.Forms.GroupBox();
             this.dtDailyTime = new System.Windows.Forms.DateTimePicker();
             this.Time = new System.Windows.Forms.Label();
-            this.qpnlBackup = new System.Windows.Forms.Panel();
+            this.pnlBackup = new System.Windows.Forms.Panel();
             this.lblLastRun = new System.Windows.Forms.Label();
             this.btnBrowseLocation = new System.Windows.Forms.Button();
             this.label8 = new System.Windows.Forms.Label();
@@ -693,7 +693,7 @@ namespace M1Fleet
             this.gbWeekly.SuspendLayout();
             this.pnlWeeklyDays.SuspendLayout();
             this.gbDaily.SuspendLayout();
-            this.qpnlBackup.SuspendLayout();
+            this.pnlBackup.SuspendLayout();
             this.SuspendLayout();
             // 
             // grpSched
@@ -1049,16 +1049,16 @@ namespace M1Fleet
             this.Time.Tag = "Time";
             this.Time.Text = "Time";
             // 
-            // qpnlBackup
+            // pnlBackup
             // 
-            this.qpnlBackup.Controls.Add(this.lblLastRun);
-            this.qpnlBackup.Controls.Add(this.btnBrowseLocation);
-            this.qpnlBackup.Controls.Add(this.label8);
-            this.qpnlBackup.Controls.Add(this.tbBackup);
-            this.qpnlBackup.Location = new System.Drawing.Point(3, 12);
-            this.qpnlBackup.Name = "qpnlBackup";
-            this.qpnlBackup.Size = new System.Drawing.Size(390, 79);
-            this.qpnlBackup.TabIndex = 11;
+            this.pnlBackup.Controls.Add(this.lblLastRun);
+            this.pnlBackup.Controls.Add(this.btnBrowseLocation);
+            this.pnlBackup.Controls.Add(this.label8);
+            this.pnlBackup.Controls.Add(this.tbBackup);
+            this.pnlBackup.Location = new System.Drawing.Point(3, 12);
+            this.pnlBackup.Name = "pnlBackup";
+            this.pnlBackup.Size = new System.Drawing.Size(390, 79);
+            this.pnlBackup.TabIndex = 11;
             // 
             // lblLastRun
             // 
@@ -1129,7 +1129,7 @@ namespace M1Fleet
             this.Controls.Add(this.btnSave);
             this.Controls.Add(this.btnClick);
             this.Controls.Add(this.grpSched);
-            this.Controls.Add(this.qpnlBackup);
+            this.Controls.Add(this.pnlBackup);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FrmBackupSchedule";
@@ -1151,8 +1151,8 @@ namespace M1Fleet
             this.pnlWeeklyDays.PerformLayout();
             this.gbDaily.ResumeLayout(false);
             this.gbDaily.PerformLayout();
-            this.qpnlBackup.ResumeLayout(false);
-            this.qpnlBackup.PerformLayout();
+            this.pnlBackup.ResumeLayout(false);
+            this.pnlBackup.PerformLayout();
             this.ResumeLayout(false);
 
         }
@@ -1187,7 +1187,7 @@ namespace M1Fleet
         private GroupBox gbDaily;
         private DateTimePicker dtDailyTime;
         private Label Time;
-        private Panel qpnlBackup;
+        private Panel pnlBackup;
         private Button btnBrowseLocation;
         private Label label8;
         private TextBox tbBackup;
