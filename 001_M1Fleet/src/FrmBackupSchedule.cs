@@ -152,7 +152,7 @@ namespace M1Fleet
             // These three controls must keep non-null Tags from the designer, because ToString is
             // called on the Tag directly.
             ApplyLanguage(this.btnSave, this.btnSave.Tag.ToString());
-            ApplyLanguage(this.btnClick, this.btnClick.Tag.ToString());
+            ApplyLanguage(this.btnCancel, this.btnCancel.Tag.ToString());
             ApplyLanguage(this.grpSched, this.grpSched.Tag.ToString());
         }
 
@@ -684,7 +684,7 @@ namespace M1Fleet
             this.btnBrowseLocation = new System.Windows.Forms.Button();
             this.label8 = new System.Windows.Forms.Label();
             this.tbBackup = new System.Windows.Forms.TextBox();
-            this.btnClick = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.btnSave = new System.Windows.Forms.Button();
             this.grpSched.SuspendLayout();
             this.gbHourly.SuspendLayout();
@@ -1099,16 +1099,16 @@ namespace M1Fleet
             this.tbBackup.TabIndex = 0;
             this.tbBackup.TextChanged += new System.EventHandler(this.txtBackupLocation_TextChanged);
             // 
-            // btnClick
+            // btnCancel
             // 
-            this.btnClick.Location = new System.Drawing.Point(320, 221);
-            this.btnClick.Name = "btnClick";
-            this.btnClick.Size = new System.Drawing.Size(75, 23);
-            this.btnClick.TabIndex = 12;
-            this.btnClick.Tag = "Cancel";
-            this.btnClick.Text = "Cancel";
-            this.btnClick.UseVisualStyleBackColor = true;
-            this.btnClick.Click += new System.EventHandler(this.btnCancel_Click);
+            this.btnCancel.Location = new System.Drawing.Point(320, 221);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
+            this.btnCancel.TabIndex = 12;
+            this.btnCancel.Tag = "Cancel";
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // btnSave
             // 
@@ -1127,7 +1127,7 @@ namespace M1Fleet
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(401, 246);
             this.Controls.Add(this.btnSave);
-            this.Controls.Add(this.btnClick);
+            this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.grpSched);
             this.Controls.Add(this.pnlBackup);
             this.MaximizeBox = false;
@@ -1191,7 +1191,7 @@ namespace M1Fleet
         private Button btnBrowseLocation;
         private Label label8;
         private TextBox tbBackup;
-        private Button btnClick;
+        private Button btnCancel;
         private Button btnSave;
         private Label lblLastRun;
         #endregion
