@@ -448,13 +448,13 @@ namespace M1Fleet
             string sMonthlyParam = string.Empty;
             // This value is replaced by the next run time that the selected interval works out.
             // Only a type with no matching case leaves it unchanged.
-            DateTime LastRunDateTime = new DateTime(1, 1, 1, 12, 0, 0);
+            DateTime NextRunDateTime = new DateTime(1, 1, 1, 12, 0, 0);
             switch ((ScheduleType)nType)
             {
                 case ScheduleType.Hourly:
                     sHourlyParam = nudHourly.Value.ToString();
                     ScheduledTime shr = new ScheduledTime(ScheduleType.Hourly.ToString(), sHourlyParam);
-                    LastRunDateTime = shr.NextRunTime(StartTime, true);
+                    NextRunDateTime = shr.NextRunTime(StartTime, true);
                     break;
                 case ScheduleType.Daily:
                     // en-US formatting keeps the designator as "AM"/"PM" whatever the user's
@@ -462,7 +462,7 @@ namespace M1Fleet
                     // is read back.
                     sDailyParam = dtDailyTime.Value.ToString("hh:mm tt", CultureInfo.CreateSpecificCulture("en-US"));
                     ScheduledTime sdly = new ScheduledTime(ScheduleType.Daily.ToString(), sDailyParam);
-                    LastRunDateTime = sdly.NextRunTime(StartTime, true);
+                    NextRunDateTime = sdly.NextRunTime(StartTime, true);
                     break;
                 case ScheduleType.Weekly:
                     string sWeek = string.Empty;
@@ -520,7 +520,7 @@ namespace M1Fleet
                     ArrayList dSortedColl = GetSortedDatesASC(dateColl);
                     // The list is sorted ascending, so element 0 is the soonest run. This index
                     // needs at least one selected day.
-                    LastRunDateTime = (DateTime)dSortedColl[0];
+                    NextRunDateTime = (DateTime)dSortedColl[0];
                     break;
 
                 case ScheduleType.Monthly:
@@ -529,7 +529,7 @@ namespace M1Fleet
                     // "hh:mm:ss tt" for the same time.
                     ScheduledTime smnth = new ScheduledTime(ScheduleType.Monthly.ToString(), (this.cboDay.SelectedValue.ToString()) + "," + (dtMonthlyTime.Value.ToString("hh:mm:ss tt", CultureInfo.CreateSpecificCulture("en-US"))));
                     DateTime dtMonthDatetime = smnth.NextRunTime(StartTime, true);
-                    LastRunDateTime = dtMonthDatetime;
+                    NextRunDateTime = dtMonthDatetime;
                     break;
             }
 
@@ -541,14 +541,14 @@ namespace M1Fleet
             {
                 DataManager.InsertNewSchedule(sTaskType,
                     nType, StartTime, string.Empty, sHourlyParam, sDailyParam, sWeeklyParam, sMonthlyParam,
-                    System.DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), LastRunDateTime, sScheduleType, sParam,
+                    System.DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), NextRunDateTime, sScheduleType, sParam,
                     true);
             }
             else
             {
                 DataManager.UpdateSchedule(m_nTaskBackupId.ToString(), sTaskType,
                      nType, StartTime, string.Empty, sHourlyParam, sDailyParam, sWeeklyParam, sMonthlyParam,
-                    System.DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), LastRunDateTime, sScheduleType, sParam,
+                    System.DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), NextRunDateTime, sScheduleType, sParam,
                     true);
             }
         }
