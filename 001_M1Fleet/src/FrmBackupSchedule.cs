@@ -288,7 +288,7 @@ namespace M1Fleet
 
                     case ScheduleType.Weekly:
                         
-                        string sWeeklyParam2 = dtRow["weeklyparam"].ToString();
+                        string sWeeklyParam = dtRow["weeklyparam"].ToString();
                         rdbWeekly.Checked = true;
                         rdbWeekly.Checked = true;
                         char[] delimeter = {','};
@@ -301,9 +301,9 @@ namespace M1Fleet
                             // Day numbers come from the check box tags written by SaveSchedule
                             // (Mon = "1" through Sun = "7"). They are cast to Weekdays, and a
                             // number with no matching case checks no box.
-                            int nSelectedWeek = Int32.Parse(WeeklySelectedDays[nRow]);
+                            int nSelectedDay = Int32.Parse(WeeklySelectedDays[nRow]);
 
-                            switch ((Weekdays)nSelectedWeek)                            
+                            switch ((Weekdays)nSelectedDay)                            
                             {
                                 case Weekdays.Mon:
                                     chkMon.Checked = true;
