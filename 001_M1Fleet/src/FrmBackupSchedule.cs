@@ -388,8 +388,7 @@ namespace M1Fleet
                 nHour = Int32.Parse(sHour);
             }
             
-            DateTime dtRetTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, nHour, Int32.Parse(sMin), 0);
-            return dtRetTime;
+            return new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, nHour, Int32.Parse(sMin), 0);
         }
         /// <summary>
         /// Load window
@@ -528,8 +527,7 @@ namespace M1Fleet
                     // The stored parameter uses "hh:mm tt", but the scheduler here is given
                     // "hh:mm:ss tt" for the same time.
                     ScheduledTime smnth = new ScheduledTime(ScheduleType.Monthly.ToString(), (this.cboDay.SelectedValue.ToString()) + "," + (dtMonthlyTime.Value.ToString("hh:mm:ss tt", CultureInfo.CreateSpecificCulture("en-US"))));
-                    DateTime dtMonthDatetime = smnth.NextRunTime(StartTime, true);
-                    NextRunDateTime = dtMonthDatetime;
+                    NextRunDateTime = smnth.NextRunTime(StartTime, true);
                     break;
             }
 
