@@ -855,8 +855,7 @@ namespace M1Fleet
                     // "hh:mm tt". ParseTime reads the stored form back, so the stored format must
                     // stay without seconds.
                     ScheduledTime schedmonth = new ScheduledTime("Monthly", cboDay.Text.ToString() + "," + dtMonthlyTime.Value.ToString("hh:mm:ss tt",CultureInfo.CreateSpecificCulture("en-US")));
-                    DateTime dtMonth = schedmonth.NextRunTime(dtBegin, true);
-                    dtNextRunTime = dtMonth;
+                    dtNextRunTime = schedmonth.NextRunTime(dtBegin, true);
                     break;
             }
 
@@ -1231,8 +1230,7 @@ namespace M1Fleet
             {
                 nHu = int.Parse(sHour);
             }
-            DateTime dt = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, nHu, int.Parse(sMin), 0);
-            return dt;
+            return new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, nHu, int.Parse(sMin), 0);
         
         }
 
