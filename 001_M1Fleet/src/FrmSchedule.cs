@@ -1217,20 +1217,20 @@ namespace M1Fleet
             // calls below drop the leading space.
             string sAMPM = sTime.Substring(sTime.IndexOf(" "));
 
-            int nHu = 0;
+            int nHour = 0;
             if (sAMPM.Trim() == "PM" && sHour != "12")
             {
-                nHu = int.Parse(sHour) + 12;
+                nHour = int.Parse(sHour) + 12;
             }
             else if (sAMPM.Trim() == "AM" && sHour == "12")
             {
-                nHu = int.Parse("0");
+                nHour = int.Parse("0");
             }
             else
             {
-                nHu = int.Parse(sHour);
+                nHour = int.Parse(sHour);
             }
-            return new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, nHu, int.Parse(sMin), 0);
+            return new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, nHour, int.Parse(sMin), 0);
         
         }
 
