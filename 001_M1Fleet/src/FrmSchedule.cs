@@ -449,7 +449,7 @@ namespace M1Fleet
                 string sIntervalParam = "";
                 switch (nType)
                 {
-                    case 0:
+                    case (int)ScheduleType.Hourly:
                         if (htLanguage != null && htLanguage.Contains("Hourly") == true)
                         {
                             sIntervalMode = htLanguage["Hourly"].ToString();
@@ -460,7 +460,7 @@ namespace M1Fleet
                         }
                         sIntervalParam = drow["hourlyparam"].ToString();
                         break;
-                    case 1:
+                    case (int)ScheduleType.Daily:
                         if (htLanguage != null && htLanguage.Contains("Daily") == true)
                         {
                             sIntervalMode = htLanguage["Daily"].ToString();
@@ -472,7 +472,7 @@ namespace M1Fleet
                         sIntervalParam = drow["dailyparam"].ToString();
                         break;
 
-                    case 2:
+                    case (int)ScheduleType.Weekly:
                         if (htLanguage != null && htLanguage.Contains("Weekly") == true)
                         {
                             sIntervalMode = htLanguage["Weekly"].ToString();
@@ -485,7 +485,7 @@ namespace M1Fleet
                         break;
 
 
-                    case 3:
+                    case (int)ScheduleType.Monthly:
                         if (htLanguage != null && htLanguage.Contains("Monthly") == true)
                         {
                             sIntervalMode = htLanguage["Monthly"].ToString();
@@ -715,19 +715,19 @@ namespace M1Fleet
             int nType = 0;
             if (rdbHourly.Checked == true)
             {
-                nType = 0;
+                nType = (int)ScheduleType.Hourly;
             }
             else if (rdbDaily.Checked == true)
             {
-                nType = 1;
+                nType = (int)ScheduleType.Daily;
             }
             else if (rdbWeekly.Checked == true)
             {
-                nType = 2;
+                nType = (int)ScheduleType.Weekly;
             }
             else if (rdbMonthly.Checked == true)
             {
-                nType = 3;
+                nType = (int)ScheduleType.Monthly;
             }
 
             DateTime dtbeginDate = dtStartDate.Value;
@@ -776,12 +776,12 @@ namespace M1Fleet
 
             switch (nType)
             {
-                case 0:
+                case (int)ScheduleType.Hourly:
                     param_hourly = nudHourly.Value.ToString();
                     ScheduledTime schedhourly = new ScheduledTime("Hourly", param_hourly);
                     dtNextRunTime = schedhourly.NextRunTime(dtBegin, true);
                     break;
-                case 1:
+                case (int)ScheduleType.Daily:
                     // Daily, weekly and monthly times are written with the en-US culture so that
                     // the AM/PM designator is always "AM" or "PM". ParseTime compares against
                     // exactly those strings.
@@ -789,7 +789,7 @@ namespace M1Fleet
                     ScheduledTime scheddily = new ScheduledTime("Daily", param_daily);
                     dtNextRunTime = scheddily.NextRunTime(dtBegin, true);
                     break;
-                case 2:
+                case (int)ScheduleType.Weekly:
 
                     string sweekly = string.Empty;
                     if (chkMon.Checked)
@@ -849,7 +849,7 @@ namespace M1Fleet
                     ArrayList sortedDateTime = GetSortedDatesASC(dateList);
                     dtNextRunTime = (DateTime)sortedDateTime[0];
                     break;
-                case 3:
+                case (int)ScheduleType.Monthly:
                     param_monthly = cboDay.Text.ToString() + "," + dtMonthlyTime.Value.ToString("hh:mm tt", CultureInfo.CreateSpecificCulture("en-US"));
                     // The ScheduledTime is given "hh:mm:ss tt" here, while param_monthly stores
                     // "hh:mm tt". ParseTime reads the stored form back, so the stored format must
@@ -1131,17 +1131,17 @@ namespace M1Fleet
                 chkMon.Checked = chkTues.Checked = chkWed.Checked = chkThurs.Checked = chkFri.Checked = chkSat.Checked = chkSun.Checked = false;
                 switch (nType)
                 {
-                    case 0:
+                    case (int)ScheduleType.Hourly:
                         rdbHourly.Checked = true;
                         int nHourly = int.Parse(drCurTask[0]["hourlyparam"].ToString());
                         nudHourly.Value = nHourly;
                         break;
-                    case 1:
+                    case (int)ScheduleType.Daily:
                         string sDaily = drCurTask[0]["dailyparam"].ToString();
                         rdbDaily.Checked = true;
                         dtDailyTime.Value = ParseTime(sDaily);
                         break;
-                    case 2:
+                    case (int)ScheduleType.Weekly:
                         string sWeekly = drCurTask[0]["weeklyparam"].ToString();
                         rdbWeekly.Checked = true;
                         rdbWeekly.Checked = true;
@@ -1151,25 +1151,25 @@ namespace M1Fleet
                             int ndayidx = int.Parse(dayTime[nidx]);
                             switch (ndayidx)
                             {
-                                case 1:
+                                case (int)Weekdays.Mon:
                                     chkMon.Checked = true;
                                     break;
-                                case 2:
+                                case (int)Weekdays.Tue:
                                     chkTues.Checked = true;
                                     break;
-                                case 3:
+                                case (int)Weekdays.Wed:
                                     chkWed.Checked = true;
                                     break;
-                                case 4:
+                                case (int)Weekdays.Thu:
                                     chkThurs.Checked = true;
                                     break;
-                                 case 5:
+                                 case (int)Weekdays.Fri:
                                     chkFri.Checked = true;
                                     break;
-                                 case 6:
+                                 case (int)Weekdays.Sat:
                                     chkSat.Checked = true;
                                     break;
-                                 case 7:
+                                 case (int)Weekdays.Sun:
                                     chkSun.Checked = true;
                                     break;
 
@@ -1179,7 +1179,7 @@ namespace M1Fleet
                         // before it are day numbers.
                         dtWeeklyTime.Value = ParseTime(dayTime[dayTime.Length - 1]);
                         break;
-                    case 3:
+                    case (int)ScheduleType.Monthly:
                         string sMonthly = drCurTask[0]["monthlyparam"].ToString();
                         rdbMonthly.Checked = true;
                         string [] dayTime2 =  drCurTask[0]["monthlyparam"].ToString().Split(new char[]{','},StringSplitOptions.RemoveEmptyEntries);
@@ -1283,25 +1283,25 @@ namespace M1Fleet
             {
                 switch (int.Parse(sWeeklyParams[i]))
                 {
-                    case 1:
+                    case (int)Weekdays.Mon:
                         sResult=sResult + chkMon.Text + ",";
                         break;
-                    case 2:
+                    case (int)Weekdays.Tue:
                         sResult = sResult + chkTues.Text + ",";
                         break;
-                    case 3:
+                    case (int)Weekdays.Wed:
                         sResult = sResult + chkWed.Text + ",";
                         break;
-                    case 4:
+                    case (int)Weekdays.Thu:
                         sResult = sResult + chkThurs.Text + ",";
                         break;
-                    case 5:
+                    case (int)Weekdays.Fri:
                         sResult = sResult + chkFri.Text + ",";
                         break;
-                    case 6:
+                    case (int)Weekdays.Sat:
                         sResult = sResult + chkSat.Text + ",";
                         break;
-                    case 7:
+                    case (int)Weekdays.Sun:
                         sResult = sResult + chkSun.Text + ",";
                         break;
                 }
@@ -1578,17 +1578,17 @@ namespace M1Fleet
                 chkMon.Checked = chkTues.Checked = chkWed.Checked = chkThurs.Checked = chkFri.Checked = chkSat.Checked = chkSun.Checked = false;
                 switch (nType)
                 {
-                    case 0:
+                    case (int)ScheduleType.Hourly:
                         rdbHourly.Checked = true;
                         int nHourly = int.Parse(drCurTask[0]["hourlyparam"].ToString());
                         nudHourly.Value = nHourly;
                         break;
-                    case 1:
+                    case (int)ScheduleType.Daily:
                         string sDaily = drCurTask[0]["dailyparam"].ToString();
                         rdbDaily.Checked = true;
                         dtDailyTime.Value = ParseTime(sDaily);
                         break;
-                    case 2:
+                    case (int)ScheduleType.Weekly:
                         string sWeekly = drCurTask[0]["weeklyparam"].ToString();
                         rdbWeekly.Checked = true;
                         rdbWeekly.Checked = true;
@@ -1601,25 +1601,25 @@ namespace M1Fleet
                             int ndayidx = int.Parse(dayTime[nidx]);
                             switch (ndayidx)
                             {
-                                case 1:
+                                case (int)Weekdays.Mon:
                                     chkMon.Checked = true;
                                     break;
-                                case 2:
+                                case (int)Weekdays.Tue:
                                     chkTues.Checked = true;
                                     break;
-                                case 3:
+                                case (int)Weekdays.Wed:
                                     chkWed.Checked = true;
                                     break;
-                                case 4:
+                                case (int)Weekdays.Thu:
                                     chkThurs.Checked = true;
                                     break;
-                                case 5:
+                                case (int)Weekdays.Fri:
                                     chkFri.Checked = true;
                                     break;
-                                case 6:
+                                case (int)Weekdays.Sat:
                                     chkSat.Checked = true;
                                     break;
-                                case 7:
+                                case (int)Weekdays.Sun:
                                     chkSun.Checked = true;
                                     break;
 
@@ -1627,7 +1627,7 @@ namespace M1Fleet
                         }
                         dtWeeklyTime.Value = ParseTime(dayTime[dayTime.Length - 1]);
                         break;
-                    case 3:
+                    case (int)ScheduleType.Monthly:
                         string sMonthly = drCurTask[0]["monthlyparam"].ToString();
                         rdbMonthly.Checked = true;
                         // The monthly parameter is "day,time", e.g. "15,07:00 AM". Element 1 is
