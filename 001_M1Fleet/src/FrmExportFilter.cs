@@ -66,7 +66,7 @@ namespace M1Fleet
         /// through the button, the file type picked in the save dialog decides instead.
         /// </summary>
         bool bIsCsvExport = true;
-        Hashtable ht1 = null;
+        Hashtable htLanguage = null;
         /// <summary>
         /// Mirrors ckbFilterDate. Only ExportExcelThread reads it; the other exports read the
         /// checkbox directly.
@@ -110,14 +110,14 @@ namespace M1Fleet
         }
 
         /// <summary>
-        /// HashTableLanguage must be set before the form loads. ht1 is dereferenced here and in
+        /// HashTableLanguage must be set before the form loads. htLanguage is dereferenced here and in
         /// SetLanguage without a null check.
         /// </summary>
         private void FrmExportFilter_Load(object sender, EventArgs e)
         {
-            if (ht1.Contains(lblStatus.Tag.ToString()))
+            if (htLanguage.Contains(lblStatus.Tag.ToString()))
             {
-                sLblTag = ht1[lblStatus.Tag.ToString()].ToString();
+                sLblTag = htLanguage[lblStatus.Tag.ToString()].ToString();
             }
             else
             {
@@ -181,8 +181,8 @@ namespace M1Fleet
         /// </summary>
         public Hashtable HashTableLanguage
         {
-            get { return ht1; }
-            set { ht1 = value; }
+            get { return htLanguage; }
+            set { htLanguage = value; }
         }
 
         /// <summary>
@@ -328,13 +328,13 @@ namespace M1Fleet
                         nRowNumber++;
                         Range r3 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                         r3.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
-                        oSheet.Cells[nRowNumber, 1] = ht1.Contains("Name") ? ht1["Name"].ToString() : "Name";
+                        oSheet.Cells[nRowNumber, 1] = htLanguage.Contains("Name") ? htLanguage["Name"].ToString() : "Name";
                         oSheet.Cells[nRowNumber, 2] = drsDevices[nd]["Name"].ToString();
 
                         Range r4 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
                         r4.Merge(true);
 
-                        oSheet.Cells[nRowNumber, 4] = ht1.Contains("IMEI") ? ht1["IMEI"].ToString() : "IMEI";
+                        oSheet.Cells[nRowNumber, 4] = htLanguage.Contains("IMEI") ? htLanguage["IMEI"].ToString() : "IMEI";
                         if (drsDevices[nd]["IMEI"].ToString().Length > 0)
                         {
                             oSheet.Cells[nRowNumber, 5] = "[" + drsDevices[nd]["IMEI"].ToString() + "]";
@@ -344,13 +344,13 @@ namespace M1Fleet
                             oSheet.Cells[nRowNumber, 5] = string.Empty;
                         }
                         nRowNumber++;
-                        oSheet.Cells[nRowNumber, 1] = ht1.Contains("Number") ? ht1["Number"].ToString() : "Number";
+                        oSheet.Cells[nRowNumber, 1] = htLanguage.Contains("Number") ? htLanguage["Number"].ToString() : "Number";
                         oSheet.Cells[nRowNumber, 2] = "[" + drsDevices[nd]["Number"].ToString() + "]";
 
                         Range r5 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
                         r5.Merge(true);
 
-                        oSheet.Cells[nRowNumber, 4] = ht1.Contains("Icon") ? ht1["Icon"].ToString() : "Icon";
+                        oSheet.Cells[nRowNumber, 4] = htLanguage.Contains("Icon") ? htLanguage["Icon"].ToString() : "Icon";
                         oSheet.Cells[nRowNumber, 5] = drsDevices[nd]["Icon"].ToString();
 
                         ///Row for device
@@ -744,10 +744,10 @@ namespace M1Fleet
                         if (dt.Rows.Count == 0)
                         {
                             nRowNumber++;
-                            if (ht1.Contains("Reports"))
+                            if (htLanguage.Contains("Reports"))
                             {
                                 oSheet.Cells[nRowNumber, 1] =
-                                    string.Format("0 {0}", ht1["Reports"].ToString());
+                                    string.Format("0 {0}", htLanguage["Reports"].ToString());
                             }
                             else
                             {
@@ -960,13 +960,13 @@ namespace M1Fleet
 
         /// <summary>
         /// Translates only controls placed directly on the form and on pnlFilter. A tag that is
-        /// missing from ht1 or maps to empty text becomes the control's text unchanged.
+        /// missing from htLanguage or maps to empty text becomes the control's text unchanged.
         /// </summary>
         private void SetLanguage()
         {
-            if (ht1.Contains(this.Tag.ToString()))
+            if (htLanguage.Contains(this.Tag.ToString()))
             {
-                this.Text = ht1[this.Tag.ToString()].ToString();
+                this.Text = htLanguage[this.Tag.ToString()].ToString();
             }
 
             foreach (object o in this.Controls)
@@ -975,11 +975,11 @@ namespace M1Fleet
 
                 if (c.Tag != null)
                 {
-                    if (ht1.Contains(c.Tag.ToString()) && c.Tag.ToString().Length > 0)
+                    if (htLanguage.Contains(c.Tag.ToString()) && c.Tag.ToString().Length > 0)
                     {
-                        if (ht1[c.Tag.ToString()].ToString().Length > 0)
+                        if (htLanguage[c.Tag.ToString()].ToString().Length > 0)
                         {
-                            c.Text = ht1[c.Tag.ToString()].ToString();
+                            c.Text = htLanguage[c.Tag.ToString()].ToString();
                         }
                         else
                         {
@@ -999,11 +999,11 @@ namespace M1Fleet
 
                 if (c.Tag != null)
                 {
-                    if (ht1.Contains(c.Tag.ToString()) && c.Tag.ToString().Length > 0)
+                    if (htLanguage.Contains(c.Tag.ToString()) && c.Tag.ToString().Length > 0)
                     {
-                        if (ht1[c.Tag.ToString()].ToString().Length > 0)
+                        if (htLanguage[c.Tag.ToString()].ToString().Length > 0)
                         {
-                            c.Text = ht1[c.Tag.ToString()].ToString();
+                            c.Text = htLanguage[c.Tag.ToString()].ToString();
                         }
                         else
                         {
@@ -1112,13 +1112,13 @@ namespace M1Fleet
                             nRowNumber++;
                             Range r3 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                             r3.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
-                            oSheet.Cells[nRowNumber, 1] = ht1.Contains("Name") ? ht1["Name"].ToString() : "Name";
+                            oSheet.Cells[nRowNumber, 1] = htLanguage.Contains("Name") ? htLanguage["Name"].ToString() : "Name";
                             oSheet.Cells[nRowNumber, 2] = drsDevices[nd]["Name"].ToString();
 
                             Range r4 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
                             r4.Merge(true);
 
-                            oSheet.Cells[nRowNumber, 4] = ht1.Contains("IMEI") ? ht1["IMEI"].ToString() : "IMEI";
+                            oSheet.Cells[nRowNumber, 4] = htLanguage.Contains("IMEI") ? htLanguage["IMEI"].ToString() : "IMEI";
                             if (drsDevices[nd]["IMEI"].ToString().Length > 0)
                             {
                                 oSheet.Cells[nRowNumber, 5] = "[" + drsDevices[nd]["IMEI"].ToString() + "]";
@@ -1128,13 +1128,13 @@ namespace M1Fleet
                                 oSheet.Cells[nRowNumber, 5] = string.Empty;
                             }
                             nRowNumber++;
-                            oSheet.Cells[nRowNumber, 1] = ht1.Contains("Number") ? ht1["Number"].ToString() : "Number";
+                            oSheet.Cells[nRowNumber, 1] = htLanguage.Contains("Number") ? htLanguage["Number"].ToString() : "Number";
                             oSheet.Cells[nRowNumber, 2] = "[" + drsDevices[nd]["Number"].ToString() + "]";
 
                             Range r5 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
                             r5.Merge(true);
 
-                            oSheet.Cells[nRowNumber, 4] = ht1.Contains("Icon") ? ht1["Icon"].ToString() : "Icon";
+                            oSheet.Cells[nRowNumber, 4] = htLanguage.Contains("Icon") ? htLanguage["Icon"].ToString() : "Icon";
                             oSheet.Cells[nRowNumber, 5] = drsDevices[nd]["Icon"].ToString();
 
                             ///Row for device
@@ -1341,10 +1341,10 @@ namespace M1Fleet
                             if (dtDataTable.Rows.Count == 0)
                             {
                                 nRowNumber++;
-                                if (ht1.Contains("Reports"))
+                                if (htLanguage.Contains("Reports"))
                                 {
                                     oSheet.Cells[nRowNumber, 1] =
-                                        string.Format("0 {0}", ht1["Reports"].ToString());
+                                        string.Format("0 {0}", htLanguage["Reports"].ToString());
                                 }
                                 else
                                 {
