@@ -372,7 +372,7 @@ namespace M1Fleet
                                     object[] o = M1Fleet.Data.DataManager.GetReportEntries(sDevExportNumber);
                                     ArrayList str = new ArrayList();
                                     int nRow = 0;
-                                    Hashtable hashTable1 = M1Fleet.Data.DataManager.GetReportsList();
+                                    Hashtable htReportsList = M1Fleet.Data.DataManager.GetReportsList();
 
                                     // Each entry is a string array. Index 1 is the message text, 3
                                     // the row number, 4 the database id and 5 a stored timestamp.
@@ -507,52 +507,52 @@ namespace M1Fleet
                                                 // GetReportsList maps each alert name to a "True" or
                                                 // "False" string. bool.Parse throws if a key is
                                                 // missing or holds any other text.
-                                                if (bool.Parse(hashTable1["Zone"].ToString()) && mType == MessageType.Zone)
+                                                if (bool.Parse(htReportsList["Zone"].ToString()) && mType == MessageType.Zone)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
                                                     str.Add(oTemp);
 
                                                 }
-                                                else if (bool.Parse(hashTable1["Speeding"].ToString()) && mType == MessageType.Speeding)
+                                                else if (bool.Parse(htReportsList["Speeding"].ToString()) && mType == MessageType.Speeding)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
                                                     str.Add(oTemp);
 
                                                 }
-                                                else if (bool.Parse(hashTable1["Trip"].ToString()) && mType == MessageType.Trip)
+                                                else if (bool.Parse(htReportsList["Trip"].ToString()) && mType == MessageType.Trip)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
                                                     str.Add(oTemp);
 
                                                 }
-                                                else if (bool.Parse(hashTable1["SOS"].ToString()) && mType == MessageType.SOS)
+                                                else if (bool.Parse(htReportsList["SOS"].ToString()) && mType == MessageType.SOS)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
                                                     str.Add(oTemp);
                                                 }
-                                                else if (bool.Parse(hashTable1["Power"].ToString()) && mType == MessageType.Power)
+                                                else if (bool.Parse(htReportsList["Power"].ToString()) && mType == MessageType.Power)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
                                                     str.Add(oTemp);
                                                 }
-                                                else if (bool.Parse(hashTable1["Ignition"].ToString()) && mType == MessageType.Ignition)
+                                                else if (bool.Parse(htReportsList["Ignition"].ToString()) && mType == MessageType.Ignition)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
                                                     str.Add(oTemp);
                                                 }
-                                                else if (bool.Parse(hashTable1["Find"].ToString()) && mType == MessageType.Find)
+                                                else if (bool.Parse(htReportsList["Find"].ToString()) && mType == MessageType.Find)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
                                                     str.Add(oTemp);
                                                 }
-                                                else if (bool.Parse(hashTable1["Alarm"].ToString()) && mType == MessageType.Alarm)
+                                                else if (bool.Parse(htReportsList["Alarm"].ToString()) && mType == MessageType.Alarm)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
@@ -1160,7 +1160,7 @@ namespace M1Fleet
                                         object[] o = M1Fleet.Data.DataManager.GetReportEntries(sDevExportNumber);
                                         ArrayList str = new ArrayList();
                                         int nRow = 0;
-                                        Hashtable hashTable1 = M1Fleet.Data.DataManager.GetReportsList();
+                                        Hashtable htReportsList = M1Fleet.Data.DataManager.GetReportsList();
                                         DataTable dtReportsList = M1Fleet.Data.DataManager.GetReports();
                                         string dtWhere = string.Empty;
                                         // Alert types added to the type clause so far.
@@ -1455,7 +1455,7 @@ namespace M1Fleet
                         object[] o = M1Fleet.Data.DataManager.GetReportEntries(sTaskImei);
                         ArrayList str = new ArrayList();
                         int nRow = 0;
-                        Hashtable hashTable1 = M1Fleet.Data.DataManager.GetReportsList();
+                        Hashtable htReportsList = M1Fleet.Data.DataManager.GetReportsList();
                         DataTable dtReportsList = M1Fleet.Data.DataManager.GetReports();
                         string dtWhere = string.Empty;
                         // Alert types added to the type clause so far.
