@@ -1162,7 +1162,7 @@ namespace M1Fleet
                                         int nRow = 0;
                                         Hashtable htReportsList = M1Fleet.Data.DataManager.GetReportsList();
                                         DataTable dtReportsList = M1Fleet.Data.DataManager.GetReports();
-                                        string dtWhere = string.Empty;
+                                        string sWhere = string.Empty;
                                         // Alert types added to the type clause so far.
                                         int nAlerts = 0;
                                         // The prefix depends on the two options. Not excluding
@@ -1173,15 +1173,15 @@ namespace M1Fleet
                                         // terms. Not excluding with show all gives no type clause.
                                         if (ckbShowAll.Checked == false && rdbShowAlerts.Checked == true)
                                         {
-                                            dtWhere += " MessageType like 'Report' or";
+                                            sWhere += " MessageType like 'Report' or";
                                         }
                                         else if (ckbShowAll.Checked == true && rdbShowAlerts.Checked == true)
                                         {
-                                            dtWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned' and";
+                                            sWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned' and";
                                         }
                                         else if (ckbShowAll.Checked == true && rdbShowAll.Checked == true)
                                         {
-                                            dtWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned'";
+                                            sWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned'";
                                         }
 
 
@@ -1203,40 +1203,40 @@ namespace M1Fleet
                                                     {
                                                         if (nAlerts++ == 0)
                                                         {
-                                                            dtWhere += " MessageType like '" + sReportName + "'";
+                                                            sWhere += " MessageType like '" + sReportName + "'";
                                                         }
                                                         else if (i > 0 && i != dtReportsList.Rows.Count - 1)
                                                         {
-                                                            dtWhere += " or MessageType like '" + sReportName + "'";
+                                                            sWhere += " or MessageType like '" + sReportName + "'";
                                                         }
                                                         else if (i == dtReportsList.Rows.Count - 1)
                                                         {
-                                                            dtWhere += " or MessageType like '" + sReportName + "'";
+                                                            sWhere += " or MessageType like '" + sReportName + "'";
                                                         }
                                                     }
                                                 }
                                                 else if (dtReportsList.Rows.Count == 1)
                                                 {
                                                     string sReportName = dtReportsList.Rows[0]["Report"].ToString().Replace("'", "''");
-                                                    dtWhere += " MessageType like '" + sReportName + "'";
+                                                    sWhere += " MessageType like '" + sReportName + "'";
                                                 }
 
                                             }
                                             if (dtReportsList.Select("IsAlert = 'true'").Length == 0)
                                             {
-                                                dtWhere = " false";
+                                                sWhere = " false";
                                             }
 
                                         }
 
-                                        System.Diagnostics.Debug.WriteLine(dtWhere);
-                                        if (dtWhere.Length > 0)
+                                        System.Diagnostics.Debug.WriteLine(sWhere);
+                                        if (sWhere.Length > 0)
                                         {
 
                                             // The type clause is wrapped in parentheses so that
                                             // the date clause appended with "and" applies to the
                                             // whole type condition.
-                                            dtWhere = "(" + dtWhere + ")";
+                                            sWhere = "(" + sWhere + ")";
                                         }
                                         if (ckbFilterDate.Checked)
                                         {
@@ -1250,25 +1250,25 @@ namespace M1Fleet
                                             datetimeTemp = new DateTime(datetimeTemp.Year, datetimeTemp.Month, datetimeTemp.Day, 0, 0, 0);
                                             datetimeTemp1 = new DateTime(datetimeTemp1.Year, datetimeTemp1.Month, datetimeTemp1.Day, 23, 59, 0);
 
-                                            if (dtWhere.Length <= 0)
+                                            if (sWhere.Length <= 0)
                                             {
                                                 // The times in the format string are literal text.
                                                 // Each date becomes "#hh:mm:ss Mon dd yyyy#" with an
                                                 // English month abbreviation, which the expression
                                                 // parser reads as a date literal.
-                                                dtWhere += " (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
+                                                sWhere += " (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
                                                + "and DateCreated <= #" + datetimeTemp1.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
                                             }
                                             else
                                             {
-                                                dtWhere += " and (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
+                                                sWhere += " and (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
                                                 + "and DateCreated <= #" + datetimeTemp1.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
                                             }
 
                                         }
                                         // Columns expected back include MessageID, MessageType,
                                         // Message and DateCreated.
-                                        dtDataTable = M1Fleet.Data.DataManager.GetReportFilteredEntries(sDevExportNumber, dtWhere);
+                                        dtDataTable = M1Fleet.Data.DataManager.GetReportFilteredEntries(sDevExportNumber, sWhere);
 
                                         int nProgressIni = 0;
                                         int nProcessTotal = 0;
@@ -1457,7 +1457,7 @@ namespace M1Fleet
                         int nRow = 0;
                         Hashtable htReportsList = M1Fleet.Data.DataManager.GetReportsList();
                         DataTable dtReportsList = M1Fleet.Data.DataManager.GetReports();
-                        string dtWhere = string.Empty;
+                        string sWhere = string.Empty;
                         // Alert types added to the type clause so far.
                         int nAlerts = 0;
 
@@ -1465,15 +1465,15 @@ namespace M1Fleet
                         // below follow the same rules.
                         if (ckbShowAll.Checked == false && rdbShowAlerts.Checked == true)
                         {
-                            dtWhere += " MessageType like 'Report' or";
+                            sWhere += " MessageType like 'Report' or";
                         }
                         else if (ckbShowAll.Checked == true && rdbShowAlerts.Checked == true)
                         {
-                            dtWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned' and";
+                            sWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned' and";
                         }
                         else if (ckbShowAll.Checked == true && rdbShowAll.Checked == true)
                         {
-                            dtWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned'";
+                            sWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned'";
                         }
 
                         if (rdbShowAlerts.Checked)
@@ -1487,36 +1487,36 @@ namespace M1Fleet
                                     {
                                         if (nAlerts++ == 0)
                                         {
-                                            dtWhere += " MessageType like '" + sReportName + "'";
+                                            sWhere += " MessageType like '" + sReportName + "'";
                                         }
                                         else if (i > 0 && i != dtReportsList.Rows.Count - 1)
                                         {
-                                            dtWhere += " or MessageType like '" + sReportName + "'";
+                                            sWhere += " or MessageType like '" + sReportName + "'";
                                         }
                                         else if (i == dtReportsList.Rows.Count - 1)
                                         {
-                                            dtWhere += " or MessageType like '" + sReportName + "'";
+                                            sWhere += " or MessageType like '" + sReportName + "'";
                                         }
                                     }
                                 }
                                 else if (dtReportsList.Rows.Count == 1)
                                 {
                                     string sReportName = dtReportsList.Rows[0]["Report"].ToString().Replace("'", "''");
-                                    dtWhere += " MessageType like '" + sReportName + "'";
+                                    sWhere += " MessageType like '" + sReportName + "'";
                                 }
 
                             }
                             if (dtReportsList.Select("IsAlert = 'true'").Length == 0)
                             {
-                                dtWhere = " false";
+                                sWhere = " false";
                             }
 
                         }
 
-                        System.Diagnostics.Debug.WriteLine(dtWhere);
-                        if (dtWhere.Length > 0)
+                        System.Diagnostics.Debug.WriteLine(sWhere);
+                        if (sWhere.Length > 0)
                         {
-                            dtWhere = "(" + dtWhere + ")";
+                            sWhere = "(" + sWhere + ")";
                         }
                         if (ckbFilterDate.Checked)
                         {
@@ -1528,19 +1528,19 @@ namespace M1Fleet
                             datetimeTemp = new DateTime(datetimeTemp.Year, datetimeTemp.Month, datetimeTemp.Day, 0, 0, 0);
                             datetimeTemp1 = new DateTime(datetimeTemp1.Year, datetimeTemp1.Month, datetimeTemp1.Day, 23, 59, 0);
 
-                            if (dtWhere.Length <= 0)
+                            if (sWhere.Length <= 0)
                             {
-                                dtWhere += " (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
+                                sWhere += " (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
                                + "and DateCreated <= #" + datetimeTemp1.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
                             }
                             else
                             {
-                                dtWhere += " and (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
+                                sWhere += " and (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
                                 + "and DateCreated <= #" + datetimeTemp1.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
                             }
 
                         }
-                        DataTable dtLog = M1Fleet.Data.DataManager.GetReportFilteredEntries(sTaskImei, dtWhere);
+                        DataTable dtLog = M1Fleet.Data.DataManager.GetReportFilteredEntries(sTaskImei, sWhere);
 
 
                         int nProgressIni = 0;
