@@ -1450,9 +1450,9 @@ namespace M1Fleet
                         }
 
 
-                        String sTaskImei = drDevice["Number"].ToString();
+                        String sDevExportNumber = drDevice["Number"].ToString();
 
-                        object[] o = M1Fleet.Data.DataManager.GetReportEntries(sTaskImei);
+                        object[] o = M1Fleet.Data.DataManager.GetReportEntries(sDevExportNumber);
                         ArrayList str = new ArrayList();
                         int nRow = 0;
                         Hashtable htReportsList = M1Fleet.Data.DataManager.GetReportsList();
@@ -1540,7 +1540,7 @@ namespace M1Fleet
                             }
 
                         }
-                        DataTable dtLog = M1Fleet.Data.DataManager.GetReportFilteredEntries(sTaskImei, sWhere);
+                        DataTable dtLog = M1Fleet.Data.DataManager.GetReportFilteredEntries(sDevExportNumber, sWhere);
 
 
                         int nProgressIni = 0;
