@@ -1405,35 +1405,35 @@ namespace M1Fleet
         private void ExportCSVThread()
         {
             // Creates or overwrites the file. It is closed also when the export fails.
-            StreamWriter sw1 = null;
+            StreamWriter sw = null;
             try
             {
-                sw1 = new StreamWriter(sFilePath);
+                sw = new StreamWriter(sFilePath);
 
                 int nCounter = 0;
 
                 if (m_dtDevices != null)
                 {
                     // 18 header names, each followed by a comma, including the last.
-                    sw1.Write("\"DateTime\",");
-                    sw1.Write("\"DeviceName\",");
-                    sw1.Write("\"DeviceNumber\",");
-                    sw1.Write("\"ReportType\",");
-                    sw1.Write("\"LandMark\",");
-                    sw1.Write("\"EndLandMark\",");
-                    sw1.Write("\"Latitude\",");
-                    sw1.Write("\"Longitutde\",");
-                    sw1.Write("\"EndLatitude\",");
-                    sw1.Write("\"EndLongitude\",");
-                    sw1.Write("\"Direction\",");
-                    sw1.Write("\"Distance\",");
-                    sw1.Write("\"TripStartTime\",");
-                    sw1.Write("\"TripEndTime\",");
-                    sw1.Write("\"TripTime\",");
-                    sw1.Write("\"MaxSpeed\",");
-                    sw1.Write("\"AvgSpeed\",");
-                    sw1.Write("\"Speed\",");
-                    sw1.Write("\r\n");
+                    sw.Write("\"DateTime\",");
+                    sw.Write("\"DeviceName\",");
+                    sw.Write("\"DeviceNumber\",");
+                    sw.Write("\"ReportType\",");
+                    sw.Write("\"LandMark\",");
+                    sw.Write("\"EndLandMark\",");
+                    sw.Write("\"Latitude\",");
+                    sw.Write("\"Longitutde\",");
+                    sw.Write("\"EndLatitude\",");
+                    sw.Write("\"EndLongitude\",");
+                    sw.Write("\"Direction\",");
+                    sw.Write("\"Distance\",");
+                    sw.Write("\"TripStartTime\",");
+                    sw.Write("\"TripEndTime\",");
+                    sw.Write("\"TripTime\",");
+                    sw.Write("\"MaxSpeed\",");
+                    sw.Write("\"AvgSpeed\",");
+                    sw.Write("\"Speed\",");
+                    sw.Write("\r\n");
 
                     foreach (DataRow drDevice in m_dtDevices.Rows)
                     {
@@ -1567,10 +1567,10 @@ namespace M1Fleet
 
                             #endregion
 
-                            sw1.Write("\"" + oReport.pSmsDateTime.ToString() + "\",");
-                            sw1.Write("\"" + drDevice["Name"].ToString() + "\",");
-                            sw1.Write("\"" + drDevice["Number"].ToString() + "\",");
-                            sw1.Write("\"" + oReport.pReportType.ToString() + "\",");
+                            sw.Write("\"" + oReport.pSmsDateTime.ToString() + "\",");
+                            sw.Write("\"" + drDevice["Name"].ToString() + "\",");
+                            sw.Write("\"" + drDevice["Number"].ToString() + "\",");
+                            sw.Write("\"" + oReport.pReportType.ToString() + "\",");
                             // Writes the first two landmarks, the columns LandMark and EndLandMark
                             // hold no more. A single landmark is padded with an empty EndLandMark,
                             // and with none both cells are empty.
@@ -1579,19 +1579,19 @@ namespace M1Fleet
                                 foreach (string s in oReport.pLandmarks.GetRange(0, Math.Min(2, oReport.pLandmarks.Count)))
                                 {
 
-                                    sw1.Write("\"" + s + "\",");
+                                    sw.Write("\"" + s + "\",");
 
                                 }
                                 if (oReport.pLandmarks.Count == 1)
                                 {
-                                    sw1.Write("\"" + string.Empty + "\",");
+                                    sw.Write("\"" + string.Empty + "\",");
                                 }
 
                             }
                             else
                             {
-                                sw1.Write("\"" + string.Empty + "\",");
-                                sw1.Write("\"" + string.Empty + "\",");
+                                sw.Write("\"" + string.Empty + "\",");
+                                sw.Write("\"" + string.Empty + "\",");
                             }
                             // Latitude comes from index 1 and longitude from index 0. With four
                             // values, the end point is at 3 and 2. Two values leave the end cells
@@ -1599,48 +1599,48 @@ namespace M1Fleet
                             if (oReport.pCoordinates.Length > 2)
                             {
 
-                                sw1.Write("\"" + oReport.pCoordinates[1] + "\"" + ",");
-                                sw1.Write("\"" + oReport.pCoordinates[0] + "\"" + ",");
-                                sw1.Write("\"" + oReport.pCoordinates[3] + "\"" + ",");
-                                sw1.Write("\"" + oReport.pCoordinates[2] + "\"" + ",");
+                                sw.Write("\"" + oReport.pCoordinates[1] + "\"" + ",");
+                                sw.Write("\"" + oReport.pCoordinates[0] + "\"" + ",");
+                                sw.Write("\"" + oReport.pCoordinates[3] + "\"" + ",");
+                                sw.Write("\"" + oReport.pCoordinates[2] + "\"" + ",");
                             }
                             else
                             {
                                 if (oReport.pCoordinates.Length == 2)
                                 {
-                                    sw1.Write("\"" + oReport.pCoordinates[1] + "\"" + ",");
-                                    sw1.Write("\"" + oReport.pCoordinates[0] + "\"" + ",");
-                                    sw1.Write("\"" + string.Empty + "\"" + ",");
-                                    sw1.Write("\"" + string.Empty + "\"" + ",");
+                                    sw.Write("\"" + oReport.pCoordinates[1] + "\"" + ",");
+                                    sw.Write("\"" + oReport.pCoordinates[0] + "\"" + ",");
+                                    sw.Write("\"" + string.Empty + "\"" + ",");
+                                    sw.Write("\"" + string.Empty + "\"" + ",");
                                 }
                                 else
                                 {
-                                    sw1.Write("\"" + string.Empty + "\"" + ",");
-                                    sw1.Write("\"" + string.Empty + "\"" + ",");
-                                    sw1.Write("\"" + string.Empty + "\"" + ",");
-                                    sw1.Write("\"" + string.Empty + "\"" + ",");
+                                    sw.Write("\"" + string.Empty + "\"" + ",");
+                                    sw.Write("\"" + string.Empty + "\"" + ",");
+                                    sw.Write("\"" + string.Empty + "\"" + ",");
+                                    sw.Write("\"" + string.Empty + "\"" + ",");
                                 }
 
                             }
-                            sw1.Write("\"" + oReport.pDirection + "\"" + ",");
-                            sw1.Write("\"" + oReport.pDistance + "\"" + ",");
-                            sw1.Write("\"" + oReport.pStartTime + "\"" + ",");
-                            sw1.Write("\"" + oReport.pEndTime + "\"" + ",");
-                            sw1.Write("\"" + oReport.pTripTime + "\"" + ",");
-                            sw1.Write("\"" + oReport.pMaxSpeed + "\"" + ",");
+                            sw.Write("\"" + oReport.pDirection + "\"" + ",");
+                            sw.Write("\"" + oReport.pDistance + "\"" + ",");
+                            sw.Write("\"" + oReport.pStartTime + "\"" + ",");
+                            sw.Write("\"" + oReport.pEndTime + "\"" + ",");
+                            sw.Write("\"" + oReport.pTripTime + "\"" + ",");
+                            sw.Write("\"" + oReport.pMaxSpeed + "\"" + ",");
                             // AvgSpeed has no trailing comma. Speed adds its own separator and is
                             // written only when it is non-empty.
-                            sw1.Write("\"" + oReport.pAvgSpeed + "\"" + "");
+                            sw.Write("\"" + oReport.pAvgSpeed + "\"" + "");
 
 
                             if (oReport.pSpeed.Length > 0)
                             {
-                                sw1.Write(",");
-                                sw1.Write("\"" + oReport.pSpeed + "\"" + "");
+                                sw.Write(",");
+                                sw.Write("\"" + oReport.pSpeed + "\"" + "");
                             }
 
 
-                            sw1.Write("\r\n");
+                            sw.Write("\r\n");
 
 
                             nCounter++;
@@ -1666,7 +1666,7 @@ namespace M1Fleet
                     }
                 }
 
-                sw1.Close();
+                sw.Close();
 
                 if (this.InvokeRequired)
                 {
@@ -1684,9 +1684,9 @@ namespace M1Fleet
             }
             finally
             {
-                if (sw1 != null)
+                if (sw != null)
                 {
-                    sw1.Close();
+                    sw.Close();
                 }
             }
         }
