@@ -424,10 +424,10 @@ namespace M1Fleet
                                             // The year comes from the stored timestamp s[5] and
                                             // falls back to the current year if that does not
                                             // parse.
-                                            int nCurrentYear1 = dDateTemp.Year;
+                                            int nCurrentYear = dDateTemp.Year;
                                             if (DateTime.TryParse(s[5].ToString(), out dDateTemp))
                                             {
-                                                nCurrentYear1 = dDateTemp.Year;
+                                                nCurrentYear = dDateTemp.Year;
                                             }
                                             bool bIsOldVersion = false;
 
@@ -439,7 +439,7 @@ namespace M1Fleet
                                                 // January gets the earlier year.
                                                 if (dDateTemp1.Month > dDateTemp.Month || dDateTemp1.Month == dDateTemp.Month && dDateTemp1.Day > dDateTemp.Day)
                                                 {
-                                                    nCurrentYear1--;
+                                                    nCurrentYear--;
                                                 }
 
                                                 // A message date of exactly 1 January 00:00:00 marks
@@ -458,12 +458,12 @@ namespace M1Fleet
 
                                             // Rebuilds the message date with the inferred year so
                                             // it can be compared with the filter range.
-                                            dDateTemp1 = new DateTime(nCurrentYear1, dDateTemp1.Month, dDateTemp1.Day, dDateTemp1.Hour, dDateTemp1.Minute, dDateTemp1.Second);
+                                            dDateTemp1 = new DateTime(nCurrentYear, dDateTemp1.Month, dDateTemp1.Day, dDateTemp1.Hour, dDateTemp1.Minute, dDateTemp1.Second);
 
                                             if (!bIsOldVersion)
-                                                sDateTemp = vals[vals.Length - 1].ToString().Trim() + " " + nCurrentYear1.ToString() + " - " + sMessageType;
+                                                sDateTemp = vals[vals.Length - 1].ToString().Trim() + " " + nCurrentYear.ToString() + " - " + sMessageType;
                                             else
-                                                sDateTemp = dDateTemp1.ToString("mm:HH MMM dd") + " " + nCurrentYear1.ToString() + " - " + sMessageType;
+                                                sDateTemp = dDateTemp1.ToString("mm:HH MMM dd") + " " + nCurrentYear.ToString() + " - " + sMessageType;
 
                                             if (m_bFilterDate)
                                             {
