@@ -311,18 +311,18 @@ namespace M1Fleet
 
                     for (int nd = 0; nd < drsDevices.Length; nd++)
                     {
-                        string sLblateTemp = string.Format(sLblTag + ": {0}", drsDevices[nd]["Name"].ToString());
+                        string sLabelTemp = string.Format(sLblTag + ": {0}", drsDevices[nd]["Name"].ToString());
                         // Overall progress is taken before the device is processed. For example,
                         // with 8 devices and 2 done, the bar shows 25.
                         int nProgress = (int)(((float)nCounter / (float)m_dtDevices.Rows.Count) * 100);
 
                         if (pbProgress.InvokeRequired)
                         {
-                            pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLblateTemp });
+                            pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLabelTemp });
                         }
                         else
                         {
-                            SetProgress(nProgress, sLblateTemp);
+                            SetProgress(nProgress, sLabelTemp);
                         }
 
                         nRowNumber++;
@@ -1095,18 +1095,18 @@ namespace M1Fleet
 
                         for (int nd = 0; nd < drsDevices.Length; nd++)
                         {
-                            string sLblateTemp = string.Format(sLblTag + ": {0}", drsDevices[nd]["Name"].ToString());
+                            string sLabelTemp = string.Format(sLblTag + ": {0}", drsDevices[nd]["Name"].ToString());
                             // Overall progress is taken before the device is processed. For
                             // example, with 8 devices and 2 done, the bar shows 25.
                             int nProgress = (int)(((float)nCounter / (float)m_dtDevices.Rows.Count) * 100);
 
                             if (pbProgress.InvokeRequired)
                             {
-                                pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLblateTemp });
+                                pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLabelTemp });
                             }
                             else
                             {
-                                SetProgress(nProgress, sLblateTemp);
+                                SetProgress(nProgress, sLabelTemp);
                             }
 
                             nRowNumber++;
@@ -1320,11 +1320,11 @@ namespace M1Fleet
                                             nProgress1 = (int)(((float)nProgressIni / (float)dtDataTable.Rows.Count) * 100);
                                             if (progressBar1.InvokeRequired)
                                             {
-                                                progressBar1.Invoke(dxSetProgressIndividual, new object[] { nProgress1, sLblateTemp });
+                                                progressBar1.Invoke(dxSetProgressIndividual, new object[] { nProgress1, sLabelTemp });
                                             }
                                             else
                                             {
-                                                SetIndividualProgress(nProgress1, sLblateTemp);
+                                                SetIndividualProgress(nProgress1, sLabelTemp);
                                             }
 
                                         }
@@ -1437,16 +1437,16 @@ namespace M1Fleet
 
                     foreach (DataRow drDevice in m_dtDevices.Rows)
                     {
-                        string sLblateTemp = string.Format(sLblTag + ": {0}", drDevice["Name"].ToString());
+                        string sLabelTemp = string.Format(sLblTag + ": {0}", drDevice["Name"].ToString());
                         int nProgress = (int)(((float)nCounter / (float)m_dtDevices.Rows.Count) * 100);
 
                         if (pbProgress.InvokeRequired)
                         {
-                            pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLblateTemp });
+                            pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLabelTemp });
                         }
                         else
                         {
-                            SetProgress(nProgress, sLblateTemp);
+                            SetProgress(nProgress, sLabelTemp);
                         }
 
 
@@ -1652,11 +1652,11 @@ namespace M1Fleet
 
                             if (progressBar1.InvokeRequired)
                             {
-                                progressBar1.Invoke(dxSetProgressIndividual, new object[] { nProgress1, sLblateTemp });
+                                progressBar1.Invoke(dxSetProgressIndividual, new object[] { nProgress1, sLabelTemp });
                             }
                             else
                             {
-                                SetIndividualProgress(nProgress1, sLblateTemp);
+                                SetIndividualProgress(nProgress1, sLabelTemp);
                             }
 
                         }
