@@ -1240,15 +1240,15 @@ namespace M1Fleet
                                         }
                                         if (ckbFilterDate.Checked)
                                         {
-                                            DateTime datetimeTemp;
-                                            DateTime datetimeTemp1;
-                                            datetimeTemp = dtStartDate.Value;
-                                            datetimeTemp1 = dtEndDate.Value;
+                                            DateTime datetimeStart;
+                                            DateTime datetimeEnd;
+                                            datetimeStart = dtStartDate.Value;
+                                            datetimeEnd = dtEndDate.Value;
 
                                             // The range covers whole days, from 00:00:00 of the
                                             // start day to 23:59:00 of the end day.
-                                            datetimeTemp = new DateTime(datetimeTemp.Year, datetimeTemp.Month, datetimeTemp.Day, 0, 0, 0);
-                                            datetimeTemp1 = new DateTime(datetimeTemp1.Year, datetimeTemp1.Month, datetimeTemp1.Day, 23, 59, 0);
+                                            datetimeStart = new DateTime(datetimeStart.Year, datetimeStart.Month, datetimeStart.Day, 0, 0, 0);
+                                            datetimeEnd = new DateTime(datetimeEnd.Year, datetimeEnd.Month, datetimeEnd.Day, 23, 59, 0);
 
                                             if (sWhere.Length <= 0)
                                             {
@@ -1256,13 +1256,13 @@ namespace M1Fleet
                                                 // Each date becomes "#hh:mm:ss Mon dd yyyy#" with an
                                                 // English month abbreviation, which the expression
                                                 // parser reads as a date literal.
-                                                sWhere += " (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
-                                               + "and DateCreated <= #" + datetimeTemp1.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
+                                                sWhere += " (DateCreated >= #" + datetimeStart.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
+                                               + "and DateCreated <= #" + datetimeEnd.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
                                             }
                                             else
                                             {
-                                                sWhere += " and (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
-                                                + "and DateCreated <= #" + datetimeTemp1.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
+                                                sWhere += " and (DateCreated >= #" + datetimeStart.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
+                                                + "and DateCreated <= #" + datetimeEnd.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
                                             }
 
                                         }
@@ -1520,23 +1520,23 @@ namespace M1Fleet
                         }
                         if (ckbFilterDate.Checked)
                         {
-                            DateTime datetimeTemp;
-                            DateTime datetimeTemp1;
-                            datetimeTemp = dtStartDate.Value;
-                            datetimeTemp1 = dtEndDate.Value;
+                            DateTime datetimeStart;
+                            DateTime datetimeEnd;
+                            datetimeStart = dtStartDate.Value;
+                            datetimeEnd = dtEndDate.Value;
 
-                            datetimeTemp = new DateTime(datetimeTemp.Year, datetimeTemp.Month, datetimeTemp.Day, 0, 0, 0);
-                            datetimeTemp1 = new DateTime(datetimeTemp1.Year, datetimeTemp1.Month, datetimeTemp1.Day, 23, 59, 0);
+                            datetimeStart = new DateTime(datetimeStart.Year, datetimeStart.Month, datetimeStart.Day, 0, 0, 0);
+                            datetimeEnd = new DateTime(datetimeEnd.Year, datetimeEnd.Month, datetimeEnd.Day, 23, 59, 0);
 
                             if (sWhere.Length <= 0)
                             {
-                                sWhere += " (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
-                               + "and DateCreated <= #" + datetimeTemp1.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
+                                sWhere += " (DateCreated >= #" + datetimeStart.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
+                               + "and DateCreated <= #" + datetimeEnd.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
                             }
                             else
                             {
-                                sWhere += " and (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
-                                + "and DateCreated <= #" + datetimeTemp1.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
+                                sWhere += " and (DateCreated >= #" + datetimeStart.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
+                                + "and DateCreated <= #" + datetimeEnd.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
                             }
 
                         }
