@@ -268,7 +268,7 @@ namespace M1Fleet
             oSheet.Name = "M1 Fleet";
             oSheet.Cells[1, 1] = "M1 Fleet Export (" + DateTime.Now.ToString() + ")";
             // The title is merged across columns 1 to 5, the width every block in the sheet uses.
-            Range r1 = (Range)oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[1, 5]);
+            Range r1 = oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[1, 5]);
             r1.Font.Bold = true;
             r1.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
             r1.VerticalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
@@ -302,7 +302,7 @@ namespace M1Fleet
                     nRowNumber += 2;
                     oSheet.Cells[nRowNumber, 1] = m_dtGroups.Rows[ng]["Grp_Description"].ToString();
                     oSheet.PageSetup.Orientation = XlPageOrientation.xlLandscape;
-                    Range r2 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
+                    Range r2 = oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                     r2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
                     r2.VerticalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
                     r2.Merge(true);
@@ -326,12 +326,12 @@ namespace M1Fleet
                         }
 
                         nRowNumber++;
-                        Range r3 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
+                        Range r3 = oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                         r3.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                         oSheet.Cells[nRowNumber, 1] = htLanguage.Contains("Name") ? htLanguage["Name"].ToString() : "Name";
                         oSheet.Cells[nRowNumber, 2] = drsDevices[nd]["Name"].ToString();
 
-                        Range r4 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
+                        Range r4 = oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
                         r4.Merge(true);
 
                         oSheet.Cells[nRowNumber, 4] = htLanguage.Contains("IMEI") ? htLanguage["IMEI"].ToString() : "IMEI";
@@ -347,7 +347,7 @@ namespace M1Fleet
                         oSheet.Cells[nRowNumber, 1] = htLanguage.Contains("Number") ? htLanguage["Number"].ToString() : "Number";
                         oSheet.Cells[nRowNumber, 2] = "[" + drsDevices[nd]["Number"].ToString() + "]";
 
-                        Range r5 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
+                        Range r5 = oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
                         r5.Merge(true);
 
                         oSheet.Cells[nRowNumber, 4] = htLanguage.Contains("Icon") ? htLanguage["Icon"].ToString() : "Icon";
@@ -687,7 +687,7 @@ namespace M1Fleet
                                         }
                                         dr[c_sColReportDisplayText] = sMessageTemp.Replace("\n", string.Empty);
                                         dr[c_sColReportHeader] = sDateName;
-                                        dr[c_sColReportDateTime] = (DateTime)dDateTemp1;
+                                        dr[c_sColReportDateTime] = dDateTemp1;
 
 
                                         dt.Rows.Add(dr);
@@ -696,15 +696,15 @@ namespace M1Fleet
                                         oSheet.Cells[nRowNumber, 1] = dr[c_sColReportDBID].ToString();
                                         oSheet.Cells[nRowNumber, 2] = dr[c_sColReportType].ToString();
                                         oSheet.Cells[nRowNumber, 3] = dr[c_sColReportFullMessage].ToString();
-                                        Range rn3 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 3], oSheet.Cells[nRowNumber, 3]);
+                                        Range rn3 = oSheet.get_Range(oSheet.Cells[nRowNumber, 3], oSheet.Cells[nRowNumber, 3]);
                                         rn3.WrapText = true;
                                         rn3.ColumnWidth = 75;
                                         oSheet.Cells[nRowNumber, 5] = dr[c_sColReportDateTime].ToString();
-                                        Range rn5 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 5], oSheet.Cells[nRowNumber, 5]);
+                                        Range rn5 = oSheet.get_Range(oSheet.Cells[nRowNumber, 5], oSheet.Cells[nRowNumber, 5]);
                                         rn5.ColumnWidth = 17;
 
 
-                                        Range rnal = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
+                                        Range rnal = oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                                         rnal.VerticalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
 
                                         // Even kept rows get a beige fill and odd rows white, so
@@ -754,7 +754,7 @@ namespace M1Fleet
                                 oSheet.Cells[nRowNumber, 1] =
                                     string.Format("0 {0}", "Reports");
                             }
-                            Range r8 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
+                            Range r8 = oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                             r8.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
                             r8.VerticalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
                             r8.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeBottom].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
@@ -1048,7 +1048,7 @@ namespace M1Fleet
 
                 oSheet.Name = "M1 Fleet";
                 oSheet.Cells[1, 1] = "M1 Fleet Export (" + DateTime.Now.ToString() + ")";
-                Range r1 = (Range)oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[1, 5]);
+                Range r1 = oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[1, 5]);
                 r1.Font.Bold = true;
                 r1.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
                 r1.VerticalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
@@ -1086,7 +1086,7 @@ namespace M1Fleet
                         nRowNumber += 2;
                         oSheet.Cells[nRowNumber, 1] = dtGroups.Rows[ng]["Grp_Description"].ToString();
                         oSheet.PageSetup.Orientation = XlPageOrientation.xlLandscape;
-                        Range r2 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
+                        Range r2 = oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                         r2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
                         r2.VerticalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
                         r2.Merge(true);
@@ -1110,12 +1110,12 @@ namespace M1Fleet
                             }
 
                             nRowNumber++;
-                            Range r3 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
+                            Range r3 = oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                             r3.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
                             oSheet.Cells[nRowNumber, 1] = htLanguage.Contains("Name") ? htLanguage["Name"].ToString() : "Name";
                             oSheet.Cells[nRowNumber, 2] = drsDevices[nd]["Name"].ToString();
 
-                            Range r4 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
+                            Range r4 = oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
                             r4.Merge(true);
 
                             oSheet.Cells[nRowNumber, 4] = htLanguage.Contains("IMEI") ? htLanguage["IMEI"].ToString() : "IMEI";
@@ -1131,7 +1131,7 @@ namespace M1Fleet
                             oSheet.Cells[nRowNumber, 1] = htLanguage.Contains("Number") ? htLanguage["Number"].ToString() : "Number";
                             oSheet.Cells[nRowNumber, 2] = "[" + drsDevices[nd]["Number"].ToString() + "]";
 
-                            Range r5 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
+                            Range r5 = oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
                             r5.Merge(true);
 
                             oSheet.Cells[nRowNumber, 4] = htLanguage.Contains("Icon") ? htLanguage["Icon"].ToString() : "Icon";
@@ -1284,15 +1284,15 @@ namespace M1Fleet
                                             oSheet.Cells[nRowNumber, 1] = dr["MessageID"].ToString();
                                             oSheet.Cells[nRowNumber, 2] = dr["MessageType"].ToString();
                                             oSheet.Cells[nRowNumber, 3] = dr["Message"].ToString();
-                                            Range rn3 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 3], oSheet.Cells[nRowNumber, 3]);
+                                            Range rn3 = oSheet.get_Range(oSheet.Cells[nRowNumber, 3], oSheet.Cells[nRowNumber, 3]);
                                             rn3.WrapText = true;
                                             rn3.ColumnWidth = 75;
                                             oSheet.Cells[nRowNumber, 5] = dr["DateCreated"].ToString();
-                                            Range rn5 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 5], oSheet.Cells[nRowNumber, 5]);
+                                            Range rn5 = oSheet.get_Range(oSheet.Cells[nRowNumber, 5], oSheet.Cells[nRowNumber, 5]);
                                             rn5.ColumnWidth = 17;
 
 
-                                            Range rnal = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
+                                            Range rnal = oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                                             rnal.VerticalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
 
                                             // Even rows get a beige fill and odd rows white.
@@ -1351,7 +1351,7 @@ namespace M1Fleet
                                     oSheet.Cells[nRowNumber, 1] =
                                         string.Format("0 {0}", "Reports");
                                 }
-                                Range r8 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
+                                Range r8 = oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                                 r8.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
                                 r8.VerticalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
                                 r8.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeBottom].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
