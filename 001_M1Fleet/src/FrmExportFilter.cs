@@ -868,8 +868,7 @@ namespace M1Fleet
                     }
                 }
             }
-            string[] v = (string[])str.ToArray(System.Type.GetType("System.String"));
-            return v;
+            return (string[])str.ToArray(System.Type.GetType("System.String"));
 
         }
 
@@ -906,11 +905,10 @@ namespace M1Fleet
                 dtStartDate.Value.Day,
                 0, 0, 0);
 
-            DateTime dTemp = new DateTime(
+            dtEndDate.Value = new DateTime(
                 dtStartDate.Value.Year,
                 dtStartDate.Value.Month,
                 dtStartDate.Value.Day, 23, 59, 0);
-            dtEndDate.Value = dTemp;
 
         }
 
