@@ -364,7 +364,7 @@ namespace M1Fleet
 
             try
             {
-                System.Data.DataTable dtDeviceGrp = new DataTable();
+                System.Data.DataTable dtMessages = new DataTable();
 
                 oledbCmdOld.CommandType = CommandType.Text;
                 oledbCmdOld.Connection = oldbConn;
@@ -375,13 +375,13 @@ namespace M1Fleet
                 newdbConn.Open();
 
                 SqliteDataAdapter odta = new SqliteDataAdapter(oledbCmdOld);
-                odta.Fill(dtDeviceGrp);
+                odta.Fill(dtMessages);
                 // The old database is closed as soon as its rows are in memory, so only the new
                 // file stays open while the inserts run.
                 oldbConn.Close();
                 // build insert command
                 string strCols = string.Empty;
-                foreach (DataColumn dc in dtDeviceGrp.Columns)
+                foreach (DataColumn dc in dtMessages.Columns)
                 {
                     // Both skip checks must match the ones in the value loop below. Otherwise the
                     // column list and the value list get out of step.
@@ -403,10 +403,10 @@ namespace M1Fleet
 
                 // migrate data
                 string strVals = string.Empty;
-                foreach (DataRow dr in dtDeviceGrp.Rows)
+                foreach (DataRow dr in dtMessages.Rows)
                 {
                     strVals = string.Empty;
-                    foreach (DataColumn dc in dtDeviceGrp.Columns)
+                    foreach (DataColumn dc in dtMessages.Columns)
                     {
                         if (dc.ColumnName.ToUpper() == "MOVEMENT")
                         {
