@@ -20,7 +20,7 @@ namespace M1Fleet
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmDBUpgrade));
             this.lblPara1 = new System.Windows.Forms.Label();
             this.lblPara2 = new System.Windows.Forms.Label();
-            this.cbkDevicesReports = new System.Windows.Forms.CheckBox();
+            this.ckbDevicesReports = new System.Windows.Forms.CheckBox();
             this.ckbApplicationSettings = new System.Windows.Forms.CheckBox();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.btnUpgrade = new System.Windows.Forms.Button();
@@ -44,18 +44,18 @@ namespace M1Fleet
             this.lblPara2.Tag = "Please select the data that you want to retain from your old database:";
             this.lblPara2.Text = "Please select the data that you want to retain from your old database:";
             // 
-            // cbkDevicesReports
+            // ckbDevicesReports
             // 
-            this.cbkDevicesReports.AutoSize = true;
-            this.cbkDevicesReports.Checked = true;
-            this.cbkDevicesReports.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.cbkDevicesReports.Location = new System.Drawing.Point(66, 77);
-            this.cbkDevicesReports.Name = "cbkDevicesReports";
-            this.cbkDevicesReports.Size = new System.Drawing.Size(134, 19);
-            this.cbkDevicesReports.TabIndex = 2;
-            this.cbkDevicesReports.Tag = "Pelvotras and Reports";
-            this.cbkDevicesReports.Text = "Pelvotras and Reports";
-            this.cbkDevicesReports.UseVisualStyleBackColor = true;
+            this.ckbDevicesReports.AutoSize = true;
+            this.ckbDevicesReports.Checked = true;
+            this.ckbDevicesReports.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.ckbDevicesReports.Location = new System.Drawing.Point(66, 77);
+            this.ckbDevicesReports.Name = "ckbDevicesReports";
+            this.ckbDevicesReports.Size = new System.Drawing.Size(134, 19);
+            this.ckbDevicesReports.TabIndex = 2;
+            this.ckbDevicesReports.Tag = "Pelvotras and Reports";
+            this.ckbDevicesReports.Text = "Pelvotras and Reports";
+            this.ckbDevicesReports.UseVisualStyleBackColor = true;
             // 
             // ckbApplicationSettings
             // 
@@ -99,7 +99,7 @@ namespace M1Fleet
             this.Controls.Add(this.btnUpgrade);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.ckbApplicationSettings);
-            this.Controls.Add(this.cbkDevicesReports);
+            this.Controls.Add(this.ckbDevicesReports);
             this.Controls.Add(this.lblPara2);
             this.Controls.Add(this.lblPara1);
             this.Font = new System.Drawing.Font("Arial Unicode MS", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -119,7 +119,7 @@ namespace M1Fleet
 
         private System.Windows.Forms.Label lblPara1;
         private System.Windows.Forms.Label lblPara2;
-        private System.Windows.Forms.CheckBox cbkDevicesReports;
+        private System.Windows.Forms.CheckBox ckbDevicesReports;
         private System.Windows.Forms.CheckBox ckbApplicationSettings;
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.Button btnUpgrade;

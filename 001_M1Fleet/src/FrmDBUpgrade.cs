@@ -721,7 +721,7 @@ namespace M1Fleet
                 // click would run the whole copy again.
                 btnUpgrade.Enabled = false;
                 ckbApplicationSettings.Enabled = false;
-                cbkDevicesReports.Enabled = false;
+                ckbDevicesReports.Enabled = false;
                 btnUpgrade.Enabled = false;
 
                 if (ckbApplicationSettings.Checked)
@@ -742,7 +742,7 @@ namespace M1Fleet
                 // message manager.
                 M1Fleet.Comms.MessageParser.LoadLanguageFile();
 
-                if (cbkDevicesReports.Checked)
+                if (ckbDevicesReports.Checked)
                 {
                     // Groups are optional: if they fail, devices are still migrated, but with
                     // Grp_ID set to -1.
@@ -768,7 +768,7 @@ namespace M1Fleet
                 // failed write does not stop the success path.
                 SetApplicationConfig("DBVersion", m_sNewVersion);
 
-                if ((cbkDevicesReports.Checked) || (ckbApplicationSettings.Checked))
+                if ((ckbDevicesReports.Checked) || (ckbApplicationSettings.Checked))
                 {
                     MessageBox.Show("Data migration complete. M1 Fleet needs to restart.", "M1 Fleet", MessageBoxButtons.OK,
                             MessageBoxIcon.Information);
