@@ -370,7 +370,7 @@ namespace M1Fleet
                                 if (drD.Length == 1)
                                 {
                                     object[] o = M1Fleet.Data.DataManager.GetReportEntries(sDevExportNumber);
-                                    ArrayList str = new ArrayList();
+                                    ArrayList alFiltered = new ArrayList();
                                     int nRow = 0;
                                     Hashtable htReportsList = M1Fleet.Data.DataManager.GetReportsList();
 
@@ -500,7 +500,7 @@ namespace M1Fleet
                                                 // among kept entries. The sheet and dt later show
                                                 // this number, not the stored one.
                                                 s[3] = nRow.ToString();
-                                                str.Add(oTemp);
+                                                alFiltered.Add(oTemp);
                                             }
                                             else if (rdbShowAlerts.Checked)
                                             {
@@ -511,52 +511,52 @@ namespace M1Fleet
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
-                                                    str.Add(oTemp);
+                                                    alFiltered.Add(oTemp);
 
                                                 }
                                                 else if (bool.Parse(htReportsList["Speeding"].ToString()) && mType == MessageType.Speeding)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
-                                                    str.Add(oTemp);
+                                                    alFiltered.Add(oTemp);
 
                                                 }
                                                 else if (bool.Parse(htReportsList["Trip"].ToString()) && mType == MessageType.Trip)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
-                                                    str.Add(oTemp);
+                                                    alFiltered.Add(oTemp);
 
                                                 }
                                                 else if (bool.Parse(htReportsList["SOS"].ToString()) && mType == MessageType.SOS)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
-                                                    str.Add(oTemp);
+                                                    alFiltered.Add(oTemp);
                                                 }
                                                 else if (bool.Parse(htReportsList["Power"].ToString()) && mType == MessageType.Power)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
-                                                    str.Add(oTemp);
+                                                    alFiltered.Add(oTemp);
                                                 }
                                                 else if (bool.Parse(htReportsList["Ignition"].ToString()) && mType == MessageType.Ignition)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
-                                                    str.Add(oTemp);
+                                                    alFiltered.Add(oTemp);
                                                 }
                                                 else if (bool.Parse(htReportsList["Find"].ToString()) && mType == MessageType.Find)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
-                                                    str.Add(oTemp);
+                                                    alFiltered.Add(oTemp);
                                                 }
                                                 else if (bool.Parse(htReportsList["Alarm"].ToString()) && mType == MessageType.Alarm)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
-                                                    str.Add(oTemp);
+                                                    alFiltered.Add(oTemp);
                                                 }
                                             }
                                         }
@@ -564,7 +564,7 @@ namespace M1Fleet
 
                                     // From here on, o holds only the entries that passed the
                                     // filters.
-                                    o = str.ToArray();
+                                    o = alFiltered.ToArray();
 
                                     dt.Columns.Add(new DataColumn(c_sColReportTypeImage, typeof(Image)));
                                     dt.Columns.Add(new DataColumn(c_sColReportDisplayText, typeof(string)));
@@ -850,7 +850,7 @@ namespace M1Fleet
         /// </summary>
         private string[] getCoordinates(string[] vals)
         {
-            ArrayList str = new ArrayList();
+            ArrayList alCoordinates = new ArrayList();
             int n = 0;
             for (int nn = vals.Length - 1; nn >= 0; nn--)
             {
@@ -862,13 +862,13 @@ namespace M1Fleet
                     {
                         if (vals[nn].ToString().Contains("."))
                         {
-                            str.Add(vals[nn].ToString());
+                            alCoordinates.Add(vals[nn].ToString());
                             n++;
                         }
                     }
                 }
             }
-            return (string[])str.ToArray(System.Type.GetType("System.String"));
+            return (string[])alCoordinates.ToArray(System.Type.GetType("System.String"));
 
         }
 
@@ -1156,7 +1156,7 @@ namespace M1Fleet
                                     {
 
                                         object[] o = M1Fleet.Data.DataManager.GetReportEntries(sDevExportNumber);
-                                        ArrayList str = new ArrayList();
+                                        ArrayList alFiltered = new ArrayList();
                                         int nRow = 0;
                                         Hashtable htReportsList = M1Fleet.Data.DataManager.GetReportsList();
                                         DataTable dtReportsList = M1Fleet.Data.DataManager.GetReports();
@@ -1451,7 +1451,7 @@ namespace M1Fleet
                         String sDevExportNumber = drDevice["Number"].ToString();
 
                         object[] o = M1Fleet.Data.DataManager.GetReportEntries(sDevExportNumber);
-                        ArrayList str = new ArrayList();
+                        ArrayList alFiltered = new ArrayList();
                         int nRow = 0;
                         Hashtable htReportsList = M1Fleet.Data.DataManager.GetReportsList();
                         DataTable dtReportsList = M1Fleet.Data.DataManager.GetReports();
