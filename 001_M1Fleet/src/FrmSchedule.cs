@@ -1182,12 +1182,12 @@ namespace M1Fleet
                     case (int)ScheduleType.Monthly:
                         string sMonthly = drCurTask[0]["monthlyparam"].ToString();
                         rdbMonthly.Checked = true;
-                        string [] dayTime2 =  drCurTask[0]["monthlyparam"].ToString().Split(new char[]{','},StringSplitOptions.RemoveEmptyEntries);
+                        string [] monthlyDayTime =  drCurTask[0]["monthlyparam"].ToString().Split(new char[]{','},StringSplitOptions.RemoveEmptyEntries);
                         // Element 0 is the day of the month, and element 1 is the time passed to
                         // ParseTime.
-                        int nday =int.Parse(dayTime2[0]);
+                        int nday =int.Parse(monthlyDayTime[0]);
                         cboDay.SelectedItem = nday.ToString();
-                        dtMonthlyTime.Value = ParseTime(dayTime2[1]);
+                        dtMonthlyTime.Value = ParseTime(monthlyDayTime[1]);
                         break;
                 }
                 if (drCurTask[0]["enabled"].ToString() == "0")
@@ -1632,10 +1632,10 @@ namespace M1Fleet
                         rdbMonthly.Checked = true;
                         // The monthly parameter is "day,time", e.g. "15,07:00 AM". Element 1 is
                         // handed to ParseTime.
-                        string[] dayTime2 = drCurTask[0]["monthlyparam"].ToString().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                        int nday = int.Parse(dayTime2[0]);
+                        string[] monthlyDayTime = drCurTask[0]["monthlyparam"].ToString().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                        int nday = int.Parse(monthlyDayTime[0]);
                         cboDay.SelectedItem = nday.ToString();
-                        dtMonthlyTime.Value = ParseTime(dayTime2[1]);
+                        dtMonthlyTime.Value = ParseTime(monthlyDayTime[1]);
                         break;
                 }
                 if (drCurTask[0]["enabled"].ToString() == "0")
