@@ -120,7 +120,7 @@ namespace M1Fleet
             }
 
             // Children of the backup panel are translated by their Tag key.
-            foreach (Control ctrlBackup in this.qpnlBackup.Controls)
+            foreach (Control ctrlBackup in this.pnlBackup.Controls)
             {
                 ApplyLanguage(ctrlBackup);
             }
@@ -152,7 +152,7 @@ namespace M1Fleet
             // These three controls must keep non-null Tags from the designer, because ToString is
             // called on the Tag directly.
             ApplyLanguage(this.btnSave, this.btnSave.Tag.ToString());
-            ApplyLanguage(this.btnClick, this.btnClick.Tag.ToString());
+            ApplyLanguage(this.btnCancel, this.btnCancel.Tag.ToString());
             ApplyLanguage(this.grpSched, this.grpSched.Tag.ToString());
         }
 
@@ -288,7 +288,7 @@ namespace M1Fleet
 
                     case ScheduleType.Weekly:
                         
-                        string sWeeklyParam2 = dtRow["weeklyparam"].ToString();
+                        string sWeeklyParam = dtRow["weeklyparam"].ToString();
                         rdbWeekly.Checked = true;
                         rdbWeekly.Checked = true;
                         char[] delimeter = {','};
@@ -301,9 +301,9 @@ namespace M1Fleet
                             // Day numbers come from the check box tags written by SaveSchedule
                             // (Mon = "1" through Sun = "7"). They are cast to Weekdays, and a
                             // number with no matching case checks no box.
-                            int nSelectedWeek = Int32.Parse(WeeklySelectedDays[nRow]);
+                            int nSelectedDay = Int32.Parse(WeeklySelectedDays[nRow]);
 
-                            switch ((Weekdays)nSelectedWeek)                            
+                            switch ((Weekdays)nSelectedDay)                            
                             {
                                 case Weekdays.Mon:
                                     chkMon.Checked = true;
@@ -388,8 +388,7 @@ namespace M1Fleet
                 nHour = Int32.Parse(sHour);
             }
             
-            DateTime dtRetTime = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, nHour, Int32.Parse(sMin), 0);
-            return dtRetTime;
+            return new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, nHour, Int32.Parse(sMin), 0);
         }
         /// <summary>
         /// Load window
@@ -448,13 +447,13 @@ namespace M1Fleet
             string sMonthlyParam = string.Empty;
             // This value is replaced by the next run time that the selected interval works out.
             // Only a type with no matching case leaves it unchanged.
-            DateTime LastRunDateTime = new DateTime(1, 1, 1, 12, 0, 0);
+            DateTime NextRunDateTime = new DateTime(1, 1, 1, 12, 0, 0);
             switch ((ScheduleType)nType)
             {
                 case ScheduleType.Hourly:
                     sHourlyParam = nudHourly.Value.ToString();
                     ScheduledTime shr = new ScheduledTime(ScheduleType.Hourly.ToString(), sHourlyParam);
-                    LastRunDateTime = shr.NextRunTime(StartTime, true);
+                    NextRunDateTime = shr.NextRunTime(StartTime, true);
                     break;
                 case ScheduleType.Daily:
                     // en-US formatting keeps the designator as "AM"/"PM" whatever the user's
@@ -462,7 +461,7 @@ namespace M1Fleet
                     // is read back.
                     sDailyParam = dtDailyTime.Value.ToString("hh:mm tt", CultureInfo.CreateSpecificCulture("en-US"));
                     ScheduledTime sdly = new ScheduledTime(ScheduleType.Daily.ToString(), sDailyParam);
-                    LastRunDateTime = sdly.NextRunTime(StartTime, true);
+                    NextRunDateTime = sdly.NextRunTime(StartTime, true);
                     break;
                 case ScheduleType.Weekly:
                     string sWeek = string.Empty;
@@ -520,7 +519,7 @@ namespace M1Fleet
                     ArrayList dSortedColl = GetSortedDatesASC(dateColl);
                     // The list is sorted ascending, so element 0 is the soonest run. This index
                     // needs at least one selected day.
-                    LastRunDateTime = (DateTime)dSortedColl[0];
+                    NextRunDateTime = (DateTime)dSortedColl[0];
                     break;
 
                 case ScheduleType.Monthly:
@@ -528,8 +527,7 @@ namespace M1Fleet
                     // The stored parameter uses "hh:mm tt", but the scheduler here is given
                     // "hh:mm:ss tt" for the same time.
                     ScheduledTime smnth = new ScheduledTime(ScheduleType.Monthly.ToString(), (this.cboDay.SelectedValue.ToString()) + "," + (dtMonthlyTime.Value.ToString("hh:mm:ss tt", CultureInfo.CreateSpecificCulture("en-US"))));
-                    DateTime dtMonthDatetime = smnth.NextRunTime(StartTime, true);
-                    LastRunDateTime = dtMonthDatetime;
+                    NextRunDateTime = smnth.NextRunTime(StartTime, true);
                     break;
             }
 
@@ -541,14 +539,14 @@ namespace M1Fleet
             {
                 DataManager.InsertNewSchedule(sTaskType,
                     nType, StartTime, string.Empty, sHourlyParam, sDailyParam, sWeeklyParam, sMonthlyParam,
-                    System.DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), LastRunDateTime, sScheduleType, sParam,
+                    System.DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), NextRunDateTime, sScheduleType, sParam,
                     true);
             }
             else
             {
                 DataManager.UpdateSchedule(m_nTaskBackupId.ToString(), sTaskType,
                      nType, StartTime, string.Empty, sHourlyParam, sDailyParam, sWeeklyParam, sMonthlyParam,
-                    System.DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), LastRunDateTime, sScheduleType, sParam,
+                    System.DateTime.Now, new DateTime(1, 1, 1, 12, 0, 0), NextRunDateTime, sScheduleType, sParam,
                     true);
             }
         }
@@ -679,12 +677,12 @@ namespace M1Fleet
             this.gbDaily = new System.Windows.Forms.GroupBox();
             this.dtDailyTime = new System.Windows.Forms.DateTimePicker();
             this.Time = new System.Windows.Forms.Label();
-            this.qpnlBackup = new System.Windows.Forms.Panel();
+            this.pnlBackup = new System.Windows.Forms.Panel();
             this.lblLastRun = new System.Windows.Forms.Label();
             this.btnBrowseLocation = new System.Windows.Forms.Button();
             this.label8 = new System.Windows.Forms.Label();
             this.tbBackup = new System.Windows.Forms.TextBox();
-            this.btnClick = new System.Windows.Forms.Button();
+            this.btnCancel = new System.Windows.Forms.Button();
             this.btnSave = new System.Windows.Forms.Button();
             this.grpSched.SuspendLayout();
             this.gbHourly.SuspendLayout();
@@ -693,7 +691,7 @@ namespace M1Fleet
             this.gbWeekly.SuspendLayout();
             this.pnlWeeklyDays.SuspendLayout();
             this.gbDaily.SuspendLayout();
-            this.qpnlBackup.SuspendLayout();
+            this.pnlBackup.SuspendLayout();
             this.SuspendLayout();
             // 
             // grpSched
@@ -1049,16 +1047,16 @@ namespace M1Fleet
             this.Time.Tag = "Time";
             this.Time.Text = "Time";
             // 
-            // qpnlBackup
+            // pnlBackup
             // 
-            this.qpnlBackup.Controls.Add(this.lblLastRun);
-            this.qpnlBackup.Controls.Add(this.btnBrowseLocation);
-            this.qpnlBackup.Controls.Add(this.label8);
-            this.qpnlBackup.Controls.Add(this.tbBackup);
-            this.qpnlBackup.Location = new System.Drawing.Point(3, 12);
-            this.qpnlBackup.Name = "qpnlBackup";
-            this.qpnlBackup.Size = new System.Drawing.Size(390, 79);
-            this.qpnlBackup.TabIndex = 11;
+            this.pnlBackup.Controls.Add(this.lblLastRun);
+            this.pnlBackup.Controls.Add(this.btnBrowseLocation);
+            this.pnlBackup.Controls.Add(this.label8);
+            this.pnlBackup.Controls.Add(this.tbBackup);
+            this.pnlBackup.Location = new System.Drawing.Point(3, 12);
+            this.pnlBackup.Name = "pnlBackup";
+            this.pnlBackup.Size = new System.Drawing.Size(390, 79);
+            this.pnlBackup.TabIndex = 11;
             // 
             // lblLastRun
             // 
@@ -1099,16 +1097,16 @@ namespace M1Fleet
             this.tbBackup.TabIndex = 0;
             this.tbBackup.TextChanged += new System.EventHandler(this.txtBackupLocation_TextChanged);
             // 
-            // btnClick
+            // btnCancel
             // 
-            this.btnClick.Location = new System.Drawing.Point(320, 221);
-            this.btnClick.Name = "btnClick";
-            this.btnClick.Size = new System.Drawing.Size(75, 23);
-            this.btnClick.TabIndex = 12;
-            this.btnClick.Tag = "Cancel";
-            this.btnClick.Text = "Cancel";
-            this.btnClick.UseVisualStyleBackColor = true;
-            this.btnClick.Click += new System.EventHandler(this.btnCancel_Click);
+            this.btnCancel.Location = new System.Drawing.Point(320, 221);
+            this.btnCancel.Name = "btnCancel";
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
+            this.btnCancel.TabIndex = 12;
+            this.btnCancel.Tag = "Cancel";
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.UseVisualStyleBackColor = true;
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
             // btnSave
             // 
@@ -1127,9 +1125,9 @@ namespace M1Fleet
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(401, 246);
             this.Controls.Add(this.btnSave);
-            this.Controls.Add(this.btnClick);
+            this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.grpSched);
-            this.Controls.Add(this.qpnlBackup);
+            this.Controls.Add(this.pnlBackup);
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "FrmBackupSchedule";
@@ -1151,8 +1149,8 @@ namespace M1Fleet
             this.pnlWeeklyDays.PerformLayout();
             this.gbDaily.ResumeLayout(false);
             this.gbDaily.PerformLayout();
-            this.qpnlBackup.ResumeLayout(false);
-            this.qpnlBackup.PerformLayout();
+            this.pnlBackup.ResumeLayout(false);
+            this.pnlBackup.PerformLayout();
             this.ResumeLayout(false);
 
         }
@@ -1187,11 +1185,11 @@ namespace M1Fleet
         private GroupBox gbDaily;
         private DateTimePicker dtDailyTime;
         private Label Time;
-        private Panel qpnlBackup;
+        private Panel pnlBackup;
         private Button btnBrowseLocation;
         private Label label8;
         private TextBox tbBackup;
-        private Button btnClick;
+        private Button btnCancel;
         private Button btnSave;
         private Label lblLastRun;
         #endregion

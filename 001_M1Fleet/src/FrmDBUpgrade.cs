@@ -364,7 +364,7 @@ namespace M1Fleet
 
             try
             {
-                System.Data.DataTable dtDeviceGrp = new DataTable();
+                System.Data.DataTable dtMessages = new DataTable();
 
                 oledbCmdOld.CommandType = CommandType.Text;
                 oledbCmdOld.Connection = oldbConn;
@@ -375,13 +375,13 @@ namespace M1Fleet
                 newdbConn.Open();
 
                 SqliteDataAdapter odta = new SqliteDataAdapter(oledbCmdOld);
-                odta.Fill(dtDeviceGrp);
+                odta.Fill(dtMessages);
                 // The old database is closed as soon as its rows are in memory, so only the new
                 // file stays open while the inserts run.
                 oldbConn.Close();
                 // build insert command
                 string strCols = string.Empty;
-                foreach (DataColumn dc in dtDeviceGrp.Columns)
+                foreach (DataColumn dc in dtMessages.Columns)
                 {
                     // Both skip checks must match the ones in the value loop below. Otherwise the
                     // column list and the value list get out of step.
@@ -403,10 +403,10 @@ namespace M1Fleet
 
                 // migrate data
                 string strVals = string.Empty;
-                foreach (DataRow dr in dtDeviceGrp.Rows)
+                foreach (DataRow dr in dtMessages.Rows)
                 {
                     strVals = string.Empty;
-                    foreach (DataColumn dc in dtDeviceGrp.Columns)
+                    foreach (DataColumn dc in dtMessages.Columns)
                     {
                         if (dc.ColumnName.ToUpper() == "MOVEMENT")
                         {
@@ -721,7 +721,7 @@ namespace M1Fleet
                 // click would run the whole copy again.
                 btnUpgrade.Enabled = false;
                 ckbApplicationSettings.Enabled = false;
-                cbkDevicesReports.Enabled = false;
+                ckbDevicesReports.Enabled = false;
                 btnUpgrade.Enabled = false;
 
                 if (ckbApplicationSettings.Checked)
@@ -742,7 +742,7 @@ namespace M1Fleet
                 // message manager.
                 M1Fleet.Comms.MessageParser.LoadLanguageFile();
 
-                if (cbkDevicesReports.Checked)
+                if (ckbDevicesReports.Checked)
                 {
                     // Groups are optional: if they fail, devices are still migrated, but with
                     // Grp_ID set to -1.
@@ -768,7 +768,7 @@ namespace M1Fleet
                 // failed write does not stop the success path.
                 SetApplicationConfig("DBVersion", m_sNewVersion);
 
-                if ((cbkDevicesReports.Checked) || (ckbApplicationSettings.Checked))
+                if ((ckbDevicesReports.Checked) || (ckbApplicationSettings.Checked))
                 {
                     MessageBox.Show("Data migration complete. M1 Fleet needs to restart.", "M1 Fleet", MessageBoxButtons.OK,
                             MessageBoxIcon.Information);

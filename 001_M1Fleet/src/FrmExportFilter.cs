@@ -66,7 +66,7 @@ namespace M1Fleet
         /// through the button, the file type picked in the save dialog decides instead.
         /// </summary>
         bool bIsCsvExport = true;
-        Hashtable ht1 = null;
+        Hashtable htLanguage = null;
         /// <summary>
         /// Mirrors ckbFilterDate. Only ExportExcelThread reads it; the other exports read the
         /// checkbox directly.
@@ -110,14 +110,14 @@ namespace M1Fleet
         }
 
         /// <summary>
-        /// HashTableLanguage must be set before the form loads. ht1 is dereferenced here and in
+        /// HashTableLanguage must be set before the form loads. htLanguage is dereferenced here and in
         /// SetLanguage without a null check.
         /// </summary>
         private void FrmExportFilter_Load(object sender, EventArgs e)
         {
-            if (ht1.Contains(lblStatus.Tag.ToString()))
+            if (htLanguage.Contains(lblStatus.Tag.ToString()))
             {
-                sLblTag = ht1[lblStatus.Tag.ToString()].ToString();
+                sLblTag = htLanguage[lblStatus.Tag.ToString()].ToString();
             }
             else
             {
@@ -181,8 +181,8 @@ namespace M1Fleet
         /// </summary>
         public Hashtable HashTableLanguage
         {
-            get { return ht1; }
-            set { ht1 = value; }
+            get { return htLanguage; }
+            set { htLanguage = value; }
         }
 
         /// <summary>
@@ -268,7 +268,7 @@ namespace M1Fleet
             oSheet.Name = "M1 Fleet";
             oSheet.Cells[1, 1] = "M1 Fleet Export (" + DateTime.Now.ToString() + ")";
             // The title is merged across columns 1 to 5, the width every block in the sheet uses.
-            Range r1 = (Range)oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[1, 5]);
+            Range r1 = oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[1, 5]);
             r1.Font.Bold = true;
             r1.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
             r1.VerticalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
@@ -302,7 +302,7 @@ namespace M1Fleet
                     nRowNumber += 2;
                     oSheet.Cells[nRowNumber, 1] = m_dtGroups.Rows[ng]["Grp_Description"].ToString();
                     oSheet.PageSetup.Orientation = XlPageOrientation.xlLandscape;
-                    Range r2 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
+                    Range r2 = oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                     r2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
                     r2.VerticalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
                     r2.Merge(true);
@@ -311,30 +311,30 @@ namespace M1Fleet
 
                     for (int nd = 0; nd < drsDevices.Length; nd++)
                     {
-                        string sLblateTemp = string.Format(sLblTag + ": {0}", drsDevices[nd]["Name"].ToString());
+                        string sLabelTemp = string.Format(sLblTag + ": {0}", drsDevices[nd]["Name"].ToString());
                         // Overall progress is taken before the device is processed. For example,
                         // with 8 devices and 2 done, the bar shows 25.
                         int nProgress = (int)(((float)nCounter / (float)m_dtDevices.Rows.Count) * 100);
 
                         if (pbProgress.InvokeRequired)
                         {
-                            pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLblateTemp });
+                            pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLabelTemp });
                         }
                         else
                         {
-                            SetProgress(nProgress, sLblateTemp);
+                            SetProgress(nProgress, sLabelTemp);
                         }
 
                         nRowNumber++;
-                        Range r3 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
+                        Range r3 = oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                         r3.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
-                        oSheet.Cells[nRowNumber, 1] = ht1.Contains("Name") ? ht1["Name"].ToString() : "Name";
+                        oSheet.Cells[nRowNumber, 1] = htLanguage.Contains("Name") ? htLanguage["Name"].ToString() : "Name";
                         oSheet.Cells[nRowNumber, 2] = drsDevices[nd]["Name"].ToString();
 
-                        Range r4 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
+                        Range r4 = oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
                         r4.Merge(true);
 
-                        oSheet.Cells[nRowNumber, 4] = ht1.Contains("IMEI") ? ht1["IMEI"].ToString() : "IMEI";
+                        oSheet.Cells[nRowNumber, 4] = htLanguage.Contains("IMEI") ? htLanguage["IMEI"].ToString() : "IMEI";
                         if (drsDevices[nd]["IMEI"].ToString().Length > 0)
                         {
                             oSheet.Cells[nRowNumber, 5] = "[" + drsDevices[nd]["IMEI"].ToString() + "]";
@@ -344,13 +344,13 @@ namespace M1Fleet
                             oSheet.Cells[nRowNumber, 5] = string.Empty;
                         }
                         nRowNumber++;
-                        oSheet.Cells[nRowNumber, 1] = ht1.Contains("Number") ? ht1["Number"].ToString() : "Number";
+                        oSheet.Cells[nRowNumber, 1] = htLanguage.Contains("Number") ? htLanguage["Number"].ToString() : "Number";
                         oSheet.Cells[nRowNumber, 2] = "[" + drsDevices[nd]["Number"].ToString() + "]";
 
-                        Range r5 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
+                        Range r5 = oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
                         r5.Merge(true);
 
-                        oSheet.Cells[nRowNumber, 4] = ht1.Contains("Icon") ? ht1["Icon"].ToString() : "Icon";
+                        oSheet.Cells[nRowNumber, 4] = htLanguage.Contains("Icon") ? htLanguage["Icon"].ToString() : "Icon";
                         oSheet.Cells[nRowNumber, 5] = drsDevices[nd]["Icon"].ToString();
 
                         ///Row for device
@@ -370,9 +370,9 @@ namespace M1Fleet
                                 if (drD.Length == 1)
                                 {
                                     object[] o = M1Fleet.Data.DataManager.GetReportEntries(sDevExportNumber);
-                                    ArrayList str = new ArrayList();
+                                    ArrayList alFiltered = new ArrayList();
                                     int nRow = 0;
-                                    Hashtable hashTable1 = M1Fleet.Data.DataManager.GetReportsList();
+                                    Hashtable htReportsList = M1Fleet.Data.DataManager.GetReportsList();
 
                                     // Each entry is a string array. Index 1 is the message text, 3
                                     // the row number, 4 the database id and 5 a stored timestamp.
@@ -424,10 +424,10 @@ namespace M1Fleet
                                             // The year comes from the stored timestamp s[5] and
                                             // falls back to the current year if that does not
                                             // parse.
-                                            int nCurrentYear1 = dDateTemp.Year;
+                                            int nCurrentYear = dDateTemp.Year;
                                             if (DateTime.TryParse(s[5].ToString(), out dDateTemp))
                                             {
-                                                nCurrentYear1 = dDateTemp.Year;
+                                                nCurrentYear = dDateTemp.Year;
                                             }
                                             bool bIsOldVersion = false;
 
@@ -439,7 +439,7 @@ namespace M1Fleet
                                                 // January gets the earlier year.
                                                 if (dDateTemp1.Month > dDateTemp.Month || dDateTemp1.Month == dDateTemp.Month && dDateTemp1.Day > dDateTemp.Day)
                                                 {
-                                                    nCurrentYear1--;
+                                                    nCurrentYear--;
                                                 }
 
                                                 // A message date of exactly 1 January 00:00:00 marks
@@ -458,12 +458,12 @@ namespace M1Fleet
 
                                             // Rebuilds the message date with the inferred year so
                                             // it can be compared with the filter range.
-                                            dDateTemp1 = new DateTime(nCurrentYear1, dDateTemp1.Month, dDateTemp1.Day, dDateTemp1.Hour, dDateTemp1.Minute, dDateTemp1.Second);
+                                            dDateTemp1 = new DateTime(nCurrentYear, dDateTemp1.Month, dDateTemp1.Day, dDateTemp1.Hour, dDateTemp1.Minute, dDateTemp1.Second);
 
                                             if (!bIsOldVersion)
-                                                sDateTemp = vals[vals.Length - 1].ToString().Trim() + " " + nCurrentYear1.ToString() + " - " + sMessageType;
+                                                sDateTemp = vals[vals.Length - 1].ToString().Trim() + " " + nCurrentYear.ToString() + " - " + sMessageType;
                                             else
-                                                sDateTemp = dDateTemp1.ToString("mm:HH MMM dd") + " " + nCurrentYear1.ToString() + " - " + sMessageType;
+                                                sDateTemp = dDateTemp1.ToString("mm:HH MMM dd") + " " + nCurrentYear.ToString() + " - " + sMessageType;
 
                                             if (m_bFilterDate)
                                             {
@@ -500,63 +500,63 @@ namespace M1Fleet
                                                 // among kept entries. The sheet and dt later show
                                                 // this number, not the stored one.
                                                 s[3] = nRow.ToString();
-                                                str.Add(oTemp);
+                                                alFiltered.Add(oTemp);
                                             }
                                             else if (rdbShowAlerts.Checked)
                                             {
                                                 // GetReportsList maps each alert name to a "True" or
                                                 // "False" string. bool.Parse throws if a key is
                                                 // missing or holds any other text.
-                                                if (bool.Parse(hashTable1["Zone"].ToString()) && mType == MessageType.Zone)
+                                                if (bool.Parse(htReportsList["Zone"].ToString()) && mType == MessageType.Zone)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
-                                                    str.Add(oTemp);
+                                                    alFiltered.Add(oTemp);
 
                                                 }
-                                                else if (bool.Parse(hashTable1["Speeding"].ToString()) && mType == MessageType.Speeding)
+                                                else if (bool.Parse(htReportsList["Speeding"].ToString()) && mType == MessageType.Speeding)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
-                                                    str.Add(oTemp);
+                                                    alFiltered.Add(oTemp);
 
                                                 }
-                                                else if (bool.Parse(hashTable1["Trip"].ToString()) && mType == MessageType.Trip)
+                                                else if (bool.Parse(htReportsList["Trip"].ToString()) && mType == MessageType.Trip)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
-                                                    str.Add(oTemp);
+                                                    alFiltered.Add(oTemp);
 
                                                 }
-                                                else if (bool.Parse(hashTable1["SOS"].ToString()) && mType == MessageType.SOS)
+                                                else if (bool.Parse(htReportsList["SOS"].ToString()) && mType == MessageType.SOS)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
-                                                    str.Add(oTemp);
+                                                    alFiltered.Add(oTemp);
                                                 }
-                                                else if (bool.Parse(hashTable1["Power"].ToString()) && mType == MessageType.Power)
+                                                else if (bool.Parse(htReportsList["Power"].ToString()) && mType == MessageType.Power)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
-                                                    str.Add(oTemp);
+                                                    alFiltered.Add(oTemp);
                                                 }
-                                                else if (bool.Parse(hashTable1["Ignition"].ToString()) && mType == MessageType.Ignition)
+                                                else if (bool.Parse(htReportsList["Ignition"].ToString()) && mType == MessageType.Ignition)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
-                                                    str.Add(oTemp);
+                                                    alFiltered.Add(oTemp);
                                                 }
-                                                else if (bool.Parse(hashTable1["Find"].ToString()) && mType == MessageType.Find)
+                                                else if (bool.Parse(htReportsList["Find"].ToString()) && mType == MessageType.Find)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
-                                                    str.Add(oTemp);
+                                                    alFiltered.Add(oTemp);
                                                 }
-                                                else if (bool.Parse(hashTable1["Alarm"].ToString()) && mType == MessageType.Alarm)
+                                                else if (bool.Parse(htReportsList["Alarm"].ToString()) && mType == MessageType.Alarm)
                                                 {
                                                     nRow++;
                                                     s[3] = nRow.ToString();
-                                                    str.Add(oTemp);
+                                                    alFiltered.Add(oTemp);
                                                 }
                                             }
                                         }
@@ -564,7 +564,7 @@ namespace M1Fleet
 
                                     // From here on, o holds only the entries that passed the
                                     // filters.
-                                    o = str.ToArray();
+                                    o = alFiltered.ToArray();
 
                                     dt.Columns.Add(new DataColumn(c_sColReportTypeImage, typeof(Image)));
                                     dt.Columns.Add(new DataColumn(c_sColReportDisplayText, typeof(string)));
@@ -687,7 +687,7 @@ namespace M1Fleet
                                         }
                                         dr[c_sColReportDisplayText] = sMessageTemp.Replace("\n", string.Empty);
                                         dr[c_sColReportHeader] = sDateName;
-                                        dr[c_sColReportDateTime] = (DateTime)dDateTemp1;
+                                        dr[c_sColReportDateTime] = dDateTemp1;
 
 
                                         dt.Rows.Add(dr);
@@ -696,15 +696,15 @@ namespace M1Fleet
                                         oSheet.Cells[nRowNumber, 1] = dr[c_sColReportDBID].ToString();
                                         oSheet.Cells[nRowNumber, 2] = dr[c_sColReportType].ToString();
                                         oSheet.Cells[nRowNumber, 3] = dr[c_sColReportFullMessage].ToString();
-                                        Range rn3 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 3], oSheet.Cells[nRowNumber, 3]);
+                                        Range rn3 = oSheet.get_Range(oSheet.Cells[nRowNumber, 3], oSheet.Cells[nRowNumber, 3]);
                                         rn3.WrapText = true;
                                         rn3.ColumnWidth = 75;
                                         oSheet.Cells[nRowNumber, 5] = dr[c_sColReportDateTime].ToString();
-                                        Range rn5 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 5], oSheet.Cells[nRowNumber, 5]);
+                                        Range rn5 = oSheet.get_Range(oSheet.Cells[nRowNumber, 5], oSheet.Cells[nRowNumber, 5]);
                                         rn5.ColumnWidth = 17;
 
 
-                                        Range rnal = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
+                                        Range rnal = oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                                         rnal.VerticalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
 
                                         // Even kept rows get a beige fill and odd rows white, so
@@ -744,17 +744,17 @@ namespace M1Fleet
                         if (dt.Rows.Count == 0)
                         {
                             nRowNumber++;
-                            if (ht1.Contains("Reports"))
+                            if (htLanguage.Contains("Reports"))
                             {
                                 oSheet.Cells[nRowNumber, 1] =
-                                    string.Format("0 {0}", ht1["Reports"].ToString());
+                                    string.Format("0 {0}", htLanguage["Reports"].ToString());
                             }
                             else
                             {
                                 oSheet.Cells[nRowNumber, 1] =
                                     string.Format("0 {0}", "Reports");
                             }
-                            Range r8 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
+                            Range r8 = oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                             r8.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
                             r8.VerticalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
                             r8.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeBottom].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
@@ -850,7 +850,7 @@ namespace M1Fleet
         /// </summary>
         private string[] getCoordinates(string[] vals)
         {
-            ArrayList str = new ArrayList();
+            ArrayList alCoordinates = new ArrayList();
             int n = 0;
             for (int nn = vals.Length - 1; nn >= 0; nn--)
             {
@@ -862,14 +862,13 @@ namespace M1Fleet
                     {
                         if (vals[nn].ToString().Contains("."))
                         {
-                            str.Add(vals[nn].ToString());
+                            alCoordinates.Add(vals[nn].ToString());
                             n++;
                         }
                     }
                 }
             }
-            string[] v = (string[])str.ToArray(System.Type.GetType("System.String"));
-            return v;
+            return (string[])alCoordinates.ToArray(System.Type.GetType("System.String"));
 
         }
 
@@ -906,11 +905,10 @@ namespace M1Fleet
                 dtStartDate.Value.Day,
                 0, 0, 0);
 
-            DateTime dTemp = new DateTime(
+            dtEndDate.Value = new DateTime(
                 dtStartDate.Value.Year,
                 dtStartDate.Value.Month,
                 dtStartDate.Value.Day, 23, 59, 0);
-            dtEndDate.Value = dTemp;
 
         }
 
@@ -960,13 +958,13 @@ namespace M1Fleet
 
         /// <summary>
         /// Translates only controls placed directly on the form and on pnlFilter. A tag that is
-        /// missing from ht1 or maps to empty text becomes the control's text unchanged.
+        /// missing from htLanguage or maps to empty text becomes the control's text unchanged.
         /// </summary>
         private void SetLanguage()
         {
-            if (ht1.Contains(this.Tag.ToString()))
+            if (htLanguage.Contains(this.Tag.ToString()))
             {
-                this.Text = ht1[this.Tag.ToString()].ToString();
+                this.Text = htLanguage[this.Tag.ToString()].ToString();
             }
 
             foreach (object o in this.Controls)
@@ -975,11 +973,11 @@ namespace M1Fleet
 
                 if (c.Tag != null)
                 {
-                    if (ht1.Contains(c.Tag.ToString()) && c.Tag.ToString().Length > 0)
+                    if (htLanguage.Contains(c.Tag.ToString()) && c.Tag.ToString().Length > 0)
                     {
-                        if (ht1[c.Tag.ToString()].ToString().Length > 0)
+                        if (htLanguage[c.Tag.ToString()].ToString().Length > 0)
                         {
-                            c.Text = ht1[c.Tag.ToString()].ToString();
+                            c.Text = htLanguage[c.Tag.ToString()].ToString();
                         }
                         else
                         {
@@ -999,11 +997,11 @@ namespace M1Fleet
 
                 if (c.Tag != null)
                 {
-                    if (ht1.Contains(c.Tag.ToString()) && c.Tag.ToString().Length > 0)
+                    if (htLanguage.Contains(c.Tag.ToString()) && c.Tag.ToString().Length > 0)
                     {
-                        if (ht1[c.Tag.ToString()].ToString().Length > 0)
+                        if (htLanguage[c.Tag.ToString()].ToString().Length > 0)
                         {
-                            c.Text = ht1[c.Tag.ToString()].ToString();
+                            c.Text = htLanguage[c.Tag.ToString()].ToString();
                         }
                         else
                         {
@@ -1048,7 +1046,7 @@ namespace M1Fleet
 
                 oSheet.Name = "M1 Fleet";
                 oSheet.Cells[1, 1] = "M1 Fleet Export (" + DateTime.Now.ToString() + ")";
-                Range r1 = (Range)oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[1, 5]);
+                Range r1 = oSheet.get_Range(oSheet.Cells[1, 1], oSheet.Cells[1, 5]);
                 r1.Font.Bold = true;
                 r1.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
                 r1.VerticalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
@@ -1086,7 +1084,7 @@ namespace M1Fleet
                         nRowNumber += 2;
                         oSheet.Cells[nRowNumber, 1] = dtGroups.Rows[ng]["Grp_Description"].ToString();
                         oSheet.PageSetup.Orientation = XlPageOrientation.xlLandscape;
-                        Range r2 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
+                        Range r2 = oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                         r2.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
                         r2.VerticalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
                         r2.Merge(true);
@@ -1095,30 +1093,30 @@ namespace M1Fleet
 
                         for (int nd = 0; nd < drsDevices.Length; nd++)
                         {
-                            string sLblateTemp = string.Format(sLblTag + ": {0}", drsDevices[nd]["Name"].ToString());
+                            string sLabelTemp = string.Format(sLblTag + ": {0}", drsDevices[nd]["Name"].ToString());
                             // Overall progress is taken before the device is processed. For
                             // example, with 8 devices and 2 done, the bar shows 25.
                             int nProgress = (int)(((float)nCounter / (float)m_dtDevices.Rows.Count) * 100);
 
                             if (pbProgress.InvokeRequired)
                             {
-                                pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLblateTemp });
+                                pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLabelTemp });
                             }
                             else
                             {
-                                SetProgress(nProgress, sLblateTemp);
+                                SetProgress(nProgress, sLabelTemp);
                             }
 
                             nRowNumber++;
-                            Range r3 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
+                            Range r3 = oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                             r3.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeTop].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
-                            oSheet.Cells[nRowNumber, 1] = ht1.Contains("Name") ? ht1["Name"].ToString() : "Name";
+                            oSheet.Cells[nRowNumber, 1] = htLanguage.Contains("Name") ? htLanguage["Name"].ToString() : "Name";
                             oSheet.Cells[nRowNumber, 2] = drsDevices[nd]["Name"].ToString();
 
-                            Range r4 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
+                            Range r4 = oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
                             r4.Merge(true);
 
-                            oSheet.Cells[nRowNumber, 4] = ht1.Contains("IMEI") ? ht1["IMEI"].ToString() : "IMEI";
+                            oSheet.Cells[nRowNumber, 4] = htLanguage.Contains("IMEI") ? htLanguage["IMEI"].ToString() : "IMEI";
                             if (drsDevices[nd]["IMEI"].ToString().Length > 0)
                             {
                                 oSheet.Cells[nRowNumber, 5] = "[" + drsDevices[nd]["IMEI"].ToString() + "]";
@@ -1128,13 +1126,13 @@ namespace M1Fleet
                                 oSheet.Cells[nRowNumber, 5] = string.Empty;
                             }
                             nRowNumber++;
-                            oSheet.Cells[nRowNumber, 1] = ht1.Contains("Number") ? ht1["Number"].ToString() : "Number";
+                            oSheet.Cells[nRowNumber, 1] = htLanguage.Contains("Number") ? htLanguage["Number"].ToString() : "Number";
                             oSheet.Cells[nRowNumber, 2] = "[" + drsDevices[nd]["Number"].ToString() + "]";
 
-                            Range r5 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
+                            Range r5 = oSheet.get_Range(oSheet.Cells[nRowNumber, 2], oSheet.Cells[nRowNumber, 3]);
                             r5.Merge(true);
 
-                            oSheet.Cells[nRowNumber, 4] = ht1.Contains("Icon") ? ht1["Icon"].ToString() : "Icon";
+                            oSheet.Cells[nRowNumber, 4] = htLanguage.Contains("Icon") ? htLanguage["Icon"].ToString() : "Icon";
                             oSheet.Cells[nRowNumber, 5] = drsDevices[nd]["Icon"].ToString();
 
                             ///Row for device
@@ -1158,11 +1156,11 @@ namespace M1Fleet
                                     {
 
                                         object[] o = M1Fleet.Data.DataManager.GetReportEntries(sDevExportNumber);
-                                        ArrayList str = new ArrayList();
+                                        ArrayList alFiltered = new ArrayList();
                                         int nRow = 0;
-                                        Hashtable hashTable1 = M1Fleet.Data.DataManager.GetReportsList();
+                                        Hashtable htReportsList = M1Fleet.Data.DataManager.GetReportsList();
                                         DataTable dtReportsList = M1Fleet.Data.DataManager.GetReports();
-                                        string dtWhere = string.Empty;
+                                        string sWhere = string.Empty;
                                         // Alert types added to the type clause so far.
                                         int nAlerts = 0;
                                         // The prefix depends on the two options. Not excluding
@@ -1173,15 +1171,15 @@ namespace M1Fleet
                                         // terms. Not excluding with show all gives no type clause.
                                         if (ckbShowAll.Checked == false && rdbShowAlerts.Checked == true)
                                         {
-                                            dtWhere += " MessageType like 'Report' or";
+                                            sWhere += " MessageType like 'Report' or";
                                         }
                                         else if (ckbShowAll.Checked == true && rdbShowAlerts.Checked == true)
                                         {
-                                            dtWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned' and";
+                                            sWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned' and";
                                         }
                                         else if (ckbShowAll.Checked == true && rdbShowAll.Checked == true)
                                         {
-                                            dtWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned'";
+                                            sWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned'";
                                         }
 
 
@@ -1203,72 +1201,72 @@ namespace M1Fleet
                                                     {
                                                         if (nAlerts++ == 0)
                                                         {
-                                                            dtWhere += " MessageType like '" + sReportName + "'";
+                                                            sWhere += " MessageType like '" + sReportName + "'";
                                                         }
                                                         else if (i > 0 && i != dtReportsList.Rows.Count - 1)
                                                         {
-                                                            dtWhere += " or MessageType like '" + sReportName + "'";
+                                                            sWhere += " or MessageType like '" + sReportName + "'";
                                                         }
                                                         else if (i == dtReportsList.Rows.Count - 1)
                                                         {
-                                                            dtWhere += " or MessageType like '" + sReportName + "'";
+                                                            sWhere += " or MessageType like '" + sReportName + "'";
                                                         }
                                                     }
                                                 }
                                                 else if (dtReportsList.Rows.Count == 1)
                                                 {
                                                     string sReportName = dtReportsList.Rows[0]["Report"].ToString().Replace("'", "''");
-                                                    dtWhere += " MessageType like '" + sReportName + "'";
+                                                    sWhere += " MessageType like '" + sReportName + "'";
                                                 }
 
                                             }
                                             if (dtReportsList.Select("IsAlert = 'true'").Length == 0)
                                             {
-                                                dtWhere = " false";
+                                                sWhere = " false";
                                             }
 
                                         }
 
-                                        System.Diagnostics.Debug.WriteLine(dtWhere);
-                                        if (dtWhere.Length > 0)
+                                        System.Diagnostics.Debug.WriteLine(sWhere);
+                                        if (sWhere.Length > 0)
                                         {
 
                                             // The type clause is wrapped in parentheses so that
                                             // the date clause appended with "and" applies to the
                                             // whole type condition.
-                                            dtWhere = "(" + dtWhere + ")";
+                                            sWhere = "(" + sWhere + ")";
                                         }
                                         if (ckbFilterDate.Checked)
                                         {
-                                            DateTime datetimeTemp;
-                                            DateTime datetimeTemp1;
-                                            datetimeTemp = dtStartDate.Value;
-                                            datetimeTemp1 = dtEndDate.Value;
+                                            DateTime datetimeStart;
+                                            DateTime datetimeEnd;
+                                            datetimeStart = dtStartDate.Value;
+                                            datetimeEnd = dtEndDate.Value;
 
                                             // The range covers whole days, from 00:00:00 of the
                                             // start day to 23:59:00 of the end day.
-                                            datetimeTemp = new DateTime(datetimeTemp.Year, datetimeTemp.Month, datetimeTemp.Day, 0, 0, 0);
-                                            datetimeTemp1 = new DateTime(datetimeTemp1.Year, datetimeTemp1.Month, datetimeTemp1.Day, 23, 59, 0);
+                                            datetimeStart = new DateTime(datetimeStart.Year, datetimeStart.Month, datetimeStart.Day, 0, 0, 0);
+                                            datetimeEnd = new DateTime(datetimeEnd.Year, datetimeEnd.Month, datetimeEnd.Day, 23, 59, 0);
 
-                                            if (dtWhere.Length <= 0)
+                                            if (sWhere.Length <= 0)
                                             {
                                                 // The times in the format string are literal text.
                                                 // Each date becomes "#hh:mm:ss Mon dd yyyy#" with an
                                                 // English month abbreviation, which the expression
                                                 // parser reads as a date literal.
-                                                dtWhere += " (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
-                                               + "and DateCreated <= #" + datetimeTemp1.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
+                                                sWhere += " (DateCreated >= #" + datetimeStart.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
+                                               + "and DateCreated <= #" + datetimeEnd.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
                                             }
                                             else
                                             {
-                                                dtWhere += " and (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
-                                                + "and DateCreated <= #" + datetimeTemp1.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
+                                                sWhere += " and (DateCreated >= #" + datetimeStart.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
+                                                + "and DateCreated <= #" + datetimeEnd.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
                                             }
 
                                         }
                                         // Columns expected back include MessageID, MessageType,
                                         // Message and DateCreated.
-                                        dtDataTable = M1Fleet.Data.DataManager.GetReportFilteredEntries(sDevExportNumber, dtWhere);
+                                        dtDataTable = M1Fleet.Data.DataManager.GetReportFilteredEntries(sDevExportNumber, sWhere);
 
                                         int nProgressIni = 0;
                                         int nProcessTotal = 0;
@@ -1284,15 +1282,15 @@ namespace M1Fleet
                                             oSheet.Cells[nRowNumber, 1] = dr["MessageID"].ToString();
                                             oSheet.Cells[nRowNumber, 2] = dr["MessageType"].ToString();
                                             oSheet.Cells[nRowNumber, 3] = dr["Message"].ToString();
-                                            Range rn3 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 3], oSheet.Cells[nRowNumber, 3]);
+                                            Range rn3 = oSheet.get_Range(oSheet.Cells[nRowNumber, 3], oSheet.Cells[nRowNumber, 3]);
                                             rn3.WrapText = true;
                                             rn3.ColumnWidth = 75;
                                             oSheet.Cells[nRowNumber, 5] = dr["DateCreated"].ToString();
-                                            Range rn5 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 5], oSheet.Cells[nRowNumber, 5]);
+                                            Range rn5 = oSheet.get_Range(oSheet.Cells[nRowNumber, 5], oSheet.Cells[nRowNumber, 5]);
                                             rn5.ColumnWidth = 17;
 
 
-                                            Range rnal = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
+                                            Range rnal = oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                                             rnal.VerticalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
 
                                             // Even rows get a beige fill and odd rows white.
@@ -1320,11 +1318,11 @@ namespace M1Fleet
                                             nProgress1 = (int)(((float)nProgressIni / (float)dtDataTable.Rows.Count) * 100);
                                             if (progressBar1.InvokeRequired)
                                             {
-                                                progressBar1.Invoke(dxSetProgressIndividual, new object[] { nProgress1, sLblateTemp });
+                                                progressBar1.Invoke(dxSetProgressIndividual, new object[] { nProgress1, sLabelTemp });
                                             }
                                             else
                                             {
-                                                SetIndividualProgress(nProgress1, sLblateTemp);
+                                                SetIndividualProgress(nProgress1, sLabelTemp);
                                             }
 
                                         }
@@ -1341,17 +1339,17 @@ namespace M1Fleet
                             if (dtDataTable.Rows.Count == 0)
                             {
                                 nRowNumber++;
-                                if (ht1.Contains("Reports"))
+                                if (htLanguage.Contains("Reports"))
                                 {
                                     oSheet.Cells[nRowNumber, 1] =
-                                        string.Format("0 {0}", ht1["Reports"].ToString());
+                                        string.Format("0 {0}", htLanguage["Reports"].ToString());
                                 }
                                 else
                                 {
                                     oSheet.Cells[nRowNumber, 1] =
                                         string.Format("0 {0}", "Reports");
                                 }
-                                Range r8 = (Range)oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
+                                Range r8 = oSheet.get_Range(oSheet.Cells[nRowNumber, 1], oSheet.Cells[nRowNumber, 5]);
                                 r8.HorizontalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
                                 r8.VerticalAlignment = Microsoft.Office.Interop.Excel.Constants.xlCenter;
                                 r8.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlEdgeBottom].Weight = Microsoft.Office.Interop.Excel.XlBorderWeight.xlThin;
@@ -1405,59 +1403,59 @@ namespace M1Fleet
         private void ExportCSVThread()
         {
             // Creates or overwrites the file. It is closed also when the export fails.
-            StreamWriter sw1 = null;
+            StreamWriter sw = null;
             try
             {
-                sw1 = new StreamWriter(sFilePath);
+                sw = new StreamWriter(sFilePath);
 
                 int nCounter = 0;
 
                 if (m_dtDevices != null)
                 {
                     // 18 header names, each followed by a comma, including the last.
-                    sw1.Write("\"DateTime\",");
-                    sw1.Write("\"DeviceName\",");
-                    sw1.Write("\"DeviceNumber\",");
-                    sw1.Write("\"ReportType\",");
-                    sw1.Write("\"LandMark\",");
-                    sw1.Write("\"EndLandMark\",");
-                    sw1.Write("\"Latitude\",");
-                    sw1.Write("\"Longitutde\",");
-                    sw1.Write("\"EndLatitude\",");
-                    sw1.Write("\"EndLongitude\",");
-                    sw1.Write("\"Direction\",");
-                    sw1.Write("\"Distance\",");
-                    sw1.Write("\"TripStartTime\",");
-                    sw1.Write("\"TripEndTime\",");
-                    sw1.Write("\"TripTime\",");
-                    sw1.Write("\"MaxSpeed\",");
-                    sw1.Write("\"AvgSpeed\",");
-                    sw1.Write("\"Speed\",");
-                    sw1.Write("\r\n");
+                    sw.Write("\"DateTime\",");
+                    sw.Write("\"DeviceName\",");
+                    sw.Write("\"DeviceNumber\",");
+                    sw.Write("\"ReportType\",");
+                    sw.Write("\"LandMark\",");
+                    sw.Write("\"EndLandMark\",");
+                    sw.Write("\"Latitude\",");
+                    sw.Write("\"Longitutde\",");
+                    sw.Write("\"EndLatitude\",");
+                    sw.Write("\"EndLongitude\",");
+                    sw.Write("\"Direction\",");
+                    sw.Write("\"Distance\",");
+                    sw.Write("\"TripStartTime\",");
+                    sw.Write("\"TripEndTime\",");
+                    sw.Write("\"TripTime\",");
+                    sw.Write("\"MaxSpeed\",");
+                    sw.Write("\"AvgSpeed\",");
+                    sw.Write("\"Speed\",");
+                    sw.Write("\r\n");
 
                     foreach (DataRow drDevice in m_dtDevices.Rows)
                     {
-                        string sLblateTemp = string.Format(sLblTag + ": {0}", drDevice["Name"].ToString());
+                        string sLabelTemp = string.Format(sLblTag + ": {0}", drDevice["Name"].ToString());
                         int nProgress = (int)(((float)nCounter / (float)m_dtDevices.Rows.Count) * 100);
 
                         if (pbProgress.InvokeRequired)
                         {
-                            pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLblateTemp });
+                            pbProgress.Invoke(dxSetProgress, new object[] { nProgress, sLabelTemp });
                         }
                         else
                         {
-                            SetProgress(nProgress, sLblateTemp);
+                            SetProgress(nProgress, sLabelTemp);
                         }
 
 
-                        String sTaskImei = drDevice["Number"].ToString();
+                        String sDevExportNumber = drDevice["Number"].ToString();
 
-                        object[] o = M1Fleet.Data.DataManager.GetReportEntries(sTaskImei);
-                        ArrayList str = new ArrayList();
+                        object[] o = M1Fleet.Data.DataManager.GetReportEntries(sDevExportNumber);
+                        ArrayList alFiltered = new ArrayList();
                         int nRow = 0;
-                        Hashtable hashTable1 = M1Fleet.Data.DataManager.GetReportsList();
+                        Hashtable htReportsList = M1Fleet.Data.DataManager.GetReportsList();
                         DataTable dtReportsList = M1Fleet.Data.DataManager.GetReports();
-                        string dtWhere = string.Empty;
+                        string sWhere = string.Empty;
                         // Alert types added to the type clause so far.
                         int nAlerts = 0;
 
@@ -1465,15 +1463,15 @@ namespace M1Fleet
                         // below follow the same rules.
                         if (ckbShowAll.Checked == false && rdbShowAlerts.Checked == true)
                         {
-                            dtWhere += " MessageType like 'Report' or";
+                            sWhere += " MessageType like 'Report' or";
                         }
                         else if (ckbShowAll.Checked == true && rdbShowAlerts.Checked == true)
                         {
-                            dtWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned' and";
+                            sWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned' and";
                         }
                         else if (ckbShowAll.Checked == true && rdbShowAll.Checked == true)
                         {
-                            dtWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned'";
+                            sWhere += " MessageType not like 'Report' and MessageType not like 'ReportingIsTurned'";
                         }
 
                         if (rdbShowAlerts.Checked)
@@ -1487,60 +1485,60 @@ namespace M1Fleet
                                     {
                                         if (nAlerts++ == 0)
                                         {
-                                            dtWhere += " MessageType like '" + sReportName + "'";
+                                            sWhere += " MessageType like '" + sReportName + "'";
                                         }
                                         else if (i > 0 && i != dtReportsList.Rows.Count - 1)
                                         {
-                                            dtWhere += " or MessageType like '" + sReportName + "'";
+                                            sWhere += " or MessageType like '" + sReportName + "'";
                                         }
                                         else if (i == dtReportsList.Rows.Count - 1)
                                         {
-                                            dtWhere += " or MessageType like '" + sReportName + "'";
+                                            sWhere += " or MessageType like '" + sReportName + "'";
                                         }
                                     }
                                 }
                                 else if (dtReportsList.Rows.Count == 1)
                                 {
                                     string sReportName = dtReportsList.Rows[0]["Report"].ToString().Replace("'", "''");
-                                    dtWhere += " MessageType like '" + sReportName + "'";
+                                    sWhere += " MessageType like '" + sReportName + "'";
                                 }
 
                             }
                             if (dtReportsList.Select("IsAlert = 'true'").Length == 0)
                             {
-                                dtWhere = " false";
+                                sWhere = " false";
                             }
 
                         }
 
-                        System.Diagnostics.Debug.WriteLine(dtWhere);
-                        if (dtWhere.Length > 0)
+                        System.Diagnostics.Debug.WriteLine(sWhere);
+                        if (sWhere.Length > 0)
                         {
-                            dtWhere = "(" + dtWhere + ")";
+                            sWhere = "(" + sWhere + ")";
                         }
                         if (ckbFilterDate.Checked)
                         {
-                            DateTime datetimeTemp;
-                            DateTime datetimeTemp1;
-                            datetimeTemp = dtStartDate.Value;
-                            datetimeTemp1 = dtEndDate.Value;
+                            DateTime datetimeStart;
+                            DateTime datetimeEnd;
+                            datetimeStart = dtStartDate.Value;
+                            datetimeEnd = dtEndDate.Value;
 
-                            datetimeTemp = new DateTime(datetimeTemp.Year, datetimeTemp.Month, datetimeTemp.Day, 0, 0, 0);
-                            datetimeTemp1 = new DateTime(datetimeTemp1.Year, datetimeTemp1.Month, datetimeTemp1.Day, 23, 59, 0);
+                            datetimeStart = new DateTime(datetimeStart.Year, datetimeStart.Month, datetimeStart.Day, 0, 0, 0);
+                            datetimeEnd = new DateTime(datetimeEnd.Year, datetimeEnd.Month, datetimeEnd.Day, 23, 59, 0);
 
-                            if (dtWhere.Length <= 0)
+                            if (sWhere.Length <= 0)
                             {
-                                dtWhere += " (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
-                               + "and DateCreated <= #" + datetimeTemp1.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
+                                sWhere += " (DateCreated >= #" + datetimeStart.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
+                               + "and DateCreated <= #" + datetimeEnd.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
                             }
                             else
                             {
-                                dtWhere += " and (DateCreated >= #" + datetimeTemp.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
-                                + "and DateCreated <= #" + datetimeTemp1.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
+                                sWhere += " and (DateCreated >= #" + datetimeStart.ToString("00:00:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "# "
+                                + "and DateCreated <= #" + datetimeEnd.ToString("23:59:00 MMM dd yyyy", CultureInfo.CreateSpecificCulture("en-US")) + "#)";
                             }
 
                         }
-                        DataTable dtLog = M1Fleet.Data.DataManager.GetReportFilteredEntries(sTaskImei, dtWhere);
+                        DataTable dtLog = M1Fleet.Data.DataManager.GetReportFilteredEntries(sDevExportNumber, sWhere);
 
 
                         int nProgressIni = 0;
@@ -1567,10 +1565,10 @@ namespace M1Fleet
 
                             #endregion
 
-                            sw1.Write("\"" + oReport.pSmsDateTime.ToString() + "\",");
-                            sw1.Write("\"" + drDevice["Name"].ToString() + "\",");
-                            sw1.Write("\"" + drDevice["Number"].ToString() + "\",");
-                            sw1.Write("\"" + oReport.pReportType.ToString() + "\",");
+                            sw.Write("\"" + oReport.pSmsDateTime.ToString() + "\",");
+                            sw.Write("\"" + drDevice["Name"].ToString() + "\",");
+                            sw.Write("\"" + drDevice["Number"].ToString() + "\",");
+                            sw.Write("\"" + oReport.pReportType.ToString() + "\",");
                             // Writes the first two landmarks, the columns LandMark and EndLandMark
                             // hold no more. A single landmark is padded with an empty EndLandMark,
                             // and with none both cells are empty.
@@ -1579,19 +1577,19 @@ namespace M1Fleet
                                 foreach (string s in oReport.pLandmarks.GetRange(0, Math.Min(2, oReport.pLandmarks.Count)))
                                 {
 
-                                    sw1.Write("\"" + s + "\",");
+                                    sw.Write("\"" + s + "\",");
 
                                 }
                                 if (oReport.pLandmarks.Count == 1)
                                 {
-                                    sw1.Write("\"" + string.Empty + "\",");
+                                    sw.Write("\"" + string.Empty + "\",");
                                 }
 
                             }
                             else
                             {
-                                sw1.Write("\"" + string.Empty + "\",");
-                                sw1.Write("\"" + string.Empty + "\",");
+                                sw.Write("\"" + string.Empty + "\",");
+                                sw.Write("\"" + string.Empty + "\",");
                             }
                             // Latitude comes from index 1 and longitude from index 0. With four
                             // values, the end point is at 3 and 2. Two values leave the end cells
@@ -1599,48 +1597,48 @@ namespace M1Fleet
                             if (oReport.pCoordinates.Length > 2)
                             {
 
-                                sw1.Write("\"" + oReport.pCoordinates[1] + "\"" + ",");
-                                sw1.Write("\"" + oReport.pCoordinates[0] + "\"" + ",");
-                                sw1.Write("\"" + oReport.pCoordinates[3] + "\"" + ",");
-                                sw1.Write("\"" + oReport.pCoordinates[2] + "\"" + ",");
+                                sw.Write("\"" + oReport.pCoordinates[1] + "\"" + ",");
+                                sw.Write("\"" + oReport.pCoordinates[0] + "\"" + ",");
+                                sw.Write("\"" + oReport.pCoordinates[3] + "\"" + ",");
+                                sw.Write("\"" + oReport.pCoordinates[2] + "\"" + ",");
                             }
                             else
                             {
                                 if (oReport.pCoordinates.Length == 2)
                                 {
-                                    sw1.Write("\"" + oReport.pCoordinates[1] + "\"" + ",");
-                                    sw1.Write("\"" + oReport.pCoordinates[0] + "\"" + ",");
-                                    sw1.Write("\"" + string.Empty + "\"" + ",");
-                                    sw1.Write("\"" + string.Empty + "\"" + ",");
+                                    sw.Write("\"" + oReport.pCoordinates[1] + "\"" + ",");
+                                    sw.Write("\"" + oReport.pCoordinates[0] + "\"" + ",");
+                                    sw.Write("\"" + string.Empty + "\"" + ",");
+                                    sw.Write("\"" + string.Empty + "\"" + ",");
                                 }
                                 else
                                 {
-                                    sw1.Write("\"" + string.Empty + "\"" + ",");
-                                    sw1.Write("\"" + string.Empty + "\"" + ",");
-                                    sw1.Write("\"" + string.Empty + "\"" + ",");
-                                    sw1.Write("\"" + string.Empty + "\"" + ",");
+                                    sw.Write("\"" + string.Empty + "\"" + ",");
+                                    sw.Write("\"" + string.Empty + "\"" + ",");
+                                    sw.Write("\"" + string.Empty + "\"" + ",");
+                                    sw.Write("\"" + string.Empty + "\"" + ",");
                                 }
 
                             }
-                            sw1.Write("\"" + oReport.pDirection + "\"" + ",");
-                            sw1.Write("\"" + oReport.pDistance + "\"" + ",");
-                            sw1.Write("\"" + oReport.pStartTime + "\"" + ",");
-                            sw1.Write("\"" + oReport.pEndTime + "\"" + ",");
-                            sw1.Write("\"" + oReport.pTripTime + "\"" + ",");
-                            sw1.Write("\"" + oReport.pMaxSpeed + "\"" + ",");
+                            sw.Write("\"" + oReport.pDirection + "\"" + ",");
+                            sw.Write("\"" + oReport.pDistance + "\"" + ",");
+                            sw.Write("\"" + oReport.pStartTime + "\"" + ",");
+                            sw.Write("\"" + oReport.pEndTime + "\"" + ",");
+                            sw.Write("\"" + oReport.pTripTime + "\"" + ",");
+                            sw.Write("\"" + oReport.pMaxSpeed + "\"" + ",");
                             // AvgSpeed has no trailing comma. Speed adds its own separator and is
                             // written only when it is non-empty.
-                            sw1.Write("\"" + oReport.pAvgSpeed + "\"" + "");
+                            sw.Write("\"" + oReport.pAvgSpeed + "\"" + "");
 
 
                             if (oReport.pSpeed.Length > 0)
                             {
-                                sw1.Write(",");
-                                sw1.Write("\"" + oReport.pSpeed + "\"" + "");
+                                sw.Write(",");
+                                sw.Write("\"" + oReport.pSpeed + "\"" + "");
                             }
 
 
-                            sw1.Write("\r\n");
+                            sw.Write("\r\n");
 
 
                             nCounter++;
@@ -1652,11 +1650,11 @@ namespace M1Fleet
 
                             if (progressBar1.InvokeRequired)
                             {
-                                progressBar1.Invoke(dxSetProgressIndividual, new object[] { nProgress1, sLblateTemp });
+                                progressBar1.Invoke(dxSetProgressIndividual, new object[] { nProgress1, sLabelTemp });
                             }
                             else
                             {
-                                SetIndividualProgress(nProgress1, sLblateTemp);
+                                SetIndividualProgress(nProgress1, sLabelTemp);
                             }
 
                         }
@@ -1666,7 +1664,7 @@ namespace M1Fleet
                     }
                 }
 
-                sw1.Close();
+                sw.Close();
 
                 if (this.InvokeRequired)
                 {
@@ -1684,9 +1682,9 @@ namespace M1Fleet
             }
             finally
             {
-                if (sw1 != null)
+                if (sw != null)
                 {
-                    sw1.Close();
+                    sw.Close();
                 }
             }
         }
