@@ -84,7 +84,6 @@ namespace M1Fleet
                     }                    
                 }
 
-                //Added for Find Marker Icon
                 string tmpMarker = string.Empty;
                 // The marker type is taken from the timestamp plus the assembled text, before the
                 // trailing ", " is removed. An empty result means the card shows no find marker.
@@ -107,7 +106,6 @@ namespace M1Fleet
                 report.ReportIconPictureBox.Cursor = Cursors.Hand;
 
 
-                //Added for Find Marker Icon
                 report.ReportMarkerIconPath = tmpMarker;
 
 
@@ -574,7 +572,6 @@ namespace M1Fleet
                             msgstring = msgstring + Lines[i] + ", ";
                     }
 
-                    //Added for Find Marker Icon
                     string tmpMarker = string.Empty;
                     tmpMarker = util.GetFindMarkerIcon(MessageParser.GetMarkerType(timestamp + " " + msgstring));
 
@@ -589,7 +586,6 @@ namespace M1Fleet
                     report.DeviceName = Lines[0];
 
 
-                    //Added for Find Marker Icon
                     report.ReportMarkerIconPath = tmpMarker;
 
 

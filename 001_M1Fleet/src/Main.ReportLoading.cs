@@ -256,7 +256,6 @@ namespace M1Fleet
             object[] reports = DataManager.GetReportEntries(itemID);
             ArrayList html = new ArrayList();
 
-            //Added OIP-90
 
             int count = 0;
 
@@ -388,7 +387,6 @@ namespace M1Fleet
             }
 
             int count2 = 0;
-            //Added OIP-90
 
             foreach (object o in reports)
             {

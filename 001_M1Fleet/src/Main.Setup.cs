@@ -638,8 +638,8 @@ namespace M1Fleet
 					}
 				}
 
-				// The alert radio button gets its text here from its Tag. Line 835 sets it again
-				// from the "Show All Alerts" key when that key exists, and the later value wins.
+				// The alert radio button gets its text here from its Tag. Further down it is set
+				// again from the "Show All Alerts" key when that key exists, and the later value wins.
 				if (ht.Contains(rdbShowAlerts.Tag.ToString())) rdbShowAlerts.Text = ht[rdbShowAlerts.Tag.ToString()].ToString();
 
 				//-------------------------- reports tab strings --------------------------
@@ -774,8 +774,8 @@ namespace M1Fleet
    				//strings not on a tag "|"
 				SensorOn.Text = ht[SensorOn.Tag.ToString()].ToString();
 				// These two lookups have no key check. A missing SensorOn or SensorOff key makes
-				// ToString throw, and the rest of the method is skipped. Lines 845 to 852 repeat
-				// the same assignment with a check.
+				// ToString throw, and the rest of the method is skipped. Further down the same
+				// assignments are repeated with a check.
 				SensorOff.Text = ht[SensorOff.Tag.ToString()].ToString();
 
 				for (int i = 0; i < pnlTracking.Controls.Count; i++)
