@@ -616,9 +616,8 @@ namespace M1Fleet
                     {
                         Device dev = DataManager.GetRegisteredDevice(rows[0]["Number"].ToString());
 
-                        // _message holds the sender number, not the message text, and is passed on
-                        // wherever a device number is expected.
-                        string _message = args[0];
+                        // senderNumber is passed on wherever a device number is expected.
+                        string senderNumber = args[0];
 
                         try
                         {
@@ -679,14 +678,14 @@ namespace M1Fleet
                             // Messages are marked as read only while the first tab is shown.
                             if (m_nTabSelectedIndex == 0)
                             {
-                                Device device = DataManager.GetRegisteredDevice(_message);
+                                Device device = DataManager.GetRegisteredDevice(senderNumber);
                                 if (device != null)
                                 {
                                     DataManager.MarkMessagesAsRead(device.DeviceNumber);
                                 }
                             }
 
-                            FillDataGridReports(_message, 0, dev);
+                            FillDataGridReports(senderNumber, 0, dev);
 
                             //Update TreeNode
                             int lblIndex = 0;
@@ -705,12 +704,12 @@ namespace M1Fleet
                             // thread.
                             if (tvDeviceList.InvokeRequired)
                             {
-                                tvDeviceList.Invoke(DTreeNodeUpdate, new object[] { strLabelText, iconIndex, _message });
+                                tvDeviceList.Invoke(DTreeNodeUpdate, new object[] { strLabelText, iconIndex, senderNumber });
                             }
                             else
                             {
                                 // Update the node in the tree
-                                SUpdateTreeNode(strLabelText, iconIndex, _message);
+                                SUpdateTreeNode(strLabelText, iconIndex, senderNumber);
                             }
 
                             if (!txtCurrPageNumber.InvokeRequired)
@@ -729,17 +728,17 @@ namespace M1Fleet
                             DataRow[] row;
 
                             row = m_dtDevices.Select("Number like '%" + sSelectDevice.Replace("'", "''") + "'");
-                            int iconIndex = util.GetIconIndex(_message, row[0]["Status"].ToString(), row[0]["Icon"].ToString().ToUpper(), lblIndex, ref intSensorType);
+                            int iconIndex = util.GetIconIndex(senderNumber, row[0]["Status"].ToString(), row[0]["Icon"].ToString().ToUpper(), lblIndex, ref intSensorType);
                             
 
                             if (tvDeviceList.InvokeRequired)
                             {
-                                tvDeviceList.Invoke(DTreeNodeUpdate, new object[] { strLabelText, iconIndex, _message });
+                                tvDeviceList.Invoke(DTreeNodeUpdate, new object[] { strLabelText, iconIndex, senderNumber });
                             }
                             else
                             {
                                 // Update the node in the tree
-                                SUpdateTreeNode(strLabelText, iconIndex, _message);
+                                SUpdateTreeNode(strLabelText, iconIndex, senderNumber);
                             }
                         }
                     }
