@@ -577,13 +577,13 @@ namespace M1Fleet
                 this.Invoke(DHideToolTip);
             }
 
-            string[] x;
+            string[] statusText;
 
             // A message is handled only when args[2] is set. args[0] is the sender number and
             // args[1] is the message text.
             if ((object)args[2] != null)
             {
-                x = new string[] { args[0], args[1] };
+                statusText = new string[] { args[0], args[1] };
                 if (m_dtDevices != null)
                 {
                     // This identifies whether the device is registered
@@ -749,18 +749,16 @@ namespace M1Fleet
                         // shows "Unknown" with the raw sender number.
                         if (rows.Length == 1)
                         {
-                            string[] x2 = new String[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Message Received") + " - " + rows[0]["Name"].ToString() + " (" + rows[0]["Number"].ToString() + ")" };
-                            x = x2;
+                            statusText = new String[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Message Received") + " - " + rows[0]["Name"].ToString() + " (" + rows[0]["Number"].ToString() + ")" };
                         }
                         else
                         {
                             string unknown = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Unknown");
-                            string[] x2 = new String[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Message Received") + " - " + unknown + " (" + args[0].ToString() + ")" };
-                            x = x2;
+                            statusText = new String[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Message Received") + " - " + unknown + " (" + args[0].ToString() + ")" };
                         }
 
                         if (!this.IsDisposed)
-                            statusStrip1.BeginInvoke(new UpdateStatusStripText(updateApplicationStatusText), statusStrip1, x);
+                            statusStrip1.BeginInvoke(new UpdateStatusStripText(updateApplicationStatusText), statusStrip1, statusText);
                     }
                     catch (Exception ecx)
                     {
