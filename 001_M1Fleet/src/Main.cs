@@ -517,10 +517,7 @@ namespace M1Fleet
 
         public bool Main_isModemAvailable(string strAction)
         {
-            bool isAvailable;
-            isAvailable = util.isModemAvailable(strAction);
-
-            return isAvailable;
+            return util.isModemAvailable(strAction);
         }
 
         public void SendMessage(string number, string message)
@@ -581,7 +578,7 @@ namespace M1Fleet
 
             // A message is handled only when args[2] is set. args[0] is the sender number and
             // args[1] is the message text.
-            if ((object)args[2] != null)
+            if (args[2] != null)
             {
                 statusText = new string[] { args[0], args[1] };
                 if (m_dtDevices != null)
