@@ -872,7 +872,7 @@ namespace M1Fleet
             string _ReportText2 = string.Empty;
             double testDouble;
             int testInt32;
-            string testString = string.Empty;
+            string timestamp = string.Empty;
 
             // Index 0 is the device name and the last index is the date and time. Both are skipped
             // here, and index 1 is kept as the time part of _DateTimeText.
@@ -880,7 +880,7 @@ namespace M1Fleet
             {
                 if (x == 1)
                 {
-                    testString = datas[x];
+                    timestamp = datas[x];
                 }
                 else if (double.TryParse(datas[x], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out testDouble))
                 {
@@ -903,7 +903,7 @@ namespace M1Fleet
                 _ReportText2 = _ReportText2.Substring(0, _ReportText2.Length - 2);
 
             _ReportText = _ReportText2;
-            _DateTimeText = datas[datas.Length - 1].ToString() + " - " + testString;
+            _DateTimeText = datas[datas.Length - 1].ToString() + " - " + timestamp;
             _ReportCoordinates = string.Join(",", coord);
             _DeviceName = datas[0];
 
