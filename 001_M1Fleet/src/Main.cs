@@ -87,19 +87,19 @@ namespace M1Fleet
             // 3 characters, "abc". The result is lowercased so it can be compared with lowercased
             // message text.
             intSettings = MessageParser._lfDataCommand["25"].ToString().Length - 2;
-            strParsedSettings = MessageParser._lfDataCommand["25"].ToString().ToLower().Substring(0 + 1, intSettings);
+            strParsedSettings = MessageParser._lfDataCommand["25"].ToString().ToLower().Substring(1, intSettings);
 
             intLock = MessageParser._lfDataCommand["15"].ToString().Length - 2;
-            strParsedLock = MessageParser._lfDataCommand["15"].ToString().ToLower().Substring(0 + 1, intLock);
+            strParsedLock = MessageParser._lfDataCommand["15"].ToString().ToLower().Substring(1, intLock);
 
             intName = MessageParser._lfDataCommand["18"].ToString().Length - 2;
-            strParsedName = MessageParser._lfDataCommand["18"].ToString().ToLower().Substring(0 + 1, intName);
+            strParsedName = MessageParser._lfDataCommand["18"].ToString().ToLower().Substring(1, intName);
 
             intHelp = MessageParser._lfDataCommand["39"].ToString().Length - 2;
-            strParsedHelp = MessageParser._lfDataCommand["39"].ToString().ToLower().Substring(0 + 1, intHelp);
+            strParsedHelp = MessageParser._lfDataCommand["39"].ToString().ToLower().Substring(1, intHelp);
 
             intZone = MessageParser._lfDataCommand["34"].ToString().Length - 2;
-            strParsedZone = MessageParser._lfDataCommand["34"].ToString().ToLower().Substring(0 + 1, intZone);
+            strParsedZone = MessageParser._lfDataCommand["34"].ToString().ToLower().Substring(1, intZone);
 
             // The ignition phrases join two entries with a single space, e.g. entry 130 + " " +
             // entry 29 for "on". Matching on them depends on that exact spacing.
