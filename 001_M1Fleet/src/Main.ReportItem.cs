@@ -141,7 +141,7 @@ namespace M1Fleet
                 btnToolTip1.SetToolTip(report.ReportIconPictureBox, "");
                 int atPosition = -1;
                 int nextComma = -1;
-                Font italicFont;
+                Font selectionFont;
                 #region Message with 1 set of GPS Coordinates
 
                 // The second condition is true for every msgType, since no value equals both Trip
@@ -205,9 +205,9 @@ namespace M1Fleet
                         atPosition += 3;
                         nextComma -= atPosition;
                         report.ReportTextBox.Select(atPosition, nextComma);
-                        italicFont = new
+                        selectionFont = new
                             Font(report.ReportTextBox.Font, FontStyle.Bold);
-                        report.ReportTextBox.SelectionFont = italicFont;
+                        report.ReportTextBox.SelectionFont = selectionFont;
                         report.ReportTextBox.SelectionColor = Color.Blue;
                     }
                     else
@@ -223,9 +223,9 @@ namespace M1Fleet
                             atPosition += 3;
                             nextComma -= atPosition;
                             report.ReportTextBox.Select(atPosition, nextComma);
-                            italicFont = new
+                            selectionFont = new
                                 Font(report.ReportTextBox.Font, FontStyle.Bold);
-                            report.ReportTextBox.SelectionFont = italicFont;
+                            report.ReportTextBox.SelectionFont = selectionFont;
                             report.ReportTextBox.SelectionColor = Color.Blue;
 
                             string[] splitLo = report.ReportText.Split(new char[] { ',' });
@@ -240,9 +240,9 @@ namespace M1Fleet
                                     // position as the length. The selection therefore runs on past
                                     // the piece.
                                     report.ReportTextBox.Select(atPosition, nextComma);
-                                    italicFont = new
+                                    selectionFont = new
                                         Font(report.ReportTextBox.Font, FontStyle.Bold);
-                                    report.ReportTextBox.SelectionFont = italicFont;
+                                    report.ReportTextBox.SelectionFont = selectionFont;
                                     report.ReportTextBox.SelectionColor = Color.Blue;
                                 }
                                 else
@@ -250,9 +250,9 @@ namespace M1Fleet
                                     atPosition = report.ReportTextBox.Text.IndexOf(lo.ToString());
                                     nextComma = atPosition + lo.ToString().Length;
                                     report.ReportTextBox.Select(atPosition, nextComma);
-                                    italicFont = new
+                                    selectionFont = new
                                         Font(report.ReportTextBox.Font, FontStyle.Regular);
-                                    report.ReportTextBox.SelectionFont = italicFont;
+                                    report.ReportTextBox.SelectionFont = selectionFont;
                                     report.ReportTextBox.SelectionColor = Color.Black;
                                 }
                             }
@@ -269,9 +269,9 @@ namespace M1Fleet
                                 atPosition = report.ReportTextBox.Text.IndexOf(strOldPosition);
                                 nextComma = atPosition + strOldPosition.Length;
                                 report.ReportTextBox.Select(atPosition, nextComma);
-                                italicFont = new
+                                selectionFont = new
                                     Font(report.ReportTextBox.Font, FontStyle.Regular);
-                                report.ReportTextBox.SelectionFont = italicFont;
+                                report.ReportTextBox.SelectionFont = selectionFont;
                                 report.ReportTextBox.SelectionColor = Color.Black;
                             }
                         }
@@ -346,9 +346,9 @@ namespace M1Fleet
                                 nextComma = nextComma + finalStep;
                                 nextComma -= atPosition;
                                 report.ReportTextBox.Select(atPosition, nextComma);
-                                italicFont = new
+                                selectionFont = new
                                     Font(report.ReportTextBox.Font, FontStyle.Bold);
-                                report.ReportTextBox.SelectionFont = italicFont;
+                                report.ReportTextBox.SelectionFont = selectionFont;
                                 report.ReportTextBox.SelectionColor = Color.Blue;
                             }
                             // finalStep is set after each part, so only the second part is
@@ -433,9 +433,9 @@ namespace M1Fleet
                     atPosition = 0;
                     nextComma = report.ReportTextBox.Text.Length - 1;
                     report.ReportTextBox.Select(atPosition, nextComma);
-                    italicFont = new
+                    selectionFont = new
                         Font(report.ReportTextBox.Font, FontStyle.Bold);
-                    report.ReportTextBox.SelectionFont = italicFont;
+                    report.ReportTextBox.SelectionFont = selectionFont;
                     report.ReportTextBox.SelectionColor = Color.Blue;
 
                     report.ReportGlobeIcon.Visible = false;
@@ -487,9 +487,9 @@ namespace M1Fleet
                         {
                             
                             report.ReportTextBox.Select(atPosition, nextComma);
-                            italicFont = new
+                            selectionFont = new
                                 Font(report.ReportTextBox.Font, FontStyle.Regular);
-                            report.ReportTextBox.SelectionFont = italicFont;
+                            report.ReportTextBox.SelectionFont = selectionFont;
                             report.ReportTextBox.SelectionColor = Color.Black;
                         }
                     }
@@ -517,9 +517,9 @@ namespace M1Fleet
                                     nextComma = atPosition + lo.Length - 1;
 
                                     report.ReportTextBox.Select(atPosition, nextComma);
-                                    italicFont = new
+                                    selectionFont = new
                                         Font(report.ReportTextBox.Font, FontStyle.Bold);
-                                    report.ReportTextBox.SelectionFont = italicFont;
+                                    report.ReportTextBox.SelectionFont = selectionFont;
                                     report.ReportTextBox.SelectionColor = Color.Blue;
                                 }
                                 else
@@ -527,9 +527,9 @@ namespace M1Fleet
                                     atPosition = report.ReportTextBox.Text.IndexOf(lo.ToString());
                                     nextComma = atPosition + lo.ToString().Length;
                                     report.ReportTextBox.Select(atPosition, nextComma);
-                                    italicFont = new
+                                    selectionFont = new
                                         Font(report.ReportTextBox.Font, FontStyle.Regular);
-                                    report.ReportTextBox.SelectionFont = italicFont;
+                                    report.ReportTextBox.SelectionFont = selectionFont;
                                     report.ReportTextBox.SelectionColor = Color.Black;
                                 }
                             }
@@ -642,9 +642,9 @@ namespace M1Fleet
                             atPosition += 3;
                             nextComma -= atPosition;
                             report.ReportTextBox.Select(atPosition, nextComma);
-                            Font italicFont = new
+                            Font selectionFont = new
                                 Font(report.ReportTextBox.Font, FontStyle.Bold);
-                            report.ReportTextBox.SelectionFont = italicFont;
+                            report.ReportTextBox.SelectionFont = selectionFont;
                             report.ReportTextBox.SelectionColor = Color.Blue;
                         }
 
@@ -706,9 +706,9 @@ namespace M1Fleet
                                     nextComma = nextComma + finalStep;
                                     nextComma -= atPosition;
                                     report.ReportTextBox.Select(atPosition, nextComma);
-                                    Font italicFont = new
+                                    Font selectionFont = new
                                         Font(report.ReportTextBox.Font, FontStyle.Bold);
-                                    report.ReportTextBox.SelectionFont = italicFont;
+                                    report.ReportTextBox.SelectionFont = selectionFont;
                                     report.ReportTextBox.SelectionColor = Color.Blue;
                                 }
                                 finalStep = item.Length + 5;
