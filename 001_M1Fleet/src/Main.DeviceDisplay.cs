@@ -214,7 +214,7 @@ namespace M1Fleet
             string strData = "";
             int iLength;
             int iItemLength;
-            bool b = false;
+            bool bMarkedLineSeen = false;
 
             // Element 0 is never read; rendering starts at index 1. A line with no recognised
             // marker is emitted whole only until the first marked line has been seen, and after
@@ -247,7 +247,7 @@ namespace M1Fleet
                 // iLength is 0; both cases are treated as plain text.
                 if (iLength < 1)
                 {
-                    if (!b)
+                    if (!bMarkedLineSeen)
                         strData = items[i].ToString() + "<br> ";
                     else
                         strData = "";
@@ -257,7 +257,7 @@ namespace M1Fleet
                     // The second Substring takes the remaining iItemLength - iLength characters,
                     // so the plain head and the bold tail together reproduce the item exactly.
                     strData = items[i].ToString().Substring(0, iLength) + "<font color='blue'><b>" + items[i].ToString().Substring(iLength, iItemLength - iLength) + "</b></font><br> ";
-                    b = true;
+                    bMarkedLineSeen = true;
                     // Only marked lines can become startDesc or endDesc; if both tokens occur in
                     // one item, the _lfData["96"] test is checked first and wins.
                     if (items[i].ToString().Contains(M1Fleet.Comms.MessageParser._lfData["96"].ToString()))
@@ -280,7 +280,7 @@ namespace M1Fleet
             string strData = "";
             int iLength;
             int iItemLength;
-            bool b = false;
+            bool bMarkedLineSeen = false;
 
             for (int i = 1; i < items.Length; i++)
             {
@@ -308,7 +308,7 @@ namespace M1Fleet
 
                 if (iLength < 1)
                 {
-                    if (!b)
+                    if (!bMarkedLineSeen)
                         strData = items[i].ToString() + "<br> ";
                     else
                         strData = "";
@@ -316,7 +316,7 @@ namespace M1Fleet
                 else
                 {
                     strData = items[i].ToString().Substring(0, iLength) + "<font color='blue'><b>" + items[i].ToString().Substring(iLength, iItemLength - iLength) + "</b></font><br> ";
-                    b = true;
+                    bMarkedLineSeen = true;
                 }
 
                 sb.AppendFormat("{0}", strData);
@@ -334,7 +334,7 @@ namespace M1Fleet
             string strData = "";
             int iLength;
             int iItemLength;
-            bool b = false;
+            bool bMarkedLineSeen = false;
 
             sb.Append("<font face='tahoma' size='1'>");
 
@@ -369,7 +369,7 @@ namespace M1Fleet
 
                 if (iLength < 1)
                 {
-                    if (!b)
+                    if (!bMarkedLineSeen)
                         strData = items[i].ToString() + "<br>";
                     else
                         strData = "";
@@ -381,7 +381,7 @@ namespace M1Fleet
                     if (items[i].ToString().Substring(0, iLength).Contains(strEnd))
                         strData = "<br>" + strData;
 
-                    b = true;
+                    bMarkedLineSeen = true;
                 }
                 sb.AppendFormat("{0}", strData);
             }
