@@ -432,8 +432,7 @@ namespace M1Fleet
                     {
                         sb.AppendFormat("<font size='1' face='tahoma'  >{0}</br>{1}</br>{2}</br>", name, items[1], items[2]);
 
-                        int timeIndex = 3;
-                        sb.Append("<font color='blue'><strong>" + items[timeIndex] + "</strong></font><br/>");
+                        sb.Append("<font color='blue'><strong>" + items[3] + "</strong></font><br/>");
 
                         sb.AppendFormat("{0}</font>", time);
                     }
@@ -489,8 +488,7 @@ namespace M1Fleet
 
             // Any element that is not a string would make this conversion throw, but only strings
             // are ever added to arr.
-            string[] outVals = (String[])arr.ToArray(System.Type.GetType("System.String"));
-            return outVals;
+            return (String[])arr.ToArray(System.Type.GetType("System.String"));
         }
 
         #region Load Trajectories
