@@ -81,7 +81,7 @@ namespace M1Fleet
             {
                 foreColor = M1Fleet.Data.ConfigurationData.GetSystemColor("DeviceListItemHighlightForeColor");
                 if ((e.State & TreeNodeStates.Focused) != 0)
-                    foreColor = foreColor = M1Fleet.Data.ConfigurationData.GetSystemColor("DeviceListItemHighlightForeColor");
+                    foreColor = M1Fleet.Data.ConfigurationData.GetSystemColor("DeviceListItemHighlightForeColor");
             }
             Color backColor = e.Node.BackColor;
             if (backColor == Color.Empty)
