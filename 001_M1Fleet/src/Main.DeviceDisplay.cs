@@ -690,13 +690,13 @@ namespace M1Fleet
                         if (deviceID.Length > 0)
                         {
                             M1Fleet.Data.Device dev = M1Fleet.Data.DataManager.GetRegisteredDevice(deviceID);
-                            string txt = M1Fleet.Data.ConfigurationData.RegisterCommand;
+                            string registerCommand = M1Fleet.Data.ConfigurationData.RegisterCommand;
                             // The device's PIN code replaces the _pincode_ placeholder in the
                             // configured register command.
-                            string txt2 = txt.Replace("_pincode_", dev.PINCode);
+                            string cmd = registerCommand.Replace("_pincode_", dev.PINCode);
                             string strAction = "send";
 
-                            RegisterDevice_BySMS(strAction, dev, txt2);
+                            RegisterDevice_BySMS(strAction, dev, cmd);
                         }
                     }
                 }
@@ -708,11 +708,11 @@ namespace M1Fleet
                 string deviceID = this.tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
 
                 M1Fleet.Data.Device dev = M1Fleet.Data.DataManager.GetRegisteredDevice(deviceID);
-                string txt = M1Fleet.Data.ConfigurationData.RegisterCommand;
-                string txt2 = txt.Replace("_pincode_", dev.PINCode);
+                string registerCommand = M1Fleet.Data.ConfigurationData.RegisterCommand;
+                string cmd = registerCommand.Replace("_pincode_", dev.PINCode);
                 string strAction = "send";
 
-                RegisterDevice_BySMS(strAction, dev, txt2);
+                RegisterDevice_BySMS(strAction, dev, cmd);
             }
         }
 
