@@ -56,7 +56,7 @@ namespace M1Fleet
                     {
                         // When the combo has no bound value, the typed text is used instead, so
                         // free-typed intervals are handled too.
-                        string _Tmp = cmbTime.SelectedValue ==  null ? cmbTime.Text :
+                        string _periodicTime = cmbTime.SelectedValue ==  null ? cmbTime.Text :
                             cmbTime.SelectedValue.ToString();
 
                         // Periodic find is resent only when the checkbox, the distance or the
@@ -65,7 +65,7 @@ namespace M1Fleet
                         if (
                             _dev.PeriodicFind == ((CheckBox)ctl).Checked &&
                             _dev.PeriodicDistance.ToString() == txtPeriodicFindDistance.Text &&
-                            _dev.PeriodicTime.ToString() == GetMinutes(_Tmp)
+                            _dev.PeriodicTime.ToString() == GetMinutes(_periodicTime)
                             )
                         {
 
@@ -223,10 +223,10 @@ namespace M1Fleet
                 // reflects the form even if sending fails.
                 DataManager.UpdateRegisteredDevice(_data);
 
-                string _temp = util.GenerateMessage(_cmdtoSend);
-                if (_temp.Length > 0)
+                string _safetyCmd = util.GenerateMessage(_cmdtoSend);
+                if (_safetyCmd.Length > 0)
                 {
-                    sendAdminMessage(_temp);
+                    sendAdminMessage(_safetyCmd);
                 }
             }
         }
@@ -648,20 +648,20 @@ namespace M1Fleet
             DataManager.UpdateRegisteredDevice(data, srcDeviceNumber);
 
 
-            string _tmp = null;
+            string _setToRead = null;
             if (dev != null)
             {
-                int _var = 2;
+                int _status = 2;
 
                 // The value passed to UpdateAppStatus is 2 when all three modes are Normal, and 1
                 // otherwise.
                 if (dev.Status == "Normal|Normal|Normal")
-                    _var = 2;
+                    _status = 2;
                 else
-                    _var = 1;
+                    _status = 1;
 
-                tvDeviceList.SelectedNode.Text = getLabelString(dev.DeviceNumber, dev.Name, ref _tmp);
-                DataManager.UpdateAppStatus(dev.DeviceNumber, _var);
+                tvDeviceList.SelectedNode.Text = getLabelString(dev.DeviceNumber, dev.Name, ref _setToRead);
+                DataManager.UpdateAppStatus(dev.DeviceNumber, _status);
             }
         }
 
@@ -795,10 +795,10 @@ namespace M1Fleet
             // The map page's height is set to the browser's display height less 20. For example, a
             // display 600 pixels high gives "580". InvokeScript is skipped until a document has
             // loaded.
-            int _val = webBrowser1.DisplayRectangle.Size.Height - 20;
+            int _height = webBrowser1.DisplayRectangle.Size.Height - 20;
 
             if (webBrowser1.Document != null)
-                webBrowser1.Document.InvokeScript("setHeight", new object[] { _val.ToString() });
+                webBrowser1.Document.InvokeScript("setHeight", new object[] { _height.ToString() });
         }
 
         private void Zone_CheckedChanged(object sender, EventArgs e)
