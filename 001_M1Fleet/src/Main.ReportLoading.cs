@@ -254,7 +254,7 @@ namespace M1Fleet
             Application.DoEvents();
 
             object[] reports = DataManager.GetReportEntries(itemID);
-            ArrayList html = new ArrayList();
+            ArrayList filteredReports = new ArrayList();
 
 
             int count = 0;
@@ -286,7 +286,7 @@ namespace M1Fleet
                 {
                     count++;
                     values[3] = count.ToString();
-                    html.Add(o);
+                    filteredReports.Add(o);
                 }
 
 
@@ -304,48 +304,48 @@ namespace M1Fleet
                     {
                         count++;
                         values[3] = count.ToString();
-                        html.Add(o);
+                        filteredReports.Add(o);
                     }
                     else if (bool.Parse(reportHash["Trip"].ToString()) && type == MessageType.Trip)
                     {
                         count++;
                         values[3] = count.ToString();
-                        html.Add(o);
+                        filteredReports.Add(o);
                     }
                     else if (bool.Parse(reportHash["SOS"].ToString()) && type == MessageType.SOS)
                     {
                         count++;
                         values[3] = count.ToString();
-                        html.Add(o);
+                        filteredReports.Add(o);
                     }
                     else if (bool.Parse(reportHash["Power"].ToString()) && type == MessageType.Power)
                     {
                         count++;
                         values[3] = count.ToString();
-                        html.Add(o);
+                        filteredReports.Add(o);
                     }
                     else if (bool.Parse(reportHash["Ignition"].ToString()) && type == MessageType.Ignition)
                     {
                         count++;
                         values[3] = count.ToString();
-                        html.Add(o);
+                        filteredReports.Add(o);
                     }
                     else if (bool.Parse(reportHash["Find"].ToString()) && type == MessageType.Find)
                     {
                         count++;
                         values[3] = count.ToString();
-                        html.Add(o);
+                        filteredReports.Add(o);
                     }
                     else if (bool.Parse(reportHash["Alarm"].ToString()) && type == MessageType.Alarm)
                     {
                         count++;
                         values[3] = count.ToString();
-                        html.Add(o);
+                        filteredReports.Add(o);
                     }
                 }
             }
 
-            reports = html.ToArray();
+            reports = filteredReports.ToArray();
 
             //get number of pages to display
             int pages = reports.Length / _reportDisplayLimit;
@@ -386,11 +386,11 @@ namespace M1Fleet
 
             }
 
-            int count2 = 0;
+            int position = 0;
 
             foreach (object o in reports)
             {
-                count2++;
+                position++;
                 string[] values = (string[])o;
                 entryCount = System.Convert.ToInt32(values[3]);
                 minToload = System.Convert.ToInt32(values[3]);
@@ -403,7 +403,7 @@ namespace M1Fleet
 
                     // Row shading alternates on the position in the filtered list, counting rows
                     // that fall outside the page.
-                    if (count2 % 2 == 0)
+                    if (position % 2 == 0)
                     {
                         reportItem.BackColor = Color.White;
                     }
