@@ -916,10 +916,10 @@ namespace M1Fleet
 				}
 
 				//load hashtablestrings
-				string sExceInfo = "Exclude Info Reports";
+				string sExcludeInfoReports = "Exclude Info Reports";
 				// These keys are the literal English strings, not control Tags. The text only
 				// changes when the table contains that exact phrase.
-				if (ht[sExceInfo] != null) ckbShowAll.Text = ht[sExceInfo].ToString();
+				if (ht[sExcludeInfoReports] != null) ckbShowAll.Text = ht[sExcludeInfoReports].ToString();
 
 				string sShowAll = "Show All";
 				if (ht[sShowAll] != null) rdbShowAll.Text = ht[sShowAll].ToString();
@@ -927,8 +927,8 @@ namespace M1Fleet
 				string sShowAllAlerts = "Show All Alerts";
 				if (ht[sShowAllAlerts] != null) rdbShowAlerts.Text = ht[sShowAllAlerts].ToString();
 
-				string sLoade = "Loading Reports";
-				if (ht[sLoade] != null) lblLoading.Text = ht[sLoade].ToString();
+				string sLoadingReports = "Loading Reports";
+				if (ht[sLoadingReports] != null) lblLoading.Text = ht[sLoadingReports].ToString();
 				
 				if (ht.Contains(ckbFilterDate.Tag.ToString()))
 				{
