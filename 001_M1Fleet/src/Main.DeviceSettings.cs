@@ -857,8 +857,8 @@ namespace M1Fleet
             btnToolTip.SetToolTip(btnTripNow, DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Trip Now"));
             btnToolTip.SetToolTip(btnAlarmOn, DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Alarm On"));
 
-            tmpToolTip = DataManager.GetApplicationResources_DistinctValue(ConfigurationData.ApplicationLanguage, "display on map");
-            btnToolTip.SetToolTip(btnMap, tmpToolTip);
+            mapToolTipText = DataManager.GetApplicationResources_DistinctValue(ConfigurationData.ApplicationLanguage, "display on map");
+            btnToolTip.SetToolTip(btnMap, mapToolTipText);
 
             btnToolTip.SetToolTip(btnUnSelect, DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "select all"));
             btnToolTip.SetToolTip(btnSearch, DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Search"));

@@ -152,7 +152,7 @@ namespace M1Fleet
                         HideGlobe(report);
                     else if (message.ToLower().Contains(strReporting))
                         HideGlobe(report);
-                    btnToolTip1.SetToolTip(report.ReportIconPictureBox, tmpToolTip);
+                    btnToolTip1.SetToolTip(report.ReportIconPictureBox, mapToolTipText);
 
                     #region Coloring of the AT Portion of the report
                     // Looks for the place name after the AT word, matched with spaces around it,
@@ -291,7 +291,7 @@ namespace M1Fleet
                         report.ReportIconPictureBox.Cursor = Cursors.Hand;
                     }
 
-                    btnToolTip1.SetToolTip(report.ReportIconPictureBox, tmpToolTip);
+                    btnToolTip1.SetToolTip(report.ReportIconPictureBox, mapToolTipText);
 
                     #region Coloring of the AT Portions of the report
                     // A trip text is split at ", " plus the END word into a start part and an end
@@ -661,7 +661,7 @@ namespace M1Fleet
                             report.ReportGlobeIcon.Visible = true;
                         report.ReportIconPictureBox.Cursor = Cursors.Hand;
                         // This uses the form's shared btnToolTip, not a per-card tooltip.
-                        btnToolTip.SetToolTip(report.ReportIconPictureBox, tmpToolTip);
+                        btnToolTip.SetToolTip(report.ReportIconPictureBox, mapToolTipText);
 
                         #region Coloring of the AT Portions of the report
                         string[] modifiedMsg = msgstring.Split(new String[] { ", " + strEnd }, StringSplitOptions.None);
@@ -875,7 +875,7 @@ namespace M1Fleet
         private DCloseCheckForm dCloseFormCheck;
         private InvokeHideToolTip DHideToolTip;
         private DSetProgressCheck SetProgressFrmCheck;
-        private string tmpToolTip;
+        private string mapToolTipText;
 
         #region Schedule Checker
         public void ReInitializeTimer()

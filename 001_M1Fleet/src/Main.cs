@@ -175,7 +175,7 @@ namespace M1Fleet
 
         public void SetApplicationResources()
         {
-            tmpToolTip = DataManager.GetApplicationResources_DistinctValue(ConfigurationData.ApplicationLanguage, "display on map");
+            mapToolTipText = DataManager.GetApplicationResources_DistinctValue(ConfigurationData.ApplicationLanguage, "display on map");
         }
 
         private void alarmTimer_Tick(object sender, EventArgs e)
