@@ -668,7 +668,7 @@ namespace M1Fleet
                             sSelectedDeviceID = m_sSelectedDeviceID;
                         }
 
-                        int intSensorType = 0;
+                        int intAppStatus = 0;
                         
                         if (sSelectDevice.ToUpper() == sSelectedDeviceID)
                         {
@@ -694,7 +694,7 @@ namespace M1Fleet
                             // one row.
                             strLabelText = getLabelString(row[0]["Number"].ToString(), row[0]["Name"].ToString(), ref lblIndex);
 
-                            int iconIndex = util.GetIconIndex(sSelectDevice, row[0]["Status"].ToString(), row[0]["Icon"].ToString().ToUpper(), lblIndex, ref intSensorType);
+                            int iconIndex = util.GetIconIndex(sSelectDevice, row[0]["Status"].ToString(), row[0]["Icon"].ToString().ToUpper(), lblIndex, ref intAppStatus);
 
                             // Tree, page number and grid controls must be updated on the UI
                             // thread. The Invoke branches cover calls that arrive from the modem
@@ -725,7 +725,7 @@ namespace M1Fleet
                             DataRow[] row;
 
                             row = m_dtDevices.Select("Number like '%" + sSelectDevice.Replace("'", "''") + "'");
-                            int iconIndex = util.GetIconIndex(senderNumber, row[0]["Status"].ToString(), row[0]["Icon"].ToString().ToUpper(), lblIndex, ref intSensorType);
+                            int iconIndex = util.GetIconIndex(senderNumber, row[0]["Status"].ToString(), row[0]["Icon"].ToString().ToUpper(), lblIndex, ref intAppStatus);
                             
 
                             if (tvDeviceList.InvokeRequired)
