@@ -271,8 +271,8 @@ namespace M1Fleet
             m_dtDevices.Columns.Add(new DataColumn("ImageIndex", typeof(Int32)));
             m_dtDevices.Columns.Add(new DataColumn("SortValue"));
 
-            int index = 0;
-            int count = 0;
+            int msgCount = 0;
+            int appStatus = 0;
             foreach (DataRow r in m_dtDevices.Rows)
             {
                 // Any device row with a pending alert makes the alerts indicator visible. Rows
@@ -282,7 +282,7 @@ namespace M1Fleet
                     pbAlerts.Visible = true;
                 }
 
-                int i = util.GetIconIndex(r["Number"].ToString(), r["Status"].ToString(), r["Icon"].ToString().ToUpper(), index, ref count);
+                int i = util.GetIconIndex(r["Number"].ToString(), r["Status"].ToString(), r["Icon"].ToString().ToUpper(), msgCount, ref appStatus);
                 r["ImageIndex"] = i;
 
                 // Icon names containing "2." rank 2 and names containing "3." rank 1. All others
@@ -319,7 +319,7 @@ namespace M1Fleet
             string _nameLabel = _dev.Name;
             // The icon index is computed from the status that GetDeviceDataToSave has just
             // rewritten on the same Device object.
-            int _imgIndex = util.GetIconIndex(_dev.DeviceNumber, _dev.Status.ToString(), _dev.Icon.ToString().ToUpper(), _contexticonselected, ref count);
+            int _imgIndex = util.GetIconIndex(_dev.DeviceNumber, _dev.Status.ToString(), _dev.Icon.ToString().ToUpper(), _contexticonselected, ref appStatus);
 
             _nameLabel = getLabelString(_dev.DeviceNumber, _dev.Name, ref _contexticonselected);
             SUpdateTreeNode(_nameLabel, _imgIndex, _dev.DeviceNumber);
@@ -448,8 +448,8 @@ namespace M1Fleet
             m_dtDevices.Columns.Add(new DataColumn("ImageIndex", typeof(Int32)));
             m_dtDevices.Columns.Add(new DataColumn("SortValue"));
 
-            int index = 0;
-            int count = 0;
+            int msgCount = 0;
+            int appStatus = 0;
             foreach (DataRow r in m_dtDevices.Rows)
             {
                 if (bool.Parse(r["Alert"].ToString()))
@@ -457,7 +457,7 @@ namespace M1Fleet
                     pbAlerts.Visible = true;
                 }
 
-                int i = util.GetIconIndex(r["Number"].ToString(), r["Status"].ToString(), r["Icon"].ToString().ToUpper(), index, ref count);
+                int i = util.GetIconIndex(r["Number"].ToString(), r["Status"].ToString(), r["Icon"].ToString().ToUpper(), msgCount, ref appStatus);
                 r["ImageIndex"] = i;
 
                 if (imageList2.Images.Keys[i].ToString().ToUpper().Contains("2."))
@@ -488,7 +488,7 @@ namespace M1Fleet
             int _contexticonselected = 0;
 
             string _nameLabel = _dev.Name;
-            int _imgIndex = util.GetIconIndex(_dev.DeviceNumber, _dev.Status.ToString(), _dev.Icon.ToString().ToUpper(), _contexticonselected, ref count);
+            int _imgIndex = util.GetIconIndex(_dev.DeviceNumber, _dev.Status.ToString(), _dev.Icon.ToString().ToUpper(), _contexticonselected, ref appStatus);
             _nameLabel = getLabelString(_dev.DeviceNumber, _dev.Name, ref _contexticonselected);
 
             SUpdateTreeNode(_nameLabel, _imgIndex, _dev.DeviceNumber);
@@ -541,8 +541,8 @@ namespace M1Fleet
             m_dtDevices.Columns.Add(new DataColumn("ImageIndex", typeof(Int32)));
             m_dtDevices.Columns.Add(new DataColumn("SortValue"));
 
-            int index = 0;
-            int count = 0;
+            int msgCount = 0;
+            int appStatus = 0;
             foreach (DataRow r in m_dtDevices.Rows)
             {
                 if (bool.Parse(r["Alert"].ToString()))
@@ -550,7 +550,7 @@ namespace M1Fleet
                     pbAlerts.Visible = true;
                 }
 
-                int i = util.GetIconIndex(r["Number"].ToString(), r["Status"].ToString(), r["Icon"].ToString().ToUpper(), index, ref count);
+                int i = util.GetIconIndex(r["Number"].ToString(), r["Status"].ToString(), r["Icon"].ToString().ToUpper(), msgCount, ref appStatus);
                 r["ImageIndex"] = i;
 
                 if (imageList2.Images.Keys[i].ToString().ToUpper().Contains("2."))
@@ -584,7 +584,7 @@ namespace M1Fleet
             int _contexticonselected = 0;
 
             string _nameLabel = _dev.Name;
-            int _imgIndex = util.GetIconIndex(_dev.DeviceNumber, _dev.Status.ToString(), _dev.Icon.ToString().ToUpper(), _contexticonselected, ref count);
+            int _imgIndex = util.GetIconIndex(_dev.DeviceNumber, _dev.Status.ToString(), _dev.Icon.ToString().ToUpper(), _contexticonselected, ref appStatus);
             _nameLabel = getLabelString(_dev.DeviceNumber, _dev.Name, ref _contexticonselected);
 
             SUpdateTreeNode(_nameLabel, _imgIndex, _dev.DeviceNumber);
