@@ -869,7 +869,7 @@ namespace M1Fleet
             string[] datas = message.Split(new string[] { ": ", ", " }, StringSplitOptions.None);
             string[] coord = getCoordinates(datas);
 
-            string _ReportText2 = string.Empty;
+            string reportText = string.Empty;
             double testDouble;
             int testInt32;
             string timestamp = string.Empty;
@@ -888,21 +888,21 @@ namespace M1Fleet
                     // their text is longer than 10 characters, and integer fields are added as
                     // well.
                     if (testDouble.ToString().Length > 10)
-                        _ReportText2 += testDouble.ToString();
+                        reportText += testDouble.ToString();
 
                     if (int.TryParse(datas[x], out testInt32))
-                        _ReportText2 += testInt32.ToString();
+                        reportText += testInt32.ToString();
                 }
                 else if (x > 1)
-                    _ReportText2 = _ReportText2 + datas[x] + ", ";
+                    reportText = reportText + datas[x] + ", ";
 
             }
 
             // The trailing ", " is removed only when the text is longer than 10 characters.
-            if (_ReportText2.Length > 10)
-                _ReportText2 = _ReportText2.Substring(0, _ReportText2.Length - 2);
+            if (reportText.Length > 10)
+                reportText = reportText.Substring(0, reportText.Length - 2);
 
-            _ReportText = _ReportText2;
+            _ReportText = reportText;
             _DateTimeText = datas[datas.Length - 1].ToString() + " - " + timestamp;
             _ReportCoordinates = string.Join(",", coord);
             _DeviceName = datas[0];
