@@ -71,8 +71,8 @@ namespace M1Fleet
             Font nodeFont = (e.Node.NodeFont != null) ? e.Node.NodeFont : e.Node.TreeView.Font;
             Size Textsize = TextRenderer.MeasureText(e.Node.Text, nodeFont);
             // The back rectangle is one pixel to the left and two pixels wider than the measured
-            // text, while the text itself is drawn 10 pixels lower in rect2.
-            Rectangle rect = new Rectangle(e.Bounds.X - 1, e.Bounds.Y, Textsize.Width + 2, e.Bounds.Height);
+            // text, while the text itself is drawn 10 pixels lower in textRect.
+            Rectangle backRect = new Rectangle(e.Bounds.X - 1, e.Bounds.Y, Textsize.Width + 2, e.Bounds.Height);
 
             Color foreColor = M1Fleet.Data.ConfigurationData.GetSystemColor("DeviceListItemForeColor");
             if (foreColor == Color.Empty)
@@ -90,9 +90,9 @@ namespace M1Fleet
             if (e.Node == e.Node.TreeView.SelectedNode)
                 backColor = M1Fleet.Data.ConfigurationData.GetSystemColor("ReportAndDeviceHighlight");
             SolidBrush backBrush = new SolidBrush(backColor);
-            e.Graphics.FillRectangle(backBrush, rect);
+            e.Graphics.FillRectangle(backBrush, backRect);
 
-            Rectangle rect2 = new Rectangle(e.Bounds.X - 1, e.Bounds.Y + 10, Textsize.Width + 2, e.Bounds.Height);
+            Rectangle textRect = new Rectangle(e.Bounds.X - 1, e.Bounds.Y + 10, Textsize.Width + 2, e.Bounds.Height);
 
             // Every node's Tag must be non-null, because ToString is called on it for every node,
             // device or not.
@@ -111,19 +111,19 @@ namespace M1Fleet
                     // value would throw here.
                     if (bool.Parse(dr[0]["Alert"].ToString()))
                     {
-                        Rectangle rect3 = new Rectangle(e.Bounds.X - 17, e.Bounds.Y + 12, 20, 20);
+                        Rectangle alertRect = new Rectangle(e.Bounds.X - 17, e.Bounds.Y + 12, 20, 20);
                         if (this.m_imgAlert != null)
                         {
                             this.pbAlerts.Visible = true;
                             this.isAlarmActivated = true;
                             this.alarmTimer.Start();
-                            e.Graphics.DrawImage(this.m_imgAlert, rect3);
+                            e.Graphics.DrawImage(this.m_imgAlert, alertRect);
                         }
                     }
                 }
             }
 
-            TextRenderer.DrawText(e.Graphics, e.Node.Text, nodeFont, rect2, foreColor, TextFormatFlags.Default);
+            TextRenderer.DrawText(e.Graphics, e.Node.Text, nodeFont, textRect, foreColor, TextFormatFlags.Default);
 
             // nodeFont is the node's or the tree's own font, so it is not disposed here.
             backBrush.Dispose();
