@@ -441,7 +441,7 @@ namespace M1Fleet
                     report.ReportGlobeIcon.Visible = false;
                     report.ReportIconPictureBox.Cursor = Cursors.Default;
 
-                    string d = "";
+                    string leadIn = "";
                     // Pieces start at index 2, so the timestamp piece is excluded, but the final
                     // date piece is included.
                     for (int i = 2; i < Lines.Length; i++)
@@ -474,14 +474,14 @@ namespace M1Fleet
                         else
                             nextComma = Lines[i].ToString().Length - 1;
 
-                        d = Lines[i].ToString().Substring(0, nextComma);
+                        leadIn = Lines[i].ToString().Substring(0, nextComma);
 
                         // A piece containing AT is looked up whole, and other pieces by their
                         // prefix. A piece not found in the text is skipped.
                         if (Lines[i].ToString().Contains(strAT + " "))
                             atPosition = report.ReportTextBox.Text.IndexOf(Lines[i].ToString());
                         else
-                            atPosition = report.ReportTextBox.Text.IndexOf(d);
+                            atPosition = report.ReportTextBox.Text.IndexOf(leadIn);
 
                         if (atPosition > -1)
                         {
