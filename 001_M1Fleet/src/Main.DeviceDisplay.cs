@@ -71,8 +71,8 @@ namespace M1Fleet
             Font nodeFont = (e.Node.NodeFont != null) ? e.Node.NodeFont : e.Node.TreeView.Font;
             Size Textsize = TextRenderer.MeasureText(e.Node.Text, nodeFont);
             // The back rectangle is one pixel to the left and two pixels wider than the measured
-            // text, while the text itself is drawn 10 pixels lower in rect2.
-            Rectangle rect = new Rectangle(e.Bounds.X - 1, e.Bounds.Y, Textsize.Width + 2, e.Bounds.Height);
+            // text, while the text itself is drawn 10 pixels lower in textRect.
+            Rectangle backRect = new Rectangle(e.Bounds.X - 1, e.Bounds.Y, Textsize.Width + 2, e.Bounds.Height);
 
             Color foreColor = M1Fleet.Data.ConfigurationData.GetSystemColor("DeviceListItemForeColor");
             if (foreColor == Color.Empty)
@@ -81,7 +81,7 @@ namespace M1Fleet
             {
                 foreColor = M1Fleet.Data.ConfigurationData.GetSystemColor("DeviceListItemHighlightForeColor");
                 if ((e.State & TreeNodeStates.Focused) != 0)
-                    foreColor = foreColor = M1Fleet.Data.ConfigurationData.GetSystemColor("DeviceListItemHighlightForeColor");
+                    foreColor = M1Fleet.Data.ConfigurationData.GetSystemColor("DeviceListItemHighlightForeColor");
             }
             Color backColor = e.Node.BackColor;
             if (backColor == Color.Empty)
@@ -90,9 +90,9 @@ namespace M1Fleet
             if (e.Node == e.Node.TreeView.SelectedNode)
                 backColor = M1Fleet.Data.ConfigurationData.GetSystemColor("ReportAndDeviceHighlight");
             SolidBrush backBrush = new SolidBrush(backColor);
-            e.Graphics.FillRectangle(backBrush, rect);
+            e.Graphics.FillRectangle(backBrush, backRect);
 
-            Rectangle rect2 = new Rectangle(e.Bounds.X - 1, e.Bounds.Y + 10, Textsize.Width + 2, e.Bounds.Height);
+            Rectangle textRect = new Rectangle(e.Bounds.X - 1, e.Bounds.Y + 10, Textsize.Width + 2, e.Bounds.Height);
 
             // Every node's Tag must be non-null, because ToString is called on it for every node,
             // device or not.
@@ -111,19 +111,19 @@ namespace M1Fleet
                     // value would throw here.
                     if (bool.Parse(dr[0]["Alert"].ToString()))
                     {
-                        Rectangle rect3 = new Rectangle(e.Bounds.X - 17, e.Bounds.Y + 12, 20, 20);
+                        Rectangle alertRect = new Rectangle(e.Bounds.X - 17, e.Bounds.Y + 12, 20, 20);
                         if (this.m_imgAlert != null)
                         {
                             this.pbAlerts.Visible = true;
                             this.isAlarmActivated = true;
                             this.alarmTimer.Start();
-                            e.Graphics.DrawImage(this.m_imgAlert, rect3);
+                            e.Graphics.DrawImage(this.m_imgAlert, alertRect);
                         }
                     }
                 }
             }
 
-            TextRenderer.DrawText(e.Graphics, e.Node.Text, nodeFont, rect2, foreColor, TextFormatFlags.Default);
+            TextRenderer.DrawText(e.Graphics, e.Node.Text, nodeFont, textRect, foreColor, TextFormatFlags.Default);
 
             // nodeFont is the node's or the tree's own font, so it is not disposed here.
             backBrush.Dispose();
@@ -214,7 +214,7 @@ namespace M1Fleet
             string strData = "";
             int iLength;
             int iItemLength;
-            bool b = false;
+            bool bMarkedLineSeen = false;
 
             // Element 0 is never read; rendering starts at index 1. A line with no recognised
             // marker is emitted whole only until the first marked line has been seen, and after
@@ -247,7 +247,7 @@ namespace M1Fleet
                 // iLength is 0; both cases are treated as plain text.
                 if (iLength < 1)
                 {
-                    if (!b)
+                    if (!bMarkedLineSeen)
                         strData = items[i].ToString() + "<br> ";
                     else
                         strData = "";
@@ -257,7 +257,7 @@ namespace M1Fleet
                     // The second Substring takes the remaining iItemLength - iLength characters,
                     // so the plain head and the bold tail together reproduce the item exactly.
                     strData = items[i].ToString().Substring(0, iLength) + "<font color='blue'><b>" + items[i].ToString().Substring(iLength, iItemLength - iLength) + "</b></font><br> ";
-                    b = true;
+                    bMarkedLineSeen = true;
                     // Only marked lines can become startDesc or endDesc; if both tokens occur in
                     // one item, the _lfData["96"] test is checked first and wins.
                     if (items[i].ToString().Contains(M1Fleet.Comms.MessageParser._lfData["96"].ToString()))
@@ -280,7 +280,7 @@ namespace M1Fleet
             string strData = "";
             int iLength;
             int iItemLength;
-            bool b = false;
+            bool bMarkedLineSeen = false;
 
             for (int i = 1; i < items.Length; i++)
             {
@@ -308,7 +308,7 @@ namespace M1Fleet
 
                 if (iLength < 1)
                 {
-                    if (!b)
+                    if (!bMarkedLineSeen)
                         strData = items[i].ToString() + "<br> ";
                     else
                         strData = "";
@@ -316,7 +316,7 @@ namespace M1Fleet
                 else
                 {
                     strData = items[i].ToString().Substring(0, iLength) + "<font color='blue'><b>" + items[i].ToString().Substring(iLength, iItemLength - iLength) + "</b></font><br> ";
-                    b = true;
+                    bMarkedLineSeen = true;
                 }
 
                 sb.AppendFormat("{0}", strData);
@@ -334,7 +334,7 @@ namespace M1Fleet
             string strData = "";
             int iLength;
             int iItemLength;
-            bool b = false;
+            bool bMarkedLineSeen = false;
 
             sb.Append("<font face='tahoma' size='1'>");
 
@@ -369,7 +369,7 @@ namespace M1Fleet
 
                 if (iLength < 1)
                 {
-                    if (!b)
+                    if (!bMarkedLineSeen)
                         strData = items[i].ToString() + "<br>";
                     else
                         strData = "";
@@ -381,7 +381,7 @@ namespace M1Fleet
                     if (items[i].ToString().Substring(0, iLength).Contains(strEnd))
                         strData = "<br>" + strData;
 
-                    b = true;
+                    bMarkedLineSeen = true;
                 }
                 sb.AppendFormat("{0}", strData);
             }
@@ -432,8 +432,7 @@ namespace M1Fleet
                     {
                         sb.AppendFormat("<font size='1' face='tahoma'  >{0}</br>{1}</br>{2}</br>", name, items[1], items[2]);
 
-                        int timeIndex = 3;
-                        sb.Append("<font color='blue'><strong>" + items[timeIndex] + "</strong></font><br/>");
+                        sb.Append("<font color='blue'><strong>" + items[3] + "</strong></font><br/>");
 
                         sb.AppendFormat("{0}</font>", time);
                     }
@@ -489,8 +488,7 @@ namespace M1Fleet
 
             // Any element that is not a string would make this conversion throw, but only strings
             // are ever added to arr.
-            string[] outVals = (String[])arr.ToArray(System.Type.GetType("System.String"));
-            return outVals;
+            return (String[])arr.ToArray(System.Type.GetType("System.String"));
         }
 
         #region Load Trajectories
@@ -692,13 +690,13 @@ namespace M1Fleet
                         if (deviceID.Length > 0)
                         {
                             M1Fleet.Data.Device dev = M1Fleet.Data.DataManager.GetRegisteredDevice(deviceID);
-                            string txt = M1Fleet.Data.ConfigurationData.RegisterCommand;
+                            string registerCommand = M1Fleet.Data.ConfigurationData.RegisterCommand;
                             // The device's PIN code replaces the _pincode_ placeholder in the
                             // configured register command.
-                            string txt2 = txt.Replace("_pincode_", dev.PINCode);
+                            string cmd = registerCommand.Replace("_pincode_", dev.PINCode);
                             string strAction = "send";
 
-                            RegisterDevice_BySMS(strAction, dev, txt2);
+                            RegisterDevice_BySMS(strAction, dev, cmd);
                         }
                     }
                 }
@@ -710,11 +708,11 @@ namespace M1Fleet
                 string deviceID = this.tvDeviceList.SelectedNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
 
                 M1Fleet.Data.Device dev = M1Fleet.Data.DataManager.GetRegisteredDevice(deviceID);
-                string txt = M1Fleet.Data.ConfigurationData.RegisterCommand;
-                string txt2 = txt.Replace("_pincode_", dev.PINCode);
+                string registerCommand = M1Fleet.Data.ConfigurationData.RegisterCommand;
+                string cmd = registerCommand.Replace("_pincode_", dev.PINCode);
                 string strAction = "send";
 
-                RegisterDevice_BySMS(strAction, dev, txt2);
+                RegisterDevice_BySMS(strAction, dev, cmd);
             }
         }
 

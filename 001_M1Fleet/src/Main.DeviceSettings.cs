@@ -56,7 +56,7 @@ namespace M1Fleet
                     {
                         // When the combo has no bound value, the typed text is used instead, so
                         // free-typed intervals are handled too.
-                        string _Tmp = cmbTime.SelectedValue ==  null ? cmbTime.Text :
+                        string _periodicTime = cmbTime.SelectedValue ==  null ? cmbTime.Text :
                             cmbTime.SelectedValue.ToString();
 
                         // Periodic find is resent only when the checkbox, the distance or the
@@ -65,7 +65,7 @@ namespace M1Fleet
                         if (
                             _dev.PeriodicFind == ((CheckBox)ctl).Checked &&
                             _dev.PeriodicDistance.ToString() == txtPeriodicFindDistance.Text &&
-                            _dev.PeriodicTime.ToString() == GetMinutes(_Tmp)
+                            _dev.PeriodicTime.ToString() == GetMinutes(_periodicTime)
                             )
                         {
 
@@ -223,10 +223,10 @@ namespace M1Fleet
                 // reflects the form even if sending fails.
                 DataManager.UpdateRegisteredDevice(_data);
 
-                string _temp = util.GenerateMessage(_cmdtoSend);
-                if (_temp.Length > 0)
+                string _safetyCmd = util.GenerateMessage(_cmdtoSend);
+                if (_safetyCmd.Length > 0)
                 {
-                    sendAdminMessage(_temp);
+                    sendAdminMessage(_safetyCmd);
                 }
             }
         }
@@ -271,8 +271,8 @@ namespace M1Fleet
             m_dtDevices.Columns.Add(new DataColumn("ImageIndex", typeof(Int32)));
             m_dtDevices.Columns.Add(new DataColumn("SortValue"));
 
-            int index = 0;
-            int count = 0;
+            int msgCount = 0;
+            int appStatus = 0;
             foreach (DataRow r in m_dtDevices.Rows)
             {
                 // Any device row with a pending alert makes the alerts indicator visible. Rows
@@ -282,7 +282,7 @@ namespace M1Fleet
                     pbAlerts.Visible = true;
                 }
 
-                int i = util.GetIconIndex(r["Number"].ToString(), r["Status"].ToString(), r["Icon"].ToString().ToUpper(), index, ref count);
+                int i = util.GetIconIndex(r["Number"].ToString(), r["Status"].ToString(), r["Icon"].ToString().ToUpper(), msgCount, ref appStatus);
                 r["ImageIndex"] = i;
 
                 // Icon names containing "2." rank 2 and names containing "3." rank 1. All others
@@ -319,7 +319,7 @@ namespace M1Fleet
             string _nameLabel = _dev.Name;
             // The icon index is computed from the status that GetDeviceDataToSave has just
             // rewritten on the same Device object.
-            int _imgIndex = util.GetIconIndex(_dev.DeviceNumber, _dev.Status.ToString(), _dev.Icon.ToString().ToUpper(), _contexticonselected, ref count);
+            int _imgIndex = util.GetIconIndex(_dev.DeviceNumber, _dev.Status.ToString(), _dev.Icon.ToString().ToUpper(), _contexticonselected, ref appStatus);
 
             _nameLabel = getLabelString(_dev.DeviceNumber, _dev.Name, ref _contexticonselected);
             SUpdateTreeNode(_nameLabel, _imgIndex, _dev.DeviceNumber);
@@ -448,8 +448,8 @@ namespace M1Fleet
             m_dtDevices.Columns.Add(new DataColumn("ImageIndex", typeof(Int32)));
             m_dtDevices.Columns.Add(new DataColumn("SortValue"));
 
-            int index = 0;
-            int count = 0;
+            int msgCount = 0;
+            int appStatus = 0;
             foreach (DataRow r in m_dtDevices.Rows)
             {
                 if (bool.Parse(r["Alert"].ToString()))
@@ -457,7 +457,7 @@ namespace M1Fleet
                     pbAlerts.Visible = true;
                 }
 
-                int i = util.GetIconIndex(r["Number"].ToString(), r["Status"].ToString(), r["Icon"].ToString().ToUpper(), index, ref count);
+                int i = util.GetIconIndex(r["Number"].ToString(), r["Status"].ToString(), r["Icon"].ToString().ToUpper(), msgCount, ref appStatus);
                 r["ImageIndex"] = i;
 
                 if (imageList2.Images.Keys[i].ToString().ToUpper().Contains("2."))
@@ -488,7 +488,7 @@ namespace M1Fleet
             int _contexticonselected = 0;
 
             string _nameLabel = _dev.Name;
-            int _imgIndex = util.GetIconIndex(_dev.DeviceNumber, _dev.Status.ToString(), _dev.Icon.ToString().ToUpper(), _contexticonselected, ref count);
+            int _imgIndex = util.GetIconIndex(_dev.DeviceNumber, _dev.Status.ToString(), _dev.Icon.ToString().ToUpper(), _contexticonselected, ref appStatus);
             _nameLabel = getLabelString(_dev.DeviceNumber, _dev.Name, ref _contexticonselected);
 
             SUpdateTreeNode(_nameLabel, _imgIndex, _dev.DeviceNumber);
@@ -541,8 +541,8 @@ namespace M1Fleet
             m_dtDevices.Columns.Add(new DataColumn("ImageIndex", typeof(Int32)));
             m_dtDevices.Columns.Add(new DataColumn("SortValue"));
 
-            int index = 0;
-            int count = 0;
+            int msgCount = 0;
+            int appStatus = 0;
             foreach (DataRow r in m_dtDevices.Rows)
             {
                 if (bool.Parse(r["Alert"].ToString()))
@@ -550,7 +550,7 @@ namespace M1Fleet
                     pbAlerts.Visible = true;
                 }
 
-                int i = util.GetIconIndex(r["Number"].ToString(), r["Status"].ToString(), r["Icon"].ToString().ToUpper(), index, ref count);
+                int i = util.GetIconIndex(r["Number"].ToString(), r["Status"].ToString(), r["Icon"].ToString().ToUpper(), msgCount, ref appStatus);
                 r["ImageIndex"] = i;
 
                 if (imageList2.Images.Keys[i].ToString().ToUpper().Contains("2."))
@@ -584,7 +584,7 @@ namespace M1Fleet
             int _contexticonselected = 0;
 
             string _nameLabel = _dev.Name;
-            int _imgIndex = util.GetIconIndex(_dev.DeviceNumber, _dev.Status.ToString(), _dev.Icon.ToString().ToUpper(), _contexticonselected, ref count);
+            int _imgIndex = util.GetIconIndex(_dev.DeviceNumber, _dev.Status.ToString(), _dev.Icon.ToString().ToUpper(), _contexticonselected, ref appStatus);
             _nameLabel = getLabelString(_dev.DeviceNumber, _dev.Name, ref _contexticonselected);
 
             SUpdateTreeNode(_nameLabel, _imgIndex, _dev.DeviceNumber);
@@ -648,20 +648,20 @@ namespace M1Fleet
             DataManager.UpdateRegisteredDevice(data, srcDeviceNumber);
 
 
-            string _tmp = null;
+            string _setToRead = null;
             if (dev != null)
             {
-                int _var = 2;
+                int _status = 2;
 
                 // The value passed to UpdateAppStatus is 2 when all three modes are Normal, and 1
                 // otherwise.
                 if (dev.Status == "Normal|Normal|Normal")
-                    _var = 2;
+                    _status = 2;
                 else
-                    _var = 1;
+                    _status = 1;
 
-                tvDeviceList.SelectedNode.Text = getLabelString(dev.DeviceNumber, dev.Name, ref _tmp);
-                DataManager.UpdateAppStatus(dev.DeviceNumber, _var);
+                tvDeviceList.SelectedNode.Text = getLabelString(dev.DeviceNumber, dev.Name, ref _setToRead);
+                DataManager.UpdateAppStatus(dev.DeviceNumber, _status);
             }
         }
 
@@ -795,10 +795,10 @@ namespace M1Fleet
             // The map page's height is set to the browser's display height less 20. For example, a
             // display 600 pixels high gives "580". InvokeScript is skipped until a document has
             // loaded.
-            int _val = webBrowser1.DisplayRectangle.Size.Height - 20;
+            int _height = webBrowser1.DisplayRectangle.Size.Height - 20;
 
             if (webBrowser1.Document != null)
-                webBrowser1.Document.InvokeScript("setHeight", new object[] { _val.ToString() });
+                webBrowser1.Document.InvokeScript("setHeight", new object[] { _height.ToString() });
         }
 
         private void Zone_CheckedChanged(object sender, EventArgs e)
@@ -857,8 +857,8 @@ namespace M1Fleet
             btnToolTip.SetToolTip(btnTripNow, DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Trip Now"));
             btnToolTip.SetToolTip(btnAlarmOn, DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Alarm On"));
 
-            tmpToolTip = DataManager.GetApplicationResources_DistinctValue(ConfigurationData.ApplicationLanguage, "display on map");
-            btnToolTip.SetToolTip(btnMap, tmpToolTip);
+            mapToolTipText = DataManager.GetApplicationResources_DistinctValue(ConfigurationData.ApplicationLanguage, "display on map");
+            btnToolTip.SetToolTip(btnMap, mapToolTipText);
 
             btnToolTip.SetToolTip(btnUnSelect, DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "select all"));
             btnToolTip.SetToolTip(btnSearch, DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Search"));

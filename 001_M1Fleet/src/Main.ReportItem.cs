@@ -84,7 +84,6 @@ namespace M1Fleet
                     }                    
                 }
 
-                //Added for Find Marker Icon
                 string tmpMarker = string.Empty;
                 // The marker type is taken from the timestamp plus the assembled text, before the
                 // trailing ", " is removed. An empty result means the card shows no find marker.
@@ -107,7 +106,6 @@ namespace M1Fleet
                 report.ReportIconPictureBox.Cursor = Cursors.Hand;
 
 
-                //Added for Find Marker Icon
                 report.ReportMarkerIconPath = tmpMarker;
 
 
@@ -143,7 +141,7 @@ namespace M1Fleet
                 btnToolTip1.SetToolTip(report.ReportIconPictureBox, "");
                 int atPosition = -1;
                 int nextComma = -1;
-                Font italicFont;
+                Font selectionFont;
                 #region Message with 1 set of GPS Coordinates
 
                 // The second condition is true for every msgType, since no value equals both Trip
@@ -154,7 +152,7 @@ namespace M1Fleet
                         HideGlobe(report);
                     else if (message.ToLower().Contains(strReporting))
                         HideGlobe(report);
-                    btnToolTip1.SetToolTip(report.ReportIconPictureBox, tmpToolTip);
+                    btnToolTip1.SetToolTip(report.ReportIconPictureBox, mapToolTipText);
 
                     #region Coloring of the AT Portion of the report
                     // Looks for the place name after the AT word, matched with spaces around it,
@@ -207,9 +205,9 @@ namespace M1Fleet
                         atPosition += 3;
                         nextComma -= atPosition;
                         report.ReportTextBox.Select(atPosition, nextComma);
-                        italicFont = new
+                        selectionFont = new
                             Font(report.ReportTextBox.Font, FontStyle.Bold);
-                        report.ReportTextBox.SelectionFont = italicFont;
+                        report.ReportTextBox.SelectionFont = selectionFont;
                         report.ReportTextBox.SelectionColor = Color.Blue;
                     }
                     else
@@ -225,9 +223,9 @@ namespace M1Fleet
                             atPosition += 3;
                             nextComma -= atPosition;
                             report.ReportTextBox.Select(atPosition, nextComma);
-                            italicFont = new
+                            selectionFont = new
                                 Font(report.ReportTextBox.Font, FontStyle.Bold);
-                            report.ReportTextBox.SelectionFont = italicFont;
+                            report.ReportTextBox.SelectionFont = selectionFont;
                             report.ReportTextBox.SelectionColor = Color.Blue;
 
                             string[] splitLo = report.ReportText.Split(new char[] { ',' });
@@ -242,9 +240,9 @@ namespace M1Fleet
                                     // position as the length. The selection therefore runs on past
                                     // the piece.
                                     report.ReportTextBox.Select(atPosition, nextComma);
-                                    italicFont = new
+                                    selectionFont = new
                                         Font(report.ReportTextBox.Font, FontStyle.Bold);
-                                    report.ReportTextBox.SelectionFont = italicFont;
+                                    report.ReportTextBox.SelectionFont = selectionFont;
                                     report.ReportTextBox.SelectionColor = Color.Blue;
                                 }
                                 else
@@ -252,9 +250,9 @@ namespace M1Fleet
                                     atPosition = report.ReportTextBox.Text.IndexOf(lo.ToString());
                                     nextComma = atPosition + lo.ToString().Length;
                                     report.ReportTextBox.Select(atPosition, nextComma);
-                                    italicFont = new
+                                    selectionFont = new
                                         Font(report.ReportTextBox.Font, FontStyle.Regular);
-                                    report.ReportTextBox.SelectionFont = italicFont;
+                                    report.ReportTextBox.SelectionFont = selectionFont;
                                     report.ReportTextBox.SelectionColor = Color.Black;
                                 }
                             }
@@ -271,9 +269,9 @@ namespace M1Fleet
                                 atPosition = report.ReportTextBox.Text.IndexOf(strOldPosition);
                                 nextComma = atPosition + strOldPosition.Length;
                                 report.ReportTextBox.Select(atPosition, nextComma);
-                                italicFont = new
+                                selectionFont = new
                                     Font(report.ReportTextBox.Font, FontStyle.Regular);
-                                report.ReportTextBox.SelectionFont = italicFont;
+                                report.ReportTextBox.SelectionFont = selectionFont;
                                 report.ReportTextBox.SelectionColor = Color.Black;
                             }
                         }
@@ -293,7 +291,7 @@ namespace M1Fleet
                         report.ReportIconPictureBox.Cursor = Cursors.Hand;
                     }
 
-                    btnToolTip1.SetToolTip(report.ReportIconPictureBox, tmpToolTip);
+                    btnToolTip1.SetToolTip(report.ReportIconPictureBox, mapToolTipText);
 
                     #region Coloring of the AT Portions of the report
                     // A trip text is split at ", " plus the END word into a start part and an end
@@ -348,9 +346,9 @@ namespace M1Fleet
                                 nextComma = nextComma + finalStep;
                                 nextComma -= atPosition;
                                 report.ReportTextBox.Select(atPosition, nextComma);
-                                italicFont = new
+                                selectionFont = new
                                     Font(report.ReportTextBox.Font, FontStyle.Bold);
-                                report.ReportTextBox.SelectionFont = italicFont;
+                                report.ReportTextBox.SelectionFont = selectionFont;
                                 report.ReportTextBox.SelectionColor = Color.Blue;
                             }
                             // finalStep is set after each part, so only the second part is
@@ -435,15 +433,15 @@ namespace M1Fleet
                     atPosition = 0;
                     nextComma = report.ReportTextBox.Text.Length - 1;
                     report.ReportTextBox.Select(atPosition, nextComma);
-                    italicFont = new
+                    selectionFont = new
                         Font(report.ReportTextBox.Font, FontStyle.Bold);
-                    report.ReportTextBox.SelectionFont = italicFont;
+                    report.ReportTextBox.SelectionFont = selectionFont;
                     report.ReportTextBox.SelectionColor = Color.Blue;
 
                     report.ReportGlobeIcon.Visible = false;
                     report.ReportIconPictureBox.Cursor = Cursors.Default;
 
-                    string d = "";
+                    string leadIn = "";
                     // Pieces start at index 2, so the timestamp piece is excluded, but the final
                     // date piece is included.
                     for (int i = 2; i < Lines.Length; i++)
@@ -476,22 +474,22 @@ namespace M1Fleet
                         else
                             nextComma = Lines[i].ToString().Length - 1;
 
-                        d = Lines[i].ToString().Substring(0, nextComma);
+                        leadIn = Lines[i].ToString().Substring(0, nextComma);
 
                         // A piece containing AT is looked up whole, and other pieces by their
                         // prefix. A piece not found in the text is skipped.
                         if (Lines[i].ToString().Contains(strAT + " "))
                             atPosition = report.ReportTextBox.Text.IndexOf(Lines[i].ToString());
                         else
-                            atPosition = report.ReportTextBox.Text.IndexOf(d);
+                            atPosition = report.ReportTextBox.Text.IndexOf(leadIn);
 
                         if (atPosition > -1)
                         {
                             
                             report.ReportTextBox.Select(atPosition, nextComma);
-                            italicFont = new
+                            selectionFont = new
                                 Font(report.ReportTextBox.Font, FontStyle.Regular);
-                            report.ReportTextBox.SelectionFont = italicFont;
+                            report.ReportTextBox.SelectionFont = selectionFont;
                             report.ReportTextBox.SelectionColor = Color.Black;
                         }
                     }
@@ -519,9 +517,9 @@ namespace M1Fleet
                                     nextComma = atPosition + lo.Length - 1;
 
                                     report.ReportTextBox.Select(atPosition, nextComma);
-                                    italicFont = new
+                                    selectionFont = new
                                         Font(report.ReportTextBox.Font, FontStyle.Bold);
-                                    report.ReportTextBox.SelectionFont = italicFont;
+                                    report.ReportTextBox.SelectionFont = selectionFont;
                                     report.ReportTextBox.SelectionColor = Color.Blue;
                                 }
                                 else
@@ -529,9 +527,9 @@ namespace M1Fleet
                                     atPosition = report.ReportTextBox.Text.IndexOf(lo.ToString());
                                     nextComma = atPosition + lo.ToString().Length;
                                     report.ReportTextBox.Select(atPosition, nextComma);
-                                    italicFont = new
+                                    selectionFont = new
                                         Font(report.ReportTextBox.Font, FontStyle.Regular);
-                                    report.ReportTextBox.SelectionFont = italicFont;
+                                    report.ReportTextBox.SelectionFont = selectionFont;
                                     report.ReportTextBox.SelectionColor = Color.Black;
                                 }
                             }
@@ -574,7 +572,6 @@ namespace M1Fleet
                             msgstring = msgstring + Lines[i] + ", ";
                     }
 
-                    //Added for Find Marker Icon
                     string tmpMarker = string.Empty;
                     tmpMarker = util.GetFindMarkerIcon(MessageParser.GetMarkerType(timestamp + " " + msgstring));
 
@@ -589,7 +586,6 @@ namespace M1Fleet
                     report.DeviceName = Lines[0];
 
 
-                    //Added for Find Marker Icon
                     report.ReportMarkerIconPath = tmpMarker;
 
 
@@ -646,9 +642,9 @@ namespace M1Fleet
                             atPosition += 3;
                             nextComma -= atPosition;
                             report.ReportTextBox.Select(atPosition, nextComma);
-                            Font italicFont = new
+                            Font selectionFont = new
                                 Font(report.ReportTextBox.Font, FontStyle.Bold);
-                            report.ReportTextBox.SelectionFont = italicFont;
+                            report.ReportTextBox.SelectionFont = selectionFont;
                             report.ReportTextBox.SelectionColor = Color.Blue;
                         }
 
@@ -665,7 +661,7 @@ namespace M1Fleet
                             report.ReportGlobeIcon.Visible = true;
                         report.ReportIconPictureBox.Cursor = Cursors.Hand;
                         // This uses the form's shared btnToolTip, not a per-card tooltip.
-                        btnToolTip.SetToolTip(report.ReportIconPictureBox, tmpToolTip);
+                        btnToolTip.SetToolTip(report.ReportIconPictureBox, mapToolTipText);
 
                         #region Coloring of the AT Portions of the report
                         string[] modifiedMsg = msgstring.Split(new String[] { ", " + strEnd }, StringSplitOptions.None);
@@ -710,9 +706,9 @@ namespace M1Fleet
                                     nextComma = nextComma + finalStep;
                                     nextComma -= atPosition;
                                     report.ReportTextBox.Select(atPosition, nextComma);
-                                    Font italicFont = new
+                                    Font selectionFont = new
                                         Font(report.ReportTextBox.Font, FontStyle.Bold);
-                                    report.ReportTextBox.SelectionFont = italicFont;
+                                    report.ReportTextBox.SelectionFont = selectionFont;
                                     report.ReportTextBox.SelectionColor = Color.Blue;
                                 }
                                 finalStep = item.Length + 5;
@@ -879,7 +875,7 @@ namespace M1Fleet
         private DCloseCheckForm dCloseFormCheck;
         private InvokeHideToolTip DHideToolTip;
         private DSetProgressCheck SetProgressFrmCheck;
-        private string tmpToolTip;
+        private string mapToolTipText;
 
         #region Schedule Checker
         public void ReInitializeTimer()

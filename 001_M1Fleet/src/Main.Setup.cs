@@ -638,8 +638,8 @@ namespace M1Fleet
 					}
 				}
 
-				// The alert radio button gets its text here from its Tag. Line 835 sets it again
-				// from the "Show All Alerts" key when that key exists, and the later value wins.
+				// The alert radio button gets its text here from its Tag. Further down it is set
+				// again from the "Show All Alerts" key when that key exists, and the later value wins.
 				if (ht.Contains(rdbShowAlerts.Tag.ToString())) rdbShowAlerts.Text = ht[rdbShowAlerts.Tag.ToString()].ToString();
 
 				//-------------------------- reports tab strings --------------------------
@@ -774,8 +774,8 @@ namespace M1Fleet
    				//strings not on a tag "|"
 				SensorOn.Text = ht[SensorOn.Tag.ToString()].ToString();
 				// These two lookups have no key check. A missing SensorOn or SensorOff key makes
-				// ToString throw, and the rest of the method is skipped. Lines 845 to 852 repeat
-				// the same assignment with a check.
+				// ToString throw, and the rest of the method is skipped. Further down the same
+				// assignments are repeated with a check.
 				SensorOff.Text = ht[SensorOff.Tag.ToString()].ToString();
 
 				for (int i = 0; i < pnlTracking.Controls.Count; i++)
@@ -916,10 +916,10 @@ namespace M1Fleet
 				}
 
 				//load hashtablestrings
-				string sExceInfo = "Exclude Info Reports";
+				string sExcludeInfoReports = "Exclude Info Reports";
 				// These keys are the literal English strings, not control Tags. The text only
 				// changes when the table contains that exact phrase.
-				if (ht[sExceInfo] != null) ckbShowAll.Text = ht[sExceInfo].ToString();
+				if (ht[sExcludeInfoReports] != null) ckbShowAll.Text = ht[sExcludeInfoReports].ToString();
 
 				string sShowAll = "Show All";
 				if (ht[sShowAll] != null) rdbShowAll.Text = ht[sShowAll].ToString();
@@ -927,8 +927,8 @@ namespace M1Fleet
 				string sShowAllAlerts = "Show All Alerts";
 				if (ht[sShowAllAlerts] != null) rdbShowAlerts.Text = ht[sShowAllAlerts].ToString();
 
-				string sLoade = "Loading Reports";
-				if (ht[sLoade] != null) lblLoading.Text = ht[sLoade].ToString();
+				string sLoadingReports = "Loading Reports";
+				if (ht[sLoadingReports] != null) lblLoading.Text = ht[sLoadingReports].ToString();
 				
 				if (ht.Contains(ckbFilterDate.Tag.ToString()))
 				{

@@ -87,19 +87,19 @@ namespace M1Fleet
             // 3 characters, "abc". The result is lowercased so it can be compared with lowercased
             // message text.
             intSettings = MessageParser._lfDataCommand["25"].ToString().Length - 2;
-            strParsedSettings = MessageParser._lfDataCommand["25"].ToString().ToLower().Substring(0 + 1, intSettings);
+            strParsedSettings = MessageParser._lfDataCommand["25"].ToString().ToLower().Substring(1, intSettings);
 
             intLock = MessageParser._lfDataCommand["15"].ToString().Length - 2;
-            strParsedLock = MessageParser._lfDataCommand["15"].ToString().ToLower().Substring(0 + 1, intLock);
+            strParsedLock = MessageParser._lfDataCommand["15"].ToString().ToLower().Substring(1, intLock);
 
             intName = MessageParser._lfDataCommand["18"].ToString().Length - 2;
-            strParsedName = MessageParser._lfDataCommand["18"].ToString().ToLower().Substring(0 + 1, intName);
+            strParsedName = MessageParser._lfDataCommand["18"].ToString().ToLower().Substring(1, intName);
 
             intHelp = MessageParser._lfDataCommand["39"].ToString().Length - 2;
-            strParsedHelp = MessageParser._lfDataCommand["39"].ToString().ToLower().Substring(0 + 1, intHelp);
+            strParsedHelp = MessageParser._lfDataCommand["39"].ToString().ToLower().Substring(1, intHelp);
 
             intZone = MessageParser._lfDataCommand["34"].ToString().Length - 2;
-            strParsedZone = MessageParser._lfDataCommand["34"].ToString().ToLower().Substring(0 + 1, intZone);
+            strParsedZone = MessageParser._lfDataCommand["34"].ToString().ToLower().Substring(1, intZone);
 
             // The ignition phrases join two entries with a single space, e.g. entry 130 + " " +
             // entry 29 for "on". Matching on them depends on that exact spacing.
@@ -175,7 +175,7 @@ namespace M1Fleet
 
         public void SetApplicationResources()
         {
-            tmpToolTip = DataManager.GetApplicationResources_DistinctValue(ConfigurationData.ApplicationLanguage, "display on map");
+            mapToolTipText = DataManager.GetApplicationResources_DistinctValue(ConfigurationData.ApplicationLanguage, "display on map");
         }
 
         private void alarmTimer_Tick(object sender, EventArgs e)
@@ -517,10 +517,7 @@ namespace M1Fleet
 
         public bool Main_isModemAvailable(string strAction)
         {
-            bool isAvailable;
-            isAvailable = util.isModemAvailable(strAction);
-
-            return isAvailable;
+            return util.isModemAvailable(strAction);
         }
 
         public void SendMessage(string number, string message)
@@ -577,13 +574,13 @@ namespace M1Fleet
                 this.Invoke(DHideToolTip);
             }
 
-            string[] x;
+            string[] statusText;
 
             // A message is handled only when args[2] is set. args[0] is the sender number and
             // args[1] is the message text.
-            if ((object)args[2] != null)
+            if (args[2] != null)
             {
-                x = new string[] { args[0], args[1] };
+                statusText = new string[] { args[0], args[1] };
                 if (m_dtDevices != null)
                 {
                     // This identifies whether the device is registered
@@ -616,9 +613,8 @@ namespace M1Fleet
                     {
                         Device dev = DataManager.GetRegisteredDevice(rows[0]["Number"].ToString());
 
-                        // _message holds the sender number, not the message text, and is passed on
-                        // wherever a device number is expected.
-                        string _message = args[0];
+                        // senderNumber is passed on wherever a device number is expected.
+                        string senderNumber = args[0];
 
                         try
                         {
@@ -672,21 +668,21 @@ namespace M1Fleet
                             sSelectedDeviceID = m_sSelectedDeviceID;
                         }
 
-                        int intSensorType = 0;
+                        int intAppStatus = 0;
                         
                         if (sSelectDevice.ToUpper() == sSelectedDeviceID)
                         {
                             // Messages are marked as read only while the first tab is shown.
                             if (m_nTabSelectedIndex == 0)
                             {
-                                Device device = DataManager.GetRegisteredDevice(_message);
+                                Device device = DataManager.GetRegisteredDevice(senderNumber);
                                 if (device != null)
                                 {
                                     DataManager.MarkMessagesAsRead(device.DeviceNumber);
                                 }
                             }
 
-                            FillDataGridReports(_message, 0, dev);
+                            FillDataGridReports(senderNumber, 0, dev);
 
                             //Update TreeNode
                             int lblIndex = 0;
@@ -698,19 +694,19 @@ namespace M1Fleet
                             // one row.
                             strLabelText = getLabelString(row[0]["Number"].ToString(), row[0]["Name"].ToString(), ref lblIndex);
 
-                            int iconIndex = util.GetIconIndex(sSelectDevice, row[0]["Status"].ToString(), row[0]["Icon"].ToString().ToUpper(), lblIndex, ref intSensorType);
+                            int iconIndex = util.GetIconIndex(sSelectDevice, row[0]["Status"].ToString(), row[0]["Icon"].ToString().ToUpper(), lblIndex, ref intAppStatus);
 
                             // Tree, page number and grid controls must be updated on the UI
                             // thread. The Invoke branches cover calls that arrive from the modem
                             // thread.
                             if (tvDeviceList.InvokeRequired)
                             {
-                                tvDeviceList.Invoke(DTreeNodeUpdate, new object[] { strLabelText, iconIndex, _message });
+                                tvDeviceList.Invoke(DTreeNodeUpdate, new object[] { strLabelText, iconIndex, senderNumber });
                             }
                             else
                             {
                                 // Update the node in the tree
-                                SUpdateTreeNode(strLabelText, iconIndex, _message);
+                                SUpdateTreeNode(strLabelText, iconIndex, senderNumber);
                             }
 
                             if (!txtCurrPageNumber.InvokeRequired)
@@ -729,17 +725,17 @@ namespace M1Fleet
                             DataRow[] row;
 
                             row = m_dtDevices.Select("Number like '%" + sSelectDevice.Replace("'", "''") + "'");
-                            int iconIndex = util.GetIconIndex(_message, row[0]["Status"].ToString(), row[0]["Icon"].ToString().ToUpper(), lblIndex, ref intSensorType);
+                            int iconIndex = util.GetIconIndex(senderNumber, row[0]["Status"].ToString(), row[0]["Icon"].ToString().ToUpper(), lblIndex, ref intAppStatus);
                             
 
                             if (tvDeviceList.InvokeRequired)
                             {
-                                tvDeviceList.Invoke(DTreeNodeUpdate, new object[] { strLabelText, iconIndex, _message });
+                                tvDeviceList.Invoke(DTreeNodeUpdate, new object[] { strLabelText, iconIndex, senderNumber });
                             }
                             else
                             {
                                 // Update the node in the tree
-                                SUpdateTreeNode(strLabelText, iconIndex, _message);
+                                SUpdateTreeNode(strLabelText, iconIndex, senderNumber);
                             }
                         }
                     }
@@ -750,18 +746,16 @@ namespace M1Fleet
                         // shows "Unknown" with the raw sender number.
                         if (rows.Length == 1)
                         {
-                            string[] x2 = new String[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Message Received") + " - " + rows[0]["Name"].ToString() + " (" + rows[0]["Number"].ToString() + ")" };
-                            x = x2;
+                            statusText = new String[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Message Received") + " - " + rows[0]["Name"].ToString() + " (" + rows[0]["Number"].ToString() + ")" };
                         }
                         else
                         {
                             string unknown = DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Unknown");
-                            string[] x2 = new String[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Message Received") + " - " + unknown + " (" + args[0].ToString() + ")" };
-                            x = x2;
+                            statusText = new String[] { DataManager.GetApplicationResources(ConfigurationData.ApplicationLanguage, "Message Received") + " - " + unknown + " (" + args[0].ToString() + ")" };
                         }
 
                         if (!this.IsDisposed)
-                            statusStrip1.BeginInvoke(new UpdateStatusStripText(updateApplicationStatusText), statusStrip1, x);
+                            statusStrip1.BeginInvoke(new UpdateStatusStripText(updateApplicationStatusText), statusStrip1, statusText);
                     }
                     catch (Exception ecx)
                     {
@@ -875,10 +869,10 @@ namespace M1Fleet
             string[] datas = message.Split(new string[] { ": ", ", " }, StringSplitOptions.None);
             string[] coord = getCoordinates(datas);
 
-            string _ReportText2 = string.Empty;
+            string reportText = string.Empty;
             double testDouble;
             int testInt32;
-            string testString = string.Empty;
+            string timestamp = string.Empty;
 
             // Index 0 is the device name and the last index is the date and time. Both are skipped
             // here, and index 1 is kept as the time part of _DateTimeText.
@@ -886,7 +880,7 @@ namespace M1Fleet
             {
                 if (x == 1)
                 {
-                    testString = datas[x];
+                    timestamp = datas[x];
                 }
                 else if (double.TryParse(datas[x], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out testDouble))
                 {
@@ -894,22 +888,22 @@ namespace M1Fleet
                     // their text is longer than 10 characters, and integer fields are added as
                     // well.
                     if (testDouble.ToString().Length > 10)
-                        _ReportText2 += testDouble.ToString();
+                        reportText += testDouble.ToString();
 
                     if (int.TryParse(datas[x], out testInt32))
-                        _ReportText2 += testInt32.ToString();
+                        reportText += testInt32.ToString();
                 }
                 else if (x > 1)
-                    _ReportText2 = _ReportText2 + datas[x] + ", ";
+                    reportText = reportText + datas[x] + ", ";
 
             }
 
             // The trailing ", " is removed only when the text is longer than 10 characters.
-            if (_ReportText2.Length > 10)
-                _ReportText2 = _ReportText2.Substring(0, _ReportText2.Length - 2);
+            if (reportText.Length > 10)
+                reportText = reportText.Substring(0, reportText.Length - 2);
 
-            _ReportText = _ReportText2;
-            _DateTimeText = datas[datas.Length - 1].ToString() + " - " + testString;
+            _ReportText = reportText;
+            _DateTimeText = datas[datas.Length - 1].ToString() + " - " + timestamp;
             _ReportCoordinates = string.Join(",", coord);
             _DeviceName = datas[0];
 
