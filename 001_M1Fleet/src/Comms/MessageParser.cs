@@ -332,7 +332,7 @@ namespace M1Fleet.Comms
                         sLFPath = _AppPath + "\\" + ConfigurationData.LanguageFile;
                 }
 
-                if (!File.Exists(sLFPath)) //FLEET-74 fallback to get correct file by language
+                if (!File.Exists(sLFPath)) //fallback to get correct file by language
                 {
                     // The configured name is split on spaces and its second word is matched
                     // against *.LF file names; the first match is used and saved back to the
@@ -346,7 +346,7 @@ namespace M1Fleet.Comms
                     FileInfo[] files = dirs.GetFiles("*.LF");
                     foreach (FileInfo file in files)
                     {
-                        //FLEET-277, only check these values
+                        //only check these values
                         if (file.Name.ToLower().Contains(split[1].ToLower()))
                         {
                             sLFPath = Path.Combine(_AppPath, file.Name);
