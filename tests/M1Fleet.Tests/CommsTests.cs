@@ -461,7 +461,7 @@ namespace M1Fleet.Tests
         public void SendMessage_WhileSendThreadHoldsQueue_QueuesWithoutFailure()
         {
             Utility util = Start(true);
-            object flag = Reflect.Field<object>(Reflect.Field<object>(util, "commManager"), "flag");
+            object flag = Reflect.Field<object>(Reflect.Field<object>(util, "commManager"), "messengerFlag");
             ManualResetEvent held = new ManualResetEvent(false);
             new Thread(() => { lock (flag) { held.Set(); Thread.Sleep(300); } }).Start();
             held.WaitOne();

@@ -38,7 +38,7 @@ namespace M1Fleet.Comms
         /// every CommManager instance.
         /// </summary>
         private static string _ownNumber = null, _model = null, _manufacturer = null, _about = null;
-        private object flag;
+        private object messengerFlag;
         private Thread mdmConnect;
         private ThreadStart mdmConnectTS;
         private object mdmConnectFlag;
@@ -77,7 +77,7 @@ namespace M1Fleet.Comms
             this.mdmConnect = new Thread(mdmConnectTS);
             this.mdmConnect.IsBackground = true;
 
-            this.flag = new object();
+            this.messengerFlag = new object();
             this.messengerTS = new ThreadStart(this.deliverMessages);
             this.messenger = new Thread(messengerTS);
             this.messenger.IsBackground = true;
@@ -102,7 +102,7 @@ namespace M1Fleet.Comms
 
         #region "Events"
         /// <summary>
-        /// Send-thread loop. Each pass drains the whole queue, then waits on flag until SendMessage
+        /// Send-thread loop. Each pass drains the whole queue, then waits on messengerFlag until SendMessage
         /// pulses it after an enqueue.
         /// </summary>
         private void deliverMessages()
@@ -117,7 +117,7 @@ namespace M1Fleet.Comms
             {
                 try
                 {
-                    Monitor.TryEnter(this.flag, 100);
+                    Monitor.TryEnter(this.messengerFlag, 100);
                 }
                 catch (Exception e)
                 {
@@ -165,9 +165,9 @@ namespace M1Fleet.Comms
                             }
                         }
                     }
-                    // Wait releases flag while blocked and takes it back before returning. The
-                    // queue is only touched by this thread while flag is held.
-                    Monitor.Wait(flag);
+                    // Wait releases messengerFlag while blocked and takes it back before returning. The
+                    // queue is only touched by this thread while messengerFlag is held.
+                    Monitor.Wait(messengerFlag);
                 }
                 catch (Exception exn)
                 {
@@ -509,9 +509,9 @@ namespace M1Fleet.Comms
                 {
                     try
                     {
-                        // Waits while the send thread holds flag to drain the queue; Pulse and Exit
+                        // Waits while the send thread holds messengerFlag to drain the queue; Pulse and Exit
                         // below need it held.
-                        Monitor.Enter(this.flag);
+                        Monitor.Enter(this.messengerFlag);
                     }
                     catch (Exception exn)
                     {
@@ -523,8 +523,8 @@ namespace M1Fleet.Comms
                     outbound.Enqueue(new string[] { number, message });
                     // Pulses only when the send thread is blocked in Wait. A thread that is still
                     // draining will pick up the new item in its inner loop.
-                    if (messenger.ThreadState == (ThreadState.Background | ThreadState.WaitSleepJoin)) Monitor.Pulse(flag);
-                    Monitor.Exit(flag);
+                    if (messenger.ThreadState == (ThreadState.Background | ThreadState.WaitSleepJoin)) Monitor.Pulse(messengerFlag);
+                    Monitor.Exit(messengerFlag);
                 }
                 catch (Exception e)
                 {
@@ -603,7 +603,7 @@ namespace M1Fleet.Comms
                     {
                         try
                         {
-                            Monitor.Enter(this.flag);
+                            Monitor.Enter(this.messengerFlag);
                         }
                         catch (Exception e)
                         {
@@ -612,8 +612,8 @@ namespace M1Fleet.Comms
                         }
                         strStatus = DateTime.Now.ToString();
                         outbound.Enqueue(new string[] { number, message });
-                        if (messenger.ThreadState == (ThreadState.Background | ThreadState.WaitSleepJoin)) Monitor.Pulse(flag);
-                        Monitor.Exit(flag);
+                        if (messenger.ThreadState == (ThreadState.Background | ThreadState.WaitSleepJoin)) Monitor.Pulse(messengerFlag);
+                        Monitor.Exit(messengerFlag);
                         return 1;
                     }
                     catch (Exception e)
