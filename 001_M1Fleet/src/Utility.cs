@@ -181,8 +181,7 @@ namespace M1Fleet
 
         public bool isModemAvailable(string strAction)
         {
-            bool success = commManager.CheckIfModemIsFound(strAction);
-            return success;
+            return commManager.CheckIfModemIsFound(strAction);
         }
 
         public void GetMessagesManually(bool isSending)
