@@ -529,25 +529,25 @@ namespace M1Fleet
         /// </summary>
         public int SetAppStatus(Device dev, int msgCount)
         {
-            int sApp_Status = 2; // online|normal
+            int nApp_Status = 2; // online|normal
             string sTmpPath = path + dev.Icon;
 
             if (DataManager.isDeviceActive(dev.DeviceNumber))
             {
                 if (msgCount > 0)
-                    sApp_Status = 1; // online
+                    nApp_Status = 1; // online
                 else
                 {
-                    // The assignment inside the concatenation is what sets sApp_Status to 2 or 1.
+                    // The assignment inside the concatenation is what sets nApp_Status to 2 or 1.
                     // The path change is only a side effect.
-                    sTmpPath = sTmpPath + (sApp_Status = ((dev.Status == "Normal|Normal|Normal") ? 2 : 1));
+                    sTmpPath = sTmpPath + (nApp_Status = ((dev.Status == "Normal|Normal|Normal") ? 2 : 1));
                 }
             }
             else
             {
-                sApp_Status = 3; // offline
+                nApp_Status = 3; // offline
             }
-            return sApp_Status;
+            return nApp_Status;
         }
 
         #region Report icon depending on message history type
