@@ -14,7 +14,7 @@ namespace M1Fleet
     /// </summary>
     public class WelvadorScheduledTaskManager
     {
-        private ArrayList m_alArrayList = new ArrayList();
+        private ArrayList m_alTimers = new ArrayList();
         private ScheduleTimer m_stMainTimer;
         private OnScheduledTimeElapsed Elapsed;
 
@@ -36,7 +36,7 @@ namespace M1Fleet
 
         private bool IsJobAlreadyAdded(string sJobID)
         {
-            foreach (ScheduleTimer s in m_alArrayList)
+            foreach (ScheduleTimer s in m_alTimers)
             {
                 // IDs are compared case-insensitively, so "t1" and "T1" count as the same job.
                 if (s.ID.ToUpper() == sJobID.ToUpper()) return true;
@@ -58,19 +58,19 @@ namespace M1Fleet
             // method has been called, even if loading later throws.
             bIsAlreadyInitialized = true;
 
-            if (m_alArrayList != null)
+            if (m_alTimers != null)
             {
-                if (m_alArrayList.Count > 0)
+                if (m_alTimers.Count > 0)
                 {
                     // Timers from an earlier load are stopped before the list is replaced,
                     // otherwise they would keep firing with no reference left to stop them.
-                    foreach (ScheduleTimer s in m_alArrayList)
+                    foreach (ScheduleTimer s in m_alTimers)
                     {
                         s.Stop();
                     }
                 }
             }
-            m_alArrayList = new ArrayList();
+            m_alTimers = new ArrayList();
 
             Elapsed = new OnScheduledTimeElapsed(TimerElapsed);
             DataTable dt = DataManager.GetScheduledTasks(true);
@@ -104,7 +104,7 @@ namespace M1Fleet
                                     m_stMainTimer.AddAsyncJob(dr["task_id"].ToString(), si, Elapsed, dr["task_id"].ToString(), dr["task_name"].ToString(), dr["command"].ToString(), string.Empty, si);
                                     System.Diagnostics.Debug.WriteLine(si.NextRunTime(System.DateTime.Now,true).ToString());
 
-                                    m_alArrayList.Add(m_stMainTimer);
+                                    m_alTimers.Add(m_stMainTimer);
                                     m_stMainTimer.Start();
 
                                     // The next run time is written back so the stored schedule
@@ -135,7 +135,7 @@ namespace M1Fleet
                                     ScheduledTime sti = new ScheduledTime("Daily", sTime);
                                     m_stMainTimer.AddAsyncJob(dr["task_id"].ToString(), sti, Elapsed, dr["task_id"].ToString(), dr["task_name"].ToString(), dr["command"].ToString(), string.Empty, sti);
 
-                                    m_alArrayList.Add(m_stMainTimer);
+                                    m_alTimers.Add(m_stMainTimer);
                                     m_stMainTimer.Start();
 
                                     DataManager.UpdateNewSchedule(dr["task_id"].ToString(), sti.NextRunTime(System.DateTime.Now, true));
@@ -180,7 +180,7 @@ namespace M1Fleet
                                     // upade the DB on next run
                                     if (ali.Count > 0) DataManager.UpdateNewSchedule(dr["task_id"].ToString(), (DateTime)ali[0]);
 
-                                    m_alArrayList.Add(m_stMainTimer);
+                                    m_alTimers.Add(m_stMainTimer);
                                     m_stMainTimer.Start();
                                 }
                             }
@@ -204,7 +204,7 @@ namespace M1Fleet
 
                                     DataManager.UpdateNewSchedule(dr["task_id"].ToString(), sti.NextRunTime(System.DateTime.Now, true));
 
-                                    m_alArrayList.Add(m_stMainTimer);
+                                    m_alTimers.Add(m_stMainTimer);
                                     m_stMainTimer.Start();
 
                                 }
@@ -232,13 +232,13 @@ namespace M1Fleet
                     DateTime dt1 = System.DateTime.Now;
                     
                     // before adding new schedule, make sure to stop the old and remove it
-                    for (int i=0; i<m_alArrayList.Count; i++)
+                    for (int i=0; i<m_alTimers.Count; i++)
                     {
-                        ScheduleTimer tmpTimer = (ScheduleTimer)m_alArrayList[i];
+                        ScheduleTimer tmpTimer = (ScheduleTimer)m_alTimers[i];
                         if (tmpTimer.ID.ToString() == dr["task_id"].ToString())
                         {
                             tmpTimer.Stop();
-                            m_alArrayList.RemoveAt(i);
+                            m_alTimers.RemoveAt(i);
                         }
                     }
                     
@@ -262,7 +262,7 @@ namespace M1Fleet
                                     m_stMainTimer.AddAsyncJob(dr["task_id"].ToString(), si, Elapsed, dr["task_id"].ToString(), dr["task_name"].ToString(), dr["command"].ToString(), string.Empty, si);
                                     System.Diagnostics.Debug.WriteLine(si.NextRunTime(System.DateTime.Now,true).ToString());
 
-                                    m_alArrayList.Add(m_stMainTimer);
+                                    m_alTimers.Add(m_stMainTimer);
                                     m_stMainTimer.Start();
 
                                     DataManager.UpdateNewSchedule(dr["task_id"].ToString(), si.NextRunTime(System.DateTime.Now, true));
@@ -286,7 +286,7 @@ namespace M1Fleet
                                     ScheduledTime sti = new ScheduledTime("Daily", dr["dailyparam"].ToString());
                                     m_stMainTimer.AddAsyncJob(dr["task_id"].ToString(), sti, Elapsed, dr["task_id"].ToString(), dr["task_name"].ToString(), dr["command"].ToString(), string.Empty, sti);
 
-                                    m_alArrayList.Add(m_stMainTimer);
+                                    m_alTimers.Add(m_stMainTimer);
                                     m_stMainTimer.Start();
 
                                     DataManager.UpdateNewSchedule(dr["task_id"].ToString(), sti.NextRunTime(System.DateTime.Now, true));
@@ -325,7 +325,7 @@ namespace M1Fleet
                                     // upade the DB on next run
                                     if (ali.Count > 0) DataManager.UpdateNewSchedule(dr["task_id"].ToString(), (DateTime)ali[0]);
 
-                                    m_alArrayList.Add(m_stMainTimer);
+                                    m_alTimers.Add(m_stMainTimer);
                                     m_stMainTimer.Start();
                                 }
                             }
@@ -347,7 +347,7 @@ namespace M1Fleet
 
                                     DataManager.UpdateNewSchedule(dr["task_id"].ToString(), sti.NextRunTime(System.DateTime.Now, true));
 
-                                    m_alArrayList.Add(m_stMainTimer);
+                                    m_alTimers.Add(m_stMainTimer);
                                     m_stMainTimer.Start();
 
                                 }

@@ -71,7 +71,7 @@ namespace M1Fleet.Tests
 
         internal static void StopTimers(WelvadorScheduledTaskManager manager)
         {
-            foreach (ScheduleTimer timer in Reflect.Field<ArrayList>(manager, "m_alArrayList")) timer.Stop();
+            foreach (ScheduleTimer timer in Reflect.Field<ArrayList>(manager, "m_alTimers")) timer.Stop();
         }
 
         [Theory]
