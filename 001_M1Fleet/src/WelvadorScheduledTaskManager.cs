@@ -80,17 +80,17 @@ namespace M1Fleet
                     // Type 0 is hourly, 1 daily, 2 weekly and 3 monthly. Other numbers add
                     // nothing, and a non-numeric value throws FormatException and ends the load.
                     int iType = int.Parse(dr["type"].ToString());
-                    DateTime dt1 = System.DateTime.Now;
+                    DateTime dtStart = System.DateTime.Now;
                     switch(iType)
                     {
                         // Hourly  ********************************************
                         case 0:
                             // Check first if the start date is already elapsed and valid
-                            dt1 = DateTime.Parse(dr["startdatetime"].ToString());
+                            dtStart = DateTime.Parse(dr["startdatetime"].ToString());
                             // Tasks whose start time is still in the future are skipped here; a
                             // later ReCheckInitializeTimer call adds them once the time has
                             // passed.
-                            if (dt1 <= DateTime.Now)
+                            if (dtStart <= DateTime.Now)
                             {
                                 // check first if this is already inserted to two current list
                                 if (!IsJobAlreadyAdded(dr["task_id"].ToString()))
@@ -116,8 +116,8 @@ namespace M1Fleet
                         // Daily  ********************************************
                         case 1:
                             // Check first if the start date is already elapsed and valid
-                            dt1 = DateTime.Parse(dr["startdatetime"].ToString());
-                            if (dt1 <= DateTime.Now)
+                            dtStart = DateTime.Parse(dr["startdatetime"].ToString());
+                            if (dtStart <= DateTime.Now)
                             {
                                 // check first if this is already inserted to two current list
                                 if (!IsJobAlreadyAdded(dr["task_id"].ToString()))
@@ -145,8 +145,8 @@ namespace M1Fleet
                         // Weekly  ********************************************
                         case 2:
                             // Check first if the start date is already elapsed and valid
-                            dt1 = DateTime.Parse(dr["startdatetime"].ToString());
-                            if (dt1 <= DateTime.Now)
+                            dtStart = DateTime.Parse(dr["startdatetime"].ToString());
+                            if (dtStart <= DateTime.Now)
                             {
                                 string[] sWeekAndTimes = dr["weeklyparam"].ToString().Split(new Char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                                 {
@@ -188,8 +188,8 @@ namespace M1Fleet
                         // Monthly  ********************************************
                         case 3:
                             // Check first if the start date is already elapsed and valid
-                            dt1 = DateTime.Parse(dr["startdatetime"].ToString());
-                            if (dt1 <= DateTime.Now)
+                            dtStart = DateTime.Parse(dr["startdatetime"].ToString());
+                            if (dtStart <= DateTime.Now)
                             {
                                 // check first if this is already inserted to two current list
                                 if (!IsJobAlreadyAdded(dr["task_id"].ToString()))
@@ -229,7 +229,7 @@ namespace M1Fleet
                 {
                     
                     int iType = int.Parse(dr["type"].ToString());
-                    DateTime dt1 = System.DateTime.Now;
+                    DateTime dtStart = System.DateTime.Now;
                     
                     // before adding new schedule, make sure to stop the old and remove it
                     for (int i=0; i<m_alTimers.Count; i++)
@@ -247,8 +247,8 @@ namespace M1Fleet
                         // Hourly  ********************************************
                         case 0:
                             // Check first if the start date is already elapsed and valid
-                            dt1 = DateTime.Parse(dr["startdatetime"].ToString());
-                            if (dt1 <= DateTime.Now)
+                            dtStart = DateTime.Parse(dr["startdatetime"].ToString());
+                            if (dtStart <= DateTime.Now)
                             {
                                 // check first if this is already inserted to two current list
                                 if (!IsJobAlreadyAdded(dr["task_id"].ToString()))
@@ -272,8 +272,8 @@ namespace M1Fleet
                         // Daily  ********************************************
                         case 1:
                             // Check first if the start date is already elapsed and valid
-                            dt1 = DateTime.Parse(dr["startdatetime"].ToString());
-                            if (dt1 <= DateTime.Now)
+                            dtStart = DateTime.Parse(dr["startdatetime"].ToString());
+                            if (dtStart <= DateTime.Now)
                             {
                                 // check first if this is already inserted to two current list
                                 if (!IsJobAlreadyAdded(dr["task_id"].ToString()))
@@ -296,8 +296,8 @@ namespace M1Fleet
                         // Weekly  ********************************************
                         case 2:
                             // Check first if the start date is already elapsed and valid
-                            dt1 = DateTime.Parse(dr["startdatetime"].ToString());
-                            if (dt1 <= DateTime.Now)
+                            dtStart = DateTime.Parse(dr["startdatetime"].ToString());
+                            if (dtStart <= DateTime.Now)
                             {
                                 string[] sWeekAndTimes = dr["weeklyparam"].ToString().Split(new Char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                                 {
@@ -333,8 +333,8 @@ namespace M1Fleet
                         // Monthly  ********************************************
                         case 3:
                             // Check first if the start date is already elapsed and valid
-                             dt1 = DateTime.Parse(dr["startdatetime"].ToString());
-                            if (dt1 <= DateTime.Now)
+                             dtStart = DateTime.Parse(dr["startdatetime"].ToString());
+                            if (dtStart <= DateTime.Now)
                             {
                                 // check first if this is already inserted to two current list
                                 if (!IsJobAlreadyAdded(dr["task_id"].ToString()))
