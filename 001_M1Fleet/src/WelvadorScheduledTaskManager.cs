@@ -412,21 +412,21 @@ namespace M1Fleet
                     }
                     else
                     {
-                        string sBackup = System.IO.Path.Combine(Application.CommonAppDataPath, "M1Fleet.mdb");
+                        string sDBPath = System.IO.Path.Combine(Application.CommonAppDataPath, "M1Fleet.mdb");
                         // The stamp has one-second precision, and File.Copy is called without
                         // overwrite. Two backups in the same second therefore target the same
                         // name, the copy throws, and the run is recorded as failed.
-                        string sBackup1 = System.IO.Path.Combine(Application.CommonAppDataPath, "M1FleetBackup-" + System.DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".m1b");
+                        string sBackupPath = System.IO.Path.Combine(Application.CommonAppDataPath, "M1FleetBackup-" + System.DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".m1b");
                         // For a backup task the command column holds the target folder. When it is
                         // empty the copy stays in the common application data folder beside the
                         // database.
                         if (dt.Rows[0]["command"].ToString().Length > 0)
                         {
-                            sBackup1 = System.IO.Path.Combine(dt.Rows[0]["command"].ToString(), "M1FleetBackup-" + System.DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".m1b");
+                            sBackupPath = System.IO.Path.Combine(dt.Rows[0]["command"].ToString(), "M1FleetBackup-" + System.DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".m1b");
                         }
                         try
                         {
-                            System.IO.File.Copy(sBackup, sBackup1);
+                            System.IO.File.Copy(sDBPath, sBackupPath);
                             return true;
                         }
                         catch(Exception ex)
