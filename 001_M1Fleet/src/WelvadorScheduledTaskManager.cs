@@ -81,10 +81,10 @@ namespace M1Fleet
                     // nothing, and a non-numeric value throws FormatException and ends the load.
                     int iType = int.Parse(dr["type"].ToString());
                     DateTime dtStart = System.DateTime.Now;
-                    switch(iType)
+                    switch((ScheduleType)iType)
                     {
                         // Hourly  ********************************************
-                        case 0:
+                        case ScheduleType.Hourly:
                             // Check first if the start date is already elapsed and valid
                             dtStart = DateTime.Parse(dr["startdatetime"].ToString());
                             // Tasks whose start time is still in the future are skipped here; a
@@ -114,7 +114,7 @@ namespace M1Fleet
                             }
                             break;
                         // Daily  ********************************************
-                        case 1:
+                        case ScheduleType.Daily:
                             // Check first if the start date is already elapsed and valid
                             dtStart = DateTime.Parse(dr["startdatetime"].ToString());
                             if (dtStart <= DateTime.Now)
@@ -143,7 +143,7 @@ namespace M1Fleet
                             }
                             break;
                         // Weekly  ********************************************
-                        case 2:
+                        case ScheduleType.Weekly:
                             // Check first if the start date is already elapsed and valid
                             dtStart = DateTime.Parse(dr["startdatetime"].ToString());
                             if (dtStart <= DateTime.Now)
@@ -186,7 +186,7 @@ namespace M1Fleet
                             }
                             break;
                         // Monthly  ********************************************
-                        case 3:
+                        case ScheduleType.Monthly:
                             // Check first if the start date is already elapsed and valid
                             dtStart = DateTime.Parse(dr["startdatetime"].ToString());
                             if (dtStart <= DateTime.Now)
@@ -242,10 +242,10 @@ namespace M1Fleet
                         }
                     }
                     
-                    switch(iType)
+                    switch((ScheduleType)iType)
                     {
                         // Hourly  ********************************************
-                        case 0:
+                        case ScheduleType.Hourly:
                             // Check first if the start date is already elapsed and valid
                             dtStart = DateTime.Parse(dr["startdatetime"].ToString());
                             if (dtStart <= DateTime.Now)
@@ -270,7 +270,7 @@ namespace M1Fleet
                             }
                             break;
                         // Daily  ********************************************
-                        case 1:
+                        case ScheduleType.Daily:
                             // Check first if the start date is already elapsed and valid
                             dtStart = DateTime.Parse(dr["startdatetime"].ToString());
                             if (dtStart <= DateTime.Now)
@@ -294,7 +294,7 @@ namespace M1Fleet
                             }
                             break;
                         // Weekly  ********************************************
-                        case 2:
+                        case ScheduleType.Weekly:
                             // Check first if the start date is already elapsed and valid
                             dtStart = DateTime.Parse(dr["startdatetime"].ToString());
                             if (dtStart <= DateTime.Now)
@@ -331,7 +331,7 @@ namespace M1Fleet
                             }
                             break;
                         // Monthly  ********************************************
-                        case 3:
+                        case ScheduleType.Monthly:
                             // Check first if the start date is already elapsed and valid
                              dtStart = DateTime.Parse(dr["startdatetime"].ToString());
                             if (dtStart <= DateTime.Now)
