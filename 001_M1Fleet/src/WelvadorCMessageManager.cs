@@ -599,14 +599,14 @@ namespace M1Fleet
                     else
                         lastIndex = words[i].ToString().Length - 1;
 
-                    DateTime decimalValue = DateTime.Now;
+                    DateTime dateValue = DateTime.Now;
                     try
                     {
                         // A word that reads as a date is only a time stamp. Its firstIndex stays
                         // -1 unless the word also has an AT or OF phrase, which is checked next.
-                        if (DateTime.TryParse(words[i].ToString(), out decimalValue))
+                        if (DateTime.TryParse(words[i].ToString(), out dateValue))
                         {
-                            decimalValue = Convert.ToDateTime(words[i].ToString());
+                            dateValue = Convert.ToDateTime(words[i].ToString());
                         }
                         else
                         {
@@ -1021,12 +1021,12 @@ namespace M1Fleet
                     else
                         lastIndex = words[i].ToString().Length - 1;
 
-                    DateTime decimalValue = DateTime.Now;
+                    DateTime dateValue = DateTime.Now;
                     try
                     {
-                        if (DateTime.TryParse(words[i].ToString(), out decimalValue))
+                        if (DateTime.TryParse(words[i].ToString(), out dateValue))
                         {
-                            decimalValue = Convert.ToDateTime(words[i].ToString());
+                            dateValue = Convert.ToDateTime(words[i].ToString());
                         }
                         else
                         {
