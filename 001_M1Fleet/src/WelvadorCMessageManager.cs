@@ -705,10 +705,10 @@ namespace M1Fleet
             string[] words = sRawMsg.Split(new string[] { ": ", "," }, StringSplitOptions.None);
 
             string[] saCoordinates = getCoordinates(words);
-            string sbCoordinates = string.Empty;
+            string sCoordinates = string.Empty;
             foreach (string sCoord in saCoordinates)
-                sbCoordinates += sCoord + ",";
-            retVal[1] = sbCoordinates;
+                sCoordinates += sCoord + ",";
+            retVal[1] = sCoordinates;
 
             StringBuilder messageShort = new StringBuilder(255);
             string strLocation = string.Empty;
