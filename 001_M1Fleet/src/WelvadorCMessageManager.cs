@@ -1149,9 +1149,7 @@ namespace M1Fleet
             }
 
             // The result is a string array. It is empty when no part qualifies.
-            string[] r = (string[])ret.ToArray(System.Type.GetType("System.String"));
-
-            return r;
+            return (string[])ret.ToArray(System.Type.GetType("System.String"));
         }
     }
 }
