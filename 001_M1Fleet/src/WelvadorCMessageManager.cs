@@ -178,7 +178,7 @@ namespace M1Fleet
         }
 
         /// <summary>
-        /// Parameterless constructor used for setting strings in DataCreator
+        /// Parameterless constructor used for setting strings in DataManager.AddReportEntry
         /// </summary>
         public WelvadorCMessageManager()
         {
