@@ -23,7 +23,7 @@ namespace M1Fleet
     /// </summary>
     static class Program
     {
-        const string c_SBackupFolder = "Backup";
+        const string c_sBackupFolder = "Backup";
 
         public static SplashScreen scr;
 
@@ -264,7 +264,7 @@ namespace M1Fleet
                     try
                     {
                         sOldVersion = DataManager.GetApplicationConfig("DBVersion");
-                        sBackupFolder = Path.Combine(Application.CommonAppDataPath, c_SBackupFolder);
+                        sBackupFolder = Path.Combine(Application.CommonAppDataPath, c_sBackupFolder);
                     }
                     catch { }
 
