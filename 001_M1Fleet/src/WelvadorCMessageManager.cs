@@ -178,7 +178,7 @@ namespace M1Fleet
         }
 
         /// <summary>
-        /// Parameterless constructor used for setting strings in DataCreator
+        /// Parameterless constructor used for setting strings in DataManager.AddReportEntry
         /// </summary>
         public WelvadorCMessageManager()
         {
@@ -599,14 +599,14 @@ namespace M1Fleet
                     else
                         lastIndex = words[i].ToString().Length - 1;
 
-                    DateTime decimalValue = DateTime.Now;
+                    DateTime dateValue = DateTime.Now;
                     try
                     {
                         // A word that reads as a date is only a time stamp. Its firstIndex stays
                         // -1 unless the word also has an AT or OF phrase, which is checked next.
-                        if (DateTime.TryParse(words[i].ToString(), out decimalValue))
+                        if (DateTime.TryParse(words[i].ToString(), out dateValue))
                         {
-                            decimalValue = Convert.ToDateTime(words[i].ToString());
+                            dateValue = Convert.ToDateTime(words[i].ToString());
                         }
                         else
                         {
@@ -705,10 +705,10 @@ namespace M1Fleet
             string[] words = sRawMsg.Split(new string[] { ": ", "," }, StringSplitOptions.None);
 
             string[] saCoordinates = getCoordinates(words);
-            string sbCoordinates = string.Empty;
+            string sCoordinates = string.Empty;
             foreach (string sCoord in saCoordinates)
-                sbCoordinates += sCoord + ",";
-            retVal[1] = sbCoordinates;
+                sCoordinates += sCoord + ",";
+            retVal[1] = sCoordinates;
 
             StringBuilder messageShort = new StringBuilder(255);
             string strLocation = string.Empty;
@@ -1021,12 +1021,12 @@ namespace M1Fleet
                     else
                         lastIndex = words[i].ToString().Length - 1;
 
-                    DateTime decimalValue = DateTime.Now;
+                    DateTime dateValue = DateTime.Now;
                     try
                     {
-                        if (DateTime.TryParse(words[i].ToString(), out decimalValue))
+                        if (DateTime.TryParse(words[i].ToString(), out dateValue))
                         {
-                            decimalValue = Convert.ToDateTime(words[i].ToString());
+                            dateValue = Convert.ToDateTime(words[i].ToString());
                         }
                         else
                         {
@@ -1149,9 +1149,7 @@ namespace M1Fleet
             }
 
             // The result is a string array. It is empty when no part qualifies.
-            string[] r = (string[])ret.ToArray(System.Type.GetType("System.String"));
-
-            return r;
+            return (string[])ret.ToArray(System.Type.GetType("System.String"));
         }
     }
 }

@@ -14,7 +14,7 @@ namespace M1Fleet
     /// </summary>
     public class WelvadorScheduledTaskManager
     {
-        private ArrayList m_alArrayList = new ArrayList();
+        private ArrayList m_alTimers = new ArrayList();
         private ScheduleTimer m_stMainTimer;
         private OnScheduledTimeElapsed Elapsed;
 
@@ -36,7 +36,7 @@ namespace M1Fleet
 
         private bool IsJobAlreadyAdded(string sJobID)
         {
-            foreach (ScheduleTimer s in m_alArrayList)
+            foreach (ScheduleTimer s in m_alTimers)
             {
                 // IDs are compared case-insensitively, so "t1" and "T1" count as the same job.
                 if (s.ID.ToUpper() == sJobID.ToUpper()) return true;
@@ -58,19 +58,19 @@ namespace M1Fleet
             // method has been called, even if loading later throws.
             bIsAlreadyInitialized = true;
 
-            if (m_alArrayList != null)
+            if (m_alTimers != null)
             {
-                if (m_alArrayList.Count > 0)
+                if (m_alTimers.Count > 0)
                 {
                     // Timers from an earlier load are stopped before the list is replaced,
                     // otherwise they would keep firing with no reference left to stop them.
-                    foreach (ScheduleTimer s in m_alArrayList)
+                    foreach (ScheduleTimer s in m_alTimers)
                     {
                         s.Stop();
                     }
                 }
             }
-            m_alArrayList = new ArrayList();
+            m_alTimers = new ArrayList();
 
             Elapsed = new OnScheduledTimeElapsed(TimerElapsed);
             DataTable dt = DataManager.GetScheduledTasks(true);
@@ -80,17 +80,17 @@ namespace M1Fleet
                     // Type 0 is hourly, 1 daily, 2 weekly and 3 monthly. Other numbers add
                     // nothing, and a non-numeric value throws FormatException and ends the load.
                     int iType = int.Parse(dr["type"].ToString());
-                    DateTime dt1 = System.DateTime.Now;
-                    switch(iType)
+                    DateTime dtStart = System.DateTime.Now;
+                    switch((ScheduleType)iType)
                     {
                         // Hourly  ********************************************
-                        case 0:
+                        case ScheduleType.Hourly:
                             // Check first if the start date is already elapsed and valid
-                            dt1 = DateTime.Parse(dr["startdatetime"].ToString());
+                            dtStart = DateTime.Parse(dr["startdatetime"].ToString());
                             // Tasks whose start time is still in the future are skipped here; a
                             // later ReCheckInitializeTimer call adds them once the time has
                             // passed.
-                            if (dt1 <= DateTime.Now)
+                            if (dtStart <= DateTime.Now)
                             {
                                 // check first if this is already inserted to two current list
                                 if (!IsJobAlreadyAdded(dr["task_id"].ToString()))
@@ -104,7 +104,7 @@ namespace M1Fleet
                                     m_stMainTimer.AddAsyncJob(dr["task_id"].ToString(), si, Elapsed, dr["task_id"].ToString(), dr["task_name"].ToString(), dr["command"].ToString(), string.Empty, si);
                                     System.Diagnostics.Debug.WriteLine(si.NextRunTime(System.DateTime.Now,true).ToString());
 
-                                    m_alArrayList.Add(m_stMainTimer);
+                                    m_alTimers.Add(m_stMainTimer);
                                     m_stMainTimer.Start();
 
                                     // The next run time is written back so the stored schedule
@@ -114,10 +114,10 @@ namespace M1Fleet
                             }
                             break;
                         // Daily  ********************************************
-                        case 1:
+                        case ScheduleType.Daily:
                             // Check first if the start date is already elapsed and valid
-                            dt1 = DateTime.Parse(dr["startdatetime"].ToString());
-                            if (dt1 <= DateTime.Now)
+                            dtStart = DateTime.Parse(dr["startdatetime"].ToString());
+                            if (dtStart <= DateTime.Now)
                             {
                                 // check first if this is already inserted to two current list
                                 if (!IsJobAlreadyAdded(dr["task_id"].ToString()))
@@ -135,7 +135,7 @@ namespace M1Fleet
                                     ScheduledTime sti = new ScheduledTime("Daily", sTime);
                                     m_stMainTimer.AddAsyncJob(dr["task_id"].ToString(), sti, Elapsed, dr["task_id"].ToString(), dr["task_name"].ToString(), dr["command"].ToString(), string.Empty, sti);
 
-                                    m_alArrayList.Add(m_stMainTimer);
+                                    m_alTimers.Add(m_stMainTimer);
                                     m_stMainTimer.Start();
 
                                     DataManager.UpdateNewSchedule(dr["task_id"].ToString(), sti.NextRunTime(System.DateTime.Now, true));
@@ -143,10 +143,10 @@ namespace M1Fleet
                             }
                             break;
                         // Weekly  ********************************************
-                        case 2:
+                        case ScheduleType.Weekly:
                             // Check first if the start date is already elapsed and valid
-                            dt1 = DateTime.Parse(dr["startdatetime"].ToString());
-                            if (dt1 <= DateTime.Now)
+                            dtStart = DateTime.Parse(dr["startdatetime"].ToString());
+                            if (dtStart <= DateTime.Now)
                             {
                                 string[] sWeekAndTimes = dr["weeklyparam"].ToString().Split(new Char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                                 {
@@ -180,16 +180,16 @@ namespace M1Fleet
                                     // upade the DB on next run
                                     if (ali.Count > 0) DataManager.UpdateNewSchedule(dr["task_id"].ToString(), (DateTime)ali[0]);
 
-                                    m_alArrayList.Add(m_stMainTimer);
+                                    m_alTimers.Add(m_stMainTimer);
                                     m_stMainTimer.Start();
                                 }
                             }
                             break;
                         // Monthly  ********************************************
-                        case 3:
+                        case ScheduleType.Monthly:
                             // Check first if the start date is already elapsed and valid
-                            dt1 = DateTime.Parse(dr["startdatetime"].ToString());
-                            if (dt1 <= DateTime.Now)
+                            dtStart = DateTime.Parse(dr["startdatetime"].ToString());
+                            if (dtStart <= DateTime.Now)
                             {
                                 // check first if this is already inserted to two current list
                                 if (!IsJobAlreadyAdded(dr["task_id"].ToString()))
@@ -204,7 +204,7 @@ namespace M1Fleet
 
                                     DataManager.UpdateNewSchedule(dr["task_id"].ToString(), sti.NextRunTime(System.DateTime.Now, true));
 
-                                    m_alArrayList.Add(m_stMainTimer);
+                                    m_alTimers.Add(m_stMainTimer);
                                     m_stMainTimer.Start();
 
                                 }
@@ -229,26 +229,26 @@ namespace M1Fleet
                 {
                     
                     int iType = int.Parse(dr["type"].ToString());
-                    DateTime dt1 = System.DateTime.Now;
+                    DateTime dtStart = System.DateTime.Now;
                     
                     // before adding new schedule, make sure to stop the old and remove it
-                    for (int i=0; i<m_alArrayList.Count; i++)
+                    for (int i=0; i<m_alTimers.Count; i++)
                     {
-                        ScheduleTimer tmpTimer = (ScheduleTimer)m_alArrayList[i];
+                        ScheduleTimer tmpTimer = (ScheduleTimer)m_alTimers[i];
                         if (tmpTimer.ID.ToString() == dr["task_id"].ToString())
                         {
                             tmpTimer.Stop();
-                            m_alArrayList.RemoveAt(i);
+                            m_alTimers.RemoveAt(i);
                         }
                     }
                     
-                    switch(iType)
+                    switch((ScheduleType)iType)
                     {
                         // Hourly  ********************************************
-                        case 0:
+                        case ScheduleType.Hourly:
                             // Check first if the start date is already elapsed and valid
-                            dt1 = DateTime.Parse(dr["startdatetime"].ToString());
-                            if (dt1 <= DateTime.Now)
+                            dtStart = DateTime.Parse(dr["startdatetime"].ToString());
+                            if (dtStart <= DateTime.Now)
                             {
                                 // check first if this is already inserted to two current list
                                 if (!IsJobAlreadyAdded(dr["task_id"].ToString()))
@@ -262,7 +262,7 @@ namespace M1Fleet
                                     m_stMainTimer.AddAsyncJob(dr["task_id"].ToString(), si, Elapsed, dr["task_id"].ToString(), dr["task_name"].ToString(), dr["command"].ToString(), string.Empty, si);
                                     System.Diagnostics.Debug.WriteLine(si.NextRunTime(System.DateTime.Now,true).ToString());
 
-                                    m_alArrayList.Add(m_stMainTimer);
+                                    m_alTimers.Add(m_stMainTimer);
                                     m_stMainTimer.Start();
 
                                     DataManager.UpdateNewSchedule(dr["task_id"].ToString(), si.NextRunTime(System.DateTime.Now, true));
@@ -270,10 +270,10 @@ namespace M1Fleet
                             }
                             break;
                         // Daily  ********************************************
-                        case 1:
+                        case ScheduleType.Daily:
                             // Check first if the start date is already elapsed and valid
-                            dt1 = DateTime.Parse(dr["startdatetime"].ToString());
-                            if (dt1 <= DateTime.Now)
+                            dtStart = DateTime.Parse(dr["startdatetime"].ToString());
+                            if (dtStart <= DateTime.Now)
                             {
                                 // check first if this is already inserted to two current list
                                 if (!IsJobAlreadyAdded(dr["task_id"].ToString()))
@@ -286,7 +286,7 @@ namespace M1Fleet
                                     ScheduledTime sti = new ScheduledTime("Daily", dr["dailyparam"].ToString());
                                     m_stMainTimer.AddAsyncJob(dr["task_id"].ToString(), sti, Elapsed, dr["task_id"].ToString(), dr["task_name"].ToString(), dr["command"].ToString(), string.Empty, sti);
 
-                                    m_alArrayList.Add(m_stMainTimer);
+                                    m_alTimers.Add(m_stMainTimer);
                                     m_stMainTimer.Start();
 
                                     DataManager.UpdateNewSchedule(dr["task_id"].ToString(), sti.NextRunTime(System.DateTime.Now, true));
@@ -294,10 +294,10 @@ namespace M1Fleet
                             }
                             break;
                         // Weekly  ********************************************
-                        case 2:
+                        case ScheduleType.Weekly:
                             // Check first if the start date is already elapsed and valid
-                            dt1 = DateTime.Parse(dr["startdatetime"].ToString());
-                            if (dt1 <= DateTime.Now)
+                            dtStart = DateTime.Parse(dr["startdatetime"].ToString());
+                            if (dtStart <= DateTime.Now)
                             {
                                 string[] sWeekAndTimes = dr["weeklyparam"].ToString().Split(new Char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                                 {
@@ -325,16 +325,16 @@ namespace M1Fleet
                                     // upade the DB on next run
                                     if (ali.Count > 0) DataManager.UpdateNewSchedule(dr["task_id"].ToString(), (DateTime)ali[0]);
 
-                                    m_alArrayList.Add(m_stMainTimer);
+                                    m_alTimers.Add(m_stMainTimer);
                                     m_stMainTimer.Start();
                                 }
                             }
                             break;
                         // Monthly  ********************************************
-                        case 3:
+                        case ScheduleType.Monthly:
                             // Check first if the start date is already elapsed and valid
-                             dt1 = DateTime.Parse(dr["startdatetime"].ToString());
-                            if (dt1 <= DateTime.Now)
+                             dtStart = DateTime.Parse(dr["startdatetime"].ToString());
+                            if (dtStart <= DateTime.Now)
                             {
                                 // check first if this is already inserted to two current list
                                 if (!IsJobAlreadyAdded(dr["task_id"].ToString()))
@@ -347,7 +347,7 @@ namespace M1Fleet
 
                                     DataManager.UpdateNewSchedule(dr["task_id"].ToString(), sti.NextRunTime(System.DateTime.Now, true));
 
-                                    m_alArrayList.Add(m_stMainTimer);
+                                    m_alTimers.Add(m_stMainTimer);
                                     m_stMainTimer.Start();
 
                                 }
@@ -412,21 +412,21 @@ namespace M1Fleet
                     }
                     else
                     {
-                        string sBackup = System.IO.Path.Combine(Application.CommonAppDataPath, "M1Fleet.mdb");
+                        string sDBPath = System.IO.Path.Combine(Application.CommonAppDataPath, "M1Fleet.mdb");
                         // The stamp has one-second precision, and File.Copy is called without
                         // overwrite. Two backups in the same second therefore target the same
                         // name, the copy throws, and the run is recorded as failed.
-                        string sBackup1 = System.IO.Path.Combine(Application.CommonAppDataPath, "M1FleetBackup-" + System.DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".m1b");
+                        string sBackupPath = System.IO.Path.Combine(Application.CommonAppDataPath, "M1FleetBackup-" + System.DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".m1b");
                         // For a backup task the command column holds the target folder. When it is
                         // empty the copy stays in the common application data folder beside the
                         // database.
                         if (dt.Rows[0]["command"].ToString().Length > 0)
                         {
-                            sBackup1 = System.IO.Path.Combine(dt.Rows[0]["command"].ToString(), "M1FleetBackup-" + System.DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".m1b");
+                            sBackupPath = System.IO.Path.Combine(dt.Rows[0]["command"].ToString(), "M1FleetBackup-" + System.DateTime.Now.ToString("yyyyMMdd-HHmmss") + ".m1b");
                         }
                         try
                         {
-                            System.IO.File.Copy(sBackup, sBackup1);
+                            System.IO.File.Copy(sDBPath, sBackupPath);
                             return true;
                         }
                         catch(Exception ex)
