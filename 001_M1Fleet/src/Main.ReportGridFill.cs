@@ -301,7 +301,7 @@ namespace M1Fleet
           
             for (int i = 0; i < dtMessageEntries.Rows.Count; i++) {
                 DataRow dr = dtMessageEntries.Rows[i];
-                string reportType = string.Empty;
+                string reportIconPath = string.Empty;
                 Image reportTypeImage = null;
 
                 // Row positions are 1-based so they can be compared with pageStart and pageEnd.
@@ -315,10 +315,10 @@ namespace M1Fleet
 
                     // (0); Row display Globe, geo location icon, if Coordinates has value
                     if (dr["Coordinates"] != System.DBNull.Value && dr["Coordinates"].ToString() != string.Empty){
-                        string[] googledsd = dr["Coordinates"].ToString().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] arCoordinates = dr["Coordinates"].ToString().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                         // The globe icon is shown only when the coordinates split into 2 or 4
                         // non-empty parts, that is, one or two comma-separated pairs.
-                        if (googledsd.Length == 2 || googledsd.Length == 4)
+                        if (arCoordinates.Length == 2 || arCoordinates.Length == 4)
                         {
                             drReportsView[c_sColReportDisplayIconGlobe] = imgGlobe;
                         }
@@ -373,30 +373,30 @@ namespace M1Fleet
                     drReportsView[c_sColCoordinates] = dr["Coordinates"];
 
                     // (4); Reports Displayed
-                    reportType = string.Empty;
+                    reportIconPath = string.Empty;
                     // The order of these tests matters. The first matching phrase picks the icon,
                     // so ignition wording wins over reporting, settings, sensor or stopped wording
                     // that appears in the same message.
                     if (strReportString.ToLower().Contains(strIgnitionOn)){
-                        reportType = util.GetReportIconPath(eMessageType, 1);
+                        reportIconPath = util.GetReportIconPath(eMessageType, 1);
                     }
                     else if (strReportString.ToLower().Contains(strIgnitionOff))
                     {
-                        reportType = util.GetReportIconPath(eMessageType, 2);
+                        reportIconPath = util.GetReportIconPath(eMessageType, 2);
                     }
                     else if (strReportString.ToLower().Contains(strReporting) && eMessageType != MessageType.Trip)
                     {// change icon to signal reporting
-                        reportType = util.GetReportIconPath(eMessageType, 3);
+                        reportIconPath = util.GetReportIconPath(eMessageType, 3);
                     } else if (strReportString.ToLower().Contains(strParsedSettings.ToLower())) {
-                        reportType = util.GetReportIconPath(eMessageType, 3);
+                        reportIconPath = util.GetReportIconPath(eMessageType, 3);
                     } else if (strReportString.ToLower().Contains(strNearestLocations)) {
-                        reportType = util.GetReportIconPath(MessageType.Find, 1);
+                        reportIconPath = util.GetReportIconPath(MessageType.Find, 1);
                     } else if (strReportString.ToLower().Contains(strSensor) && strReportString.Contains(strDetected) && strReportString.ToLower().Contains(" " + strOn.ToLower() + " ")) {
-                        reportType = util.GetReportIconPath(MessageType.Sensor, 2);
+                        reportIconPath = util.GetReportIconPath(MessageType.Sensor, 2);
                     } else if (strReportString.ToLower().Contains(strSensor) && strReportString.Contains(strDetected) && strReportString.ToLower().Contains(" " + strOff.ToLower() + " ")) {
-                        reportType = util.GetReportIconPath(MessageType.Sensor, 3);
+                        reportIconPath = util.GetReportIconPath(MessageType.Sensor, 3);
                     } else if (strReportString.ToLower().Contains(strStopped) && eMessageType != MessageType.SOS) {
-                        reportType = util.GetReportIconPath(MessageType.Find, 1);
+                        reportIconPath = util.GetReportIconPath(MessageType.Find, 1);
                     } else {
                         if (eMessageType == MessageType.Find) {
                             if (strReportString.ToLower().Contains(strMoving) && strReportString.ToLower().Contains(strWithSpeed)) {
@@ -410,39 +410,39 @@ namespace M1Fleet
                                         // through 20, clockwise from north.
                                         string sDir = s.Remove(s.ToLower().IndexOf(strWithSpeed)).Trim();
                                         if (sDir.ToLower() == strN.ToLower()) {
-                                            reportType = util.GetReportIconPath(MessageType.Find, 13);
+                                            reportIconPath = util.GetReportIconPath(MessageType.Find, 13);
                                         } else if (sDir.ToLower() == strNE.ToLower()) {
-                                            reportType = util.GetReportIconPath(MessageType.Find, 14);
+                                            reportIconPath = util.GetReportIconPath(MessageType.Find, 14);
                                         } else if (sDir.ToLower() == strE.ToLower()) {
-                                            reportType = util.GetReportIconPath(MessageType.Find, 15);
+                                            reportIconPath = util.GetReportIconPath(MessageType.Find, 15);
                                         } else if (sDir.ToLower() == strSE.ToLower()) {
-                                            reportType = util.GetReportIconPath(MessageType.Find, 16);
+                                            reportIconPath = util.GetReportIconPath(MessageType.Find, 16);
                                         } else if (sDir.ToLower() == strS.ToLower()) {
-                                            reportType = util.GetReportIconPath(MessageType.Find, 17);
+                                            reportIconPath = util.GetReportIconPath(MessageType.Find, 17);
                                         } else if (sDir.ToLower() == strSW.ToLower()) {
-                                            reportType = util.GetReportIconPath(MessageType.Find, 18);
+                                            reportIconPath = util.GetReportIconPath(MessageType.Find, 18);
                                         } else if (sDir.ToLower() == strW.ToLower()) {
-                                            reportType = util.GetReportIconPath(MessageType.Find, 19);
+                                            reportIconPath = util.GetReportIconPath(MessageType.Find, 19);
                                         } else if (sDir.ToLower() == strNW.ToLower()) {
-                                            reportType = util.GetReportIconPath(MessageType.Find, 20);
+                                            reportIconPath = util.GetReportIconPath(MessageType.Find, 20);
                                         }
                                     }
                                 }
                             } else {
-                                reportType = util.GetReportIconPath(eMessageType, 1);
+                                reportIconPath = util.GetReportIconPath(eMessageType, 1);
                             }
                         } else {
-                            reportType = util.GetReportIconPath(eMessageType, 1);
+                            reportIconPath = util.GetReportIconPath(eMessageType, 1);
                         }
                     }
                     // If no branch produced a path, for example when a moving message has an
                     // unknown direction, the code falls back to variant 1 of the type.
-                    if (!(reportType.Length > 0)) {
-                        reportType = util.GetReportIconPath(eMessageType, 1);
+                    if (!(reportIconPath.Length > 0)) {
+                        reportIconPath = util.GetReportIconPath(eMessageType, 1);
                     }
                     // Image.FromFile throws if the path does not exist, so a missing icon file
                     // stops the whole grid fill. GDI+ under Mono takes "/" only.
-                    reportTypeImage = Image.FromFile(reportType.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                    reportTypeImage = Image.FromFile(reportIconPath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     drReportsView[c_sColReportTypeImage] = reportTypeImage;
 
                     //rest of the report message string concat
@@ -550,10 +550,10 @@ namespace M1Fleet
 
                     // The car icon column stays null, so nothing is drawn, when MessageParser
                     // reports no marker type for the header and body text.
-                    string markerType = util.GetFindMarkerIcon(MessageParser.GetMarkerType(strMsgHeader + " " + strMsgContent));
-                    if (markerType != string.Empty)
+                    string markerIconPath = util.GetFindMarkerIcon(MessageParser.GetMarkerType(strMsgHeader + " " + strMsgContent));
+                    if (markerIconPath != string.Empty)
                     {
-                        drReportsView[c_sColReportDisplayIconCar] = Image.FromFile(markerType.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+                        drReportsView[c_sColReportDisplayIconCar] = Image.FromFile(markerIconPath.Replace('\\', System.IO.Path.DirectorySeparatorChar));
                     }
 
                     // (8); DB Highlights
