@@ -54,13 +54,13 @@ namespace M1Fleet
                 KMLCoordinates markerCoords = null;
                 KMLPoint kmlPoint = new KMLPoint();
                 string fileName = "";
-                string applicationConfig = DataManager.GetApplicationConfig("MapTool");
+                string mapTool = DataManager.GetApplicationConfig("MapTool");
                 string devicesForKml = "";
                 XmlTextWriter xtw = null;
                 string updateLat = "";
                 string updateLon = "";
                 string speed = "";
-                if (applicationConfig == "Google Earth")
+                if (mapTool == "Google Earth")
                 {
                     this.tabControl1.SelectedTab = this.tabReport;
                     this.tabControl1.SelectTab("tabReport");
@@ -103,7 +103,7 @@ namespace M1Fleet
                                 deviceSNs.Add(node.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty));
                             }
                         }
-                        bool tripFound = false;
+                        bool found = false;
                         string messageText = "";
                         // The KML header must be written before any placemark and the footer after
                         // the last one. Process.Start then opens the finished file with whatever
@@ -115,7 +115,7 @@ namespace M1Fleet
                             // Each device contributes at most one placemark. The first line that
                             // has a known event word and coordinates wins, and the break below
                             // leaves both the line loop and the entry loop.
-                            tripFound = false;
+                            found = false;
                             object[] reportEntries = DataManager.GetReportEntries(deviceSN);
                             if (reportEntries.Length > 0)
                             {
@@ -125,9 +125,9 @@ namespace M1Fleet
                                     {
                                         object expression = entry;
                                         string[] entryLines = (string[])expression;
-                                        foreach ( string str in entryLines )
+                                        foreach ( string line in entryLines )
                                         {
-                                            expression = str;
+                                            expression = line;
                                             if (expression != null)
                                             {
                                                 // Only lines with a ": " separator are treated as
@@ -140,43 +140,43 @@ namespace M1Fleet
                                                     // lower-case themselves.
                                                     if ( (((messageText.ToString().Contains( strParked ) || messageText.ToString().Contains( strTripReport )) || ( messageText.ToString().Contains( strTripStarted ) || messageText.ToString().Contains( strAlarmDetected ) )) || ((( messageText.ToString().Contains( strSpeedLimit ) || messageText.ToString().Contains( strStopped ) ) || ( messageText.ToString().Contains( strMotionAlarm ) || messageText.ToString().Contains( strIgnitionOn ) )) || ((messageText.ToString().Contains( strIgnitionOff ) || messageText.ToString().Contains( strZoneCrossing )) || ( messageText.ToString().Contains( strMoving ) || messageText.ToString().Contains( strLowPower ) ))))  )
                                                     {
-                                                        string speedLimit = "";
-                                                        string direction = "";
+                                                        string firstCoord = "";
+                                                        string secondCoord = "";
                                                         // The line is cut at every ": " and ", " before
                                                         // coordinates are pulled out. A message whose text
                                                         // holds these separators yields extra fields.
                                                         string[] coordinates = this.getCoordinates(expression.ToString().Split(new[] { ": ", ", " }, StringSplitOptions.None));
                                                         if (coordinates.Length > 1)
                                                         {
-                                                            speedLimit = coordinates[0].ToString();
-                                                            direction = coordinates[1].ToString();
+                                                            firstCoord = coordinates[0].ToString();
+                                                            secondCoord = coordinates[1].ToString();
                                                             // A trip report with at least two coordinate pairs
                                                             // is placed at its end point, the first pair read
                                                             // from the end, as a double-click places it.
                                                             if ( messageText.ToString().Contains( strTripReport ) && (coordinates.Length >= 4) )
                                                             {
-                                                                speedLimit = coordinates[0].ToString();
-                                                                direction = coordinates[1].ToString();
-                                                                coordinates = new string[] { speedLimit, direction };
+                                                                firstCoord = coordinates[0].ToString();
+                                                                secondCoord = coordinates[1].ToString();
+                                                                coordinates = new string[] { firstCoord, secondCoord };
                                                             }
                                                             // A value containing a double quote is in degree
                                                             // notation and is converted as the Google Map
                                                             // branch converts it.
-                                                            if ( speedLimit.Contains( "\"" ) )
+                                                            if ( firstCoord.Contains( "\"" ) )
                                                             {
-                                                                speedLimit = this.ConvertCoordinate( speedLimit ).ToString( CultureInfo.InvariantCulture );
-                                                                direction = this.ConvertCoordinate( direction ).ToString( CultureInfo.InvariantCulture );
+                                                                firstCoord = this.ConvertCoordinate( firstCoord ).ToString( CultureInfo.InvariantCulture );
+                                                                secondCoord = this.ConvertCoordinate( secondCoord ).ToString( CultureInfo.InvariantCulture );
                                                             }
                                                             // Lat, lon and speed keep the values from the first
                                                             // placemark written; later devices do not overwrite
                                                             // them.
                                                             if ( updateLat == "" )
                                                             {
-                                                                updateLat = speedLimit;
+                                                                updateLat = firstCoord;
                                                             }
                                                             if ( updateLon == "" )
                                                             {
-                                                                updateLon = direction;
+                                                                updateLon = secondCoord;
                                                             }
                                                             if ( speed == "" )
                                                             {
@@ -190,8 +190,8 @@ namespace M1Fleet
                                                                                                }, StringSplitOptions.None );
                                                             
                                                             markerCoords =
-                                                                new KMLCoordinates( System.Convert.ToDouble( speedLimit, CultureInfo.InvariantCulture ),
-                                                                                    System.Convert.ToDouble( direction, CultureInfo.InvariantCulture ) );
+                                                                new KMLCoordinates( System.Convert.ToDouble( firstCoord, CultureInfo.InvariantCulture ),
+                                                                                    System.Convert.ToDouble( secondCoord, CultureInfo.InvariantCulture ) );
                                                             
                                                             // The running markerIndex gives each placemark a
                                                             // distinct id within the file, counting from 0.
@@ -199,23 +199,23 @@ namespace M1Fleet
                                                                 xtw,
                                                                 DataManager.GetDeviceName( entryLines[ 0 ].ToString() ),
                                                                 ReturnDesc( rawMessage ),
-                                                                speedLimit,
-                                                                direction,
+                                                                firstCoord,
+                                                                secondCoord,
                                                                 "0",
                                                                 markerIndex.ToString( ) );
                                                             
                                                             // The positions are collected as "lat,lon, 0, "
                                                             // triples in placemark order.
-                                                            devicesForKml = devicesForKml + speedLimit + "," + direction + ", 0, ";
+                                                            devicesForKml = devicesForKml + firstCoord + "," + secondCoord + ", 0, ";
                                                             markerIndex++;
-                                                            tripFound = true;
+                                                            found = true;
                                                             break;
                                                         }
                                                     }
                                                 }
                                             }
                                         }
-                                        if (tripFound)
+                                        if (found)
                                         {
                                             break;
                                         }
