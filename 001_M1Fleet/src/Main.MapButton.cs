@@ -290,11 +290,10 @@ namespace M1Fleet
                                             secondCoord = coordinates[1].ToString();
                                             coordinates = new string[] { firstCoord, secondCoord };
                                         }
-                                        string[] markerLBS = coordinates;
                                         // The second line of the entry is the raw text used to
                                         // pick the marker icon. The device's display name becomes
                                         // the marker label.
-                                        this.GoogleMapDevice(markerLBS, expression.ToString().Split(new[] { ": ", ", " }, StringSplitOptions.None), entryLines[ 1 ], DataManager.GetDeviceName( devSn ));
+                                        this.GoogleMapDevice(coordinates, expression.ToString().Split(new[] { ": ", ", " }, StringSplitOptions.None), entryLines[ 1 ], DataManager.GetDeviceName( devSn ));
                                         found = true;
                                         // The map is refitted after every marker, so the final
                                         // view covers all devices shown so far.
@@ -323,9 +322,8 @@ namespace M1Fleet
         /// nothing. More than two values mark the message as a trip, which changes the balloon
         /// text.
         /// </summary>
-        private void GoogleMapDevice(string[] reportCoordinates, string[] rawMessage, string raw, string strLabel)
+        private void GoogleMapDevice(string[] coordinates, string[] rawMessage, string raw, string strLabel)
         {
-            string[] coordinates = reportCoordinates;
             M1Fleet.Comms.MessageType report = M1Fleet.Comms.MessageType.Report;
             if (coordinates.Length > 2)
             {
@@ -439,8 +437,7 @@ namespace M1Fleet
         {
             // The first split field, the text before the first ": ", serves as the title, always
             // formatted as a trip.
-            string description = this.createMessage2(rawMessage[0].ToString(), rawMessage, 0, M1Fleet.Comms.MessageType.Trip);
-            return description;
+            return this.createMessage2(rawMessage[0].ToString(), rawMessage, 0, M1Fleet.Comms.MessageType.Trip);
         }
 
         private string ReturnDeviceName(string[] rawMessage)
@@ -698,10 +695,9 @@ namespace M1Fleet
                                 var strFormat1 = new StringFormat( StringFormatFlags.LineLimit ) { HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.None };
                                 if (arabicLang)
                                     strFormat1.FormatFlags = StringFormatFlags.DirectionRightToLeft;
-                                var wordNoP = words[ nOrigLen ].ToString( );
                                 bounds.Width = bounds.Width + 10;
                                 bounds.X = bounds.X - 5;
-                                e.Graphics.DrawString( wordNoP, new Font( font, FontStyle.Bold ), new SolidBrush( ConfigurationData.GetSystemColor( "LandMarkHighlightForeColor" ) ), bounds, strFormat1 );
+                                e.Graphics.DrawString( words[ nOrigLen ].ToString( ), new Font( font, FontStyle.Bold ), new SolidBrush( ConfigurationData.GetSystemColor( "LandMarkHighlightForeColor" ) ), bounds, strFormat1 );
                             }
                             else
                             {

@@ -203,8 +203,7 @@ namespace M1Fleet
                   for (int c = entries.Length - 1; c >= 0; c--)
                   {
                     //returns: ID, Message
-                    object arr = entries[c];
-                    string[] arrItems = (string[])arr;
+                    string[] arrItems = (string[])entries[c];
                     string sMessage = arrItems[1];
                     string[] str1 = sMessage.Split(new string[] { ": ", ", " }, StringSplitOptions.None);
                     string[] coordinates = getCoordinates(str1);
@@ -241,8 +240,7 @@ namespace M1Fleet
                         // point added after the loop.
                         if ( bSetCoutdownForNextCoordinate || bFirstTimeRun )
                         {
-                          KMLCoordinates q = new KMLCoordinates(System.Convert.ToDouble(coordinates[0]), System.Convert.ToDouble(coordinates[1]));
-                          lstIntCoordinates.Add(q);
+                          lstIntCoordinates.Add(new KMLCoordinates(System.Convert.ToDouble(coordinates[0]), System.Convert.ToDouble(coordinates[1])));
                           // These shifted values feed only lstOfCoordinates and the name string;
                           // the KMLCoordinates already added above keep the single offset.
                           for (int x = coordinates.Length - 1; x >= 0; x--)
@@ -581,8 +579,7 @@ namespace M1Fleet
                       for (int c = entries.Length - 1; c >= 0; c--)
                       {
                         //returns: ID, Message
-                        object arr = entries[c];
-                        string[] arrItems = (string[])arr;
+                        string[] arrItems = (string[])entries[c];
                         string sMessage = arrItems[1];
                         string[] str1 = sMessage.Split(new string[] { ": ", ", " }, StringSplitOptions.None);
                         string[] coordinates = getCoordinates(str1);
@@ -608,8 +605,7 @@ namespace M1Fleet
                               //this will push the first strCoordinates to enable start trip point in google maps
                               if (coordinates.Length == 2)
                               {
-                                KMLCoordinates q = new KMLCoordinates(System.Convert.ToDouble(coordinates[0]), System.Convert.ToDouble(coordinates[1]));
-                                lstIntCoordinates.Add(q);
+                                lstIntCoordinates.Add(new KMLCoordinates(System.Convert.ToDouble(coordinates[0]), System.Convert.ToDouble(coordinates[1])));
                               }
                             }
                           }

@@ -305,8 +305,8 @@ namespace M1Fleet
                 Image reportTypeImage = null;
 
                 // Row positions are 1-based so they can be compared with pageStart and pageEnd.
-                pstart = Convert.ToInt32(i + 1);
-                pend = Convert.ToInt32(i + 1);
+                pstart = i + 1;
+                pend = i + 1;
 
                 if (pstart >= pageStart && pend <= pageEnd){
                     DataRow drReportsView = m_dtCurrentReportsView.NewRow();

@@ -476,8 +476,7 @@ namespace M1Fleet
                                                 {
                                                     if (sCoordinates1.Length == 2)
                                                     {
-                                                        KMLCoordinates demo = new KMLCoordinates(Convert.ToDouble(sCoordinates1[0], CultureInfo.InvariantCulture), Convert.ToDouble(sCoordinates1[1], CultureInfo.InvariantCulture));
-                                                        temp.Add(demo);
+                                                        temp.Add(new KMLCoordinates(Convert.ToDouble(sCoordinates1[0], CultureInfo.InvariantCulture), Convert.ToDouble(sCoordinates1[1], CultureInfo.InvariantCulture)));
                                                     }
                                                 }
                                             }
@@ -654,9 +653,8 @@ namespace M1Fleet
 
                 // Grp_ID is inserted into the filter text as-is, so it must be numeric.
                 DataRow[] drDevices = m_dtDevices.Select("Grp_ID = " + dtGroupsRow["Grp_ID"].ToString(), "SortValue, Name");
-                foreach (DataRow dtRow in drDevices)
+                foreach (DataRow dr in drDevices)
                 {
-                    DataRow dr = (DataRow)dtRow;
                     iGroupID = 0;
                     TreeNode tnDevice = new TreeNode(getLabelString(dr["Number"].ToString(), dr["Name"].ToString(), ref iGroupID));
 
@@ -683,9 +681,8 @@ namespace M1Fleet
             // Devices without a group are added at the root. Their icon is computed again here
             // rather than taken from the ImageIndex column.
             DataRow[] drDevices1 = m_dtDevices.Select("Grp_ID = -1 or Grp_ID is null", "SortValue, Name");
-            foreach (DataRow dtRow in drDevices1)
+            foreach (DataRow dr in drDevices1)
             {
-                DataRow dr = (DataRow)dtRow;
 
                 iGroupID = 0;
                 TreeNode tnDevice = new TreeNode(getLabelString(dr["Number"].ToString(), dr["Name"].ToString(), ref iGroupID));
