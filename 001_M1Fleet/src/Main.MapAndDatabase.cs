@@ -485,8 +485,8 @@ namespace M1Fleet
                 {
                     for (int i = 0; i < coords.Length; i += 2)
                     {
-                        decimal lat = new decimal(0, 0, 0, false, 2);
-                        decimal lng = new decimal(0, 0, 0, false, 2);
+                        decimal lat = 0.00m;
+                        decimal lng = 0.00m;
 
                         if (coords[i].Contains("\""))
                         {

@@ -334,8 +334,8 @@ namespace M1Fleet
                 int index = 0;
                 while (index < coordinates.Length)
                 {
-                    decimal nextCoordinate = new decimal(0, 0, 0, false, 2);
-                    decimal coordinate = new decimal(0, 0, 0, false, 2);
+                    decimal nextCoordinate = 0.00m;
+                    decimal coordinate = 0.00m;
                     // A value containing a double quote goes through this.Convert instead of
                     // decimal.Parse.
                     if (coordinates[index].Contains("\""))
