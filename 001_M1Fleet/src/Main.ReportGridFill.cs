@@ -54,7 +54,7 @@ namespace M1Fleet
         /// </summary>
         private void FillDataGridReports1(string sItemID, int nKeyValue, M1Fleet.Data.Device dev)
         {
-            //clean up объекты
+            //clean up objects
             System.GC.Collect();
 
             ArrayList displayReports = new ArrayList();
