@@ -409,8 +409,8 @@ namespace M1Fleet
 
                         // The list is start point, then the matching trip points, then the end
                         // point (added after the loop).
-                        List<KMLCoordinates> temp = new List<KMLCoordinates>();
-                        temp.Add(startpoint);
+                        List<KMLCoordinates> lstTripCoordinates = new List<KMLCoordinates>();
+                        lstTripCoordinates.Add(startpoint);
 
                         //Going To sDate1 From sDate2
                         string sDate1 = s.Substring(s.IndexOf(strStart + " ") + strStart.Length + 1, 5);
@@ -463,8 +463,8 @@ namespace M1Fleet
                                                 blFoundInLoop = true;
 
                                                 // In the KML branch the coordinate string is
-                                                // assembled but never used. Only the points in temp
-                                                // reach the file.
+                                                // assembled but never used. Only the points in
+                                                // lstTripCoordinates reach the file.
                                                 sOldMessage = createMessage3(m_sSelectedNode, sDump1, 0, MessageType.Trip);
 
                                                 sCoordinatesoFAllRecords = sCoordinatesoFAllRecords + sCoordinates[2] + ",";
@@ -476,7 +476,7 @@ namespace M1Fleet
                                                 {
                                                     if (sCoordinates1.Length == 2)
                                                     {
-                                                        temp.Add(new KMLCoordinates(Convert.ToDouble(sCoordinates1[0], CultureInfo.InvariantCulture), Convert.ToDouble(sCoordinates1[1], CultureInfo.InvariantCulture)));
+                                                        lstTripCoordinates.Add(new KMLCoordinates(Convert.ToDouble(sCoordinates1[0], CultureInfo.InvariantCulture), Convert.ToDouble(sCoordinates1[1], CultureInfo.InvariantCulture)));
                                                     }
                                                 }
                                             }
@@ -507,14 +507,14 @@ namespace M1Fleet
 
                         // The end point is appended even when date parsing failed, so the line
                         // then runs straight from start to end.
-                        temp.Add(endPoint);
+                        lstTripCoordinates.Add(endPoint);
 
-                        string sDate01 = string.Empty;
-                        string sDate02 = string.Empty;
+                        string sStartDesc = string.Empty;
+                        string sEndDesc = string.Empty;
 
-                        kml.Coords = temp;
-                        string sKMLMessage = createMessage_Line(m_sSelectedNode, sDump, 0, msgType, ref sDate01, ref sDate02);
-                        kml.AddTripLines(xwMapsKml, txtVehicleName.Text, sKMLMessage, sDate01, sDate02);
+                        kml.Coords = lstTripCoordinates;
+                        string sKMLMessage = createMessage_Line(m_sSelectedNode, sDump, 0, msgType, ref sStartDesc, ref sEndDesc);
+                        kml.AddTripLines(xwMapsKml, txtVehicleName.Text, sKMLMessage, sStartDesc, sEndDesc);
                     }
                 }
             }
@@ -586,10 +586,10 @@ namespace M1Fleet
 
             File.Copy(sDBFilePath, sDBFilePath1, true);
 
-            DBEventLogUploader obj = new DBEventLogUploader();
-            obj.EventFilePath = sFilePath1;
-            obj.DBFilePath = sDBFilePath1;
-            new FrmUploadFiles { DBEventLogUploader = obj }.ShowDialog(this);
+            DBEventLogUploader uploader = new DBEventLogUploader();
+            uploader.EventFilePath = sFilePath1;
+            uploader.DBFilePath = sDBFilePath1;
+            new FrmUploadFiles { DBEventLogUploader = uploader }.ShowDialog(this);
 
             File.Delete(sFilePath1);
             File.Delete(sDBFilePath1);
@@ -757,16 +757,16 @@ namespace M1Fleet
                     DataTable dt = M1Fleet.Data.DataManager.GetLatestVersionSms(sDeviceNumber);
                     if (dt.Rows.Count > 0)
                     {
-                        Dictionary<string, string> GetNotificationMessages;
-                        MessageType mType = MessageParser.GetMessageType(dt.Rows[0]["Message"].ToString(), out GetNotificationMessages);
+                        Dictionary<string, string> verMsg;
+                        MessageType mType = MessageParser.GetMessageType(dt.Rows[0]["Message"].ToString(), out verMsg);
                         if (mType == MessageType.Version)
                         {
                             Hashtable ht = new Hashtable();
                             ht["Number"] = dt.Rows[0]["Number"].ToString();
-                            ht["Firmwareversion"] = GetNotificationMessages["FirmwareVersion"];
-                            ht["Ldversion"] = GetNotificationMessages["LocationDirectoryFileVersion"];
-                            ht["LfVersion"] = GetNotificationMessages["LanguageFileVersion"];
-                            ht["IMEI"] = GetNotificationMessages["IMEI"];
+                            ht["Firmwareversion"] = verMsg["FirmwareVersion"];
+                            ht["Ldversion"] = verMsg["LocationDirectoryFileVersion"];
+                            ht["LfVersion"] = verMsg["LanguageFileVersion"];
+                            ht["IMEI"] = verMsg["IMEI"];
                             M1Fleet.Data.DataManager.UpdateRegisteredDevice(ht);
                         }
 
@@ -900,12 +900,12 @@ namespace M1Fleet
         }
         private void renameToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            FrmGroupRename obj = new FrmGroupRename()
+            FrmGroupRename frmRename = new FrmGroupRename()
             {
                 OldName = tvDeviceList.SelectedNode.Text,
                 GroupID = int.Parse(tvDeviceList.SelectedNode.Tag.ToString().Replace("Group:", string.Empty))
             };
-            obj.ShowDialog(this);
+            frmRename.ShowDialog(this);
         }
         private void deleteToolStripMenuItem1_Click(object sender, EventArgs e)
         {
