@@ -84,24 +84,24 @@ namespace M1Fleet
                     bPlaced = false;
                     xmlMaster.CreateHeader(ref strFileName, ref xmlSXport);
 
-                    Object[] x = DataManager.GetReportEntries(e.Node.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty));
+                    Object[] reportEntries = DataManager.GetReportEntries(e.Node.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty));
 
-                    if (x.Length > 0)
+                    if (reportEntries.Length > 0)
                     {
-                        foreach (Object o in x)
+                        foreach (Object entry in reportEntries)
                         {
                             if (bPlaced)
                                 break;
 
-                            string[] xx = (string[])o;
+                            string[] entryLines = (string[])entry;
 
-                            foreach (Object oo in xx)
+                            foreach (Object oLine in entryLines)
                             {
-                                if (oo != null)
+                                if (oLine != null)
                                 {
-                                    if (oo.ToString().Contains(": "))
+                                    if (oLine.ToString().Contains(": "))
                                     {
-                                        strMessageType = ((string)oo).ToLower();
+                                        strMessageType = ((string)oLine).ToLower();
 
                                         if (strMessageType.ToString().Contains(strParked) ||
                                              strMessageType.ToString().Contains(strTripReport) ||
@@ -119,7 +119,7 @@ namespace M1Fleet
                                             string strTemp1 = "";
                                             string strTemp2 = "";
 
-                                            string[] coords = getCoordinates(oo.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None));
+                                            string[] coords = getCoordinates(oLine.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None));
                                        
                                             if (coords.Length > 1)
                                             {
@@ -149,7 +149,7 @@ namespace M1Fleet
                                                 if (strIcon == "") strIcon = "0";
 
 
-                                                string[] sMessage = oo.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None);
+                                                string[] sMessage = oLine.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None);
 
                                                   double x1 = System.Convert.ToDouble(strTemp1, System.Globalization.CultureInfo.InvariantCulture);
                                                   double y1 = System.Convert.ToDouble(strTemp2, System.Globalization.CultureInfo.InvariantCulture);
@@ -158,7 +158,7 @@ namespace M1Fleet
                                                   y1 = y1 + System.Convert.ToDouble(nAdjustLat );
 
                                                 kml = new KMLCoordinates(x1, y1);
-                                                xmlMaster.AddPlaceMarker(xmlSXport, DataManager.GetDeviceName(xx[0].ToString()), ReturnDesc(sMessage), x1.ToString(System.Globalization.CultureInfo.InvariantCulture), y1.ToString(System.Globalization.CultureInfo.InvariantCulture), "0", iCount.ToString());
+                                                xmlMaster.AddPlaceMarker(xmlSXport, DataManager.GetDeviceName(entryLines[0].ToString()), ReturnDesc(sMessage), x1.ToString(System.Globalization.CultureInfo.InvariantCulture), y1.ToString(System.Globalization.CultureInfo.InvariantCulture), "0", iCount.ToString());
                                                 center_points += strTemp1 + "," + strTemp2 + ", 0, ";
                                                 
                                                 
@@ -180,23 +180,23 @@ namespace M1Fleet
                 else
                 {
                     
-                    Object[] x = DataManager.GetReportEntries(e.Node.Tag.ToString().Replace("Device:", string.Empty));
+                    Object[] reportEntries = DataManager.GetReportEntries(e.Node.Tag.ToString().Replace("Device:", string.Empty));
 
-                    if (x.Length > 0)
+                    if (reportEntries.Length > 0)
                     {
-                        foreach (Object o in x)
+                        foreach (Object entry in reportEntries)
                         {
-                            string[] xx = (string[])o;
+                            string[] entryLines = (string[])entry;
 
 
-                            foreach (Object oo in xx)
+                            foreach (Object oLine in entryLines)
                             {
-                                if (oo != null)
+                                if (oLine != null)
                                 {
-                                    if (oo.ToString().Contains(": "))
+                                    if (oLine.ToString().Contains(": "))
                                     {
-                                        strMessageType = ((string)oo).ToLower();
-                                        string[] coords = getCoordinates(oo.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None));
+                                        strMessageType = ((string)oLine).ToLower();
+                                        string[] coords = getCoordinates(oLine.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None));
 
                                         if (coords.Length >= 2)
                                         {
@@ -231,7 +231,7 @@ namespace M1Fleet
 
                                             coords = new string[]{ x1.ToString(System.Globalization.CultureInfo.InvariantCulture) , y1.ToString(System.Globalization.CultureInfo.InvariantCulture) };
 
-                                            GoogleMapDevice( coords, oo.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None), xx[1], e.Node.Text);
+                                            GoogleMapDevice( coords, oLine.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None), entryLines[1], e.Node.Text);
 
 
                                             bPlaced = true;
@@ -305,12 +305,12 @@ namespace M1Fleet
                 if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("GROUP:"))
                 {
                     string strDevNo;
-                    foreach (TreeNode x in tvDeviceList.SelectedNode.Nodes)
+                    foreach (TreeNode childNode in tvDeviceList.SelectedNode.Nodes)
                     {
 
-                        if (x.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+                        if (childNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                         {
-                            strDevNo = x.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                            strDevNo = childNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
                             if (strDevNo.Length > 0)
                                 SendMessage(strDevNo, "FIND");
                         }
@@ -326,12 +326,12 @@ namespace M1Fleet
                 if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("GROUP:"))
                 {
                     string strDevNo;
-                    foreach (TreeNode x in tvDeviceList.SelectedNode.Nodes)
+                    foreach (TreeNode childNode in tvDeviceList.SelectedNode.Nodes)
                     {
 
-                        if (x.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+                        if (childNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                         {
-                            strDevNo = x.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                            strDevNo = childNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
                             if (strDevNo.Length > 0)
                                 SendMessage(strDevNo, "FIND,NEAR,5");
                         }
@@ -347,11 +347,11 @@ namespace M1Fleet
                 if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("GROUP:"))
                 {
                     SendMessageDialog sendMsg = new SendMessageDialog(AppLanguage);
-                    foreach (TreeNode x in tvDeviceList.SelectedNode.Nodes)
+                    foreach (TreeNode childNode in tvDeviceList.SelectedNode.Nodes)
                     {
-                        if (x.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+                        if (childNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                         {
-                            string strDevNo = x.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                            string strDevNo = childNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
                             if (strDevNo.Length > 0)
                                 sendMsg.MultipleNumber.Add(strDevNo);
                         }
