@@ -116,50 +116,50 @@ namespace M1Fleet
                                              strMessageType.ToString().Contains(strMoving)||
                                              strMessageType.ToString().Contains(strLowPower))
                                         {
-                                            string strTemp1 = "";
-                                            string strTemp2 = "";
+                                            string strCoord1 = "";
+                                            string strCoord2 = "";
 
                                             string[] coords = getCoordinates(oLine.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None));
                                        
                                             if (coords.Length > 1)
                                             {
-                                                strTemp1 = coords[0].ToString();
-                                                strTemp2 = coords[1].ToString();
+                                                strCoord1 = coords[0].ToString();
+                                                strCoord2 = coords[1].ToString();
 
                                                 #region TripReport
                                                 if (strMessageType.ToString().Contains(strTripReport) && coords.Length >= 4)
                                                 {
-                                                    strTemp1 = coords[0].ToString();
-                                                    strTemp2 = coords[1].ToString();
-                                                    coords = new string[] { strTemp1, strTemp2 };
+                                                    strCoord1 = coords[0].ToString();
+                                                    strCoord2 = coords[1].ToString();
+                                                    coords = new string[] { strCoord1, strCoord2 };
                                                 }
                                                 #endregion
 
                                                 // A value containing a double quote is in degree
                                                 // notation and is converted as the Google Map
                                                 // branch converts it.
-                                                if (strTemp1.Contains("\""))
+                                                if (strCoord1.Contains("\""))
                                                 {
-                                                    strTemp1 = ConvertCoordinate(strTemp1).ToString(System.Globalization.CultureInfo.InvariantCulture);
-                                                    strTemp2 = ConvertCoordinate(strTemp2).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                                    strCoord1 = ConvertCoordinate(strCoord1).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                                    strCoord2 = ConvertCoordinate(strCoord2).ToString(System.Globalization.CultureInfo.InvariantCulture);
                                                 }
 
-                                                if (strXCenter == "") strXCenter = strTemp1;
-                                                if (strYCenter == "") strYCenter = strTemp2;
+                                                if (strXCenter == "") strXCenter = strCoord1;
+                                                if (strYCenter == "") strYCenter = strCoord2;
                                                 if (strIcon == "") strIcon = "0";
 
 
                                                 string[] sMessage = oLine.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None);
 
-                                                  double x1 = System.Convert.ToDouble(strTemp1, System.Globalization.CultureInfo.InvariantCulture);
-                                                  double y1 = System.Convert.ToDouble(strTemp2, System.Globalization.CultureInfo.InvariantCulture);
+                                                  double x1 = System.Convert.ToDouble(strCoord1, System.Globalization.CultureInfo.InvariantCulture);
+                                                  double y1 = System.Convert.ToDouble(strCoord2, System.Globalization.CultureInfo.InvariantCulture);
 
                                                   x1 = x1 + System.Convert.ToDouble(nAdjustLan );//Adjust Longtitude
                                                   y1 = y1 + System.Convert.ToDouble(nAdjustLat );
 
                                                 kml = new KMLCoordinates(x1, y1);
                                                 xmlMaster.AddPlaceMarker(xmlSXport, DataManager.GetDeviceName(entryLines[0].ToString()), ReturnDesc(sMessage), x1.ToString(System.Globalization.CultureInfo.InvariantCulture), y1.ToString(System.Globalization.CultureInfo.InvariantCulture), "0", iCount.ToString());
-                                                center_points += strTemp1 + "," + strTemp2 + ", 0, ";
+                                                center_points += strCoord1 + "," + strCoord2 + ", 0, ";
                                                 
                                                 
                                                 iCount = iCount + 1;
