@@ -110,7 +110,7 @@ namespace M1Fleet
         decimal latitude = ConfigurationData.AdjustLatitude;
         decimal longitude = ConfigurationData.AdjustLongitude;
         string strFullMessage = dgReports.Rows[e.RowIndex].Cells[c_sColReportFullMessage].Value.ToString();
-        string[] str = strFullMessage.Split(new string[] { ": ", ", " }, StringSplitOptions.None);
+        string[] arMessageItems = strFullMessage.Split(new string[] { ": ", ", " }, StringSplitOptions.None);
 
         MessageType messageType = MessageType.Report;
 
@@ -205,8 +205,8 @@ namespace M1Fleet
                     //returns: ID, Message
                     string[] arrItems = (string[])entries[c];
                     string sMessage = arrItems[1];
-                    string[] str1 = sMessage.Split(new string[] { ": ", ", " }, StringSplitOptions.None);
-                    string[] coordinates = getCoordinates(str1);
+                    string[] arEntryMessageItems = sMessage.Split(new string[] { ": ", ", " }, StringSplitOptions.None);
+                    string[] coordinates = getCoordinates(arEntryMessageItems);
                     if (coordinates.Length == 2)
                     {
                       decimal value = decimal.Parse(coordinates[0], NumberStyles.Any, CultureInfo.InvariantCulture);
@@ -225,10 +225,10 @@ namespace M1Fleet
                         // collection; points are gathered there only because bFirstTimeRun is
                         // true. On the retry pass collection starts at the begin point.
                         bSetCoutdownForNextCoordinate = bRun;
-                        strMessage = createMessage3(m_sSelectedNode, str1, 0, MessageType.Trip); //this is for the popup message only
+                        strMessage = createMessage3(m_sSelectedNode, arEntryMessageItems, 0, MessageType.Trip); //this is for the popup message only
                         if (!(strMessage.Length > 0))
                         {
-                          strMessage = createMessage(m_sSelectedNode, str, 0, messageType);
+                          strMessage = createMessage(m_sSelectedNode, arMessageItems, 0, messageType);
                         }
                         sNameOfRecordedCoord += arCoordinates[3] + ",";
                         sNameOfRecordedCoord += arCoordinates[2] + ",";
@@ -327,21 +327,21 @@ namespace M1Fleet
                   string sPathColor = DataManager.GetApplicationConfig("TripPathColor");
                   if (!(strMessage.Length > 0))
                   {
-                    strMessage = createMessage3(m_sSelectedNode, str, 0, messageType);
+                    strMessage = createMessage3(m_sSelectedNode, arMessageItems, 0, messageType);
                   }
                   btnClearMapMarker.Visible = true;
                   // The last script argument is "1" to open the info balloon and "0" to leave it
                   // closed, following the OpenBallonInMap setting.
                   if (DataManager.GetApplicationConfig("OpenBallonInMap").ToLower() == "true")
                     webBrowser1.Document.InvokeScript("ShowTrip", new object[] { sNameOfRecordedCoord,
-                                                                                 createMessage(m_sSelectedNode, str, 2, MessageType.Trip),
-                                                                                 createMessage(m_sSelectedNode, str, 0, MessageType.Trip),
+                                                                                 createMessage(m_sSelectedNode, arMessageItems, 2, MessageType.Trip),
+                                                                                 createMessage(m_sSelectedNode, arMessageItems, 0, MessageType.Trip),
                                                                                  txtVehicleName.Text, txtVehicleName.Text,
                                                                                  sStartIcon, sEndIcon, sPathColor, "1" });
                   else
                     webBrowser1.Document.InvokeScript("ShowTrip", new object[] { sNameOfRecordedCoord,
-                                                                                 createMessage(m_sSelectedNode, str, 2, MessageType.Trip),
-                                                                                 createMessage(m_sSelectedNode, str, 0, MessageType.Trip),
+                                                                                 createMessage(m_sSelectedNode, arMessageItems, 2, MessageType.Trip),
+                                                                                 createMessage(m_sSelectedNode, arMessageItems, 0, MessageType.Trip),
                                                                                  txtVehicleName.Text, txtVehicleName.Text,
                                                                                  sStartIcon, sEndIcon, sPathColor, "0" });
                   tabControl1.SelectTab("tabMap");
@@ -486,9 +486,9 @@ namespace M1Fleet
 
                 btnClearMapMarker.Visible = true;
                 if (DataManager.GetApplicationConfig("OpenBallonInMap").ToLower() == "true")
-                  webBrowser1.Document.InvokeScript("addDefaultPelvotraMarker", new object[] { lat, lng, createMessage3(m_sSelectedNode, str, i, messageType), (m_sSelectedNode), messageIconFilename, "1" });
+                  webBrowser1.Document.InvokeScript("addDefaultPelvotraMarker", new object[] { lat, lng, createMessage3(m_sSelectedNode, arMessageItems, i, messageType), (m_sSelectedNode), messageIconFilename, "1" });
                 else
-                  webBrowser1.Document.InvokeScript("addDefaultPelvotraMarker", new object[] { lat, lng, createMessage3(m_sSelectedNode, str, i, messageType), (m_sSelectedNode), messageIconFilename, "0" });
+                  webBrowser1.Document.InvokeScript("addDefaultPelvotraMarker", new object[] { lat, lng, createMessage3(m_sSelectedNode, arMessageItems, i, messageType), (m_sSelectedNode), messageIconFilename, "0" });
 
                 webBrowser1.Document.InvokeScript("pan", new object[] { lat, lng });
               }
@@ -528,7 +528,7 @@ namespace M1Fleet
               {
                 KMLCoordinates markerCoord = new KMLCoordinates(System.Convert.ToDouble(arCoordinates[0], CultureInfo.InvariantCulture), System.Convert.ToDouble(arCoordinates[1], CultureInfo.InvariantCulture));
                 Comms.KMLPoint point = new Comms.KMLPoint(markerCoord, "M1 Fleet", "sample desc");
-                point.Save(ref startPoint, m_sSelectedNode, createMessage2(m_sSelectedNode, str, 0, messageType), arCoordinates[0].ToString(),
+                point.Save(ref startPoint, m_sSelectedNode, createMessage2(m_sSelectedNode, arMessageItems, 0, messageType), arCoordinates[0].ToString(),
                                                            arCoordinates[1].ToString(), "0", "1");
               }
               else
@@ -581,8 +581,8 @@ namespace M1Fleet
                         //returns: ID, Message
                         string[] arrItems = (string[])entries[c];
                         string sMessage = arrItems[1];
-                        string[] str1 = sMessage.Split(new string[] { ": ", ", " }, StringSplitOptions.None);
-                        string[] coordinates = getCoordinates(str1);
+                        string[] arEntryMessageItems = sMessage.Split(new string[] { ": ", ", " }, StringSplitOptions.None);
+                        string[] coordinates = getCoordinates(arEntryMessageItems);
                         if (coordinates.Length == 2)
                         {
                           decimal value = decimal.Parse(coordinates[0], NumberStyles.Any, CultureInfo.InvariantCulture);
@@ -594,7 +594,7 @@ namespace M1Fleet
                           if (coordinates[0] == arCoordinates[2] && coordinates[1] == arCoordinates[3]) //same as the begin coordinates of the trip
                           {
                             bSetCoutdownForNextCoordinate = true;
-                            strMessage = createMessage3(m_sSelectedNode, str1, 0, MessageType.Trip); //this is for the popup message only
+                            strMessage = createMessage3(m_sSelectedNode, arEntryMessageItems, 0, MessageType.Trip); //this is for the popup message only
                             sNameOfRecordedCoord += arCoordinates[2] + ",";
                             sNameOfRecordedCoord += arCoordinates[3] + ",";
                           }
@@ -654,7 +654,7 @@ namespace M1Fleet
                 string sBallonMessageStart = "";
                 string sBallonMessageEnd = "";
 
-                kmlLine.SavePointLine(ref startPoint, txtVehicleName.Text, createMessage_Line(m_sSelectedNode, str, 0, messageType, ref sBallonMessageStart, ref sBallonMessageEnd),
+                kmlLine.SavePointLine(ref startPoint, txtVehicleName.Text, createMessage_Line(m_sSelectedNode, arMessageItems, 0, messageType, ref sBallonMessageStart, ref sBallonMessageEnd),
                                   sBallonMessageStart, sBallonMessageEnd);
               }
               // startPoint holds the file path filled in by Save or SavePointLine, and opening it
