@@ -612,26 +612,26 @@ namespace M1Fleet
             myPane.Y2Axis.Title.Text = "Fuel Consumed, l";
 
             // Build the distance and fuel data lists
-            PointPairList list = new PointPairList();
-            PointPairList list2 = new PointPairList();
+            PointPairList distanceList = new PointPairList();
+            PointPairList fuelList = new PointPairList();
 
             for (int i = 0; i < dtValues.Rows.Count; i++)
             {
                 // Times are stored in XDate format for accurate rendering of the date to the nearest second
                 double x = (double)new XDate(DateTime.Parse(dtValues.Rows[i]["dcDateTime"].ToString()));
 
-                list.Add(x, double.Parse(dtValues.Rows[i]["dcDistance"].ToString()));
-                list2.Add(x, double.Parse(dtValues.Rows[i]["dcFuelConsumed"].ToString()));
+                distanceList.Add(x, double.Parse(dtValues.Rows[i]["dcDistance"].ToString()));
+                fuelList.Add(x, double.Parse(dtValues.Rows[i]["dcFuelConsumed"].ToString()));
             }
 
             // Generate a red curve with triangle symbols for the distance
             LineItem myCurve = myPane.AddCurve("Distance",
-               list, Color.Red, SymbolType.Triangle);
+               distanceList, Color.Red, SymbolType.Triangle);
             // Fill the symbols with red
             myCurve.Symbol.Fill = new Fill(Color.Red);
             // Generate a blue curve with circle symbols for the fuel consumed
             myCurve = myPane.AddCurve("Fuel Consumed",
-               list2, Color.Blue, SymbolType.Circle);
+               fuelList, Color.Blue, SymbolType.Circle);
             // Fill the symbols with blue
             myCurve.Symbol.Fill = new Fill(Color.Blue);
             // Only the fuel curve goes on Y2, so the two series keep separate scales even when
@@ -796,14 +796,14 @@ namespace M1Fleet
             dgvtxtcolDate.HeaderText = "Date";
             dgvtxtcolDate.DataPropertyName = "datetime_fueled";
 
-            DataGridViewTextBoxColumn dgvtxtcol = new DataGridViewTextBoxColumn();
-            dgvtxtcol.ValueType = typeof(int);
-            dgvtxtcol.HeaderText = "Volume in Liters";
-            dgvtxtcol.DataPropertyName = "fuel_amount";
+            DataGridViewTextBoxColumn dgvtxtcolVolume = new DataGridViewTextBoxColumn();
+            dgvtxtcolVolume.ValueType = typeof(int);
+            dgvtxtcolVolume.HeaderText = "Volume in Liters";
+            dgvtxtcolVolume.DataPropertyName = "fuel_amount";
 
             dgvDeviceFuelRecords.Columns.Add(dgvtxtcolIndex);
             dgvDeviceFuelRecords.Columns.Add(dgvtxtcolDate);
-            dgvDeviceFuelRecords.Columns.Add(dgvtxtcol);
+            dgvDeviceFuelRecords.Columns.Add(dgvtxtcolVolume);
 
             DataTable dt = DataManager.GetDeviceFuelRecords(sDeviceNumber);
             dgvDeviceFuelRecords.DataSource = dt;
