@@ -334,14 +334,14 @@ namespace M1Fleet
                 int index = 0;
                 while (index < coordinates.Length)
                 {
-                    decimal nextCoordinate = 0.00m;
-                    decimal coordinate = 0.00m;
+                    decimal lat = 0.00m;
+                    decimal lng = 0.00m;
                     // A value containing a double quote goes through this.Convert instead of
                     // decimal.Parse.
                     if (coordinates[index].Contains("\""))
                     {
-                        nextCoordinate = this.ConvertCoordinate(coordinates[index + 1]);
-                        coordinate = this.ConvertCoordinate(coordinates[index]);
+                        lat = this.ConvertCoordinate(coordinates[index + 1]);
+                        lng = this.ConvertCoordinate(coordinates[index]);
                     }
                     else
                     {
@@ -349,8 +349,8 @@ namespace M1Fleet
                         // 0, 0.
                         try
                         {
-                            nextCoordinate = decimal.Parse(coordinates[index + 1], NumberStyles.Any, CultureInfo.InvariantCulture);
-                            coordinate = decimal.Parse(coordinates[index], NumberStyles.Any, CultureInfo.InvariantCulture);
+                            lat = decimal.Parse(coordinates[index + 1], NumberStyles.Any, CultureInfo.InvariantCulture);
+                            lng = decimal.Parse(coordinates[index], NumberStyles.Any, CultureInfo.InvariantCulture);
                         }
                         catch (Exception exception)
                         {
@@ -420,11 +420,11 @@ namespace M1Fleet
                             {
                                 // The second value of the pair is passed first, followed by the
                                 // first value.
-                                this.webBrowser1.Document.InvokeScript("addDefaultPelvotraMarker", new object[] { nextCoordinate, coordinate, this.createMessage3(strLabel, rawMessage, index, report), strLabel, markerIcon, "1" });
+                                this.webBrowser1.Document.InvokeScript("addDefaultPelvotraMarker", new object[] { lat, lng, this.createMessage3(strLabel, rawMessage, index, report), strLabel, markerIcon, "1" });
                             }
                             else
                             {
-                                this.webBrowser1.Document.InvokeScript("addDefaultPelvotraMarker", new object[] { nextCoordinate, coordinate, this.createMessage3(strLabel, rawMessage, index, report), strLabel, markerIcon, "0" });
+                                this.webBrowser1.Document.InvokeScript("addDefaultPelvotraMarker", new object[] { lat, lng, this.createMessage3(strLabel, rawMessage, index, report), strLabel, markerIcon, "0" });
                             }
                         }
                     }
