@@ -453,7 +453,7 @@ namespace M1Fleet
                     string strMsgContent = string.Empty;
 
                     // (6); Display Report string (Body | Report Detail)
-                    double _last;
+                    double _double;
                     int _int;
 
                     // The loop skips index 0 and the last element, which holds the time stamp.
@@ -461,9 +461,9 @@ namespace M1Fleet
                     for (int j = 1; j < strReportStringBreakDown.Length - 1; j++) {
                         if (j == 1) {
                             strMsgHeader = strReportStringBreakDown[j]; 
-                        }else if(double.TryParse(strReportStringBreakDown[j], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _last)) { //parse 11-digits phone no, else will be truncated!
-                            if(_last.ToString().Length > 10)
-                                strMsgContent += _last.ToString();
+                        }else if(double.TryParse(strReportStringBreakDown[j], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out _double)) { //parse 11-digits phone no, else will be truncated!
+                            if(_double.ToString().Length > 10)
+                                strMsgContent += _double.ToString();
                             if (int.TryParse(strReportStringBreakDown[j], out _int))  // assuming passing int32 | int64 digit
                                 strMsgContent += _int.ToString();
                         }else if (j>1)
