@@ -614,7 +614,7 @@ namespace M1Fleet
             m_dtDevices.Columns.Add(new DataColumn("ImageIndex", typeof(Int32)));
             m_dtDevices.Columns.Add(new DataColumn("SortValue"));
 
-            Int32 iGroupID = 0;
+            Int32 iMsgCount = 0;
             foreach (DataRow dtDevicesRow in m_dtDevices.Rows)
             {
                 if (bool.Parse(dtDevicesRow["Alert"].ToString()))
@@ -625,7 +625,7 @@ namespace M1Fleet
                 {
                     System.Diagnostics.Debug.WriteLine(dtDevicesRow["Number"].ToString());
                 }
-                int iImageIndex = utility.GetIconIndex(dtDevicesRow["Number"].ToString(), dtDevicesRow["Status"].ToString(), dtDevicesRow["Icon"].ToString().ToUpper(), iGroupID, ref iNoOfGreen);
+                int iImageIndex = utility.GetIconIndex(dtDevicesRow["Number"].ToString(), dtDevicesRow["Status"].ToString(), dtDevicesRow["Icon"].ToString().ToUpper(), iMsgCount, ref iNoOfGreen);
                 dtDevicesRow["ImageIndex"] = iImageIndex;
                 // SortValue orders devices within a group by icon: "2." icons sort last, "3."
                 // icons in the middle, all others first, then by name.
@@ -655,8 +655,8 @@ namespace M1Fleet
                 DataRow[] drDevices = m_dtDevices.Select("Grp_ID = " + dtGroupsRow["Grp_ID"].ToString(), "SortValue, Name");
                 foreach (DataRow dr in drDevices)
                 {
-                    iGroupID = 0;
-                    TreeNode tnDevice = new TreeNode(getLabelString(dr["Number"].ToString(), dr["Name"].ToString(), ref iGroupID));
+                    iMsgCount = 0;
+                    TreeNode tnDevice = new TreeNode(getLabelString(dr["Number"].ToString(), dr["Name"].ToString(), ref iMsgCount));
 
                     tnDevice.ImageIndex = int.Parse(dr["ImageIndex"].ToString());
                     tnDevice.Tag = "Device:" + dr["Number"].ToString();
@@ -684,9 +684,9 @@ namespace M1Fleet
             foreach (DataRow dr in drDevices1)
             {
 
-                iGroupID = 0;
-                TreeNode tnDevice = new TreeNode(getLabelString(dr["Number"].ToString(), dr["Name"].ToString(), ref iGroupID));
-                tnDevice.ImageIndex = utility.GetIconIndex(dr["Number"].ToString(), dr["Status"].ToString(), dr["Icon"].ToString().ToUpper(), iGroupID, ref iNoOfGreen);
+                iMsgCount = 0;
+                TreeNode tnDevice = new TreeNode(getLabelString(dr["Number"].ToString(), dr["Name"].ToString(), ref iMsgCount));
+                tnDevice.ImageIndex = utility.GetIconIndex(dr["Number"].ToString(), dr["Status"].ToString(), dr["Icon"].ToString().ToUpper(), iMsgCount, ref iNoOfGreen);
                 tnDevice.Tag = "Device:" + dr["Number"].ToString();
                 tnDevice.ToolTipText = dr["Name"].ToString() + " (" + dr["Number"].ToString() + ")";
                 tnDevice.SelectedImageIndex = tnDevice.ImageIndex;
