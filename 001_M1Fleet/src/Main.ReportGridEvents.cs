@@ -521,14 +521,14 @@ namespace M1Fleet
             else
             {
               tabControl1.SelectTab("tabReport");
-              string startPoint = "";
+              string fileName = "";
               // Up to two values is a single point; more is a trip built the same way as for
               // Google Maps.
               if (arCoordinates.Length < 3)
               {
                 KMLCoordinates markerCoord = new KMLCoordinates(System.Convert.ToDouble(arCoordinates[0], CultureInfo.InvariantCulture), System.Convert.ToDouble(arCoordinates[1], CultureInfo.InvariantCulture));
                 Comms.KMLPoint point = new Comms.KMLPoint(markerCoord, "M1 Fleet", "sample desc");
-                point.Save(ref startPoint, m_sSelectedNode, createMessage2(m_sSelectedNode, arMessageItems, 0, messageType), arCoordinates[0].ToString(),
+                point.Save(ref fileName, m_sSelectedNode, createMessage2(m_sSelectedNode, arMessageItems, 0, messageType), arCoordinates[0].ToString(),
                                                            arCoordinates[1].ToString(), "0", "1");
               }
               else
@@ -654,12 +654,12 @@ namespace M1Fleet
                 string sBallonMessageStart = "";
                 string sBallonMessageEnd = "";
 
-                kmlLine.SavePointLine(ref startPoint, txtVehicleName.Text, createMessage_Line(m_sSelectedNode, arMessageItems, 0, messageType, ref sBallonMessageStart, ref sBallonMessageEnd),
+                kmlLine.SavePointLine(ref fileName, txtVehicleName.Text, createMessage_Line(m_sSelectedNode, arMessageItems, 0, messageType, ref sBallonMessageStart, ref sBallonMessageEnd),
                                   sBallonMessageStart, sBallonMessageEnd);
               }
-              // startPoint holds the file path filled in by Save or SavePointLine, and opening it
+              // fileName holds the file path filled in by Save or SavePointLine, and opening it
               // hands it to the program registered for it.
-              System.Diagnostics.Process.Start(startPoint);
+              System.Diagnostics.Process.Start(fileName);
             }
           }
           else
