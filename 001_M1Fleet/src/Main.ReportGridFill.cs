@@ -578,14 +578,14 @@ namespace M1Fleet
             textCol.DataPropertyName = c_sColReportDisplayText;
             textCol.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             textCol.ToolTipText = string.Empty;
-            DataGridViewImageColumn colImg = new DataGridViewImageColumn();
-            colImg.Name = c_sColReportDisplayIconCar;
-            colImg.DataPropertyName = c_sColReportDisplayIconCar;
-            colImg.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-            colImg.DefaultCellStyle.NullValue = null;
+            DataGridViewImageColumn colImgCar = new DataGridViewImageColumn();
+            colImgCar.Name = c_sColReportDisplayIconCar;
+            colImgCar.DataPropertyName = c_sColReportDisplayIconCar;
+            colImgCar.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+            colImgCar.DefaultCellStyle.NullValue = null;
             // Mono sizes an AllCells column to its header text as well, even with the headers
             // hidden; the icon columns have none.
-            colImg.HeaderText = string.Empty;
+            colImgCar.HeaderText = string.Empty;
             DataGridViewImageColumn colImgGlobe = new DataGridViewImageColumn();
             colImgGlobe.Name = c_sColReportDisplayIconGlobe;
             colImgGlobe.DataPropertyName = c_sColReportDisplayIconGlobe;
@@ -605,13 +605,13 @@ namespace M1Fleet
             
             // The text column takes the width left over from the icon columns. It is also set to
             // Fill, so the grid resizes it.
-            textCol.Width = dgReports.Width - (btnCopy.Width + colImgGlobe.Width + colImg.Width);
+            textCol.Width = dgReports.Width - (btnCopy.Width + colImgGlobe.Width + colImgCar.Width);
 
             if (dgReports.InvokeRequired)
             {
                 dgReports.Invoke(new InvokeAddColumn(SetAddColumn), new object[] { imgCol });
                 dgReports.Invoke(new InvokeAddColumn(SetAddColumn), new object[] { textCol });
-                dgReports.Invoke(new InvokeAddColumn(SetAddColumn), new object[] { colImg });
+                dgReports.Invoke(new InvokeAddColumn(SetAddColumn), new object[] { colImgCar });
                 dgReports.Invoke(new InvokeAddColumn(SetAddColumn), new object[] { colImgGlobe });
                 dgReports.Invoke(new InvokeAddColumn(SetAddColumn), new object[] { btnCopy });
             }
@@ -619,7 +619,7 @@ namespace M1Fleet
             {
                 dgReports.Columns.Add(imgCol);
                 dgReports.Columns.Add(textCol);
-                dgReports.Columns.Add(colImg);
+                dgReports.Columns.Add(colImgCar);
                 dgReports.Columns.Add(colImgGlobe);
                 dgReports.Columns.Add(btnCopy);
             }
