@@ -389,7 +389,7 @@ namespace M1Fleet
                         strDeviceNo = tvDeviceList.SelectedNode.Tag.ToString().ToUpper ().Replace("DEVICE:", string.Empty);
 
                         DataRow[] aSelectedDevices = m_dtDevices.Select("Number = '" + strDeviceNo + "'");
-                        DataTable dtNaDev = m_dtGroups.Clone();
+                        DataTable dtDevGroups = m_dtGroups.Clone();
                         DataTable dtDev = m_dtDevices.Clone();
 
                         foreach (DataRow drDevices in aSelectedDevices)
@@ -400,13 +400,13 @@ namespace M1Fleet
 
                             foreach (DataRow drGroups in aSelectedGroups)
                             {
-                                dtNaDev.ImportRow(drGroups);
+                                dtDevGroups.ImportRow(drGroups);
                             }
                         }
 
 
                         FrmExportFilter frmExport = new FrmExportFilter();
-                        frmExport.DevicesGroups = dtNaDev;
+                        frmExport.DevicesGroups = dtDevGroups;
                         frmExport.Devices = dtDev;
                         frmExport.HashTableLanguage = ht;
                         frmExport.IsAutomaticExecute = true;
