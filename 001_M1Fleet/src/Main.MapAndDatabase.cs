@@ -84,24 +84,24 @@ namespace M1Fleet
                     bPlaced = false;
                     xmlMaster.CreateHeader(ref strFileName, ref xmlSXport);
 
-                    Object[] x = DataManager.GetReportEntries(e.Node.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty));
+                    Object[] reportEntries = DataManager.GetReportEntries(e.Node.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty));
 
-                    if (x.Length > 0)
+                    if (reportEntries.Length > 0)
                     {
-                        foreach (Object o in x)
+                        foreach (Object entry in reportEntries)
                         {
                             if (bPlaced)
                                 break;
 
-                            string[] xx = (string[])o;
+                            string[] entryLines = (string[])entry;
 
-                            foreach (Object oo in xx)
+                            foreach (Object oLine in entryLines)
                             {
-                                if (oo != null)
+                                if (oLine != null)
                                 {
-                                    if (oo.ToString().Contains(": "))
+                                    if (oLine.ToString().Contains(": "))
                                     {
-                                        strMessageType = ((string)oo).ToLower();
+                                        strMessageType = ((string)oLine).ToLower();
 
                                         if (strMessageType.ToString().Contains(strParked) ||
                                              strMessageType.ToString().Contains(strTripReport) ||
@@ -116,50 +116,50 @@ namespace M1Fleet
                                              strMessageType.ToString().Contains(strMoving)||
                                              strMessageType.ToString().Contains(strLowPower))
                                         {
-                                            string strTemp1 = "";
-                                            string strTemp2 = "";
+                                            string strCoord1 = "";
+                                            string strCoord2 = "";
 
-                                            string[] coords = getCoordinates(oo.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None));
+                                            string[] coords = getCoordinates(oLine.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None));
                                        
                                             if (coords.Length > 1)
                                             {
-                                                strTemp1 = coords[0].ToString();
-                                                strTemp2 = coords[1].ToString();
+                                                strCoord1 = coords[0].ToString();
+                                                strCoord2 = coords[1].ToString();
 
                                                 #region TripReport
                                                 if (strMessageType.ToString().Contains(strTripReport) && coords.Length >= 4)
                                                 {
-                                                    strTemp1 = coords[0].ToString();
-                                                    strTemp2 = coords[1].ToString();
-                                                    coords = new string[] { strTemp1, strTemp2 };
+                                                    strCoord1 = coords[0].ToString();
+                                                    strCoord2 = coords[1].ToString();
+                                                    coords = new string[] { strCoord1, strCoord2 };
                                                 }
                                                 #endregion
 
                                                 // A value containing a double quote is in degree
                                                 // notation and is converted as the Google Map
                                                 // branch converts it.
-                                                if (strTemp1.Contains("\""))
+                                                if (strCoord1.Contains("\""))
                                                 {
-                                                    strTemp1 = ConvertCoordinate(strTemp1).ToString(System.Globalization.CultureInfo.InvariantCulture);
-                                                    strTemp2 = ConvertCoordinate(strTemp2).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                                    strCoord1 = ConvertCoordinate(strCoord1).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                                                    strCoord2 = ConvertCoordinate(strCoord2).ToString(System.Globalization.CultureInfo.InvariantCulture);
                                                 }
 
-                                                if (strXCenter == "") strXCenter = strTemp1;
-                                                if (strYCenter == "") strYCenter = strTemp2;
+                                                if (strXCenter == "") strXCenter = strCoord1;
+                                                if (strYCenter == "") strYCenter = strCoord2;
                                                 if (strIcon == "") strIcon = "0";
 
 
-                                                string[] sMessage = oo.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None);
+                                                string[] sMessage = oLine.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None);
 
-                                                  double x1 = System.Convert.ToDouble(strTemp1, System.Globalization.CultureInfo.InvariantCulture);
-                                                  double y1 = System.Convert.ToDouble(strTemp2, System.Globalization.CultureInfo.InvariantCulture);
+                                                  double x1 = System.Convert.ToDouble(strCoord1, System.Globalization.CultureInfo.InvariantCulture);
+                                                  double y1 = System.Convert.ToDouble(strCoord2, System.Globalization.CultureInfo.InvariantCulture);
 
                                                   x1 = x1 + System.Convert.ToDouble(nAdjustLan );//Adjust Longtitude
                                                   y1 = y1 + System.Convert.ToDouble(nAdjustLat );
 
                                                 kml = new KMLCoordinates(x1, y1);
-                                                xmlMaster.AddPlaceMarker(xmlSXport, DataManager.GetDeviceName(xx[0].ToString()), ReturnDesc(sMessage), x1.ToString(System.Globalization.CultureInfo.InvariantCulture), y1.ToString(System.Globalization.CultureInfo.InvariantCulture), "0", iCount.ToString());
-                                                center_points += strTemp1 + "," + strTemp2 + ", 0, ";
+                                                xmlMaster.AddPlaceMarker(xmlSXport, DataManager.GetDeviceName(entryLines[0].ToString()), ReturnDesc(sMessage), x1.ToString(System.Globalization.CultureInfo.InvariantCulture), y1.ToString(System.Globalization.CultureInfo.InvariantCulture), "0", iCount.ToString());
+                                                center_points += strCoord1 + "," + strCoord2 + ", 0, ";
                                                 
                                                 
                                                 iCount = iCount + 1;
@@ -180,23 +180,23 @@ namespace M1Fleet
                 else
                 {
                     
-                    Object[] x = DataManager.GetReportEntries(e.Node.Tag.ToString().Replace("Device:", string.Empty));
+                    Object[] reportEntries = DataManager.GetReportEntries(e.Node.Tag.ToString().Replace("Device:", string.Empty));
 
-                    if (x.Length > 0)
+                    if (reportEntries.Length > 0)
                     {
-                        foreach (Object o in x)
+                        foreach (Object entry in reportEntries)
                         {
-                            string[] xx = (string[])o;
+                            string[] entryLines = (string[])entry;
 
 
-                            foreach (Object oo in xx)
+                            foreach (Object oLine in entryLines)
                             {
-                                if (oo != null)
+                                if (oLine != null)
                                 {
-                                    if (oo.ToString().Contains(": "))
+                                    if (oLine.ToString().Contains(": "))
                                     {
-                                        strMessageType = ((string)oo).ToLower();
-                                        string[] coords = getCoordinates(oo.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None));
+                                        strMessageType = ((string)oLine).ToLower();
+                                        string[] coords = getCoordinates(oLine.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None));
 
                                         if (coords.Length >= 2)
                                         {
@@ -231,7 +231,7 @@ namespace M1Fleet
 
                                             coords = new string[]{ x1.ToString(System.Globalization.CultureInfo.InvariantCulture) , y1.ToString(System.Globalization.CultureInfo.InvariantCulture) };
 
-                                            GoogleMapDevice( coords, oo.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None), xx[1], e.Node.Text);
+                                            GoogleMapDevice( coords, oLine.ToString().Split(new string[] { ": ", ", " }, StringSplitOptions.None), entryLines[1], e.Node.Text);
 
 
                                             bPlaced = true;
@@ -305,12 +305,12 @@ namespace M1Fleet
                 if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("GROUP:"))
                 {
                     string strDevNo;
-                    foreach (TreeNode x in tvDeviceList.SelectedNode.Nodes)
+                    foreach (TreeNode childNode in tvDeviceList.SelectedNode.Nodes)
                     {
 
-                        if (x.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+                        if (childNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                         {
-                            strDevNo = x.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                            strDevNo = childNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
                             if (strDevNo.Length > 0)
                                 SendMessage(strDevNo, "FIND");
                         }
@@ -326,12 +326,12 @@ namespace M1Fleet
                 if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("GROUP:"))
                 {
                     string strDevNo;
-                    foreach (TreeNode x in tvDeviceList.SelectedNode.Nodes)
+                    foreach (TreeNode childNode in tvDeviceList.SelectedNode.Nodes)
                     {
 
-                        if (x.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+                        if (childNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                         {
-                            strDevNo = x.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                            strDevNo = childNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
                             if (strDevNo.Length > 0)
                                 SendMessage(strDevNo, "FIND,NEAR,5");
                         }
@@ -347,11 +347,11 @@ namespace M1Fleet
                 if (tvDeviceList.SelectedNode.Tag.ToString().ToUpper().StartsWith("GROUP:"))
                 {
                     SendMessageDialog sendMsg = new SendMessageDialog(AppLanguage);
-                    foreach (TreeNode x in tvDeviceList.SelectedNode.Nodes)
+                    foreach (TreeNode childNode in tvDeviceList.SelectedNode.Nodes)
                     {
-                        if (x.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
+                        if (childNode.Tag.ToString().ToUpper().StartsWith("DEVICE:"))
                         {
-                            string strDevNo = x.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
+                            string strDevNo = childNode.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty);
                             if (strDevNo.Length > 0)
                                 sendMsg.MultipleNumber.Add(strDevNo);
                         }
@@ -389,7 +389,7 @@ namespace M1Fleet
                         strDeviceNo = tvDeviceList.SelectedNode.Tag.ToString().ToUpper ().Replace("DEVICE:", string.Empty);
 
                         DataRow[] aSelectedDevices = m_dtDevices.Select("Number = '" + strDeviceNo + "'");
-                        DataTable dtNaDev = m_dtGroups.Clone();
+                        DataTable dtDevGroups = m_dtGroups.Clone();
                         DataTable dtDev = m_dtDevices.Clone();
 
                         foreach (DataRow drDevices in aSelectedDevices)
@@ -400,13 +400,13 @@ namespace M1Fleet
 
                             foreach (DataRow drGroups in aSelectedGroups)
                             {
-                                dtNaDev.ImportRow(drGroups);
+                                dtDevGroups.ImportRow(drGroups);
                             }
                         }
 
 
                         FrmExportFilter frmExport = new FrmExportFilter();
-                        frmExport.DevicesGroups = dtNaDev;
+                        frmExport.DevicesGroups = dtDevGroups;
                         frmExport.Devices = dtDev;
                         frmExport.HashTableLanguage = ht;
                         frmExport.IsAutomaticExecute = true;
@@ -485,8 +485,8 @@ namespace M1Fleet
                 {
                     for (int i = 0; i < coords.Length; i += 2)
                     {
-                        decimal lat = new decimal(0, 0, 0, false, 2);
-                        decimal lng = new decimal(0, 0, 0, false, 2);
+                        decimal lat = 0.00m;
+                        decimal lng = 0.00m;
 
                         if (coords[i].Contains("\""))
                         {

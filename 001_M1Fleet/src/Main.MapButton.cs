@@ -54,13 +54,13 @@ namespace M1Fleet
                 KMLCoordinates markerCoords = null;
                 KMLPoint kmlPoint = new KMLPoint();
                 string fileName = "";
-                string applicationConfig = DataManager.GetApplicationConfig("MapTool");
+                string mapTool = DataManager.GetApplicationConfig("MapTool");
                 string devicesForKml = "";
                 XmlTextWriter xtw = null;
                 string updateLat = "";
                 string updateLon = "";
                 string speed = "";
-                if (applicationConfig == "Google Earth")
+                if (mapTool == "Google Earth")
                 {
                     this.tabControl1.SelectedTab = this.tabReport;
                     this.tabControl1.SelectTab("tabReport");
@@ -103,7 +103,7 @@ namespace M1Fleet
                                 deviceSNs.Add(node.Tag.ToString().ToUpper().Replace("DEVICE:", string.Empty));
                             }
                         }
-                        bool tripFound = false;
+                        bool found = false;
                         string messageText = "";
                         // The KML header must be written before any placemark and the footer after
                         // the last one. Process.Start then opens the finished file with whatever
@@ -115,7 +115,7 @@ namespace M1Fleet
                             // Each device contributes at most one placemark. The first line that
                             // has a known event word and coordinates wins, and the break below
                             // leaves both the line loop and the entry loop.
-                            tripFound = false;
+                            found = false;
                             object[] reportEntries = DataManager.GetReportEntries(deviceSN);
                             if (reportEntries.Length > 0)
                             {
@@ -125,9 +125,9 @@ namespace M1Fleet
                                     {
                                         object expression = entry;
                                         string[] entryLines = (string[])expression;
-                                        foreach ( string str in entryLines )
+                                        foreach ( string line in entryLines )
                                         {
-                                            expression = str;
+                                            expression = line;
                                             if (expression != null)
                                             {
                                                 // Only lines with a ": " separator are treated as
@@ -140,43 +140,43 @@ namespace M1Fleet
                                                     // lower-case themselves.
                                                     if ( (((messageText.ToString().Contains( strParked ) || messageText.ToString().Contains( strTripReport )) || ( messageText.ToString().Contains( strTripStarted ) || messageText.ToString().Contains( strAlarmDetected ) )) || ((( messageText.ToString().Contains( strSpeedLimit ) || messageText.ToString().Contains( strStopped ) ) || ( messageText.ToString().Contains( strMotionAlarm ) || messageText.ToString().Contains( strIgnitionOn ) )) || ((messageText.ToString().Contains( strIgnitionOff ) || messageText.ToString().Contains( strZoneCrossing )) || ( messageText.ToString().Contains( strMoving ) || messageText.ToString().Contains( strLowPower ) ))))  )
                                                     {
-                                                        string speedLimit = "";
-                                                        string direction = "";
+                                                        string firstCoord = "";
+                                                        string secondCoord = "";
                                                         // The line is cut at every ": " and ", " before
                                                         // coordinates are pulled out. A message whose text
                                                         // holds these separators yields extra fields.
                                                         string[] coordinates = this.getCoordinates(expression.ToString().Split(new[] { ": ", ", " }, StringSplitOptions.None));
                                                         if (coordinates.Length > 1)
                                                         {
-                                                            speedLimit = coordinates[0].ToString();
-                                                            direction = coordinates[1].ToString();
+                                                            firstCoord = coordinates[0].ToString();
+                                                            secondCoord = coordinates[1].ToString();
                                                             // A trip report with at least two coordinate pairs
                                                             // is placed at its end point, the first pair read
                                                             // from the end, as a double-click places it.
                                                             if ( messageText.ToString().Contains( strTripReport ) && (coordinates.Length >= 4) )
                                                             {
-                                                                speedLimit = coordinates[0].ToString();
-                                                                direction = coordinates[1].ToString();
-                                                                coordinates = new string[] { speedLimit, direction };
+                                                                firstCoord = coordinates[0].ToString();
+                                                                secondCoord = coordinates[1].ToString();
+                                                                coordinates = new string[] { firstCoord, secondCoord };
                                                             }
                                                             // A value containing a double quote is in degree
                                                             // notation and is converted as the Google Map
                                                             // branch converts it.
-                                                            if ( speedLimit.Contains( "\"" ) )
+                                                            if ( firstCoord.Contains( "\"" ) )
                                                             {
-                                                                speedLimit = this.ConvertCoordinate( speedLimit ).ToString( CultureInfo.InvariantCulture );
-                                                                direction = this.ConvertCoordinate( direction ).ToString( CultureInfo.InvariantCulture );
+                                                                firstCoord = this.ConvertCoordinate( firstCoord ).ToString( CultureInfo.InvariantCulture );
+                                                                secondCoord = this.ConvertCoordinate( secondCoord ).ToString( CultureInfo.InvariantCulture );
                                                             }
                                                             // Lat, lon and speed keep the values from the first
                                                             // placemark written; later devices do not overwrite
                                                             // them.
                                                             if ( updateLat == "" )
                                                             {
-                                                                updateLat = speedLimit;
+                                                                updateLat = firstCoord;
                                                             }
                                                             if ( updateLon == "" )
                                                             {
-                                                                updateLon = direction;
+                                                                updateLon = secondCoord;
                                                             }
                                                             if ( speed == "" )
                                                             {
@@ -190,8 +190,8 @@ namespace M1Fleet
                                                                                                }, StringSplitOptions.None );
                                                             
                                                             markerCoords =
-                                                                new KMLCoordinates( System.Convert.ToDouble( speedLimit, CultureInfo.InvariantCulture ),
-                                                                                    System.Convert.ToDouble( direction, CultureInfo.InvariantCulture ) );
+                                                                new KMLCoordinates( System.Convert.ToDouble( firstCoord, CultureInfo.InvariantCulture ),
+                                                                                    System.Convert.ToDouble( secondCoord, CultureInfo.InvariantCulture ) );
                                                             
                                                             // The running markerIndex gives each placemark a
                                                             // distinct id within the file, counting from 0.
@@ -199,23 +199,23 @@ namespace M1Fleet
                                                                 xtw,
                                                                 DataManager.GetDeviceName( entryLines[ 0 ].ToString() ),
                                                                 ReturnDesc( rawMessage ),
-                                                                speedLimit,
-                                                                direction,
+                                                                firstCoord,
+                                                                secondCoord,
                                                                 "0",
                                                                 markerIndex.ToString( ) );
                                                             
                                                             // The positions are collected as "lat,lon, 0, "
                                                             // triples in placemark order.
-                                                            devicesForKml = devicesForKml + speedLimit + "," + direction + ", 0, ";
+                                                            devicesForKml = devicesForKml + firstCoord + "," + secondCoord + ", 0, ";
                                                             markerIndex++;
-                                                            tripFound = true;
+                                                            found = true;
                                                             break;
                                                         }
                                                     }
                                                 }
                                             }
                                         }
-                                        if (tripFound)
+                                        if (found)
                                         {
                                             break;
                                         }
@@ -290,11 +290,10 @@ namespace M1Fleet
                                             secondCoord = coordinates[1].ToString();
                                             coordinates = new string[] { firstCoord, secondCoord };
                                         }
-                                        string[] markerLBS = coordinates;
                                         // The second line of the entry is the raw text used to
                                         // pick the marker icon. The device's display name becomes
                                         // the marker label.
-                                        this.GoogleMapDevice(markerLBS, expression.ToString().Split(new[] { ": ", ", " }, StringSplitOptions.None), entryLines[ 1 ], DataManager.GetDeviceName( devSn ));
+                                        this.GoogleMapDevice(coordinates, expression.ToString().Split(new[] { ": ", ", " }, StringSplitOptions.None), entryLines[ 1 ], DataManager.GetDeviceName( devSn ));
                                         found = true;
                                         // The map is refitted after every marker, so the final
                                         // view covers all devices shown so far.
@@ -323,9 +322,8 @@ namespace M1Fleet
         /// nothing. More than two values mark the message as a trip, which changes the balloon
         /// text.
         /// </summary>
-        private void GoogleMapDevice(string[] reportCoordinates, string[] rawMessage, string raw, string strLabel)
+        private void GoogleMapDevice(string[] coordinates, string[] rawMessage, string raw, string strLabel)
         {
-            string[] coordinates = reportCoordinates;
             M1Fleet.Comms.MessageType report = M1Fleet.Comms.MessageType.Report;
             if (coordinates.Length > 2)
             {
@@ -336,14 +334,14 @@ namespace M1Fleet
                 int index = 0;
                 while (index < coordinates.Length)
                 {
-                    decimal nextCoordinate = new decimal(0, 0, 0, false, 2);
-                    decimal coordinate = new decimal(0, 0, 0, false, 2);
+                    decimal lat = 0.00m;
+                    decimal lng = 0.00m;
                     // A value containing a double quote goes through this.Convert instead of
                     // decimal.Parse.
                     if (coordinates[index].Contains("\""))
                     {
-                        nextCoordinate = this.ConvertCoordinate(coordinates[index + 1]);
-                        coordinate = this.ConvertCoordinate(coordinates[index]);
+                        lat = this.ConvertCoordinate(coordinates[index + 1]);
+                        lng = this.ConvertCoordinate(coordinates[index]);
                     }
                     else
                     {
@@ -351,8 +349,8 @@ namespace M1Fleet
                         // 0, 0.
                         try
                         {
-                            nextCoordinate = decimal.Parse(coordinates[index + 1], NumberStyles.Any, CultureInfo.InvariantCulture);
-                            coordinate = decimal.Parse(coordinates[index], NumberStyles.Any, CultureInfo.InvariantCulture);
+                            lat = decimal.Parse(coordinates[index + 1], NumberStyles.Any, CultureInfo.InvariantCulture);
+                            lng = decimal.Parse(coordinates[index], NumberStyles.Any, CultureInfo.InvariantCulture);
                         }
                         catch (Exception exception)
                         {
@@ -422,11 +420,11 @@ namespace M1Fleet
                             {
                                 // The second value of the pair is passed first, followed by the
                                 // first value.
-                                this.webBrowser1.Document.InvokeScript("addDefaultPelvotraMarker", new object[] { nextCoordinate, coordinate, this.createMessage3(strLabel, rawMessage, index, report), strLabel, markerIcon, "1" });
+                                this.webBrowser1.Document.InvokeScript("addDefaultPelvotraMarker", new object[] { lat, lng, this.createMessage3(strLabel, rawMessage, index, report), strLabel, markerIcon, "1" });
                             }
                             else
                             {
-                                this.webBrowser1.Document.InvokeScript("addDefaultPelvotraMarker", new object[] { nextCoordinate, coordinate, this.createMessage3(strLabel, rawMessage, index, report), strLabel, markerIcon, "0" });
+                                this.webBrowser1.Document.InvokeScript("addDefaultPelvotraMarker", new object[] { lat, lng, this.createMessage3(strLabel, rawMessage, index, report), strLabel, markerIcon, "0" });
                             }
                         }
                     }
@@ -439,8 +437,7 @@ namespace M1Fleet
         {
             // The first split field, the text before the first ": ", serves as the title, always
             // formatted as a trip.
-            string description = this.createMessage2(rawMessage[0].ToString(), rawMessage, 0, M1Fleet.Comms.MessageType.Trip);
-            return description;
+            return this.createMessage2(rawMessage[0].ToString(), rawMessage, 0, M1Fleet.Comms.MessageType.Trip);
         }
 
         private string ReturnDeviceName(string[] rawMessage)
@@ -698,10 +695,9 @@ namespace M1Fleet
                                 var strFormat1 = new StringFormat( StringFormatFlags.LineLimit ) { HotkeyPrefix = System.Drawing.Text.HotkeyPrefix.None };
                                 if (arabicLang)
                                     strFormat1.FormatFlags = StringFormatFlags.DirectionRightToLeft;
-                                var wordNoP = words[ nOrigLen ].ToString( );
                                 bounds.Width = bounds.Width + 10;
                                 bounds.X = bounds.X - 5;
-                                e.Graphics.DrawString( wordNoP, new Font( font, FontStyle.Bold ), new SolidBrush( ConfigurationData.GetSystemColor( "LandMarkHighlightForeColor" ) ), bounds, strFormat1 );
+                                e.Graphics.DrawString( words[ nOrigLen ].ToString( ), new Font( font, FontStyle.Bold ), new SolidBrush( ConfigurationData.GetSystemColor( "LandMarkHighlightForeColor" ) ), bounds, strFormat1 );
                             }
                             else
                             {
