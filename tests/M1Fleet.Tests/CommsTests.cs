@@ -461,9 +461,9 @@ namespace M1Fleet.Tests
         public void SendMessage_WhileSendThreadHoldsQueue_QueuesWithoutFailure()
         {
             Utility util = Start(true);
-            object flag = Reflect.Field<object>(Reflect.Field<object>(util, "commManager"), "messengerFlag");
+            object messengerFlag = Reflect.Field<object>(Reflect.Field<object>(util, "commManager"), "messengerFlag");
             ManualResetEvent held = new ManualResetEvent(false);
-            new Thread(() => { lock (flag) { held.Set(); Thread.Sleep(300); } }).Start();
+            new Thread(() => { lock (messengerFlag) { held.Set(); Thread.Sleep(300); } }).Start();
             held.WaitOne();
 
             util.SendMessage(Number, "FIND");
