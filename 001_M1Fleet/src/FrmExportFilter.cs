@@ -1591,16 +1591,17 @@ namespace M1Fleet
                                 sw.Write("\"" + string.Empty + "\",");
                                 sw.Write("\"" + string.Empty + "\",");
                             }
-                            // Latitude comes from index 1 and longitude from index 0. With four
-                            // values, the end point is at 3 and 2. Two values leave the end cells
+                            // Latitude comes from index 1 and longitude from index 0. The values
+                            // are read from the end of the SMS, so with four the start point is at
+                            // 3 and 2 and the end point at 1 and 0. Two values leave the end cells
                             // empty, and fewer leave all four empty.
                             if (oReport.pCoordinates.Length > 2)
                             {
 
-                                sw.Write("\"" + oReport.pCoordinates[1] + "\"" + ",");
-                                sw.Write("\"" + oReport.pCoordinates[0] + "\"" + ",");
                                 sw.Write("\"" + oReport.pCoordinates[3] + "\"" + ",");
                                 sw.Write("\"" + oReport.pCoordinates[2] + "\"" + ",");
+                                sw.Write("\"" + oReport.pCoordinates[1] + "\"" + ",");
+                                sw.Write("\"" + oReport.pCoordinates[0] + "\"" + ",");
                             }
                             else
                             {

@@ -436,11 +436,13 @@ namespace M1Fleet.Tests
             Assert.Single(lines, l => l.Contains("\tStopped\t" + FindSms + "\t"));
         }
 
-        // A report without landmark or with more than two keeps its values in their columns.
+        // A report without landmark or with more than two keeps its values in their columns,
+        // and a trip puts its start point under Latitude and its end point under EndLatitude.
         [Theory]
-        [InlineData("Van 1: moving, 59.92000, 10.76000, N with speed 30 km/h, 07:22 Feb 13", "", "", "59.92000", "N")]
-        [InlineData("Van 1: Nearest locations, 1 km N of Majorstuen, 2 km S of Sentrum, 3 km E of Bryn, 59.91234, 10.75210, 07:22 Feb 13", " 1 km N of Majorstuen", " 2 km S of Sentrum", "59.91234", "")]
-        public void ExportCsv_ReportKeepsItsCoordinatesInTheirColumnsWhateverItsLandmarks(string sms, string landmark, string endLandmark, string latitude, string direction)
+        [InlineData("Van 1: moving, 59.92000, 10.76000, N with speed 30 km/h, 07:22 Feb 13", "", "", "59.92000", "", "N")]
+        [InlineData("Van 1: Nearest locations, 1 km N of Majorstuen, 2 km S of Sentrum, 3 km E of Bryn, 59.91234, 10.75210, 07:22 Feb 13", " 1 km N of Majorstuen", " 2 km S of Sentrum", "59.91234", "", "")]
+        [InlineData("Van 1: Trip report, start 07:00 at Home 12, 59.91150, 10.71150, end 07:30 at Office 12, 59.91250, 10.71250, 07:31 Feb 13", "Home 12", "Office 12", "59.91150", "59.91250", "")]
+        public void ExportCsv_ReportKeepsItsCoordinatesInTheirColumnsWhateverItsLandmarks(string sms, string landmark, string endLandmark, string latitude, string endLatitude, string direction)
         {
             TestDatabase.Fresh();
             M1Fleet.Comms.MessageParser.LoadLanguageFile();
@@ -454,6 +456,7 @@ namespace M1Fleet.Tests
             Assert.Equal("\"" + landmark + "\"", cells[header.IndexOf("\"LandMark\"")]);
             Assert.Equal("\"" + endLandmark + "\"", cells[header.IndexOf("\"EndLandMark\"")]);
             Assert.Equal("\"" + latitude + "\"", cells[header.IndexOf("\"Latitude\"")]);
+            Assert.Equal("\"" + endLatitude + "\"", cells[header.IndexOf("\"EndLatitude\"")]);
             Assert.Equal("\"" + direction + "\"", cells[header.IndexOf("\"Direction\"")]);
         }
 
